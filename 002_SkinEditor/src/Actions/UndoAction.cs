@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+
+namespace SkinEditor.Actions {
+    public class UndoAction : SkinEditorActionBase {
+
+    }
+}

@@ -1,0 +1,505 @@
+using DevExpress.Data.Diagnostics;
+using DevExpress.Data.Internal;
+using DevExpress.Mvvm;
+using DevExpress.Mvvm.POCO;
+using DevExpress.Skins;
+using DevExpress.Utils;
+using SkinEditor.Common;
+using SkinEditor.Localization;
+using SkinEditor.Model;
+using SkinEditor.Services;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+namespace SkinEditor.ViewModel {
+    internal class PropertiesActionHelper {
+        public const string ClipboardFormatValue = "CF_PropertyValue";
+        public const string ClipboardFormatType = "CF_PropertyType";
+        public const string ClipboardFormatProperty = "CF_Property";
+        public static void ActivatePropertySilent(OtherSkinPropertyDescriptor pd, SkinElement skinElement) {
+            Hashtable properties = SkinEditorHelper.GetHash(skinElement.Properties);
+            Type instancePropertyType = pd.instancePropertyType;
+            object obj;
+            if (instancePropertyType == typeof(string))
+                obj = string.Empty;
+            else
+                obj = Activator.CreateInstance(instancePropertyType);
+            properties.Add((object)pd.Name, obj);
+        }
+
+        public static void ActivatePropertySilent(OtherSkinPropertyDescriptor pd, Skin skin) {
+            Hashtable properties = SkinEditorHelper.GetHash(skin.Properties);
+            Hashtable colors = SkinEditorHelper.GetHash(skin.Colors);
+            if (pd == null)
+                return;
+            if (pd is OtherSkinColorDescriptor) {
+                string name = pd.Name;
+                colors.Add((object)name, (object)Color.Empty);
+            } else {
+                Type instancePropertyType = pd.instancePropertyType;
+                object obj;
+                if (instancePropertyType == typeof(string))
+                    obj = string.Empty;
+                else
+                    obj = Activator.CreateInstance(instancePropertyType);
+                properties.Add((object)pd.Name, obj);
+            }
+        }
+
+        private static object[] ActivateProperties(ActivatePropertyInfo info, SkinPropertiesViewModel viewModel) {
+            Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
+            object[] objArray = info.ApplyToSkin ? PropertiesActionHelper.AddPropertiesToSkin(info, skin) : PropertiesActionHelper.AddPropertiesToSkinElement(info, info.ApplyToSkin ? (SkinElement)null : MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null));
+            if (viewModel.Wrapper != null) {
+                viewModel.Wrapper.ShouldUpdateProperties = true;
+                viewModel.RefreshViewModel(viewModel.Wrapper);
+            }
+
+            return objArray;
+        }
+
+        public static object[] AddPropertiesToSkin(ActivatePropertyInfo info, Skin skin) {
+            if (skin == null)
+                return (object[])null;
+            Hashtable hash1 = SkinEditorHelper.GetHash(skin.Properties);
+            Hashtable hash2 = SkinEditorHelper.GetHash(skin.Colors);
+            object[] objArray = new object[2] {
+                hash1.Clone(),
+                hash2.Clone()
+            };
+            foreach (PGRowInfo pgRowInfo in info.Properties) {
+                PropertyDescriptor descriptor = pgRowInfo.Descriptor;
+                if (descriptor != null) {
+                    if ((object)info.Descriptors[pgRowInfo] is OtherSkinColorDescriptor)
+                        PropertiesActionHelper.AddToHashTable(hash2, descriptor.Name, ((object)info.Descriptors[pgRowInfo] as OtherSkinColorDescriptor).DefaultValue);
+                    else
+                        PropertiesActionHelper.AddToHashTable(hash1, descriptor.Name, info.Descriptors[pgRowInfo].DefaultValue);
+                }
+            }
+
+            return objArray;
+        }
+
+        private static void AddToHashTable(Hashtable hash, string propertyName, object defaultValue) {
+            if (hash.ContainsKey((object)propertyName))
+                hash[(object)propertyName] = defaultValue;
+            else
+                hash.Add((object)propertyName, defaultValue);
+        }
+
+        public static object[] AddPropertiesToSkinElement(ActivatePropertyInfo info, SkinElement skinElement) {
+            object[] objArray = (object[])null;
+            if (skinElement != null) {
+                Hashtable hash = SkinEditorHelper.GetHash(skinElement.Properties);
+                objArray = new object[1] {
+          hash.Clone()
+        };
+                foreach (PGRowInfo pgRowInfo in info.Properties) {
+                    OtherSkinPropertyDescriptor descriptor = (object)pgRowInfo.Descriptor as OtherSkinPropertyDescriptor;
+                    PropertiesActionHelper.AddToHashTable(hash, descriptor.Name, descriptor.DefaultValue);
+                }
+            }
+
+            return objArray;
+        }
+
+        private static object[] DeactivatePropeties(DeactivatePropertyInfo info, SkinPropertiesViewModel viewModel) {
+            Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
+            object[] objArray = !info.ApplyToSkin ? PropertiesActionHelper.RemovePropertiesFromSkinElement(MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x.Elements[info.SkinElementName]), (SkinElement)null), (IEnumerable<PGRowInfo>)info.Properties, viewModel.Wrapper) : PropertiesActionHelper.RemovePropertiesFromSkin(skin, (IEnumerable<PGRowInfo>)info.Properties, viewModel.Wrapper);
+            if (viewModel.Wrapper != null && viewModel.Wrapper.ShouldUpdateProperties)
+                viewModel.RefreshViewModel(viewModel.Wrapper);
+
+            return objArray;
+        }
+
+        private static object[] RemovePropertiesFromSkin(
+          Skin skin,
+          IEnumerable<PGRowInfo> info,
+          ItemNavigationWrapper wrapper) {
+            object[] objArray = (object[])null;
+            if (skin != null) {
+                Hashtable hash1 = SkinEditorHelper.GetHash(skin.Properties);
+                Hashtable hash2 = SkinEditorHelper.GetHash(skin.Colors);
+                objArray = new object[2] {
+          hash1.Clone(),
+          hash2.Clone()
+        };
+                foreach (PGRowInfo pgRowInfo in info) {
+                    DictPropertyDescriptor propertyDescriptor = (object)pgRowInfo.Descriptor as DictPropertyDescriptor;
+                    ColorPropertyDescriptor descriptor = (object)pgRowInfo.Descriptor as ColorPropertyDescriptor;
+                    if (descriptor != null)
+                        propertyDescriptor = (object)descriptor.ColorDescriptor as DictPropertyDescriptor;
+                    if (propertyDescriptor != null) {
+                        object key = propertyDescriptor.Entry.Key;
+                        if (hash2.Contains(key)) {
+                            wrapper.ShouldUpdateProperties = true;
+                            hash2.Remove(key);
+                        } else if (hash1.Contains(key)) {
+                            wrapper.ShouldUpdateProperties = true;
+                            hash1.Remove(key);
+                        }
+                    }
+                }
+            }
+
+            return objArray;
+        }
+
+        private static object[] RemovePropertiesFromSkinElement(
+          SkinElement skinElement,
+          IEnumerable<PGRowInfo> info,
+          ItemNavigationWrapper wrapper) {
+            object[] objArray = (object[])null;
+            if (skinElement != null) {
+                Hashtable hash = SkinEditorHelper.GetHash(skinElement.Properties);
+                objArray = new object[1] {
+          hash.Clone()
+        };
+                foreach (PGRowInfo pgRowInfo in info) {
+                    DictPropertyDescriptor propertyDescriptor = (object)pgRowInfo.Descriptor as DictPropertyDescriptor;
+                    ColorPropertyDescriptor descriptor = (object)pgRowInfo.Descriptor as ColorPropertyDescriptor;
+                    if (descriptor != null)
+                        propertyDescriptor = (object)descriptor.ColorDescriptor as DictPropertyDescriptor;
+                    if (propertyDescriptor != null) {
+                        object key = propertyDescriptor.Entry.Key;
+                        if (hash.Contains(key)) {
+                            hash.Remove(key);
+                            wrapper.ShouldUpdateProperties = true;
+                        }
+                    }
+                }
+            }
+
+            return objArray;
+        }
+
+        private static bool PastePropertiesValue(
+          PastePropertyValueInfo info,
+          SkinPropertiesViewModel viewModel,
+          object value,
+          out object undoValue) {
+            bool ret = PropertiesActionHelper.PastePropertiesValueCore(info, value, out undoValue);
+            if (viewModel.Wrapper != null) {
+                viewModel.Wrapper.ShouldUpdateProperties = true;
+                viewModel.FocusedRow = info.Properties.First<PGRowInfo>();
+                viewModel.RefreshViewModel(viewModel.Wrapper);
+            }
+
+            return ret;
+        }
+
+        private static bool PastePropertiesValueCore(
+          PastePropertyValueInfo info,
+          object value,
+          out object undoValue) {
+            bool flag = false;
+            undoValue = (object)null;
+            List<KeyValuePair<string, object>> keyValuePairList = new List<KeyValuePair<string, object>>();
+            foreach (PGRowInfo property in info.Properties) {
+                if (property.Descriptor != null) {
+                    keyValuePairList.Add(new KeyValuePair<string, object>(property.FieldName, property.Descriptor.GetValueEx()));
+                    property.Descriptor.SetValue((object)null, value);
+                    flag = true;
+                }
+            }
+
+            if (flag)
+                undoValue = (object)keyValuePairList;
+            return flag;
+        }
+
+        private static object UndoPropertiesAction(
+          object ownerKey,
+          object undoRedoValue,
+          object[] parameters) {
+            Skin skin = ownerKey as Skin;
+            SkinElement element = ownerKey as SkinElement;
+            IDictionary dictionary1 = (IDictionary)null;
+            IDictionary dictionary2 = (IDictionary)null;
+            object[] objArray = undoRedoValue as object[];
+            IDictionary dictionary3 = objArray[0] as IDictionary;
+            IDictionary dictionary4 = objArray.Length <= 1 ? (IDictionary)null : objArray[1] as IDictionary;
+            if (skin != null) {
+                Hashtable hash1 = SkinEditorHelper.GetHash(skin.Properties);
+                Hashtable hash2 = SkinEditorHelper.GetHash(skin.Colors);
+                dictionary1 = hash1.Clone() as IDictionary;
+                dictionary2 = hash2.Clone() as IDictionary;
+                hash1.Clear();
+                foreach (DictionaryEntry dictionaryEntry in dictionary3) {
+                    hash1.Add(dictionaryEntry.Key, dictionaryEntry.Value);
+                }
+
+                hash2.Clear();
+                foreach (DictionaryEntry dictionaryEntry in dictionary4) {
+                    hash2.Add(dictionaryEntry.Key, dictionaryEntry.Value);
+                }
+            }
+
+            if (element != null) {
+                Hashtable hash = SkinEditorHelper.GetHash(element.Properties);
+                dictionary1 = hash.Clone() as IDictionary;
+                hash.Clear();
+                foreach (DictionaryEntry dictionaryEntry in dictionary3) {
+                    hash.Add(dictionaryEntry.Key, dictionaryEntry.Value);
+                }
+            }
+
+            SkinPropertiesViewModel viewModel = parameters[0] as SkinPropertiesViewModel;
+            if (viewModel.Wrapper != null) {
+                viewModel.Wrapper.ShouldUpdateProperties = true;
+                viewModel.RefreshViewModel(viewModel.Wrapper);
+            }
+
+            return (object)new object[2] {
+        (object) dictionary1,
+        (object) dictionary2
+      };
+        }
+
+        private static object UndoPastePropertiesAction(
+          object ownerKey,
+          object undoRedoValue,
+          object[] parameters) {
+            Skin skin = ownerKey as Skin;
+            SkinPropertiesViewModel viewModel = parameters[0] as SkinPropertiesViewModel;
+            List<PGRowInfo> undoProperties = (undoRedoValue as object[])[0] as List<PGRowInfo>;
+            List<PGRowInfo> undoColors = (undoRedoValue as object[])[1] as List<PGRowInfo>;
+            List<PGRowInfo> redoProperties = new List<PGRowInfo>();
+            List<PGRowInfo> redoColors = new List<PGRowInfo>();
+            MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Colors), (IDictionary)null), (Action<IDictionary>)(dictionary => {
+                foreach (object key in (IEnumerable)dictionary.Keys) {
+                    List<PGRowInfo> pgRowInfoList = redoColors;
+                    PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, dictionary[key], false);
+                    pgRowInfo.Name = key as string;
+                    pgRowInfoList.Add(pgRowInfo);
+                }
+
+                dictionary.Clear();
+                foreach (PGRowInfo pgRowInfo in undoColors)
+                    dictionary.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
+            }));
+            MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Properties), (IDictionary)null), (Action<IDictionary>)(dictionary => {
+                foreach (object key in (IEnumerable)dictionary.Keys) {
+                    List<PGRowInfo> pgRowInfoList = redoProperties;
+                    PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, dictionary[key], false);
+                    pgRowInfo.Name = key as string;
+                    pgRowInfoList.Add(pgRowInfo);
+                }
+
+                dictionary.Clear();
+                foreach (PGRowInfo pgRowInfo in undoProperties)
+                    dictionary.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
+            }));
+            return (object)new object[2] {
+        (object) redoProperties,
+        (object) redoColors
+      };
+        }
+
+        private static object UndoPastePropertiesValueAction(
+          object ownerKey,
+          object undoRedoValue,
+          object[] parameters) {
+            SkinPropertiesViewModel vm = parameters[0] as SkinPropertiesViewModel;
+            List<KeyValuePair<string, object>> keyValuePairList1 = undoRedoValue as List<KeyValuePair<string, object>>;
+            List<KeyValuePair<string, object>> keyValuePairList2 = new List<KeyValuePair<string, object>>();
+            object[] array = vm.VirtualObject.Properties.ToArray();
+            foreach (KeyValuePair<string, object> entry in keyValuePairList1) {
+                KeyValuePair<string, object> e = entry;
+                PropertyDescriptor propertyDescriptor = Enumerable.FirstOrDefault<object>((IEnumerable<object>)array, (Func<object, bool>)(x => (x as PropertyDescriptor).Name == e.Key)) as PropertyDescriptor;
+                if (propertyDescriptor != null) {
+                    keyValuePairList2.Add(new KeyValuePair<string, object>(propertyDescriptor.Name, propertyDescriptor.GetValueEx()));
+                    propertyDescriptor.SetValue((object)null, e.Value);
+                }
+            }
+
+            return (object)keyValuePairList2;
+        }
+
+        public static void ActivatePropertiesWithUndo(
+          SkinPropertiesViewModel viewModel,
+          ActivatePropertyInfo info,
+          IUndoManager undoManager) {
+            Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
+            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null) : (object)skin;
+            object[] objArray = PropertiesActionHelper.ActivateProperties(info, viewModel);
+            SkinItemViewModel parentViewModel = viewModel.GetParentViewModel<SkinItemViewModel>();
+            undoManager.AddToUndoStack(state, "ActivateProperties", new UndoRedoAction(PropertiesActionHelper.UndoPropertiesAction), objArray, new object[] { viewModel });
+            Messenger.Default.Send<string>("UpdateUndoRedo", (object)parentViewModel);
+        }
+
+        public static void CopyValue(PGRowInfo source) {
+            Clipboard.Clear();
+            DataObject data = new DataObject();
+            data.SetData("CF_PropertyValue", (object)SafeBinaryFormatter.Serialize((object)source));
+            data.SetData("CF_PropertyType", (object)source.PropertyType);
+            Clipboard.SetDataObject((object)data);
+        }
+
+        public static void DeactivatePropertiesWithUndo(
+          SkinPropertiesViewModel viewModel,
+          DeactivatePropertyInfo info,
+          IUndoManager undoManager) {
+            Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
+            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null) : (object)skin;
+            object[] objArray = PropertiesActionHelper.DeactivatePropeties(info, viewModel);
+            SkinItemViewModel parentViewModel = viewModel.GetParentViewModel<SkinItemViewModel>();
+            undoManager.AddToUndoStack(state, "DeactivateProperties", new UndoRedoAction(PropertiesActionHelper.UndoPropertiesAction), objArray, new object[] { viewModel });
+            Messenger.Default.Send<string>("UpdateUndoRedo", (object)parentViewModel);
+        }
+
+        public static void PastePropertiesValueWithUndo(
+          SkinPropertiesViewModel viewModel,
+          PastePropertyValueInfo info,
+          IUndoManager undoManager) {
+            Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
+            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null) : (object)skin;
+            PGRowInfo clipboardValue = PropertiesActionHelper.RestoreValueFromClipboard("CF_PropertyValue") as PGRowInfo;
+            object undoValue;
+            if (!PropertiesActionHelper.PastePropertiesValue(info, viewModel, clipboardValue.GetValue(), out undoValue))
+                return;
+            SkinItemViewModel parentViewModel = viewModel.GetParentViewModel<SkinItemViewModel>();
+            undoManager.AddToUndoStack(state, "PastePropertiesValue", new UndoRedoAction(PropertiesActionHelper.UndoPastePropertiesValueAction), undoValue, new object[] { viewModel });
+            Messenger.Default.Send<string>("UpdateUndoRedo", (object)parentViewModel);
+        }
+
+        public static void PastePropertiesWithUndo(
+          object ownerKey,
+          SkinPropertiesViewModel viewModel,
+          string targetGroup,
+          IUndoManager undoManager,
+          ISkinEditorSettingService settingService) {
+            object clipboardValue = PropertiesActionHelper.RestoreValueFromClipboard("CF_Property");
+            object data = Clipboard.GetData("CF_PropertyType");
+            bool[] flagArray;
+            PGRowInfo[] pgRowInfoArray;
+            if (data is bool[]) {
+                flagArray = data as bool[];
+                pgRowInfoArray = clipboardValue as PGRowInfo[];
+            } else {
+                flagArray = new bool[1] {
+          (bool) data
+        };
+                pgRowInfoArray = new PGRowInfo[1] {
+          clipboardValue as PGRowInfo
+        };
+            }
+
+            Skin okSkin = ownerKey as Skin;
+            SkinElement okSkinElement = ownerKey as SkinElement;
+            if (viewModel.Properties != null && Enumerable.Any<PGRowInfo>((IEnumerable<PGRowInfo>)pgRowInfoArray, (Func<PGRowInfo, bool>)(x => viewModel.Properties.Contains((object)x.Name)))) {
+                SkinMessageBoxService.ShowMessage(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPropertyExistWarning), (string)null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
+            } else {
+                if (viewModel.Colors != null && Enumerable.Any<PGRowInfo>((IEnumerable<PGRowInfo>)pgRowInfoArray, (Func<PGRowInfo, bool>)(x => viewModel.Colors.Contains((object)x.Name)))) {
+                    SkinMessageBoxService.ShowMessage(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPropertyExistWarning), (string)null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
+                } else {
+                    List<PGRowInfo> undoProperties = new List<PGRowInfo>();
+                    List<PGRowInfo> undoColors = new List<PGRowInfo>();
+                    MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Properties), (IDictionary)null), (Action<IDictionary>)(collection => {
+                        foreach (object key in (IEnumerable)collection.Keys) {
+                            List<PGRowInfo> pgRowInfoList = undoProperties;
+                            PGRowInfo pgRowInfo = new PGRowInfo(okSkin, key as string, collection[key], false);
+                            pgRowInfo.Name = key as string;
+                            pgRowInfoList.Add(pgRowInfo);
+                        }
+                    }));
+                    MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Colors), (IDictionary)null), (Action<IDictionary>)(collection => {
+                        foreach (object key in (IEnumerable)collection.Keys) {
+                            List<PGRowInfo> pgRowInfoList = undoColors;
+                            PGRowInfo pgRowInfo = new PGRowInfo(okSkin, key as string, collection[key], false);
+                            pgRowInfo.Name = key as string;
+                            pgRowInfoList.Add(pgRowInfo);
+                        }
+                    }));
+                    for (int index = 0; index < pgRowInfoArray.Length; ++index) {
+                        object obj = pgRowInfoArray[index].GetValue();
+                        if (flagArray[index])
+                            viewModel.SetValueOrAddColor(pgRowInfoArray[index].Name, obj);
+                        else
+                            viewModel.SetValueOrAddProperty(pgRowInfoArray[index].Name, obj);
+                        string bePropertyName = VirtualObjectPropertyDescriptorBase.GetNameKey(okSkin, okSkinElement);
+                        string str = pgRowInfoArray[index].Name + bePropertyName;
+                        if (obj is Color)
+                            str += bePropertyName;
+                        string propertyKey = okSkin != null ? okSkin.GetPropertyKey(str) : okSkinElement.GetPropertyKey(str);
+                        settingService.AddProperty(propertyKey, SkinEditorSettingType.PropertyDisplayNameAttribute, pgRowInfoArray[index].DisplayName);
+                        settingService.AddProperty(propertyKey, SkinEditorSettingType.PropertyCategoryAttribute, targetGroup);
+                    }
+
+                    SkinItemViewModel parentViewModel = viewModel.GetParentViewModel<SkinItemViewModel>();
+                    undoManager.AddToUndoStack(ownerKey, "Paste properties", new UndoRedoAction(PropertiesActionHelper.UndoPastePropertiesAction), (object)new object[2] {
+            (object) undoProperties,
+            (object) undoColors
+          }, new object[] { viewModel });
+                    Messenger.Default.Send<string>("UpdateUndoRedo", (object)parentViewModel);
+                }
+            }
+        }
+
+        public static void PastePropertiesToSkins(List<object> targets) {
+            object propertyRowInfo = PropertiesActionHelper.RestoreValueFromClipboard("CF_Property");
+            object clipboardResult1 = Clipboard.GetData("CF_PropertyType");
+            PropertiesActionHelper.PastePropertiesOrValueCore(targets, propertyRowInfo, clipboardResult1);
+        }
+
+        public static void PasteValueToSkins(List<object> targets) {
+            object pgRowInfoObj = PropertiesActionHelper.RestoreValueFromClipboard("CF_PropertyValue");
+            Type clipboardResult1 = Clipboard.GetData("CF_PropertyType") as Type;
+            PropertiesActionHelper.PastePropertiesOrValueCore(targets, pgRowInfoObj, (object)(typeof(ColorProperty) == clipboardResult1));
+        }
+
+        private static void PastePropertiesOrValueCore(
+          List<object> targets,
+          object srcProperties,
+          object srcIsColor) {
+            bool[] flagArray;
+            PGRowInfo[] pgRowInfoArray;
+            if (srcIsColor is bool[]) {
+                flagArray = srcIsColor as bool[];
+                pgRowInfoArray = srcProperties as PGRowInfo[];
+            } else {
+                flagArray = new bool[1] {
+          (bool) srcIsColor
+        };
+                pgRowInfoArray = new PGRowInfo[1] {
+          srcProperties as PGRowInfo
+        };
+            }
+
+            foreach (object target in targets) {
+                Skin skin = target as Skin;
+                SkinElement skinElement = target as SkinElement;
+                IDictionary dictionary1 = skin == null ? SkinEditorHelper.GetHash(skinElement.Properties) : (IDictionary)SkinEditorHelper.GetHash(skin.Properties);
+                IDictionary dictionary2 = skin == null ? (IDictionary)null : (IDictionary)SkinEditorHelper.GetHash(skin.Colors);
+                for (int index = 0; index < pgRowInfoArray.Length; ++index) {
+                    PGRowInfo pgRowInfo = pgRowInfoArray[index];
+                    if (flagArray[index] && dictionary2 != null) {
+                        if (dictionary2.Contains((object)pgRowInfo.Name))
+                            dictionary2[(object)pgRowInfo.Name] = pgRowInfo.GetValue();
+                        else
+                            dictionary2.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
+                    } else if (dictionary1.Contains((object)pgRowInfo.Name))
+                        dictionary1[(object)pgRowInfo.Name] = pgRowInfo.GetValue();
+                    else
+                        dictionary1.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
+                }
+            }
+        }
+
+        public static void CopyProperties(PGRowInfo[] properties, bool[] isColor) {
+            Clipboard.Clear();
+            DataObject data = new DataObject();
+            data.SetData("CF_Property", (object)SafeBinaryFormatter.Serialize((object)properties));
+            data.SetData("CF_PropertyType", (object)isColor);
+            Clipboard.SetDataObject((object)data);
+        }
+
+        private static object RestoreValueFromClipboard(string propertyName) {
+            byte[] byteValue = Clipboard.GetData(propertyName) as byte[];
+            return (object)XtraSerializationSecurityTrace.Trusted<object>((Func<object>)(() => SafeBinaryFormatter.Deserialize(byteValue)), (XtraSerializationSecurityTraceLevelResolver)null);
+        }
+    }
+}

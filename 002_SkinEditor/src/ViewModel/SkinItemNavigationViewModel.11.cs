@@ -1,0 +1,8 @@
+using DevExpress.Mvvm;
+
+namespace SkinEditor.ViewModel
+{
+    public partial class SkinItemNavigationViewModel : ISupportParentViewModel
+    {
+    }
+}
