@@ -1,6 +1,7 @@
 using System.Collections;
+using System.Collections.Generic;
 namespace SkinEditor {
-	public class SkinItemCollection : CollectionBase {
+	public class SkinItemCollection : CollectionBase, IEnumerable<SkinItem> {
 		SkinProject project;
 		public SkinItemCollection(SkinProject project) {
 			this.project = project;
@@ -13,6 +14,14 @@ namespace SkinEditor {
 			get {
 				return this.List[index] as SkinItem;
 			}
+		}
+		public bool Contains(object item) {
+			return this.List.Contains(item);
+		}
+		// Hides CollectionBase's non-generic enumerator, so foreach and LINQ see SkinItem.
+		public new IEnumerator<SkinItem> GetEnumerator() {
+			foreach(SkinItem item in this.List)
+				yield return item;
 		}
 		/// <summary>
 		/// Returns the first item with that name, or -1 if none matches.

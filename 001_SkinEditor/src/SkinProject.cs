@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -33,24 +34,58 @@ namespace SkinEditor {
 			DirtyChanged = null;
 		}
 		static public SkinProject LoadProject(string fileName) {
+			return LoadProject(fileName, true);
+		}
+		static public SkinProject LoadProject(string fileName, bool interactive) {
 			SkinProject project = null;
 			string ext = System.IO.Path.GetExtension(fileName).ToLower();
-			project = new SkinProject();
+			project = ext == new SkinBlobProject().ProjectExt ? new SkinBlobProject() : new SkinProject();
+			// The project must stand in a folder of its own name, since FileName is rebuilt as
+			// Location\Name\Name.skin.
+			string name = System.IO.Path.GetFileNameWithoutExtension(fileName);
+			if(!string.Equals(name, System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(fileName))), StringComparison.OrdinalIgnoreCase)) {
+				if(interactive) ShowMessage(string.Format(SkinEditor.Localization.SkinEditorLocalizer.GetString(SkinEditor.Localization.SkinEditorStringId.MessageBoxSkinLocationExceptionOnLoad), name));
+				return null;
+			}
 			// Any load failure is reported as null rather than an exception.
 			if(!project.LoadCore(fileName)) return null;
 			return project;
 		}
-		protected SkinItem CreateSkinItem(string skinItemName, string templateSkinName, bool predefined) {
-			return CreateSkinItem(skinItemName, templateSkinName, null, predefined);
+		public static int GetSkinCount(string fileName) {
+			// Counts the Item nodes only, so a big project can be told apart before its skins load.
+			XmlDocument doc = new XmlDocument();
+			doc.XmlResolver = null;
+			try {
+				doc.Load(fileName);
+				if(doc.DocumentElement == null || doc.DocumentElement.Name != "SkinItems") return 0;
+				return doc.DocumentElement.SelectNodes("Item").Count;
+			} catch {
+				return 0;
+			}
 		}
-		protected virtual SkinItem CreateSkinItem(string skinItemName, string templateSkinName, SkinContainer container, bool predefined) {
-			return new SkinItem(skinItemName, templateSkinName, container, predefined);
+		public static void ShowLoadProjectFailedMessage(string fileName) {
+			ShowMessage(string.Format(SkinEditor.Localization.SkinEditorLocalizer.GetString(SkinEditor.Localization.SkinEditorStringId.MessageBoxFailedLoadProjectWarning), fileName));
+		}
+		static void ShowMessage(string text) {
+			SkinEditor.Services.SkinMessageBoxService.ShowMessage(text, null, SkinEditor.Localization.SkinEditorLocalizer.GetString(SkinEditor.Localization.SkinEditorStringId.OK), null, null, false, false);
+		}
+		protected SkinItem CreateSkinItem(string skinItemName, string templateSkinName, bool predefined) {
+			return CreateSkinItem(skinItemName, templateSkinName, Color.Empty, Color.Empty, null, predefined);
+		}
+		public SkinItem CreateSkinItem(string skinItemName, string templateSkinName, Color skinMaskColor, Color skinMaskColor2, bool predefined) {
+			return CreateSkinItem(skinItemName, templateSkinName, skinMaskColor, skinMaskColor2, null, predefined);
+		}
+		protected virtual SkinItem CreateSkinItem(string skinItemName, string templateSkinName, Color skinMaskColor, Color skinMaskColor2, SkinContainer container, bool predefined) {
+			return new SkinItem(skinItemName, templateSkinName, skinMaskColor, skinMaskColor2, container, predefined);
 		}
 		public virtual void AddItem(SkinItem item) {
 			if(item == null || ReadOnly) return;
 			this.Items.Add(item);
 			item.Load();
 			SetDirty();
+		}
+		public void LoadAndAddSkinItemItem(SkinItem item) {
+			AddItem(item);
 		}
 		string GetAttribute(XmlElement element, string attribute) {
 			// A missing attribute reads as an empty string, so absent and empty values are handled
@@ -75,6 +110,10 @@ namespace SkinEditor {
 			if(value == null) return false;
 			return bool.Parse(value);
 		}
+		Color GetMaskColor(XmlNode item, string name) {
+			string value = GetNodeValue(item, name);
+			return value == null ? Color.Empty : Color.FromArgb(int.Parse(value));
+		}
 		public virtual bool LoadCore(string fileName) {
 			XmlDocument doc = new XmlDocument();
 			doc.XmlResolver = null;
@@ -94,7 +133,7 @@ namespace SkinEditor {
 						// nodes, matching the order Save writes them; an Item with fewer children
 						// fails the load.
 						this.Items.Add(
-							CreateSkinItem(item.ChildNodes.Item(0).InnerText, item.ChildNodes.Item(1).InnerText, GetIsPredefined(item)));
+							CreateSkinItem(item.ChildNodes.Item(0).InnerText, item.ChildNodes.Item(1).InnerText, GetMaskColor(item, "SkinMaskColor"), GetMaskColor(item, "SkinMaskColor2"), GetIsPredefined(item)));
 					}
 				}
 				// For ...\Skins\Blue\Blue.skin, Name is Blue and Location is ...\Skins, which
@@ -114,10 +153,10 @@ namespace SkinEditor {
 			}
 		}
 		public virtual string ProjectExt { get { return ".skin"; } }
-		public string SkinLocation { get { return this.Location + "\\" + this.Name; } }
+		public string SkinLocation { get { return Path.Combine(this.Location, this.Name); } }
 		public string FileName { 
 			get { 
-				string name = this.Location + "\\" + this.Name + "\\" + this.Name + ProjectExt;
+				string name = Path.Combine(this.Location, this.Name, this.Name + ProjectExt);
 				string str;
 				try {
 					FileInfo inf = new FileInfo(name);
@@ -130,8 +169,8 @@ namespace SkinEditor {
 		}
 		public void Save() {
 			if(!CanSave) return;
-			ImageLoaderService.DefautService.Reset();
-			if(!Directory.Exists(this.Location + "\\" + this.Name)) Directory.CreateDirectory(this.Location + "\\" + this.Name);
+			ImageLoaderService.DefaultService.Reset();
+			if(!Directory.Exists(SkinLocation)) Directory.CreateDirectory(SkinLocation);
 			// Item data is written before the project file, so if that step throws, the .skin file
 			// is not rewritten and the project stays dirty.
 			SaveSkins();
@@ -149,6 +188,8 @@ namespace SkinEditor {
 				writer.WriteElementString("TemplateName", item.TemplateSkinName);
 				// Only true is written; loading treats a missing element as false.
 				if(item.IsPredefined) writer.WriteElementString("Predefined", "true");
+				if(!item.SkinMaskColor.IsEmpty) writer.WriteElementString("SkinMaskColor", item.SkinMaskColor.ToArgb().ToString());
+				if(!item.SkinMaskColor2.IsEmpty) writer.WriteElementString("SkinMaskColor2", item.SkinMaskColor2.ToArgb().ToString());
 				writer.WriteEndElement();
 			}
 			writer.WriteEndElement();
@@ -204,11 +245,14 @@ namespace SkinEditor {
 			foreach(SkinItem item in this.Items) {
 				// Copies share the item's Container and are never marked predefined; the clone
 				// starts dirty.
-				project.Items.Add(CreateSkinItem(item.SkinItemName, item.TemplateSkinName, item.Container, false));
+				project.Items.Add(CreateSkinItem(item.SkinItemName, item.TemplateSkinName, item.SkinMaskColor, item.SkinMaskColor2, item.Container, false));
 			}
 			return project;
 		}
 		public void Assign(SkinProject prj) {
+			Assign(prj, false);
+		}
+		public void Assign(SkinProject prj, bool keepPredefined) {
 			this.Name = prj.Name;
 			this.Location = prj.Location;
 			this.AssemblyName = prj.AssemblyName;
@@ -216,10 +260,10 @@ namespace SkinEditor {
 			this.ExtraNamespace = prj.ExtraNamespace;
 			this.Items.Clear();
 			foreach(SkinItem item in prj.Items) {
-				SkinItem newItem = CreateSkinItem(item.SkinItemName, item.TemplateSkinName, item.Container, false);
+				// A renamed item's container is already registered under its new name
+				// (SkinItem.Rename).
+				SkinItem newItem = CreateSkinItem(item.SkinItemName, item.TemplateSkinName, item.SkinMaskColor, item.SkinMaskColor2, item.Container, keepPredefined && item.IsPredefined);
 				this.Items.Add(newItem);
-				// Moves the registered container from the item's old name to its new one.
-				if(item.IsRenamed) SkinManagerHelper.RenameContainer(item.OldItemName, item.SkinItemName); 
 			}
 			SetDirty();
 		}

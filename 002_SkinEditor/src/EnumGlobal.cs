@@ -522,7 +522,7 @@ namespace SkinEditor.Services
     /// </summary>
     public interface IUndoManager
     {
-        void AddToUndoStack(object ownerAsKey, string description, UndoRedoAction undoAction, object undoValue, object[] parameters);
+        void AddToUndoStack(object ownerAsKey, string description, UndoRedoAction undoAction = null, object undoValue = null, params object[] parameters);
         bool CanRedo(object ownerAsKey);
         bool CanUndo(object ownerAsKey);
         Stack<UnitAction> GetRedoStack(object ownerKey);

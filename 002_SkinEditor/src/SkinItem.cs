@@ -183,8 +183,8 @@ namespace SkinEditor {
 			return IsPredefined ? SkinItemName.Replace(" ", "_") : SkinItemName;
 		}
 		protected virtual void LoadFromXml(string skinLocation) {
-			var skinPath = skinLocation + @"\" + GetDirectoryName() + @"\";
-			SkinLoader.LoadFromXml(skinPath + "skin.xml");
+			var skinPath = Path.Combine(skinLocation, GetDirectoryName());
+			SkinLoader.LoadFromXml(Path.Combine(skinPath, "skin.xml"));
 		}
 		public void Load(string skinLocation) {
 			LoadFromXml(skinLocation);
@@ -299,8 +299,8 @@ namespace SkinEditor {
 		protected override void LoadFromXml(string skinLocation) {
 			// Packed items use lower-case file names, e.g. "MySkin" reads
 			// "SkinData\myskin.skin.xml" and "SkinData\myskin.blob".
-			var xmlFile = skinLocation + @"\SkinData\" + SkinItemName.ToLowerInvariant() + ".skin.xml";
-			var blobFile = skinLocation + @"\SkinData\" + SkinItemName.ToLowerInvariant() + ".blob";
+			var xmlFile = Path.Combine(skinLocation, "SkinData", SkinItemName.ToLowerInvariant() + ".skin.xml");
+			var blobFile = Path.Combine(skinLocation, "SkinData", SkinItemName.ToLowerInvariant() + ".blob");
 			SkinLoader.BlobLoadFromXml(xmlFile, blobFile, null);
 		}
 		public override SkinPrebuildState CheckPrebuildState(string skinLocation) {

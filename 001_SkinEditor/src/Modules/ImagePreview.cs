@@ -206,7 +206,7 @@ namespace SkinEditor.Modules
 		}
 		#endregion
 	}
-	public class ImageView : System.Windows.Forms.UserControl
+	public partial class ImageView : System.Windows.Forms.UserControl
 	{
 		private const int GridLineThin = 2;
 		event EventHandler changed;
@@ -319,17 +319,17 @@ namespace SkinEditor.Modules
 			// Images larger than 400 in both dimensions are always shown at zoom 2, whatever Zoom
 			// says. Since GetShowGrid needs a zoom above 2, the grid is also hidden for them.
 			if(Image != null && Image.Width > 400 && Image.Height > 400) return 2;
-			return this.Zoom;
+			return (int)Math.Round(this.Zoom);
 		}
-		int zoom;
+		float zoom;
 		int imageCount;
 		int imageIndex;
 		SkinImageLayout imageLayout;
 		[DefaultValue(4)]
-		public int Zoom {
+		public float Zoom {
 			get { return zoom;  }
 			set {
-				if(value < 1) value = 1;
+				if(value < MinZoom) value = MinZoom;
 				if(value > 10) value = 10;
 				// Captures the effective zoom and grid state before the change. The buffer is
 				// rebuilt only when what is actually drawn changes, for example when the user
@@ -482,11 +482,12 @@ namespace SkinEditor.Modules
 		protected internal void OnChanged() {
 			UpdateSize();
 			Invalidate();
-			if(changed != null) changed(this, EventArgs.Empty);
+			if(changed != null && (!IsStateImageMode || StateImage != null)) changed(this, EventArgs.Empty);
 		}
 		Locations sizingMargin;
 
 		protected void UpdateSize() {
+			if(IsStateImageMode) return;
 			ClientSize = CalcSize();
 		}
 
@@ -559,6 +560,7 @@ namespace SkinEditor.Modules
 		bool IsSizing { get { return sizingMargin != Locations.Default; } }
 		protected override void OnMouseMove(MouseEventArgs e) {
 			base.OnMouseMove (e);
+			if(IsStateImageMode) { OnStateImageMouseMove(e); return; }
 			if(IsSizing) {
 				UpdateResizeMargin(new Point(e.X, e.Y));
 				return;
@@ -567,6 +569,7 @@ namespace SkinEditor.Modules
 		}
 		protected override void OnMouseDown(MouseEventArgs e) {
 			base.OnMouseDown (e);
+			if(IsStateImageMode) { OnStateImageMouseDown(e); return; }
 			if(e.Button == MouseButtons.Left) {
 				this.Capture = true;
 				sizingMargin = GetHitTest(new Point(e.X, e.Y));
@@ -758,6 +761,7 @@ namespace SkinEditor.Modules
 			DrawImage(e);
 		}
 		protected override void OnPaint(PaintEventArgs e) {
+			if(IsStateImageMode) { PaintStateImage(e); return; }
 			Rectangle clipRect = e.ClipRectangle;
 			if(clipRect.IsEmpty) clipRect = ClientRectangle;
 			// Copies the cached image, grid and background, then draws the margins on top on every

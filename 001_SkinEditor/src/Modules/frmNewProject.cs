@@ -8,6 +8,8 @@ using DevExpress.Skins;
 
 namespace SkinEditor.Modules {
 	public class frmNewProject : DevExpress.XtraEditors.XtraForm {
+		/// <summary>Folder new projects are placed in and project dialogs start from.</summary>
+		public static string DefaultFolderPath { get { return Application.StartupPath; } }
 		private System.Windows.Forms.Label label1;
 		private DevExpress.XtraEditors.ComboBoxEdit ceSkins;
 		private DevExpress.XtraEditors.SimpleButton simpleButton1;
@@ -286,14 +288,14 @@ namespace SkinEditor.Modules {
 				// keeps the existing assembly name.
 				Project.AssemblyName = teName.Text;
 			}
-			SkinItem item = new SkinItem(SkinName, Template, false);
+			SkinItem item = new SkinItem(SkinName, Template, Color.Empty, Color.Empty, false);
 			Project.AddItem(item);
 			item.OnLoaded();
 		}
 		private bool CorrectName(string dir, string name) {
 			// A name counts as free only when no folder of that name exists under dir; files with
 			// that name are not checked.
-			return !Directory.Exists(dir + @"\" + name);
+			return !Directory.Exists(Path.Combine(dir, name));
 		}
 		private bool CorrectSkinName(string name) {
 			foreach(SkinItem item in Project.Items) {

@@ -48,7 +48,7 @@ namespace SkinEditor.Common {
             new RootSortInfo("Chart", "CHART"), new RootSortInfo("Gauges", "GAUGES"), new RootSortInfo("Sparkline", "SPARKLINE"), new RootSortInfo("Map", "MAP"), new RootSortInfo("TreeMap", "TREEMAP"), new RootSortInfo("Sankey", "SANKEY")
         };
 
-        public static string GetElementDisplayName(SkinElement element, ISkinEditorSettingService settingService) {
+        public static string GetElementDisplayName(this SkinElement element, ISkinEditorSettingService settingService) {
             SkinEditorSetting value = settingService.GetProperty(element.GetPropertyKey(), SkinEditorSettingType.SkinElementDisplayName);
             if(value == null) {
                 return element.ElementName;

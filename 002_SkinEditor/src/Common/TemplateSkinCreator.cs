@@ -18,9 +18,7 @@ namespace SkinEditor.Common {
                     continue;
                 // ViewModelSource.Create makes the POCO view model proxy that DevExpress MVVM
                 // binds to.
-                TemplateSkinViewModel templateSkin = ViewModelSource.Create(() => {
-                    return new TemplateSkinViewModel(cnt.SkinName);
-                });
+                TemplateSkinViewModel templateSkin = ViewModelSource.Create(() => new TemplateSkinViewModel(cnt.SkinName));
                 templateSkin.SetParentViewModel(parentViewModel);
                 templateList.Add(templateSkin);
             }

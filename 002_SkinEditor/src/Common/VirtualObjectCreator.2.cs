@@ -248,7 +248,7 @@ namespace SkinEditor.Common {
         /// or "Glyph" suffix, which the later dictionary lookups rely on. Without a setting service
         /// only the fixed name filters apply.
         /// </summary>
-        internal static bool SkipProperty(Skin skin, SkinElement skinElement, string entry, ISkinEditorSettingService settingService, bool shouldCheckByDisplayInfo, string imageOrGlyph = "") {
+        internal static bool SkipProperty(Skin skin, SkinElement skinElement, string entry, ISkinEditorSettingService settingService, bool shouldCheckByDisplayInfo = false, string imageOrGlyph = "") {
             if(shouldCheckByDisplayInfo && !PropertyGridDisplayInfo.PropertyGridDisplayInfoDictionary.ContainsKey(entry + imageOrGlyph)) {
                 return true;
             }

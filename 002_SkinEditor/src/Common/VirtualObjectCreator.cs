@@ -4,13 +4,10 @@ using SkinEditor.Services;
 using SkinEditor.Services.Implementation;
 
 namespace SkinEditor.Common {
-    public abstract class VirtualObjectCreator {
+    public class SkinElementVirtualObjectCreator {
 
     }
-    public class SkinElementVirtualObjectCreator : VirtualObjectCreator {
-
-    }
-    public class SkinVirtualObjectCreator : VirtualObjectCreator {
+    public class SkinVirtualObjectCreator {
 
     }
 }

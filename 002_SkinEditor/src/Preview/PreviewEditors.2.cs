@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using SkinEditor.Preview.ASPxThemes;
 using DevExpress.XtraEditors;
 using SkinEditor.Preview.Common;
 using DevExpress.XtraTab;
@@ -8,10 +7,8 @@ using DevExpress.XtraEditors.Controls;
 using System.Windows.Forms;
 using DevExpress.Utils.MVVM.UI;
 using DevExpress.LookAndFeel;
-using SkinEditor.Themes;
 using DevExpress.Data.Utils;
 namespace SkinEditor.Preview {
-	[ViewType("Editors")]
 	public partial class PreviewEditors :PreviewObjectBase {
 
 		/// <summary>

@@ -56,7 +56,7 @@ namespace SkinEditor.Services {
                     skinProject.SetDirty();
                     // For example, a project named Dark with counter 2 is saved to
                     // <SkinLocation>\AutoSave\Dark_2.
-                    skinProject.Location = SkinProject.SkinLocation + "\\" + AutoSaveFolderName;
+                    skinProject.Location = Path.Combine(SkinProject.SkinLocation, AutoSaveFolderName);
                     skinProject.Name = SkinProject.Name + "_" + counter;
                     string combined = Path.Combine(skinProject.Location, skinProject.Name);
                     Task task = new Task(new Action(() => {

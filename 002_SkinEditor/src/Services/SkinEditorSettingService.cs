@@ -679,7 +679,7 @@ namespace SkinEditor.Services {
         /// additional key, and an empty string if none is there. For example, "NameSkin:P1" yields
         /// "Name". Pass false to get the whole additional key.
         /// </summary>
-        public static string GetSkinAdditionalKey(string key, bool takeOnlyOriginalName = true) {
+        public static string GetSkinAdditionalKey(this string key, bool takeOnlyOriginalName = true) {
             var additionalKey = GetParameterFromKey(key, AdditionalKey);
             if(string.IsNullOrEmpty(additionalKey))
                 return additionalKey;
@@ -691,7 +691,7 @@ namespace SkinEditor.Services {
             }
             return additionalKey;
         }
-        public static string GetSkinElementProductIdFromKey(string key) => GetParameterFromKey(key, SkinElementParameter);
-        public static string GetSkinProductIdFromKey(string key) => GetParameterFromKey(key, SkinParameter);
+        public static string GetSkinElementProductIdFromKey(this string key) => GetParameterFromKey(key, SkinElementParameter);
+        public static string GetSkinProductIdFromKey(this string key) => GetParameterFromKey(key, SkinParameter);
     }
 }

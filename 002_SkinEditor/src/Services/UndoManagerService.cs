@@ -26,7 +26,7 @@ namespace SkinEditor.Services {
         /// Recording a new action discards that owner's redo history, as in any linear undo model;
         /// the emptied stack stays in the dictionary.
         /// </summary>
-        public void AddToUndoStack(object ownerAsKey, string description, UndoRedoAction undoAction, object undoValue, object[] parameters) {
+        public void AddToUndoStack(object ownerAsKey, string description, UndoRedoAction undoAction = null, object undoValue = null, params object[] parameters) {
             AddActionToStack(ownerAsKey, description, undoAction, undoValue, parameters, ApplicationUndoStack);
             Stack<UnitAction> stack;
             // Only this owner's redo stack is cleared; other owners keep their redo history.

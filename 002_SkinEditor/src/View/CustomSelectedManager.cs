@@ -9,7 +9,6 @@ using DevExpress.XtraVerticalGrid.Improved;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraVerticalGrid.ViewInfo;
 using DevExpress.XtraVerticalGrid.Internal;
-using SkinEditor.Structures;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraVerticalGrid.Painters;
 using DevExpress.XtraVerticalGrid.Rows;

@@ -12,7 +12,6 @@ using DevExpress.Mvvm.POCO;
 using SkinEditor.ViewModel;
 using SkinEditor.View.Common.SkinControls;
 using SkinEditor.Common;
-using SkinEditor.Common.LimitedContext;
 using DevExpress.Skins;
 using DevExpress.XtraEditors.Controls;
 using System.Collections;

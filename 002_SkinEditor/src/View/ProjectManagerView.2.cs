@@ -22,7 +22,6 @@ using DevExpress.XtraBars.Navigation;
 
 namespace SkinEditor.View
 {
-	[ViewType("ProjectManagerView")]
 	public partial class ProjectManagerView : XtraUserControl, ISupportDialogParameters
 	{
 		protected override void OnLoad(EventArgs e)
@@ -48,9 +47,9 @@ namespace SkinEditor.View
             var fluentAPI = this.mvvmContext1.OfType<ProjectManagerViewModel>();
 			// Combo items are matched to projects by name, so each project name should be unique
 			// for the right item to be found.
-			fluentAPI.SetItemsSourceBinding(cbProjects.Properties, cb => cb.Items, x => x.Projects, (cb, x) => cb.Description == x.Name, x => new ImageComboBoxItem(x.Name));
+			fluentAPI.SetItemsSourceBinding(cbProjects.Properties, cb => cb.Items, x => x.Projects, (cb, x) => cb.Description == x.Name, x => new ImageComboBoxItem(x.Name, x));
 
-			fluentAPI.SetItemsSourceBinding(lbProjectSkins, cb => cb.Items, x => x.SelectedProjectItems, (cb, x) => cb.Description == x.Name, x => new ImageListBoxItem(x.Name));
+			fluentAPI.SetItemsSourceBinding(lbProjectSkins, cb => cb.Items, x => x.SelectedProjectItems, (cb, x) => cb.Description == x.SkinItemName, x => new ImageListBoxItem(x, x.SkinItemName));
             fluentAPI.SetBinding(gcLoadedSkins, x => x.DataSource, x => x.CheckedSkinItems);
 
             fluentAPI.SetBinding(this.tabPane1, x => x.SelectedPageIndex, x => x.ActiveTab);
@@ -78,15 +77,15 @@ namespace SkinEditor.View
             // Snippet text is sent to the view model on every TextChanged, not only when editing
             // ends.
             fluentAPI.WithEvent<RichTextBox, EventArgs>(richTextBox1, nameof(RichTextBox.TextChanged))
-                .SetBinding(x => x.SnippetText, GetSnippetText);
+                .SetBinding(x => x.SnippetText, GetRichText);
 
             fluentAPI.WithEvent<ImageComboBoxEdit, EventArgs>(cbProjects, nameof(ImageComboBoxEdit.SelectedValueChanged))
                 .SetBinding(x => x.SelectedProject, GetSelectedProject);
 
             fluentAPI.WithEvent<ImageListBoxControl, EventArgs>(lbProjectSkins, nameof(ImageListBoxControl.SelectedValueChanged))
-                .SetBinding(x => x.SelectedSkin, GetSelectedSkin);
+                .SetBinding(x => x.SelectedSkin, GetSelectedSkinItem);
 
-            fluentAPI.SetBinding(lbProjectSkins, x => x.SelectedIndex, x => x.SelectedSkinItemIndex, null, ConvertBackSkinItemIndex);
+            fluentAPI.SetBinding(lbProjectSkins, x => x.SelectedIndex, x => x.SelectedSkinItemIndex, null, SetSelectedSkinIndex);
             
             fluentAPI.WithEvent<EventArgs>(labelCSharp, nameof(labelCSharp.Click))
                 .SetBinding(x => x.CodeSnippetLang, args => CodeSnippetLang.CSharp);
@@ -94,8 +93,8 @@ namespace SkinEditor.View
             fluentAPI.WithEvent<EventArgs>(labelVB, nameof(labelVB.Click))
                 .SetBinding(x => x.CodeSnippetLang, args => CodeSnippetLang.VB);
 
-            fluentAPI.SetTrigger(x => x.ShowSnippetTrigger, OnShowSnippetTriggerChanged);
-            fluentAPI.SetTrigger(x => x.CodeSnippetLang, OnCodeSnippetLangChanged);
+            fluentAPI.SetTrigger(x => x.ShowSnippetTrigger, OnShowSnippetChanged);
+            fluentAPI.SetTrigger(x => x.CodeSnippetLang, UpdateSnippetLangLabels);
 
             // This runs after the SelectedValueChanged binding above, so choosing the first
             // project also pushes it into SelectedProject. Set before that binding, the view model

@@ -21,7 +21,6 @@ namespace SkinEditor.View {
     using DevExpress.Skins;
     using SkinEditor.ViewModel;
 
-    [ViewType("ProjectManagerView")]
     public partial class ProjectManagerView : DevExpress.XtraEditors.XtraUserControl, ISupportDialogParameters {
         void ShowSnippet(DefaultBoolean show) {
             // Default means leave the current view unchanged.

@@ -8,8 +8,6 @@ namespace SkinEditor.View {
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraLayout;
     using global::SkinEditor.Common;
-    using global::SkinEditor.Common.EventHandlers;
-    using global::SkinEditor.DAL;
     using global::SkinEditor.ViewModel;
     using System;
     using System.Drawing;

@@ -10,7 +10,6 @@ namespace SkinEditor.View {
     using SkinEditor.ViewModel;
     
     
-    [ViewTypeAttribute("SkinEditorSettingsView")]
     public partial class SkinEditorSettingsView : DevExpress.XtraEditors.XtraUserControl, SkinEditor.Common.ISupportDialogParameters {
         
         /// <summary>

@@ -6,7 +6,6 @@ using DevExpress.Utils.MVVM.UI;
 using SkinEditor.Common;
 using SkinEditor.ViewModel;
 using SkinEditor.View.Common;
-using SkinEditor.View.Docking;
 using SkinEditor.Properties;
 using DevExpress.XtraGrid.Columns;
 using System.Drawing;

@@ -9,6 +9,7 @@ namespace SkinEditor.View {
     using SkinEditor.View.Common.SkinControls;
     using DevExpress.Skins;
     using DevExpress.XtraEditors;
+    using DevExpress.Mvvm.POCO;
 
 
     public partial class SkinElementImageView : XtraUserControl {
@@ -46,12 +47,12 @@ namespace SkinEditor.View {
             fluent.SetBinding(lciBottomMarginEdit, x => x.Enabled, x => x.Editable);
             fluent.SetBinding(View, x => x.StateImage, x => x.SelectedStateImage);
             fluent.SetBinding(labelControlForImageCount, x => x.Text, x => x.ImageAndGlyphCountString);
-            fluent.SetBinding(tileControl1, x => x.AllowSelectedItemBorder, x => x.StateImages, x => x.Count > 1, null);
-            fluent.SetBinding(tileControl1.OptionsAdaptiveLayout, x => x.ItemMinSize, x => x.StateImages, x => x.Count <= 1 ? ScaledSize : Scale(DeviceDpi), null);
+            fluent.SetBinding(tileControl1, x => x.AllowSelectedItemBorder, x => x.StateImages, x => x != null && x.Count > 1, null);
+            fluent.SetBinding(tileControl1.OptionsAdaptiveLayout, x => x.ItemMinSize, x => x.StateImages, x => GetTileItemAdaptiveLayoutMinItemSize(x), null);
             fluent.SetBinding(tileControl1, x => x.SelectedItem, x => x.SelectedStateImage,
                 x => tileControl1.Groups.Cast<TileGroup>().SelectMany(g => g.Items.Cast<TileItem>()).FirstOrDefault(i => i.Tag == x),
                 x => x?.Tag as SkinItemStateImageViewModel);
-            fluent.SetTrigger(x => x.StateImages, x => UpdateImageAndGlyphControl());
+            fluent.SetTrigger(x => x.StateImages, x => OnDataLoaded(x));
             tileControl1.ContextButtonCustomize += TileControl1_ContextButtonCustomize;
             tileControl1.ContextButtonClick += TileControl1_ContextButtonClick;
             fluent.SetBinding(biVertical, x => x.Checked, x => x.Layout,
@@ -67,15 +68,15 @@ namespace SkinEditor.View {
             fluent.SetBinding(biNoResize, x => x.Enabled, x => x.Editable);
             fluent.SetBinding(biStretch, x => x.Checked, x => x.Stretch, (db) => db == SkinImageStretch.Stretch, (b) => b == true ? SkinImageStretch.Stretch : SkinImageStretch.Tile);
             fluent.SetBinding(biStretch, x => x.Enabled, x => x.Editable);
-            fluent.SetBinding(View, x => x.TextForImage, x => x.SelectedStateImage, x => TextForImage, null);
-            fluent.SetBinding(View, x => x.TextForGlyph, x => x.SelectedStateImage, x => TextForGlyph, null);
+            fluent.SetBinding(View, x => x.TextForImage, x => x.SelectedStateImage, x => ReplaceSkinImageIndexWithStateImageSize(x), null);
+            fluent.SetBinding(View, x => x.TextForGlyph, x => x.SelectedStateImage, x => ReplaceSkinGlyphIndexWithStateImageSize(x), null);
             fluent.WithEvent(View, nameof(View.OverlayImageClick)).EventToCommand(x => x.EditOrCreateImage());
             fluent.WithEvent(View, nameof(View.OverlayGlyphClick)).EventToCommand(x => x.EditOrCreateGlyph());
             dragDropHelper.ViewModel = mvvmContext1.GetViewModel<SkinElementImageViewModel>();
-            fluent.SetBinding(bbiSeparateImage, x => x.Visibility, x => x.SeparateImageMenuItemVisible, x => x.ToBarVisibility(), null);
-            fluent.SetBinding(bbiSeparateGlyph, x => x.Visibility, x => x.SeparateGlyphMenuItemVisible, x => x.ToBarVisibility(), null);
-            fluent.SetBinding(bbiSeparateStateImage, x => x.Visibility, x => x.SeparateImageMenuItemVisible, x => x.ToBarVisibility(), null);
-            fluent.SetBinding(bbiSeparateStateGlyph, x => x.Visibility, x => x.SeparateGlyphMenuItemVisible, x => x.ToBarVisibility(), null);
+            fluent.SetBinding(bbiSeparateImage, x => x.Visibility, x => x.SeparateImageMenuItemVisible, x => x.ToBarItemVisibility(), null);
+            fluent.SetBinding(bbiSeparateGlyph, x => x.Visibility, x => x.SeparateGlyphMenuItemVisible, x => x.ToBarItemVisibility(), null);
+            fluent.SetBinding(bbiSeparateStateImage, x => x.Visibility, x => x.SeparateImageMenuItemVisible, x => x.ToBarItemVisibility(), null);
+            fluent.SetBinding(bbiSeparateStateGlyph, x => x.Visibility, x => x.SeparateGlyphMenuItemVisible, x => x.ToBarItemVisibility(), null);
 
         }
     }

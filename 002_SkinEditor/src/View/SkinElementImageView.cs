@@ -37,7 +37,6 @@ namespace SkinEditor.View {
         /// </summary>
         readonly Size DefaultTileItemMinSize = new Size(130, 120);
 
-        private System.ComponentModel.IContainer components;
         private DevExpress.Utils.MVVM.MVVMContext mvvmContext1;
         private DevExpress.XtraBars.BarButtonItem bbiCreateImage;
         private DevExpress.XtraBars.BarDockControl barDockControlLeft;

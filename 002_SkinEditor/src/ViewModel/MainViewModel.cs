@@ -64,7 +64,7 @@ namespace SkinEditor.ViewModel {
         /// </summary>
         private void MessageFilter_SkinHitTestElementChanged(SkinHitTestEventArgs e)
         {
-            var hwnd = Helpers.NativeMethods.WindowFromPoint(Cursor.Position);
+            var hwnd = DevExpress.Utils.Drawing.Helpers.NativeMethods.WindowFromPoint(Cursor.Position);
             if (hwnd == IntPtr.Zero)
                 return;
             bool isSkinItemViewOrPreviewWindow = false;

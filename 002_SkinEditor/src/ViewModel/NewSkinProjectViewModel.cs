@@ -108,6 +108,10 @@ namespace SkinEditor.ViewModel {
         /// fail.
         /// </summary>
         private bool IsValidProjectLocation(string location) {
+            // Without drive letters (Unix) the volume and directory separators are the same
+            // character, and any rooted path is valid.
+            if(System.IO.Path.VolumeSeparatorChar == System.IO.Path.DirectorySeparatorChar)
+                return System.IO.Path.IsPathRooted(location);
             int volumeSepIndex = location.IndexOf(System.IO.Path.VolumeSeparatorChar);
             if(volumeSepIndex < 0)  /// location must contain volume separator e.g. 'C:'
               return false;
@@ -177,7 +181,7 @@ namespace SkinEditor.ViewModel {
         /// </summary>
         public static string DefaultFolderPath {
             get {
-                string res = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\My DXSkins";
+                string res = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "My DXSkins");
                 if(!Directory.Exists(res))
                     Directory.CreateDirectory(res);
                 return res;
@@ -185,7 +189,7 @@ namespace SkinEditor.ViewModel {
         }
 
         static bool CorrectName(string dir, string name) {
-            return !Directory.Exists(dir + "\\" + name);
+            return !Directory.Exists(Path.Combine(dir, name));
         }
         static bool CorrectSkinName(string name, SkinProject Project) {
             foreach(SkinItem skinItem in Project.Items) {

@@ -586,7 +586,7 @@ namespace SkinEditor.ViewModel
 							// The item is reloaded from disk before it is shown, so that it does
 							// not show stale in-memory state.
 							item5.Load(item4.Key.SkinLocation);
-							value.ShowSkinItem(item5, forceShow: true);
+							value.ShowSkinItem(item5, showDocument: true);
 						}
 					}
 					foreach (IGrouping<SkinProject, SkinItem> item6 in from x in list3

@@ -391,10 +391,10 @@ namespace SkinEditor.ViewModel {
             Skin okSkin = ownerKey as Skin;
             SkinElement okSkinElement = ownerKey as SkinElement;
             if (viewModel.Properties != null && Enumerable.Any<PGRowInfo>((IEnumerable<PGRowInfo>)pgRowInfoArray, (Func<PGRowInfo, bool>)(x => viewModel.Properties.Contains((object)x.Name)))) {
-                SkinMessageBoxService.ShowMessage(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPropertyExistWarning), (string)null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
+                SkinMessageBoxService.ShowMessage(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPropertyExistWarning), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
             } else {
                 if (viewModel.Colors != null && Enumerable.Any<PGRowInfo>((IEnumerable<PGRowInfo>)pgRowInfoArray, (Func<PGRowInfo, bool>)(x => viewModel.Colors.Contains((object)x.Name)))) {
-                    SkinMessageBoxService.ShowMessage(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPropertyExistWarning), (string)null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
+                    SkinMessageBoxService.ShowMessage(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPropertyExistWarning), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
                 } else {
                     List<PGRowInfo> undoProperties = new List<PGRowInfo>();
                     List<PGRowInfo> undoColors = new List<PGRowInfo>();

@@ -18,7 +18,7 @@ namespace SkinEditor.ViewModel {
         protected internal static string GetDestinationPath(string skinName, string path, string skinDirName) {
             if(skinDirName == null)
                 skinDirName = skinName;
-            return string.Format("{0}\\{1}", Path.GetFullPath(path), skinDirName.ToLowerInvariant());
+            return Path.Combine(Path.GetFullPath(path), skinDirName.ToLowerInvariant());
         }
         #region EditImage
         /// <summary>
@@ -157,7 +157,7 @@ namespace SkinEditor.ViewModel {
 		/// image or glyph is removed from the element for the selected state.
 		/// </summary>
 		void RemoveImageCore(bool isGlyph = false) {
-            var localizationId = isGlyph ? SkinEditorStringId.AskRemoveGlyph : SkinEditorStringId.AskRemoveImage;
+            var localizationId = isGlyph ? SkinEditorStringId.MessageBoxRemoveGlyphConfirmation : SkinEditorStringId.MessageBoxRemoveImageConfirmation;
 			if(MessageBoxService.Show(SkinEditorLocalizer.GetString(localizationId), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No), null) == DialogResult.No) {
 				return;
 			}

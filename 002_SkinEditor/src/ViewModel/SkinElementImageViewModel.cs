@@ -103,7 +103,7 @@ namespace SkinEditor.ViewModel {
             }
             if(skinImage != null) {
                 nsVM.ImageCount = MayBe.Get(skinImage, x => x.ImageCount, 0);
-                nsVM.ImageType = skinImage.HasSvgImage ? SkinEditorImageType.Svg : SkinEditorImageType.Bitmap;
+                nsVM.ImageType = skinImage.HasSvgImage ? SkinEditorImageType.SVG : SkinEditorImageType.Default;
                 nsVM.SkinImageLayout = skinImage.Layout;
                 var imageSize = GetSizeFromElement(skinImage);
                 nsVM.Width = imageSize.Width;
@@ -320,12 +320,12 @@ namespace SkinEditor.ViewModel {
             var Project = MayBe.Get(MayBe.Get(skinItemViewModel, x => x.GetParentViewModel<SkinProjectViewModel>(), null), e => e.Project, null);
             if(Project is SkinBlobProject) {
                 var skinImageDestinationDir = Path.Combine(Project.SkinLocation, "ImageResource", Item.GetDirectoryName());
-                var secondDestination = Path.Combine(skinImageDestinationDir, fileName);
+                var secondDestination = Path.Combine(skinImageDestinationDir, fileName.Replace('\\', Path.DirectorySeparatorChar));
                 return secondDestination;
             }
 
             var destinationPath = GetDestinationPath(Item.SkinItemName, Project.SkinLocation, Item.GetDirectoryName());
-            var resultGlyphPath = Path.Combine(destinationPath, fileName);
+            var resultGlyphPath = Path.Combine(destinationPath, fileName.Replace('\\', Path.DirectorySeparatorChar));
             return resultGlyphPath;
         }
         /// <summary>
@@ -340,12 +340,12 @@ namespace SkinEditor.ViewModel {
             if(Project is SkinBlobProject)
             {
                 var skinImageDestinationDir = Path.Combine(Project.SkinLocation, "ImageResource", Item.GetDirectoryName());
-                var secondDestination = Path.Combine(skinImageDestinationDir, fileName);
+                var secondDestination = Path.Combine(skinImageDestinationDir, fileName.Replace('\\', Path.DirectorySeparatorChar));
                 return secondDestination;
             }
 
             var destinationPath = GetDestinationPath(Item.SkinItemName, Project.SkinLocation, Item.GetDirectoryName());
-            var resultimagePath = Path.Combine(destinationPath, fileName);
+            var resultimagePath = Path.Combine(destinationPath, fileName.Replace('\\', Path.DirectorySeparatorChar));
             return resultimagePath;
         }
         #region LoadImage

@@ -252,7 +252,7 @@ namespace SkinEditor.ViewModel {
                     // under the same parent already uses.
                     while(result == MessageResult.None) {
                         var parameters = RenameViewModel.GetDialogParameters(null, SkinEditorLocalizer.GetString(SkinEditorStringId.DialogGroupNameNullValueText),
-                                SkinEditorLocalizer.GetString(SkinEditorStringId.DialogGroupName), isNameReadOnly: false, customOKButtonContent: SkinEditorLocalizer.GetString(SkinEditorStringId.Create));
+                                SkinEditorLocalizer.GetString(SkinEditorStringId.DialogGroupName), textBoxCaptionVisible: false, applyButtonCaption: SkinEditorLocalizer.GetString(SkinEditorStringId.Create));
                         result = DialogService.ShowDialog(MessageButton.OKCancel, SkinEditorLocalizer.GetString(SkinEditorStringId.DialogGroupNameNew), "RenameEditor", parameters, this);
                         if(result == MessageResult.OK) {
                             groupName = parameters[0] as string;

@@ -210,7 +210,7 @@ namespace SkinEditor.ViewModel {
             var item = Items.Where(x => x.ParentID == itemGroup.ID).FirstOrDefault(x => {
                 SkinElement skinElement = x.Item as SkinElement;
                 if(skinElement == null)
-                    skinElement = (x.Item as HiddenSkinElement).Do(hidden => hidden.SourceElement);
+                    skinElement = (x.Item as HiddenSkinElement).Get(hidden => hidden.SourceElement);
                 return skinElement != null && skinElement.ElementName == element.ElementName;
             });
             if(item != null) {

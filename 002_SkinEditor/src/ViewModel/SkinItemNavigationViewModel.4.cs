@@ -88,7 +88,7 @@ namespace SkinEditor.ViewModel {
             foreach (SkinElement deletedElement in collection) {
                 // Each deleted element's root is found by product ID; the next call dereferences
                 // it, so a root must exist for every owner product.
-                ItemNavigationWrapper root = roots.FirstOrDefault(x => x.SkinItem.ProductId.Equals(deletedElement.Owner.ProductId));
+                ItemNavigationWrapper root = roots.FirstOrDefault(x => x.ProductID == deletedElement.Owner.ProductId.ToString());
                 ItemNavigationWrapper groupWrapper = NavigationHelper.GetGroupWrapper(root.SkinItem, Items, deletedElement, root, SettingService);
 
                 foreach (SkinContainer skinContainer in SkinManager.Default.Skins) {
@@ -330,7 +330,7 @@ namespace SkinEditor.ViewModel {
         }
         void SaveSvgImages(string path, SkinImage image) {
             foreach (SvgImageNameKey key in image.SvgImages.Keys) {
-                SaveImage(image.SvgImages[key.Index], Path.Combine(path, key.Name));
+                SaveImage(image.SvgImages[key.Index], Path.Combine(path, key.Name.Replace('\\', Path.DirectorySeparatorChar)));
             }
         }
         void UpdateCanUndoRedo() {

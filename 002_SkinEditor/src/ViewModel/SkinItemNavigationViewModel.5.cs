@@ -358,5 +358,11 @@ namespace SkinEditor.ViewModel {
             RaisePropertyChanged(x => x.HideMenuItemVisible);
             return HideMenuItemVisible == DefaultBoolean.True;
         }
+        /// <summary>
+        /// The menu visibility properties above are raised through the POCO extension.
+        /// </summary>
+        void RaisePropertyChanged<TProperty>(System.Linq.Expressions.Expression<Func<SkinItemNavigationViewModel, TProperty>> propertyExpression) {
+            POCOViewModelExtensions.RaisePropertyChanged(this, propertyExpression);
+        }
     }
 }

@@ -206,8 +206,8 @@ namespace SkinEditor.ViewModel {
             if(Directory.Exists(path)) {
                 // Item may not be a SkinElement here, for example when a Skin node is focused, and
                 // then null is passed.
-                string glyphFileName = SkinElementImageViewModel.GetGlyphFileNameBySkinElement(this.FocusedItemWrapper.Item as SkinElement, (object)POCOViewModelExtensions.GetParentViewModel<SkinItemViewModel>(this), 0);
-                string imageFileName = SkinElementImageViewModel.GetImageFileNameBySkinElement(this.FocusedItemWrapper.Item as SkinElement, (object)POCOViewModelExtensions.GetParentViewModel<SkinItemViewModel>(this), 0);
+                string glyphFileName = SkinElementImageViewModel.GetGlyphFileNameBySkinElement(this.FocusedItemWrapper.Item as SkinElement, POCOViewModelExtensions.GetParentViewModel<SkinItemViewModel>(this), 0);
+                string imageFileName = SkinElementImageViewModel.GetImageFileNameBySkinElement(this.FocusedItemWrapper.Item as SkinElement, POCOViewModelExtensions.GetParentViewModel<SkinItemViewModel>(this), 0);
                 // The image file is tried first, then the glyph file, then the product folder
                 // itself. If that folder does not exist, nothing is opened.
                 if(File.Exists(imageFileName))

@@ -309,7 +309,7 @@ namespace SkinEditor.ViewModel
                 string[] splitGroupName = groupName.Split('→');
                 for (int i = 0; i < splitGroupName.Length; i++)
                 {
-                    int tempParentID = currTargetGroup.ID;
+                    Guid tempParentID = currTargetGroup.ID;
                     currTargetGroup = Items.Where(x => x.ParentID == tempParentID).Where(x => x.Name == splitGroupName[i]).FirstOrDefault();
                     if (currTargetGroup == null)
                     {

@@ -275,14 +275,14 @@ namespace SkinEditor.ViewModel {
                 }
                 if(IsValidImageName(item.ActualInfo.Image)) {
                     SaveImage(item.ActualInfo.Image.Image,
-                            Path.Combine(path, item.ActualInfo.Image.ImageName));
+                            Path.Combine(path, item.ActualInfo.Image.ImageName.Replace('\\', Path.DirectorySeparatorChar)));
                 }
                 if(IsValidSvgImageName(item.ActualInfo.Glyph)) {
                     SaveSvgImages(path, item.ActualInfo.Glyph);
                 }
                 if(IsValidImageName(item.ActualInfo.Glyph)) {
                     SaveImage(item.ActualInfo.Glyph.Image,
-                            Path.Combine(path, item.ActualInfo.Glyph.ImageName));
+                            Path.Combine(path, item.ActualInfo.Glyph.ImageName.Replace('\\', Path.DirectorySeparatorChar)));
                 }
                 foreach(var info in item.ScaledInfo.Values) {
                     if(IsValidSvgImageName(info.Image)) {
@@ -290,14 +290,14 @@ namespace SkinEditor.ViewModel {
                     }
                     if(IsValidImageName(info.Image)) {
                         SaveImage(info.Image.Image,
-                                Path.Combine(path, info.Image.ImageName));
+                                Path.Combine(path, info.Image.ImageName.Replace('\\', Path.DirectorySeparatorChar)));
                     }
                     if(IsValidSvgImageName(info.Glyph)) {
                         SaveSvgImages(path, info.Glyph);
                     }
                     if(IsValidImageName(info.Glyph)) {
                         SaveImage(info.Glyph.Image,
-                                Path.Combine(path, info.Glyph.ImageName));
+                                Path.Combine(path, info.Glyph.ImageName.Replace('\\', Path.DirectorySeparatorChar)));
                     }
                 }
             }
@@ -324,12 +324,12 @@ namespace SkinEditor.ViewModel {
             // The image is written to disk first so the external editor opens the current
             // in-memory version; paths are quoted so spaces survive as one argument.
             if(IsValidImageName(element.ActualInfo.Image)) {
-                var path = Path.Combine(filePath, element.ActualInfo.Image.ImageName);
+                var path = Path.Combine(filePath, element.ActualInfo.Image.ImageName.Replace('\\', Path.DirectorySeparatorChar));
                 SaveImage(element.ActualInfo.Image.Image, path);
                 DevExpress.Data.Utils.SafeProcess.Start(imageEditorPath, string.Format("\"{0}\"", path), null);
             }
             if(IsValidImageName(element.ActualInfo.Glyph)) {
-                var path = Path.Combine(filePath, element.ActualInfo.Glyph.ImageName);
+                var path = Path.Combine(filePath, element.ActualInfo.Glyph.ImageName.Replace('\\', Path.DirectorySeparatorChar));
                 SaveImage(element.ActualInfo.Glyph.Image, path);
                 DevExpress.Data.Utils.SafeProcess.Start(imageEditorPath, string.Format("\"{0}\"", path), null);
             }
@@ -353,12 +353,12 @@ namespace SkinEditor.ViewModel {
             // whatever already exists at that path.
             if(IsValidSvgImageName(element.ActualInfo.Image)) {
                 foreach(var key in element.ActualInfo.Image.SvgImages.Keys) {
-                    DevExpress.Data.Utils.SafeProcess.Start(imageEditorPath, string.Format("\"{0}\"", Path.Combine(path, key.Name)), null);
+                    DevExpress.Data.Utils.SafeProcess.Start(imageEditorPath, string.Format("\"{0}\"", Path.Combine(path, key.Name.Replace('\\', Path.DirectorySeparatorChar))), null);
                 }
             }
             if(IsValidSvgImageName(element.ActualInfo.Glyph)) {
                 foreach(var key in element.ActualInfo.Glyph.SvgImages.Keys) {
-                    DevExpress.Data.Utils.SafeProcess.Start(imageEditorPath, string.Format("\"{0}\"", Path.Combine(path, key.Name)), null);
+                    DevExpress.Data.Utils.SafeProcess.Start(imageEditorPath, string.Format("\"{0}\"", Path.Combine(path, key.Name.Replace('\\', Path.DirectorySeparatorChar))), null);
                 }
             }
         }

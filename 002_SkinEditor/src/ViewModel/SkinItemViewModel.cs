@@ -11,7 +11,6 @@ using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using DevExpress.Utils.Svg;
 using DevExpress.Utils;
-using SkinBuilder;
 using SkinEditor.Common;
 using SkinEditor.Localization;
 using SkinEditor.Model;
@@ -21,7 +20,6 @@ using SkinEditor.View.Dialogs;
 using DevExpress.Skins;
 using DevExpress.LookAndFeel.Design;
 using System.Resources;
-using BaseObject;
 using DevExpress.Mvvm.DataAnnotations;
 using DevExpress.Mvvm.Native;
 using SkinEditor.Commands;
@@ -97,8 +95,8 @@ namespace SkinEditor.ViewModel {
                 // For blob projects, the old skin lives in two files in SkinData, named from the
                 // lower-cased skin name. For other projects, the old skin is a whole directory,
                 // which is deleted recursively.
-                var oldBlobPath = skinLocation + "\\SkinData\\" + oldSkinName.ToLowerInvariant() + ".skin.xml";
-                var oldDataPath = skinLocation + "\\SkinData\\" + oldSkinName.ToLowerInvariant() + ".blob";
+                var oldBlobPath = Path.Combine(skinLocation, "SkinData", oldSkinName.ToLowerInvariant() + ".skin.xml");
+                var oldDataPath = Path.Combine(skinLocation, "SkinData", oldSkinName.ToLowerInvariant() + ".blob");
 
                 File.Delete(oldBlobPath);
                 File.Delete(oldDataPath);
@@ -392,7 +390,7 @@ namespace SkinEditor.ViewModel {
                     }
                 }
                 else {
-                    SkinMessageBoxService.ShowMessage(ex.Message.ToString(), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK));
+                    SkinMessageBoxService.ShowMessage(ex.Message.ToString(), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), null, null, false, false);
                 }
             }
             if(!success) {

@@ -321,7 +321,7 @@ namespace SkinEditor.ViewModel
         {
             // Events for folders and for anything inside the auto-save folder are ignored, so the
             // service's own writes never reload images into elements.
-            if (Directory.Exists(e.FullPath) || e.FullPath.Contains(this.Project.SkinLocation + "\\" + AutoSaveService.AutoSaveFolderName)) return;
+            if (Directory.Exists(e.FullPath) || e.FullPath.Contains(Path.Combine(this.Project.SkinLocation, AutoSaveService.AutoSaveFolderName))) return;
             // Backup copies are written next to the real files; reacting to them would load the
             // same image twice.
             if (Path.GetExtension(e.FullPath).Equals(".bak", StringComparison.OrdinalIgnoreCase)) return;
@@ -481,7 +481,7 @@ namespace SkinEditor.ViewModel
         {
             // The relative path is split into folders. One folder must name a skin item's
             // directory and another a product id; both are compared case-insensitively.
-            string[] keys = fileName.ToLowerInvariant().Split('\\');
+            string[] keys = fileName.ToLowerInvariant().Split(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
             var item = Project.Items?.FirstOrDefault(x => keys.Contains(x.GetDirectoryName().ToLowerInvariant()));
             var skin = MayBe.Get(MayBe.Get(MayBe.Get(item, x => x.Container), x => x.GetSkins()), x => x.FirstOrDefault(c => keys.Contains(c.ProductId.ToString().ToLowerInvariant())));
             var elements = MayBe.Get(skin, x => x.GetElements());

@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using SkinEditor.Preview;
-using SkinEditor.Preview.BaseUserControls;
 using System;
 using System.ComponentModel;
 

@@ -9,8 +9,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using ScrollAnnotations.Preview;
 using SkinEditor.Preview;
-using SkinEditor.Preview.BaseUserControls;
-using SkinEditor.Preview.PreviewUserControls.DockingContainers;
 using System;
 using System.Collections.Generic;
 

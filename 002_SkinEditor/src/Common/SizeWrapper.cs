@@ -1,0 +1,55 @@
+using DevExpress.Skins;
+using DevExpress.Skins.Info;
+
+namespace SkinEditor.Common {
+    /// <summary>
+    /// The size-related values of an element (content margins, offset and minimum size, each in
+    /// normal, touch and compact form) as one object, so the property grid and the paste code can
+    /// treat them alike. Values are read from the element's current info; margins and offsets are
+    /// changed in place, sizes are replaced.
+    /// </summary>
+    public class SizeWrapper {
+        readonly SkinElement element;
+        public SizeWrapper(SkinElement element) {
+            this.element = element;
+        }
+        SkinBuilderElementInfo Info { get { return element.ActualInfo; } }
+
+        public virtual SkinPaddingEdges ContentMargins {
+            get { return Info.ContentMargins; }
+            set { Info.ContentMargins.Assign(value); }
+        }
+        public virtual SkinPaddingEdges ContentMarginsTouch {
+            get { return Info.ContentMarginsTouch; }
+            set { Info.ContentMarginsTouch.Assign(value); }
+        }
+        public virtual SkinCompactPaddingEdges ContentMarginsCompact {
+            get { return Info.ContentMarginsCompact; }
+            set { Info.ContentMarginsCompact.Assign(value); }
+        }
+        public virtual SkinOffset Offset {
+            get { return Info.Offset; }
+            set { Info.Offset.Assign(value); }
+        }
+        public virtual SkinOffset OffsetTouch {
+            get { return Info.OffsetTouch; }
+            set { Info.OffsetTouch.Assign(value); }
+        }
+        public virtual SkinOffset OffsetCompact {
+            get { return Info.OffsetCompact; }
+            set { Info.OffsetCompact.Assign(value); }
+        }
+        public virtual SkinSize Size {
+            get { return Info.Size; }
+            set { Info.Size = value; }
+        }
+        public virtual SkinSizeTouch SizeTouch {
+            get { return Info.SizeTouch; }
+            set { Info.SizeTouch = value; }
+        }
+        public virtual SkinSizeCompact SizeCompact {
+            get { return Info.SizeCompact; }
+            set { Info.SizeCompact = value; }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for the DevExpress control library (DevExpress.DashboardWin.Native), written from this program's calls.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DevExpress.DashboardCommon;
+using DevExpress.DataAccess;
+using DevExpress.XtraEditors;
+
+namespace DevExpress.DashboardWin.Native {
+	public static partial class DashboardDesignerSkinEditorAccessor {
+		public static DevExpress.DashboardWin.DashboardDesigner CreateDashboardDesignerWithoutDataSourceBrowser() { return new DevExpress.DashboardWin.DashboardDesigner(); }
+	}
+}

@@ -1,0 +1,36 @@
+// Stand-in for the DevExpress control library (DevExpress.Skins.XtraForm), written from this program's calls.
+using System;
+using System.Windows.Forms;
+
+namespace DevExpress.Skins.XtraForm {
+	[Flags]
+	public enum FormCaptionButtonKind { None = 0, Close = 1, Maximize = 2, Minimize = 4, Restore = 8, Help = 16, FullScreen = 32, CloseMaximizeMinimize = Close | Maximize | Minimize, All = 63 }
+	public enum FormCaptionButtonAction { None, Close, Maximize, Minimize, Restore, Help, FullScreen }
+
+	/// <summary>The non-client painter of a skinned form; this stand-in leaves the frame to the system and passes messages on.</summary>
+	public partial class FormPainter {
+		public delegate void WndProcMethod(ref Message msg);
+		public FormPainter(Control owner, ISkinProvider provider) {
+			Owner = owner;
+			Provider = provider;
+		}
+		protected Control Owner { get; private set; }
+		protected ISkinProvider Provider { get; private set; }
+		public event WndProcMethod BaseWndProc;
+		protected virtual bool IsWindowMinimized { get { Form f = Owner as Form; return f != null && f.WindowState == FormWindowState.Minimized; } }
+		protected virtual bool IsWindowActive { get { Form f = Owner as Form; return f == null || Form.ActiveForm == f; } }
+		public virtual bool IsToolWindow { get { Form f = Owner as Form; return f != null && (f.FormBorderStyle == FormBorderStyle.FixedToolWindow || f.FormBorderStyle == FormBorderStyle.SizableToolWindow); } }
+		protected virtual FormCaptionButtonKind GetVisibleButtons() { return FormCaptionButtonKind.CloseMaximizeMinimize; }
+		protected virtual void OnClick(MouseEventArgs e, FormCaptionButtonAction kind) { }
+		protected virtual void DrawFrameNC(Message msg, bool forceDraw) { }
+		/// <summary>False: the message is not handled here, so the owner processes it.</summary>
+		public virtual bool DoWndProc(ref Message msg) { return false; }
+		protected void CallBaseWndProc(ref Message msg) {
+			WndProcMethod handler = BaseWndProc;
+			if(handler != null) handler(ref msg);
+		}
+		public virtual void SetDirty() { }
+		public virtual void ResetDefaultAppearance() { }
+		public static void InvalidateNC(Control control) { if(control != null) control.Invalidate(); }
+	}
+}

@@ -1,0 +1,4 @@
+// Stand-in for the DevExpress control library (DevExpress.Utils.Diagnostics), written from this program's calls.
+namespace DevExpress.Utils.Diagnostics {
+	public enum PaintApiDiagnosticsLevel { Default, Disable, Trace, Throw, TraceAllDisabledApi }
+}

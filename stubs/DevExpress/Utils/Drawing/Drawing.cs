@@ -1,0 +1,115 @@
+// Stand-in for the DevExpress control library (DevExpress.Utils.Drawing), written from this program's calls.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils.Drawing {
+	[Flags]
+	public enum ObjectState { Normal = 0, Hot = 1, Pressed = 2, Disabled = 4, Selected = 8 }
+
+	/// <summary>Wraps a Graphics and hands out brushes and pens it keeps until disposed.</summary>
+	public partial class GraphicsCache : IDisposable {
+		readonly Dictionary<Color, SolidBrush> brushes = new Dictionary<Color, SolidBrush>();
+		readonly Dictionary<KeyValuePair<Color, float>, Pen> pens = new Dictionary<KeyValuePair<Color, float>, Pen>();
+		public GraphicsCache(Graphics graphics) { Graphics = graphics; }
+		public GraphicsCache(PaintEventArgs e) : this(e.Graphics) { PaintArgs = e; }
+		public GraphicsCache(Graphics graphics, Rectangle clipRectangle) : this(graphics) { }
+		public Graphics Graphics { get; private set; }
+		public PaintEventArgs PaintArgs { get; private set; }
+		public SolidBrush GetSolidBrush(Color color) {
+			SolidBrush brush;
+			if(!brushes.TryGetValue(color, out brush)) brushes[color] = brush = new SolidBrush(color);
+			return brush;
+		}
+		public Pen GetPen(Color color) { return GetPen(color, 1f); }
+		public Pen GetPen(Color color, float width) {
+			Pen pen;
+			var key = new KeyValuePair<Color, float>(color, width);
+			if(!pens.TryGetValue(key, out pen)) pens[key] = pen = new Pen(color, width);
+			return pen;
+		}
+		public Font GetFont(Font font, FontStyle style) { return font == null || font.Style == style ? font : new Font(font, style); }
+		public void FillRectangle(Brush brush, Rectangle rect) { Graphics.FillRectangle(brush, rect); }
+		public void FillRectangle(Color color, Rectangle rect) { Graphics.FillRectangle(GetSolidBrush(color), rect); }
+		public void FillRectangle(Brush brush, RectangleF rect) { Graphics.FillRectangle(brush, rect); }
+		public void FillRectangle(Color color, RectangleF rect) { Graphics.FillRectangle(GetSolidBrush(color), rect); }
+		public void DrawRectangle(Pen pen, Rectangle rect) { Graphics.DrawRectangle(pen, rect); }
+		public void DrawRectangle(Rectangle rect, Color color, int thickness) { Graphics.DrawRectangle(GetPen(color, thickness), rect); }
+		public void DrawLine(Pen pen, Point p1, Point p2) { Graphics.DrawLine(pen, p1, p2); }
+		public void DrawImage(Image image, Rectangle rect) { if(image != null) Graphics.DrawImage(image, rect); }
+		public void DrawImage(Image image, Point location) { if(image != null) Graphics.DrawImage(image, location); }
+		public void DrawImage(Image image, Rectangle destRect, Rectangle srcRect) { if(image != null) Graphics.DrawImage(image, destRect, srcRect, GraphicsUnit.Pixel); }
+		public void DrawImage(Image image, int x, int y) { if(image != null) Graphics.DrawImage(image, x, y); }
+		public void DrawImage(Image image, int x, int y, int width, int height) { if(image != null) Graphics.DrawImage(image, x, y, width, height); }
+		public void DrawString(string text, Font font, Brush brush, Rectangle rect) { Graphics.DrawString(text, font, brush, rect); }
+		public void DrawString(string text, Font font, Brush brush, Rectangle rect, StringFormat format) { Graphics.DrawString(text, font, brush, rect, format); }
+		public void DrawString(string text, Font font, Brush brush, RectangleF rect, StringFormat format) { Graphics.DrawString(text, font, brush, rect, format); }
+		public void DrawString(string text, Font font, Brush brush, Point location) { Graphics.DrawString(text, font, brush, location); }
+		public void DrawString(string text, Font font, Brush brush, PointF location) { Graphics.DrawString(text, font, brush, location); }
+		public void DrawString(string text, Font font, Brush brush, Point location, StringFormat format) { Graphics.DrawString(text, font, brush, location, format); }
+		public void DrawString(string text, Font font, Color color, Rectangle rect, StringFormat format) { Graphics.DrawString(text, font, GetSolidBrush(color), rect, format); }
+		public SizeF CalcTextSize(string text, Font font, StringFormat format, int maxWidth) {
+			if(string.IsNullOrEmpty(text)) return SizeF.Empty;
+			return maxWidth > 0 ? Graphics.MeasureString(text, font, maxWidth, format) : Graphics.MeasureString(text, font, new PointF(0, 0), format);
+		}
+		public SizeF CalcTextSize(string text, Font font) { return string.IsNullOrEmpty(text) ? SizeF.Empty : Graphics.MeasureString(text, font); }
+		public void Dispose() {
+			foreach(SolidBrush b in brushes.Values) b.Dispose();
+			foreach(Pen p in pens.Values) p.Dispose();
+			brushes.Clear();
+			pens.Clear();
+		}
+	}
+
+	/// <summary>What a painter draws: bounds, state and the cache to draw with.</summary>
+	public partial class ObjectInfoArgs {
+		public ObjectInfoArgs() { }
+		public ObjectInfoArgs(GraphicsCache cache) { Cache = cache; }
+		public ObjectInfoArgs(GraphicsCache cache, Rectangle bounds, ObjectState state) { Cache = cache; Bounds = bounds; State = state; }
+		public virtual Rectangle Bounds { get; set; }
+		public virtual ObjectState State { get; set; }
+		public GraphicsCache Cache { get; set; }
+		public Graphics Graphics { get { return Cache == null ? null : Cache.Graphics; } }
+		public bool RightToLeft { get; set; }
+		public virtual void OffsetContent(int x, int y) { Bounds = new Rectangle(Bounds.X + x, Bounds.Y + y, Bounds.Width, Bounds.Height); }
+	}
+
+	public partial class StyleObjectInfoArgs : ObjectInfoArgs {
+		public StyleObjectInfoArgs() { }
+		public StyleObjectInfoArgs(GraphicsCache cache) : base(cache) { }
+		public AppearanceObject Appearance { get; set; }
+	}
+
+	public partial class GroupObjectInfoArgs : StyleObjectInfoArgs {
+		public GroupObjectInfoArgs() { }
+		public string Caption { get; set; }
+		public Rectangle CaptionBounds { get; set; }
+		public Rectangle ClientBounds { get; set; }
+		public bool ShowButton { get; set; }
+		public bool Expanded { get; set; }
+	}
+
+	/// <summary>Base painter. Draws nothing of a skin.</summary>
+	public partial class ObjectPainter {
+		public virtual void DrawObject(ObjectInfoArgs e) { }
+		public virtual Rectangle GetObjectClientRectangle(ObjectInfoArgs e) { return e == null ? Rectangle.Empty : e.Bounds; }
+		public virtual Rectangle CalcObjectMinBounds(ObjectInfoArgs e) { return Rectangle.Empty; }
+		public virtual Rectangle CalcBoundsByClientRectangle(ObjectInfoArgs e, Rectangle client) { return client; }
+		public static void DrawObject(GraphicsCache cache, ObjectPainter painter, ObjectInfoArgs info) {
+			if(painter == null || info == null) return;
+			GraphicsCache prev = info.Cache;
+			info.Cache = cache;
+			try { painter.DrawObject(info); }
+			finally { info.Cache = prev; }
+		}
+		public static Rectangle GetObjectClientRectangle(Graphics g, ObjectPainter painter, ObjectInfoArgs info) {
+			if(painter == null || info == null) return Rectangle.Empty;
+			return painter.GetObjectClientRectangle(info);
+		}
+		public static Rectangle CalcObjectMinBounds(Graphics g, ObjectPainter painter, ObjectInfoArgs info) {
+			if(painter == null || info == null) return Rectangle.Empty;
+			return painter.CalcObjectMinBounds(info);
+		}
+	}
+}

@@ -1,0 +1,128 @@
+// Stand-in for the DevExpress control library (DevExpress.Utils.Filtering), written from this program's calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils.Filtering {
+	public enum ValueSelectionMode { Default, SingleSelection, MultipleSelection }
+	public enum FlagComparisonRule { Default, AllFlagsAreSetInValue, AnyFlagIsSetInValue, Equals }
+	public enum LookupUIEditorType { Default, List, DropDown, TokenBox, RadioGroup }
+
+	/// <summary>Marks a model property whose filter is a choice of enum values.</summary>
+	[AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
+	public partial class FilterEnumChoiceAttribute : Attribute {
+		public FilterEnumChoiceAttribute() { }
+		public FilterEnumChoiceAttribute(FlagComparisonRule flagComparisonRule) { FlagComparisonRule = flagComparisonRule; }
+		public FlagComparisonRule FlagComparisonRule { get; set; }
+		public ValueSelectionMode SelectionMode { get; set; }
+		public LookupUIEditorType EditorType { get; set; }
+	}
+
+	/// <summary>Marks a model property whose filter is a choice of the values found in the data.</summary>
+	[AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
+	public partial class FilterLookupAttribute : Attribute {
+		public FilterLookupAttribute() { UseBlanks = true; }
+		public bool UseBlanks { get; set; }
+		public ValueSelectionMode SelectionMode { get; set; }
+		public LookupUIEditorType EditorType { get; set; }
+		public int Top { get; set; }
+	}
+
+	/// <summary>
+	/// Holds one filter value per filterable property of the items shown by its Client, so editors can bind to
+	/// "PropertyName". The properties are the [Filter...] properties of the Client's item type, plus any name a
+	/// control inside Control binds to on this context. The stand-in keeps the values; it filters nothing itself.
+	/// </summary>
+	public partial class FilteringUIContext : Component, ISupportInitialize, ICustomTypeDescriptor {
+		readonly Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.Ordinal);
+		public FilteringUIContext() { }
+		public FilteringUIContext(IContainer container) : this() { if(container != null) container.Add(this); }
+		public object Client { get; set; }
+		public Control Control { get; set; }
+		public Type ModelType { get; set; }
+		public object this[string propertyName] {
+			get { object value; return values.TryGetValue(propertyName, out value) ? value : null; }
+			set {
+				values[propertyName] = value;
+				EventHandler handler = ValueChanged;
+				if(handler != null) handler(this, EventArgs.Empty);
+			}
+		}
+		public event EventHandler ValueChanged;
+		public void ResetValues() { values.Clear(); }
+		void ISupportInitialize.BeginInit() { }
+		void ISupportInitialize.EndInit() { }
+
+		Type GetItemType() {
+			if(ModelType != null) return ModelType;
+			object client = Client;
+			if(client == null) return null;
+			foreach(string name in new[] { "GridControl", "DataSource" }) {
+				PropertyInfo p = client.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public);
+				if(p == null) continue;
+				object value = p.GetValue(client, null);
+				if(name == "GridControl" && value != null) {
+					PropertyInfo ds = value.GetType().GetProperty("DataSource", BindingFlags.Instance | BindingFlags.Public);
+					value = ds == null ? null : ds.GetValue(value, null);
+				}
+				if(value != null) {
+					Type type = ListBindingHelper.GetListItemType(value);
+					if(type != null && type != typeof(object)) return type;
+				}
+			}
+			return null;
+		}
+		IEnumerable<string> GetFilterPropertyNames() {
+			HashSet<string> names = new HashSet<string>(values.Keys);
+			Type type = GetItemType();
+			if(type != null) {
+				foreach(PropertyInfo p in type.GetProperties(BindingFlags.Instance | BindingFlags.Public)) {
+					if(Attribute.IsDefined(p, typeof(FilterEnumChoiceAttribute)) || Attribute.IsDefined(p, typeof(FilterLookupAttribute)))
+						names.Add(p.Name);
+				}
+			}
+			if(Control != null) CollectBoundNames(Control, names);
+			return names;
+		}
+		void CollectBoundNames(Control control, HashSet<string> names) {
+			foreach(Binding binding in control.DataBindings) {
+				if(binding.DataSource == this && !string.IsNullOrEmpty(binding.BindingMemberInfo.BindingField))
+					names.Add(binding.BindingMemberInfo.BindingField);
+			}
+			foreach(Control child in control.Controls) CollectBoundNames(child, names);
+		}
+
+		sealed class ValuePropertyDescriptor : PropertyDescriptor {
+			public ValuePropertyDescriptor(string name) : base(name, null) { }
+			public override Type ComponentType { get { return typeof(FilteringUIContext); } }
+			public override bool IsReadOnly { get { return false; } }
+			public override Type PropertyType { get { return typeof(object); } }
+			public override bool CanResetValue(object component) { return true; }
+			public override object GetValue(object component) { return ((FilteringUIContext)component)[Name]; }
+			public override void ResetValue(object component) { ((FilteringUIContext)component)[Name] = null; }
+			public override void SetValue(object component, object value) { ((FilteringUIContext)component)[Name] = value; OnValueChanged(component, EventArgs.Empty); }
+			public override bool ShouldSerializeValue(object component) { return false; }
+		}
+		PropertyDescriptorCollection GetPropertiesCore() {
+			List<PropertyDescriptor> list = new List<PropertyDescriptor>();
+			foreach(PropertyDescriptor pd in TypeDescriptor.GetProperties(this, true)) list.Add(pd);
+			foreach(string name in GetFilterPropertyNames()) list.Add(new ValuePropertyDescriptor(name));
+			return new PropertyDescriptorCollection(list.ToArray());
+		}
+		AttributeCollection ICustomTypeDescriptor.GetAttributes() { return TypeDescriptor.GetAttributes(this, true); }
+		string ICustomTypeDescriptor.GetClassName() { return TypeDescriptor.GetClassName(this, true); }
+		string ICustomTypeDescriptor.GetComponentName() { return TypeDescriptor.GetComponentName(this, true); }
+		TypeConverter ICustomTypeDescriptor.GetConverter() { return TypeDescriptor.GetConverter(this, true); }
+		EventDescriptor ICustomTypeDescriptor.GetDefaultEvent() { return TypeDescriptor.GetDefaultEvent(this, true); }
+		PropertyDescriptor ICustomTypeDescriptor.GetDefaultProperty() { return TypeDescriptor.GetDefaultProperty(this, true); }
+		object ICustomTypeDescriptor.GetEditor(Type editorBaseType) { return TypeDescriptor.GetEditor(this, editorBaseType, true); }
+		EventDescriptorCollection ICustomTypeDescriptor.GetEvents() { return TypeDescriptor.GetEvents(this, true); }
+		EventDescriptorCollection ICustomTypeDescriptor.GetEvents(Attribute[] attributes) { return TypeDescriptor.GetEvents(this, attributes, true); }
+		PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties() { return GetPropertiesCore(); }
+		PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties(Attribute[] attributes) { return GetPropertiesCore(); }
+		object ICustomTypeDescriptor.GetPropertyOwner(PropertyDescriptor pd) { return this; }
+	}
+}

@@ -1,0 +1,264 @@
+// Stand-in for the DevExpress control library (DevExpress.Utils), written from this program's calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+
+namespace DevExpress.Utils {
+	/// <summary>One line of a super tooltip.</summary>
+	public partial class BaseToolTipItem {
+		public virtual string Text { get; set; }
+		public Image Image { get; set; }
+		public bool AllowHtmlText { get; set; }
+		public AppearanceObject Appearance { get { return appearance ?? (appearance = new AppearanceObject()); } }
+		AppearanceObject appearance;
+		public override string ToString() { return Text ?? string.Empty; }
+	}
+	public partial class ToolTipItem : BaseToolTipItem {
+		public ToolTipItem() { }
+		public int LeftIndent { get; set; }
+	}
+	public partial class ToolTipTitleItem : ToolTipItem { }
+	public partial class ToolTipSeparatorItem : BaseToolTipItem { }
+
+	/// <summary>The items of a super tooltip.</summary>
+	public partial class ToolTipItemCollection : CollectionBase, IEnumerable<BaseToolTipItem> {
+		public BaseToolTipItem this[int index] { get { return (BaseToolTipItem)List[index]; } }
+		public int Add(BaseToolTipItem item) { return List.Add(item); }
+		public ToolTipItem Add(string text) {
+			ToolTipItem item = new ToolTipItem() { Text = text };
+			List.Add(item);
+			return item;
+		}
+		public ToolTipTitleItem AddTitle(string text) {
+			ToolTipTitleItem item = new ToolTipTitleItem() { Text = text };
+			List.Add(item);
+			return item;
+		}
+		public ToolTipSeparatorItem AddSeparator() {
+			ToolTipSeparatorItem item = new ToolTipSeparatorItem();
+			List.Add(item);
+			return item;
+		}
+		public void Insert(int index, BaseToolTipItem item) { List.Insert(index, item); }
+		public void Remove(BaseToolTipItem item) { List.Remove(item); }
+		public bool Contains(BaseToolTipItem item) { return List.Contains(item); }
+		public int IndexOf(BaseToolTipItem item) { return List.IndexOf(item); }
+		public void AddRange(BaseToolTipItem[] items) { if(items != null) foreach(BaseToolTipItem item in items) List.Add(item); }
+		IEnumerator<BaseToolTipItem> IEnumerable<BaseToolTipItem>.GetEnumerator() {
+			foreach(BaseToolTipItem item in List) yield return item;
+		}
+	}
+
+	/// <summary>A tooltip made of several items (title, text lines, separators).</summary>
+	public partial class SuperToolTip {
+		public SuperToolTip() { Items = new ToolTipItemCollection(); }
+		public ToolTipItemCollection Items { get; private set; }
+		public DefaultBoolean AllowHtmlText { get; set; }
+		public int MaxWidth { get; set; }
+		public int FixedTooltipWidth { get; set; }
+		public bool IsEmpty { get { return Items.Count == 0; } }
+		public void Setup(SuperToolTipSetupArgs info) {
+			Items.Clear();
+			if(info == null) return;
+			if(!string.IsNullOrEmpty(info.Title.Text)) Items.AddTitle(info.Title.Text);
+			if(!string.IsNullOrEmpty(info.Contents.Text)) Items.Add(info.Contents.Text);
+			if(info.ShowFooterSeparator) Items.AddSeparator();
+			if(!string.IsNullOrEmpty(info.Footer.Text)) Items.AddTitle(info.Footer.Text);
+		}
+		public override string ToString() {
+			List<string> lines = new List<string>();
+			foreach(BaseToolTipItem item in Items) if(!string.IsNullOrEmpty(item.Text)) lines.Add(item.Text);
+			return string.Join(Environment.NewLine, lines);
+		}
+	}
+
+	/// <summary>Title, contents and footer used to fill a super tooltip.</summary>
+	public partial class SuperToolTipSetupArgs {
+		public SuperToolTipSetupArgs() {
+			Title = new ToolTipTitleItem();
+			Contents = new ToolTipItem();
+			Footer = new ToolTipTitleItem();
+		}
+		public ToolTipTitleItem Title { get; private set; }
+		public ToolTipItem Contents { get; private set; }
+		public ToolTipTitleItem Footer { get; private set; }
+		public bool ShowFooterSeparator { get; set; }
+		public bool AllowHtmlText { get; set; }
+	}
+
+	/// <summary>Hosts a super tooltip inside a form (preview of a tooltip).</summary>
+	public partial class SuperToolTipPreviewControl : Control {
+		public SuperToolTipPreviewControl() : this(new SuperToolTip()) { }
+		public SuperToolTipPreviewControl(SuperToolTip superTip) {
+			ToolContainer = new ToolTipContainer(this, superTip);
+		}
+		public ToolTipContainer ToolContainer { get; private set; }
+	}
+	public partial class ToolTipContainer {
+		readonly Control owner;
+		public ToolTipContainer(Control owner, SuperToolTip superTip) { this.owner = owner; SuperTip = superTip ?? new SuperToolTip(); }
+		public SuperToolTip SuperTip { get; private set; }
+		public UserLookAndFeel LookAndFeel { get; set; }
+		public void Setup(SuperToolTipSetupArgs info) {
+			SuperTip.Setup(info);
+			if(owner != null) {
+				owner.Text = SuperTip.ToString();
+				owner.Invalidate();
+			}
+		}
+	}
+
+	/// <summary>What to show for an object under the mouse.</summary>
+	public partial class ToolTipControlInfo {
+		public ToolTipControlInfo() { }
+		public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
+		public ToolTipControlInfo(object obj, string text, string title) : this(obj, text) { Title = title; }
+		public object Object { get; set; }
+		public string Text { get; set; }
+		public string Title { get; set; }
+		public SuperToolTip SuperTip { get; set; }
+		public ToolTipType ToolTipType { get; set; }
+		public ToolTipLocation ToolTipLocation { get; set; }
+		public Point ToolTipPosition { get; set; }
+		public bool Interval { get; set; }
+		public bool ImmediateToolTip { get; set; }
+	}
+
+	public partial class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs {
+		public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, object selectedObject, ToolTipControlInfo info, Point controlMousePosition) {
+			SelectedControl = control;
+			SelectedObject = selectedObject;
+			Info = info;
+			ControlMousePosition = controlMousePosition;
+		}
+		public Control SelectedControl { get; private set; }
+		public object SelectedObject { get; set; }
+		public ToolTipControlInfo Info { get; set; }
+		public Point ControlMousePosition { get; private set; }
+	}
+	public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
+
+	public partial class ToolTipControllerShowEventArgs : EventArgs {
+		public ToolTipControllerShowEventArgs() { }
+		public string ToolTip { get; set; }
+		public string Title { get; set; }
+		public SuperToolTip SuperTip { get; set; }
+		public Control SelectedControl { get; set; }
+		public object SelectedObject { get; set; }
+		public ToolTipLocation ToolTipLocation { get; set; }
+		public ToolTipType ToolTipType { get; set; }
+	}
+
+	/// <summary>Shows tooltips for the controls it is attached to. Plain stand-in: it keeps its
+	/// settings and asks handlers of GetActiveObjectInfo, and shows the text with a WinForms tooltip.</summary>
+	public partial class ToolTipController : Component {
+		static ToolTipController defaultController;
+		public static ToolTipController DefaultController { get { return defaultController ?? (defaultController = new ToolTipController()); } }
+		readonly ToolTip toolTip = new ToolTip();
+		public ToolTipController() {
+			Appearance = new AppearanceObject();
+			AppearanceTitle = new AppearanceObject();
+			AllowHtmlText = false;
+			InitialDelay = 500;
+			AutoPopDelay = 5000;
+			ReshowDelay = 100;
+			Active = true;
+			ShowBeak = false;
+		}
+		public ToolTipController(IContainer container) : this() { if(container != null) container.Add(this); }
+		public AppearanceObject Appearance { get; private set; }
+		public AppearanceObject AppearanceTitle { get; private set; }
+		public bool AllowHtmlText { get; set; }
+		public bool Active { get; set; }
+		public bool ShowBeak { get; set; }
+		public bool ShowShadow { get; set; }
+		public bool Rounded { get; set; }
+		public bool CloseOnClick { get; set; }
+		public bool KeepWhileHovered { get; set; }
+		public int InitialDelay { get; set; }
+		public int AutoPopDelay { get; set; }
+		public int ReshowDelay { get; set; }
+		public ToolTipType ToolTipType { get; set; }
+		public ToolTipLocation ToolTipLocation { get; set; }
+		public ToolTipIconType IconType { get; set; }
+		public ToolTipIconSize IconSize { get; set; }
+		public ToolTipAnchor ToolTipAnchor { get; set; }
+		public int ToolTipStyle { get; set; }
+		public bool UseWindowStyle { get; set; }
+		public object ImageList { get; set; }
+		public int ImageIndex { get; set; }
+
+		public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+		public event EventHandler<ToolTipControllerShowEventArgs> BeforeShow;
+		public event EventHandler CustomDraw;
+		public event EventHandler HyperlinkClick;
+
+		readonly Dictionary<Control, string> toolTips = new Dictionary<Control, string>();
+		readonly Dictionary<Control, SuperToolTip> superTips = new Dictionary<Control, SuperToolTip>();
+		public string GetToolTip(Control control) {
+			string text;
+			return control != null && toolTips.TryGetValue(control, out text) ? text : string.Empty;
+		}
+		public void SetToolTip(Control control, string text) {
+			if(control == null) return;
+			toolTips[control] = text;
+			toolTip.SetToolTip(control, text);
+		}
+		public SuperToolTip GetSuperTip(Control control) {
+			SuperToolTip tip;
+			return control != null && superTips.TryGetValue(control, out tip) ? tip : null;
+		}
+		public void SetSuperTip(Control control, SuperToolTip tip) {
+			if(control == null) return;
+			superTips[control] = tip;
+			toolTip.SetToolTip(control, tip == null ? null : tip.ToString());
+		}
+		public string GetTitle(Control control) { return string.Empty; }
+		public void SetTitle(Control control, string title) { }
+		public ToolTipIconType GetToolTipIconType(Control control) { return ToolTipIconType.None; }
+		public void SetToolTipIconType(Control control, ToolTipIconType type) { }
+		public bool GetAllowHtmlText(Control control) { return AllowHtmlText; }
+		public void SetAllowHtmlText(Control control, DefaultBoolean value) { }
+
+		/// <summary>Asks GetActiveObjectInfo handlers what to show at a point of a control.</summary>
+		public ToolTipControlInfo RaiseGetActiveObjectInfo(Control control, Point point) {
+			var handler = GetActiveObjectInfo;
+			if(handler == null) return null;
+			var e = new ToolTipControllerGetActiveObjectInfoEventArgs(control, null, null, point);
+			handler(this, e);
+			return e.Info;
+		}
+		public void ShowHint(string toolTip) { ShowHint(toolTip, Cursor.Position); }
+		public void ShowHint(string toolTip, Point location) {
+			Form form = Form.ActiveForm;
+			if(form == null || string.IsNullOrEmpty(toolTip)) return;
+			this.toolTip.Show(toolTip, form, form.PointToClient(location), AutoPopDelay);
+		}
+		public void ShowHint(string toolTip, string title) { ShowHint(string.IsNullOrEmpty(title) ? toolTip : title + Environment.NewLine + toolTip); }
+		public void ShowHint(ToolTipControlInfo info) { if(info != null) ShowHint(info.SuperTip != null ? info.SuperTip.ToString() : info.Text); }
+		public void ShowHint(ToolTipControllerShowEventArgs args) { if(args != null) ShowHint(args.SuperTip != null ? args.SuperTip.ToString() : args.ToolTip); }
+		public void HideHint() {
+			Form form = Form.ActiveForm;
+			if(form != null) toolTip.Hide(form);
+		}
+		public ToolTipControllerShowEventArgs CreateShowArgs() { return new ToolTipControllerShowEventArgs(); }
+		protected override void Dispose(bool disposing) {
+			if(disposing) toolTip.Dispose();
+			base.Dispose(disposing);
+		}
+	}
+
+	/// <summary>Arguments of a click on a hyperlink inside a label or tooltip.</summary>
+	public partial class HyperlinkClickEventArgs : EventArgs {
+		public HyperlinkClickEventArgs() { }
+		public HyperlinkClickEventArgs(string link, string text) { Link = link; Text = text; }
+		public string Link { get; set; }
+		public string Text { get; set; }
+		public MouseEventArgs MouseArgs { get; set; }
+	}
+	public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
+}

@@ -1,0 +1,440 @@
+// Stand-in for the DevExpress control library (DevExpress.XtraBars), written from this program's calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars
+{
+	public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+	public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
+	public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+	[Flags]
+	public enum BarLinkUserDefines { None = 0, Caption = 1, PaintStyle = 2, Width = 4, Glyph = 8, KeyTip = 16 }
+	public enum BarItemLinkAlignment { Default, Left, Right }
+	public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+	[Flags]
+	public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
+
+	public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
+	public partial class ItemClickEventArgs : EventArgs
+	{
+		public ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
+		public BarItem Item { get; private set; }
+		public BarItemLink Link { get; private set; }
+	}
+	public delegate void ListItemClickEventHandler(object sender, ListItemClickEventArgs e);
+	public partial class ListItemClickEventArgs : EventArgs
+	{
+		public ListItemClickEventArgs(BarListItem item, int index) { Item = item; Index = index; }
+		public BarListItem Item { get; private set; }
+		public int Index { get; private set; }
+	}
+
+	public partial class BarShortcut
+	{
+		public static readonly BarShortcut Empty = new BarShortcut(Keys.None);
+		public BarShortcut(Keys key) { Key = key; }
+		public BarShortcut(Keys key1, Keys key2) { Key = key1; SecondKey = key2; }
+		public Keys Key { get; private set; }
+		public Keys SecondKey { get; private set; }
+		public bool IsExist { get { return Key != Keys.None; } }
+		public override string ToString() { return Key == Keys.None ? string.Empty : new KeysConverter().ConvertToString(Key); }
+	}
+
+	public partial class BarManagerCategory
+	{
+		public BarManagerCategory() : this(string.Empty, Guid.NewGuid()) { }
+		public BarManagerCategory(string name, Guid guid) { Name = name; Guid = guid; }
+		public string Name { get; set; }
+		public Guid Guid { get; set; }
+		public string Caption { get { return Name; } }
+	}
+	public partial class BarManagerCategoryCollection : List<BarManagerCategory>
+	{
+		public new void AddRange(IEnumerable<BarManagerCategory> categories) { base.AddRange(categories); }
+	}
+
+	/// <summary>A link of a bar item inside a bar, sub-menu, popup menu or ribbon group.</summary>
+	public partial class BarItemLink
+	{
+		public BarItemLink(BarItem item) { Item = item; Visible = true; }
+		public BarItem Item { get; private set; }
+		public bool BeginGroup { get; set; }
+		public bool Visible { get; set; }
+		public string Caption { get { return UserCaption ?? (Item != null ? Item.Caption : null); } set { UserCaption = value; } }
+		public string UserCaption { get; set; }
+		public BarItemPaintStyle PaintStyle { get; set; }
+		public int Width { get; set; }
+		public object Data { get; set; }
+		public Rectangle Bounds { get; set; }
+		public Rectangle ScreenBounds { get; set; }
+		public override string ToString() { return Caption; }
+	}
+	public partial class BarItemLinkCollection : List<BarItemLink>
+	{
+		public BarItemLink Add(BarItem item) { return Add(item, false); }
+		public BarItemLink Add(BarItem item, bool beginGroup)
+		{
+			var link = new BarItemLink(item) { BeginGroup = beginGroup };
+			base.Add(link);
+			OnChanged();
+			return link;
+		}
+		public BarItemLink Insert(int index, BarItem item)
+		{
+			var link = new BarItemLink(item);
+			base.Insert(Math.Max(0, Math.Min(index, Count)), link);
+			OnChanged();
+			return link;
+		}
+		public void Remove(BarItem item) { RemoveAll(l => l.Item == item); OnChanged(); }
+		public new void Clear() { base.Clear(); OnChanged(); }
+		public void AddRange(BarItem[] items) { foreach(var i in items) base.Add(new BarItemLink(i)); OnChanged(); }
+		public event EventHandler Changed;
+		internal void OnChanged() { if(Changed != null) Changed(this, EventArgs.Empty); }
+	}
+
+	/// <summary>Designer description of one link (item, begin-group flag, user caption/style/width).</summary>
+	public partial class LinkPersistInfo
+	{
+		public LinkPersistInfo(BarItem item) : this(item, false) { }
+		public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; Visible = true; }
+		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) : this(item) { UserDefine = userDefine; PaintStyle = paintStyle; }
+		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width)
+			: this(item, beginGroup) { UserDefine = userDefine; UserCaption = caption; Visible = visible; Width = width; }
+		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width, Image glyph, BarItemPaintStyle paintStyle)
+			: this(userDefine, item, caption, beginGroup, mostRecentlyUsed, visible, width) { PaintStyle = paintStyle; }
+		public BarItem Item { get; set; }
+		public bool BeginGroup { get; set; }
+		public bool Visible { get; set; }
+		public BarLinkUserDefines UserDefine { get; set; }
+		public string UserCaption { get; set; }
+		public BarItemPaintStyle PaintStyle { get; set; }
+		public int Width { get; set; }
+		internal BarItemLink CreateLink()
+		{
+			return new BarItemLink(Item) { BeginGroup = BeginGroup, Visible = Visible, UserCaption = string.IsNullOrEmpty(UserCaption) ? null : UserCaption, PaintStyle = PaintStyle, Width = Width };
+		}
+	}
+
+	/// <summary>The designer's list of links of a bar, sub-menu or popup menu.</summary>
+	public partial class LinksInfo : List<LinkPersistInfo>
+	{
+		public void AddRange(LinkPersistInfo[] infos) { base.AddRange(infos); }
+	}
+
+	public partial class BarItemImageOptions
+	{
+		public Image Image { get; set; }
+		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+		public Size SvgImageSize { get; set; }
+		public int ImageIndex { get; set; } = -1;
+		public int LargeImageIndex { get; set; } = -1;
+		public DevExpress.Utils.DxImageUri ImageUri { get; } = new DevExpress.Utils.DxImageUri();
+		public bool AllowGlyphSkinning { get; set; }
+	}
+
+	/// <summary>A command of a bar, menu or ribbon. Raises ItemClick when whatever shows it is clicked.</summary>
+	[ToolboxItem(false)]
+	public partial class BarItem : Component
+	{
+		string caption = string.Empty;
+		bool enabled = true;
+		BarItemVisibility visibility = BarItemVisibility.Always;
+		public BarItem() { }
+		public string Name { get; set; }
+		public int Id { get; set; }
+		public string Caption { get { return caption; } set { if(caption == value) return; caption = value; OnItemChanged(); } }
+		public virtual bool Enabled { get { return enabled; } set { if(enabled == value) return; enabled = value; OnItemChanged(); } }
+		public BarItemVisibility Visibility { get { return visibility; } set { if(visibility == value) return; visibility = value; OnItemChanged(); } }
+		public object Tag { get; set; }
+		public string Hint { get; set; }
+		public string Description { get; set; }
+		public Guid CategoryGuid { get; set; }
+		public BarManagerCategory Category { get; set; }
+		public BarShortcut ItemShortcut { get; set; } = BarShortcut.Empty;
+		public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
+		public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
+		public Image Glyph { get { return ImageOptions.Image; } set { ImageOptions.Image = value; OnItemChanged(); } }
+		public int ImageIndex { get { return ImageOptions.ImageIndex; } set { ImageOptions.ImageIndex = value; } }
+		public BarItemPaintStyle PaintStyle { get; set; }
+		public DevExpress.XtraBars.Ribbon.RibbonItemStyles RibbonStyle { get; set; }
+		public BarItemLinkAlignment Alignment { get; set; }
+		public Size Size { get; set; }
+		public bool CausesValidation { get; set; }
+		public int Width { get; set; }
+		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+		public BarManager Manager { get { return manager; } set { if(manager == value) return; manager = value; if(manager != null && !manager.Items.Contains(this)) manager.Items.Add(this); } }
+		BarManager manager;
+		public List<BarItemLink> Links { get; } = new List<BarItemLink>();
+		public event ItemClickEventHandler ItemClick;
+		public event ItemClickEventHandler ItemPress;
+		/// <summary>Raised after Caption, Enabled, Visibility or the glyph change; the stand-in's menus and buttons follow it.</summary>
+		internal event EventHandler ItemChanged;
+		protected void OnItemChanged() { if(ItemChanged != null) ItemChanged(this, EventArgs.Empty); }
+		public virtual void PerformClick() { PerformClick(null); }
+		public virtual void PerformClick(BarItemLink link)
+		{
+			if(!Enabled) return;
+			var e = new ItemClickEventArgs(this, link);
+			OnClick(link);
+			if(ItemPress != null) ItemPress(this, e);
+			if(ItemClick != null) ItemClick(this, e);
+			if(Manager != null) Manager.RaiseItemClick(e);
+		}
+		protected virtual void OnClick(BarItemLink link) { }
+		public virtual void Refresh() { OnItemChanged(); }
+		public override string ToString() { return Caption; }
+	}
+	public partial class BarItemAppearances
+	{
+		public DevExpress.Utils.AppearanceObject Normal { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject Hovered { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject Pressed { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject Disabled { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+	public partial class BarItems : List<BarItem>
+	{
+		public BarManager Manager { get; internal set; }
+		public new void Add(BarItem item) { if(Contains(item)) return; base.Add(item); if(Manager != null && item.Manager != Manager) item.Manager = Manager; }
+		public void AddRange(BarItem[] items) { foreach(var item in items) Add(item); }
+		public BarItem this[string name] { get { return this.FirstOrDefault(i => i.Name == name); } }
+	}
+
+	public partial class BarButtonItem : BarItem
+	{
+		bool down;
+		public BarButtonItem() { }
+		public BarButtonItem(BarManager manager, string caption) { Caption = caption; Manager = manager; }
+		public BarButtonItem(BarManager manager, string caption, int imageIndex) : this(manager, caption) { ImageIndex = imageIndex; }
+		public BarButtonStyle ButtonStyle { get; set; }
+		public int GroupIndex { get; set; }
+		public bool AllowAllUp { get; set; }
+		public bool AllowDrawArrow { get; set; }
+		public bool ActAsDropDown { get; set; }
+		public PopupControl DropDownControl { get; set; }
+		public bool Down
+		{
+			get { return down; }
+			set
+			{
+				if(down == value) return;
+				down = value;
+				if(down && GroupIndex != 0 && Manager != null)
+					foreach(var other in Manager.Items.OfType<BarButtonItem>())
+						if(other != this && other.GroupIndex == GroupIndex) other.Down = false;
+				OnItemChanged();
+				if(DownChanged != null) DownChanged(this, new ItemClickEventArgs(this, null));
+			}
+		}
+		public event ItemClickEventHandler DownChanged;
+		protected override void OnClick(BarItemLink link)
+		{
+			if(ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown)
+				Down = GroupIndex != 0 && !AllowAllUp ? true : !Down;
+		}
+	}
+
+	public partial class BarCheckItem : BarItem
+	{
+		bool isChecked;
+		public BarCheckItem() { }
+		public BarCheckItem(BarManager manager, bool check) { Manager = manager; isChecked = check; }
+		public int GroupIndex { get; set; }
+		public BarCheckStyles CheckStyle { get; set; }
+		public bool BindableChecked { get { return Checked; } set { Checked = value; } }
+		public bool Checked
+		{
+			get { return isChecked; }
+			set
+			{
+				if(isChecked == value) return;
+				isChecked = value;
+				if(isChecked && GroupIndex != 0 && Manager != null)
+					foreach(var other in Manager.Items.OfType<BarCheckItem>())
+						if(other != this && other.GroupIndex == GroupIndex) other.Checked = false;
+				OnItemChanged();
+				if(CheckedChanged != null) CheckedChanged(this, new ItemClickEventArgs(this, null));
+			}
+		}
+		public event ItemClickEventHandler CheckedChanged;
+		protected override void OnClick(BarItemLink link) { Checked = GroupIndex != 0 ? true : !Checked; }
+	}
+	public enum BarCheckStyles { Standard, Radio }
+
+	public partial class BarStaticItem : BarItem
+	{
+		public BarStaticItem() { }
+		public StringAlignment TextAlignment { get; set; }
+		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
+		public bool AutoSize { get; set; }
+		public int LeftIndent { get; set; }
+	}
+
+	public partial class BarEditItem : BarItem
+	{
+		object editValue;
+		public BarEditItem() { }
+		public DevExpress.XtraEditors.Repository.RepositoryItem Edit { get; set; }
+		public bool AutoFillWidth { get; set; }
+		public object EditValue
+		{
+			get { return editValue; }
+			set { if(Equals(editValue, value)) return; editValue = value; OnItemChanged(); if(EditValueChanged != null) EditValueChanged(this, EventArgs.Empty); }
+		}
+		public event EventHandler EditValueChanged;
+	}
+
+	public partial class BarLinkContainerItem : BarItem
+	{
+		public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+		public void AddItem(BarItem item) { ItemLinks.Add(item); }
+		public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
+		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
+		public void ClearLinks() { ItemLinks.Clear(); }
+	}
+
+	public partial class BarSubItem : BarLinkContainerItem
+	{
+		public BarSubItem() { }
+		public BarSubItem(BarManager manager, string caption) { Manager = manager; Caption = caption; }
+		public int MenuCaption { get; set; }
+		public bool AllowDrawArrow { get; set; }
+		public event EventHandler Popup;
+		public event EventHandler CloseUp;
+		public event EventHandler GetItemData;
+		internal void RaisePopup() { if(GetItemData != null) GetItemData(this, EventArgs.Empty); if(Popup != null) Popup(this, EventArgs.Empty); }
+		internal void RaiseCloseUp() { if(CloseUp != null) CloseUp(this, EventArgs.Empty); }
+	}
+
+	public partial class BarListItem : BarItem
+	{
+		public BarListItem() { }
+		public List<string> Strings { get; } = new List<string>();
+		public int ItemIndex { get; set; } = -1;
+		public bool ShowChecks { get; set; }
+		public bool ShowNumbers { get; set; }
+		public int MaxSubItemTextWidth { get; set; }
+		public object DataSource { get; set; }
+		public string DisplayMember { get; set; }
+		public event ListItemClickEventHandler ListItemClick;
+		internal void RaiseListItemClick(int index) { ItemIndex = index; if(ListItemClick != null) ListItemClick(this, new ListItemClickEventArgs(this, index)); }
+	}
+
+	/// <summary>A tool bar, main menu or status bar of a BarManager, shown as a ToolStrip in its dock control.</summary>
+	public partial class Bar : Component
+	{
+		public Bar() { }
+		public Bar(BarManager manager, string name) { BarName = name; Text = name; manager.Bars.Add(this); }
+		public string BarName { get; set; }
+		public string Text { get; set; }
+		public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
+		public int DockRow { get; set; }
+		public int DockCol { get; set; }
+		public Point FloatLocation { get; set; }
+		public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
+		public bool Visible { get; set; } = true;
+		public BarManager Manager { get; internal set; }
+		public BarOptions OptionsBar { get; } = new BarOptions();
+		public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
+		public BarAppearances Appearance { get; } = new BarAppearances();
+		public void AddItem(BarItem item) { ItemLinks.Add(item); }
+		public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
+		public bool IsMainMenu { get { return Manager != null && Manager.MainMenu == this; } }
+		public bool IsStatusBar { get { return Manager != null && Manager.StatusBar == this; } }
+	}
+	public partial class BarAppearances
+	{
+		public DevExpress.Utils.AppearanceObject Bar { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+	public partial class BarOptions
+	{
+		public bool UseWholeRow { get; set; }
+		public bool MultiLine { get; set; }
+		public bool Hidden { get; set; }
+		public bool DrawDragBorder { get; set; } = true;
+		public bool AllowQuickCustomization { get; set; } = true;
+		public bool DrawSizeGrip { get; set; }
+	}
+	public partial class Bars : List<Bar>
+	{
+		public BarManager Manager { get; internal set; }
+		public new void Add(Bar bar) { if(Contains(bar)) return; base.Add(bar); bar.Manager = Manager; }
+		public void AddRange(Bar[] bars) { foreach(var b in bars) Add(b); }
+		public Bar this[string name] { get { return this.FirstOrDefault(b => b.BarName == name); } }
+	}
+
+	/// <summary>One of the four dock areas of a form with bars. Hosts the ToolStrips of its bars.</summary>
+	[ToolboxItem(false)]
+	public partial class BarDockControl : Panel
+	{
+		public BarDockControl() { AutoSize = true; AutoSizeMode = AutoSizeMode.GrowAndShrink; }
+		public BarManager Manager { get; set; }
+		public BarDockStyle DockStyle
+		{
+			get
+			{
+				switch(Dock) { case System.Windows.Forms.DockStyle.Left: return BarDockStyle.Left; case System.Windows.Forms.DockStyle.Right: return BarDockStyle.Right; case System.Windows.Forms.DockStyle.Bottom: return BarDockStyle.Bottom; case System.Windows.Forms.DockStyle.Top: return BarDockStyle.Top; }
+				return BarDockStyle.None;
+			}
+		}
+	}
+	public partial class BarDockControls : List<BarDockControl>
+	{
+		public BarManager Manager { get; internal set; }
+		public new void Add(BarDockControl c) { if(Contains(c)) return; base.Add(c); c.Manager = Manager; }
+		public void AddRange(BarDockControl[] controls) { foreach(var c in controls) Add(c); }
+		public BarDockControl this[BarDockStyle style] { get { return this.FirstOrDefault(c => c.DockStyle == style); } }
+	}
+
+	public partial class BarAndDockingController : Component, ISupportInitialize
+	{
+		public void BeginInit() { }
+		public void EndInit() { }
+		public BarAndDockingController() { }
+		public BarAndDockingController(IContainer container) { if(container != null) container.Add(this); }
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel(null);
+		public BarManagerProperties PropertiesBar { get; } = new BarManagerProperties();
+		public RibbonProperties PropertiesRibbon { get; } = new RibbonProperties();
+		public DockingProperties PropertiesDocking { get; } = new DockingProperties();
+		public RibbonAppearances AppearancesRibbon { get; } = new RibbonAppearances();
+		public string PaintStyleName { get; set; }
+	}
+	public partial class BarManagerProperties
+	{
+		public Size DefaultGlyphSize { get; set; } = new Size(16, 16);
+		public Size DefaultLargeGlyphSize { get; set; } = new Size(32, 32);
+	}
+	public partial class RibbonProperties
+	{
+		public int DefaultGlyphSize { get; set; } = 16;
+		public int DefaultLargeGlyphSize { get; set; } = 32;
+	}
+	public partial class DockingProperties
+	{
+		public DevExpress.XtraBars.Docking2010.Views.DockingViewStyle ViewStyle { get; set; }
+		public bool ShowAutoHideButton { get; set; } = true;
+		public bool ShowCloseButton { get; set; } = true;
+	}
+	public partial class RibbonAppearances
+	{
+		public DevExpress.Utils.AppearanceObject PageGroupCaption { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject PageHeader { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject PageCategory { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject Editor { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject Item { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject ItemHovered { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject ItemPressed { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject ItemDisabled { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject ItemDescription { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject ItemDescriptionHovered { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject ItemDescriptionPressed { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject ItemDescriptionDisabled { get; } = new DevExpress.Utils.AppearanceObject();
+		public DevExpress.Utils.AppearanceObject FormCaption { get; } = new DevExpress.Utils.AppearanceObject();
+	}
+}

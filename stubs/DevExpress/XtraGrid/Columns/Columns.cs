@@ -1,0 +1,137 @@
+// Stand-in for the DevExpress control library (DevExpress.XtraGrid.Columns), written from this program's calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Columns {
+	public partial class OptionsColumn {
+		public bool AllowEdit { get; set; } = true;
+		public bool ReadOnly { get; set; }
+		public bool AllowFocus { get; set; } = true;
+		public bool AllowSize { get; set; } = true;
+		public bool AllowMove { get; set; } = true;
+		public bool AllowGroup { get; set; } = true;
+		public DefaultBoolean AllowSort { get; set; }
+		public bool AllowShowHide { get; set; } = true;
+		public bool ShowCaption { get; set; } = true;
+		public bool TabStop { get; set; } = true;
+	}
+
+	public partial class OptionsColumnFilter {
+		public bool AllowFilter { get; set; } = true;
+		public bool AllowAutoFilter { get; set; } = true;
+	}
+
+	public partial class FormatInfo {
+		public string FormatString { get; set; } = string.Empty;
+		public FormatType FormatType { get; set; }
+	}
+
+	/// <summary>A column of a grid view: the field it shows, its caption, its place and its sort and group order.</summary>
+	public partial class GridColumn : Component {
+		string caption;
+		int visibleIndex = -1;
+		bool visible;
+		public GridColumn() { }
+		public ColumnView View { get; internal set; }
+		public string Name { get; set; } = string.Empty;
+		public string FieldName { get; set; } = string.Empty;
+		public string Caption { get { return caption ?? FieldName; } set { caption = value; } }
+		public string ToolTip { get; set; } = string.Empty;
+		public bool Visible {
+			get { return visible; }
+			set {
+				if(visible == value) return;
+				visible = value;
+				if(value && visibleIndex < 0) visibleIndex = View != null ? View.Columns.NextVisibleIndex() : 0;
+				if(!value) visibleIndex = -1;
+				View?.LayoutChanged();
+			}
+		}
+		public int VisibleIndex {
+			get { return visibleIndex; }
+			set { visibleIndex = value; visible = value >= 0; View?.LayoutChanged(); }
+		}
+		public int AbsoluteIndex { get { return View != null ? View.Columns.IndexOf(this) : -1; } }
+		public int Width { get; set; } = 75;
+		public int MinWidth { get; set; } = 20;
+		public int MaxWidth { get; set; }
+		public RepositoryItem ColumnEdit { get; set; }
+		public UnboundColumnType UnboundType { get; set; }
+		public string UnboundExpression { get; set; } = string.Empty;
+		public bool IsUnbound { get { return UnboundType != UnboundColumnType.Bound; } }
+		public ColumnSortOrder SortOrder { get; set; }
+		public ColumnSortMode SortMode { get; set; }
+		public int GroupIndex { get; set; } = -1;
+		public FormatInfo DisplayFormat { get; } = new FormatInfo();
+		public FormatInfo GroupFormat { get; } = new FormatInfo();
+		public AppearanceObjectEx AppearanceCell { get; } = new AppearanceObjectEx();
+		public AppearanceObjectEx AppearanceHeader { get; } = new AppearanceObjectEx();
+		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+		public object Tag { get; set; }
+		public override string ToString() { return Caption; }
+	}
+
+
+	public partial class GridColumnCollection : IEnumerable<GridColumn>, IEnumerable {
+		readonly List<GridColumn> list = new List<GridColumn>();
+		public GridColumnCollection(ColumnView view) { View = view; }
+		public ColumnView View { get; }
+		public int Count { get { return list.Count; } }
+		public GridColumn this[int index] { get { return list[index]; } }
+		public GridColumn this[string fieldName] { get { return ColumnByFieldName(fieldName); } }
+		public GridColumn ColumnByFieldName(string fieldName) { return list.Find(c => c.FieldName == fieldName); }
+		public int IndexOf(GridColumn column) { return list.IndexOf(column); }
+		public bool Contains(GridColumn column) { return list.Contains(column); }
+		internal int NextVisibleIndex() { int max = -1; foreach(var c in list) if(c.VisibleIndex > max) max = c.VisibleIndex; return max + 1; }
+		public GridColumn Add() { var c = new GridColumn(); Add(c); return c; }
+		public void Add(GridColumn column) {
+			if(column == null || list.Contains(column)) return;
+			column.View = View;
+			list.Add(column);
+			View?.LayoutChanged();
+		}
+		public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName, Visible = true }; Add(c); c.VisibleIndex = NextVisibleIndex(); return c; }
+		public void AddRange(GridColumn[] columns) { foreach(var c in columns) Add(c); }
+		public void Remove(GridColumn column) { if(list.Remove(column)) { column.View = null; View?.LayoutChanged(); } }
+		public void Clear() { list.Clear(); View?.LayoutChanged(); }
+		public IEnumerator<GridColumn> GetEnumerator() { return new List<GridColumn>(list).GetEnumerator(); }
+		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+	}
+
+	public partial class GridColumnSortInfo {
+		public GridColumnSortInfo() { }
+		public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder) { Column = column; SortOrder = sortOrder; }
+		public GridColumn Column { get; set; }
+		public ColumnSortOrder SortOrder { get; set; }
+	}
+
+	/// <summary>The sort order of a view; the first <see cref="GroupCount"/> entries are its grouping.</summary>
+	public partial class GridColumnSortInfoCollection : Collection<GridColumnSortInfo> {
+		public GridColumnSortInfoCollection(ColumnView view) { View = view; }
+		public ColumnView View { get; }
+		public int GroupCount { get; set; }
+		public void AddRange(GridColumnSortInfo[] sortInfos) { foreach(var s in sortInfos) Add(s); }
+		public void ClearAndAddRange(GridColumnSortInfo[] sortInfos, int groupCount) {
+			Clear();
+			AddRange(sortInfos);
+			for(int i = 0; i < sortInfos.Length && i < groupCount; i++) sortInfos[i].Column.GroupIndex = i;
+			GroupCount = groupCount;
+		}
+		public void ClearAndAddRange(GridColumnSortInfo[] sortInfos) { ClearAndAddRange(sortInfos, 0); }
+		public GridColumnSortInfo FirstOrDefaultFor(GridColumn column) { foreach(var s in this) if(s.Column == column) return s; return null; }
+		protected override void InsertItem(int index, GridColumnSortInfo item) {
+			base.InsertItem(index, item);
+			if(item != null && item.Column != null) item.Column.SortOrder = item.SortOrder;
+			View?.LayoutChanged();
+		}
+		protected override void ClearItems() { base.ClearItems(); View?.LayoutChanged(); }
+	}
+}

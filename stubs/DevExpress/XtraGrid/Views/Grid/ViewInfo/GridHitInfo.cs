@@ -1,0 +1,40 @@
+// Stand-in for the DevExpress control library (DevExpress.XtraGrid.Views.Grid.ViewInfo), written from this program's calls.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
+	public enum GridHitTest { None, Column, ColumnPanel, Row, RowCell, RowIndicator, GroupPanel, EmptyRow, Footer, FilterPanel }
+
+	public partial class GridHitInfo {
+		public Point HitPoint { get; set; }
+		public DevExpress.XtraGrid.Views.Grid.GridView View { get; set; }
+		public GridHitTest HitTest { get; set; }
+		public GridColumn Column { get; set; }
+		public int RowHandle { get; set; } = GridControl.InvalidRowHandle;
+		public bool InColumn { get { return HitTest == GridHitTest.Column; } }
+		public bool InColumnPanel { get { return HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel; } }
+		public bool InRow { get { return HitTest == GridHitTest.Row || HitTest == GridHitTest.RowCell; } }
+		public bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
+		public bool InDataRow { get { return InRow && RowHandle >= 0; } }
+		public bool InGroupRow { get { return InRow && RowHandle < 0; } }
+		public bool IsValid { get { return HitTest != GridHitTest.None; } }
+	}
+
+	public partial class GridCellInfo {
+		public DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo ViewInfo { get; set; }
+		public GridColumn Column { get; set; }
+		public int RowHandle { get; set; }
+		public Rectangle Bounds { get; set; }
+		public object CellValue { get; set; }
+	}
+
+	public partial class GridViewInfo : DevExpress.XtraGrid.Views.Base.ViewInfo.BaseViewInfo {
+		public GridViewInfo(DevExpress.XtraGrid.Views.Grid.GridView view) : base(view) { }
+	}
+}

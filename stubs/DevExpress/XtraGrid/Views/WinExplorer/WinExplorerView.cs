@@ -1,0 +1,106 @@
+// Stand-in for the DevExpress control library (DevExpress.XtraGrid.Views.WinExplorer), written from this program's calls.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace DevExpress.XtraGrid.Views.WinExplorer {
+	public enum SelectionDrawMode { Default, Frame, Fill }
+	public enum WinExplorerViewStyle { Default, ExtraLarge, Large, Medium, Small, Tiles, List, Content }
+
+	public partial class WinExplorerViewColumns {
+		public GridColumn TextColumn { get; set; }
+		public GridColumn DescriptionColumn { get; set; }
+		public GridColumn CheckBoxColumn { get; set; }
+		public GridColumn GroupColumn { get; set; }
+		public GridColumn SmallImageColumn { get; set; }
+		public GridColumn MediumImageColumn { get; set; }
+		public GridColumn LargeImageColumn { get; set; }
+		public GridColumn ExtraLargeImageColumn { get; set; }
+		public GridColumn EnabledColumn { get; set; }
+	}
+
+	public partial class WinExplorerViewStyleOptions {
+		public Size ImageSize { get; set; }
+		public Padding ItemPadding { get; set; }
+		public int ItemWidth { get; set; }
+		public int HorizontalIndent { get; set; }
+		public int VerticalIndent { get; set; }
+		public int GroupCaptionButtonIndent { get; set; }
+		public int ImageToTextDistance { get; set; }
+		public Padding SelectionPadding { get; set; }
+		public Padding ContentMargins { get; set; }
+		public SelectionDrawMode SelectionDrawMode { get; set; }
+	}
+
+	public partial class WinExplorerViewStyleOptionsCollection {
+		public WinExplorerViewStyleOptions ExtraLarge { get; } = new WinExplorerViewStyleOptions();
+		public WinExplorerViewStyleOptions Large { get; } = new WinExplorerViewStyleOptions();
+		public WinExplorerViewStyleOptions Medium { get; } = new WinExplorerViewStyleOptions();
+		public WinExplorerViewStyleOptions Small { get; } = new WinExplorerViewStyleOptions();
+		public WinExplorerViewStyleOptions Tiles { get; } = new WinExplorerViewStyleOptions();
+		public WinExplorerViewStyleOptions List { get; } = new WinExplorerViewStyleOptions();
+		public WinExplorerViewStyleOptions Content { get; } = new WinExplorerViewStyleOptions();
+		public WinExplorerViewStyleOptions Default { get; } = new WinExplorerViewStyleOptions();
+	}
+
+	public partial class WinExplorerViewOptionsView : ColumnViewOptionsView {
+		public WinExplorerViewStyle Style { get; set; }
+		public bool ShowViewCaption2 { get; set; }
+		public bool ShowCheckBoxes { get; set; }
+		public bool ShowExpandCollapseButtons { get; set; } = true;
+		public bool DrawCheckedItemsAsSelected { get; set; }
+		public bool AnimateSelection { get; set; }
+		public bool ShowHoverItemBorder { get; set; }
+		public DefaultBoolean AllowHtmlText { get; set; }
+		public SelectionDrawMode SelectionDrawMode { get; set; }
+		public DevExpress.Utils.Drawing.ImageLayoutMode ImageLayoutMode { get; set; }
+	}
+
+	public partial class WinExplorerViewOptionsSelection : ColumnViewOptionsSelection {
+		public bool AllowMarqueeSelection { get; set; }
+		public SelectionDrawMode DrawMode { get; set; }
+		public bool ItemSelectionMode { get; set; }
+	}
+
+	public partial class WinExplorerViewOptionsBehavior {
+		public bool AllowDrag { get; set; } = true;
+		public bool UseOptimizedImageLoading { get; set; }
+	}
+
+	/// <summary>Shows the rows as large items with a picture and a caption, as a file explorer does.</summary>
+	public partial class WinExplorerView : ColumnView {
+		readonly WinExplorerViewOptionsSelection optionsSelection = new WinExplorerViewOptionsSelection();
+		public WinExplorerView() { }
+		public WinExplorerView(GridControl grid) : this() { GridControl = grid; }
+		protected override string ViewName { get { return "WinExplorerView"; } }
+		protected override ColumnViewOptionsSelection OptionsSelectionCore { get { return optionsSelection; } }
+		public new WinExplorerViewOptionsSelection OptionsSelection { get { return optionsSelection; } }
+		public WinExplorerViewColumns ColumnSet { get; } = new WinExplorerViewColumns();
+		readonly WinExplorerViewOptionsView optionsView = new WinExplorerViewOptionsView();
+		protected override ColumnViewOptionsView OptionsViewCore { get { return optionsView; } }
+		public new WinExplorerViewOptionsView OptionsView { get { return optionsView; } }
+		public WinExplorerViewOptionsBehavior OptionsBehaviorExplorer { get; } = new WinExplorerViewOptionsBehavior();
+		public WinExplorerViewStyleOptionsCollection OptionsViewStyles { get; } = new WinExplorerViewStyleOptionsCollection();
+		public int ContentAreaIndent { get; set; }
+		public event WinExplorerViewDragEventHandler ItemDrag;
+		public event FilterPopupExcelEventHandler ShowFilterPopupExcel;
+		public event FilterPopupExcelCustomizeTemplateEventHandler FilterPopupExcelCustomizeTemplate;
+		internal void RaiseItemDrag(MouseButtons button, List<int> items) {
+			if(items.Count == 0) return;
+			ItemDrag?.Invoke(this, new WinExplorerViewDragEventArgs(button, items.ToArray()));
+		}
+	}
+
+	public delegate void WinExplorerViewDragEventHandler(object sender, WinExplorerViewDragEventArgs e);
+	public partial class WinExplorerViewDragEventArgs : EventArgs {
+		public WinExplorerViewDragEventArgs(MouseButtons button, int[] items) { Button = button; Items = items; }
+		public MouseButtons Button { get; }
+		public int[] Items { get; }
+	}
+
+}
