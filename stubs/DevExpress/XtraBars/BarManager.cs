@@ -132,7 +132,7 @@ namespace DevExpress.XtraBars
 			{
 				var dd = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
 				dd.DropDownItems.Add(new ToolStripMenuItem());
-				dd.DropDownOpening += (s, e) => { sub.RaisePopup(); dd.DropDownItems.Clear(); Fill(dd.DropDownItems, sub.ItemLinks, true); };
+				dd.DropDownOpening += (s, e) => { BarManager.ApplyPersistInfo(sub.ItemLinks, sub.LinksPersistInfo); sub.RaisePopup(); dd.DropDownItems.Clear(); Fill(dd.DropDownItems, sub.ItemLinks, true); };
 				dd.DropDownClosed += (s, e) => sub.RaiseCloseUp();
 				result = dd;
 			}

@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Mvvm;
+using DevExpress.Mvvm.POCO;
+using DevExpress.Skins;
+using DevExpress.Utils.MVVM.Services;
+using SkinEditor.Services;
+using SkinEditor.ViewModel;
+using Xunit;
+
+namespace SkinEditor.Tests {
+	public class MainViewModelTests : IDisposable {
+		readonly string location = ProgramSetup.NewLocation();
+		readonly TabControl tabs = new TabControl();
+
+		public MainViewModelTests() {
+			ProgramSetup.RegisterServices();
+		}
+		public void Dispose() {
+			tabs.Dispose();
+			if(Directory.Exists(location)) Directory.Delete(location, true);
+		}
+
+		MainViewModel CreateMainViewModel() {
+			var main = ViewModelSource.Create<MainViewModel>();
+			((ISupportServices)main).ServiceContainer.RegisterService(DocumentManagerService.Create(tabs));
+			return main;
+		}
+
+		[Fact]
+		public void OpeningAProjectMakesADocumentPerSkinItem() {
+			string file = ProgramSetup.CreateProject(location, "Pair", "Pair One", "Pair Two");
+			var main = CreateMainViewModel();
+			main.OpenProjectCore(file);
+
+			var documents = main.GetService<IDocumentManagerService>().Documents.ToList();
+			Assert.Equal(new[] { "Pair One", "Pair Two" }, documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName).OrderBy(n => n));
+			Assert.All(documents, d => Assert.Same(((SkinItemViewModel)d.Content).Item, d.Id));
+			main.CloseAll();
+		}
+
+		[Fact]
+		public void AnUndoableElementChangeIsSavedBySave() {
+			string file = ProgramSetup.CreateProject(location, "Single", "Single One");
+			var main = CreateMainViewModel();
+			main.OpenProjectCore(file);
+			var itemViewModel = (SkinItemViewModel)main.GetService<IDocumentManagerService>().Documents.Single().Content;
+			Assert.False(itemViewModel.CanSave());
+
+			// A property edit as the properties panel makes it: the value changes and the old one goes on the undo stack.
+			SkinElement element = itemViewModel.Item.Container.CommonSkin.GetElements().Cast<SkinElement>().First();
+			var oldColor = element.Color.BackColor;
+			element.Color.BackColor = System.Drawing.Color.FromArgb(255, 1, 2, 3);
+			main.GetService<IUndoManager>().AddToUndoStack(element, "BackColor", (owner, value, parameters) => {
+				var current = element.Color.BackColor;
+				element.Color.BackColor = (System.Drawing.Color)value;
+				return current;
+			}, oldColor);
+			Assert.True(itemViewModel.CanSave());
+
+			string skinFile = Directory.GetFiles(Path.GetDirectoryName(file), "skin.xml", SearchOption.AllDirectories).Single();
+			string before = File.ReadAllText(skinFile);
+			itemViewModel.Save();
+			Assert.NotEqual(before, File.ReadAllText(skinFile));
+			Assert.False(itemViewModel.CanSave());
+			main.CloseAll();
+		}
+	}
+}
