@@ -201,6 +201,7 @@ namespace SkinEditor.View {
             // 
             this.lbRecentProjects.Dock = DockStyle.Fill;
             this.lbRecentProjects.Name = "lbRecentProjects";
+            this.lbRecentProjects.FormattingEnabled = true;
             this.lbRecentProjects.Format += OnFormatRecentItem;
             this.lbRecentProjects.MouseClick += OnRecentItemClick;
             this.lbRecentProjects.ContextMenuStrip = this.recentMenu;
