@@ -302,8 +302,13 @@ namespace DevExpress.XtraEditors {
 		protected virtual object GetItemValue(object item) { return item; }
 		public event EventHandler SelectedIndexChanged;
 		public event EventHandler SelectedValueChanged;
+		object lastItem;
+		/// <summary>SelectedIndexChanged and SelectedValueChanged follow only the changes that select another item.</summary>
 		protected override void OnEditValueChanged() {
 			base.OnEditValueChanged();
+			object item = SelectedItem;
+			if(Equals(item, lastItem)) return;
+			lastItem = item;
 			SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
 			Properties.RaiseSelectedIndexChanged(this, EventArgs.Empty);
 			SelectedValueChanged?.Invoke(this, EventArgs.Empty);

@@ -145,9 +145,14 @@ namespace DevExpress.XtraEditors {
 			set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null; }
 		}
 		public event EventHandler SelectedIndexChanged;
+		int lastIndex = -1;
+		/// <summary>SelectedIndexChanged follows only the changes that move the selection to another item.</summary>
 		protected override void OnEditValueChanged() {
 			UpdateChecks();
 			base.OnEditValueChanged();
+			int index = SelectedIndex;
+			if(index == lastIndex) return;
+			lastIndex = index;
 			SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
 			Properties.RaiseSelectedIndexChanged(this, EventArgs.Empty);
 		}

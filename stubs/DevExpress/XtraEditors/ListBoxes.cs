@@ -10,7 +10,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors {
 	/// <summary>A ListBox with appearance, style source and context buttons. Items, DataSource and selection are the base ListBox's.</summary>
-	public partial class ListBoxControl : ListBox {
+	public partial class ListBoxControl : ListBox, ISupportInitialize {
 		UserLookAndFeel lookAndFeel;
 		public ListBoxControl() { IntegralHeight = false; AppearanceApplier.Bind(this, Appearance); }
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
@@ -26,6 +26,13 @@ namespace DevExpress.XtraEditors {
 		}
 		public virtual bool ShowFocusRect { get; set; } = true;
 		public virtual int ItemCount { get { return Items.Count; } }
+		/// <summary>An index outside the items (a bound value that came before the items) leaves the selection as it is.</summary>
+		public override int SelectedIndex {
+			get { return base.SelectedIndex; }
+			set { if(value >= -1 && value < Items.Count) base.SelectedIndex = value; }
+		}
+		public virtual void BeginInit() { BeginUpdate(); }
+		public virtual void EndInit() { EndUpdate(); }
 		/// <summary>The value of the selected item: the ValueMember value when one is set, else the item's own value.</summary>
 		public new virtual object SelectedValue {
 			get {
