@@ -2,7 +2,12 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Mvvm;
+using DevExpress.Mvvm.POCO;
 using DevExpress.Skins;
+using DevExpress.Utils.MVVM.Services;
+using SkinEditor.ViewModel;
 using Xunit;
 
 namespace SkinEditor.Tests {
@@ -43,5 +48,49 @@ namespace SkinEditor.Tests {
 		public void SilentBuildOfAMissingProjectFails() {
 			Assert.Equal(0, RunProgram(Path.Combine(location, "None", "None.skin"), "/BUILD"));
 		}
+
+		[Fact]
+		public void ExportCreatesTheAssemblySnippetAndResourceFiles() {
+			string file = ProgramSetup.CreateProject(location, "Exported", "Exported One");
+			var main = ViewModelSource.Create<MainViewModel>();
+			var services = ((ISupportServices)main).ServiceContainer;
+			services.RegisterService(DocumentManagerService.Create(new TabControl()));
+			string resources = Path.Combine(location, "Resources");
+			services.RegisterService(new TestFolderService(resources));
+			ProjectManagerViewModel export = null;
+			services.RegisterService("SkinDialogService", new TestDialogService(vm => {
+				// The dialog's Create Assembly and Create Resources buttons, with the project and skin chosen in its lists.
+				export = (ProjectManagerViewModel)vm;
+				export.SelectedProject = export.Projects.Single();
+				export.SelectedSkin = export.SelectedProject.Items[0];
+				export.CreateAssembly();
+				Assert.Contains(@"typeof\cf1 (Exported.\cf3 Exported\cf1 )", export.SnippetText.RtfText);
+				export.CreateResources();
+			}));
+			main.OpenProjectCore(file);
+			main.Export();
+
+			Assert.Equal(1, export.ActiveTab);
+			Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(file), "Exported.dll")));
+			Assert.True(File.Exists(Path.Combine(resources, "Exported One.skin.xml")));
+			Assert.True(File.Exists(Path.Combine(resources, "Exported One.blob")));
+			main.CloseAll();
+		}
+	}
+
+	// The dialog a view model shows, answered OK after the given action ran on the dialog's view model.
+	class TestDialogService : IDialogService {
+		readonly Action<object> onShow;
+		public TestDialogService(Action<object> onShow) { this.onShow = onShow; }
+		public MessageResult ShowDialog(MessageButton dialogButtons, string title, string documentType, object viewModel, object parameter, object parentViewModel) {
+			onShow(viewModel);
+			return MessageResult.OK;
+		}
+	}
+	class TestFolderService : IFolderBrowserDialogService {
+		public TestFolderService(string path) { ResultPath = path; }
+		public string StartPath { get; set; }
+		public string ResultPath { get; }
+		public bool ShowDialog() { return true; }
 	}
 }
