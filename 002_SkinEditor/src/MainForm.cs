@@ -78,6 +78,8 @@ namespace SkinEditor {
             tabFormControl1.SelectedPageChanged += OnSelectedPageChanged;
             tabFormControl1.AfterSelectedPageChanged += OnAfterSelectedPageChanged;
             tabFormControl1.PageClosing += OnPageClosing;
+            // "+" on the tab strip adds a skin (or makes a project first).
+            tabFormControl1.AddPageButtonClick += (s, e) => ViewModel.OpenLoadedSkinItem();
             tabContextMenu.Opening += (s, e) => e.Cancel = tabFormControl1.SelectedPage == null;
             closeTabMenuItem.Click += (s, e) => CloseActiveDocument();
             closeAllMenuItem.Click += (s, e) => ViewModel.CloseAll();

@@ -123,6 +123,8 @@ namespace DevExpress.Utils.Behaviors.Common {
 		}
 		void OnFormLoad(object sender, EventArgs e) { Restore(); }
 		void OnFormClosing(object sender, FormClosingEventArgs e) { Save(); }
+		// A key path uses '\\' between its parts; a file path given as the key is split the same way.
+		string RegistryKeyName { get { return Properties.Path.Replace('/', '\\').Trim('\\'); } }
 
 		public void Save() {
 			Form form = Form;
@@ -132,7 +134,7 @@ namespace DevExpress.Utils.Behaviors.Common {
 			string boundsText = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", bounds.X, bounds.Y, bounds.Width, bounds.Height);
 			try {
 				if(Properties.Storage == Storage.Registry) {
-					using(Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(Properties.Path.Trim('\\'))) {
+					using(Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(RegistryKeyName)) {
 						if(key == null) return;
 						key.SetValue("Bounds", boundsText);
 						key.SetValue("WindowState", state.ToString());
@@ -153,7 +155,7 @@ namespace DevExpress.Utils.Behaviors.Common {
 			string boundsText = null, stateText = null;
 			try {
 				if(Properties.Storage == Storage.Registry) {
-					using(Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(Properties.Path.Trim('\\'))) {
+					using(Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegistryKeyName)) {
 						if(key == null) return;
 						boundsText = key.GetValue("Bounds") as string;
 						stateText = key.GetValue("WindowState") as string;

@@ -1,0 +1,180 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Mvvm;
+using DevExpress.Mvvm.POCO;
+using DevExpress.Skins;
+using SkinEditor.Common;
+using SkinEditor.Services;
+using SkinEditor.View;
+using SkinEditor.ViewModel;
+using Xunit;
+
+namespace SkinEditor.Tests {
+	public class ProjectJobTests : IDisposable {
+		readonly string location = ProgramSetup.NewLocation();
+		readonly MainForm form;
+
+		public ProjectJobTests() {
+			ProgramSetup.RegisterServices();
+			Directory.CreateDirectory(location);
+			form = new MainForm(new string[0]);
+			form.Show();
+			Pump();
+		}
+		public void Dispose() {
+			Main.CloseAll();
+			form.Dispose();
+			if(Directory.Exists(location)) Directory.Delete(location, true);
+		}
+
+		MainViewModel Main { get { return form.mvvmContext1.GetViewModel<MainViewModel>(); } }
+		IDocumentManagerService Documents { get { return form.mvvmContext1.GetService<IDocumentManagerService>(); } }
+		static void Pump() {
+			for(int i = 0; i < 20; i++) Application.DoEvents();
+		}
+		// Answers the view model's dialog (as the user would) by running the action on its view model.
+		void OnDialog(Action<object> onShow) {
+			form.mvvmContext1.RegisterService("SkinDialogService", new TestDialogService(onShow));
+		}
+		// Runs the action on the first dialog form the program shows, from inside its modal loop.
+		static void WhenDialogShown<T>(Action<T> action) where T : Control {
+			var timer = new Timer { Interval = 100 };
+			timer.Tick += (s, e) => {
+				T view = Application.OpenForms.Cast<Form>().Select(f => FindControl<T>(f)).FirstOrDefault(v => v != null);
+				if(view == null) return;
+				timer.Dispose();
+				action(view);
+			};
+			timer.Start();
+		}
+		static T FindControl<T>(Control root) where T : Control {
+			if(root is T found) return found;
+			foreach(Control child in root.Controls) {
+				T result = FindControl<T>(child);
+				if(result != null) return result;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void NewProjectWritesTheProjectAndItsItemFolders() {
+			// The default item's name must be free: a skin of that name left registered by an earlier run would refuse the project.
+			SkinManager.Default.Skins.Remove(SkinManager.Default.Skins["My " + SkinManager.DefaultSkinName]);
+			OnDialog(vm => {
+				var newProject = (NewSkinProjectViewModel)vm;
+				newProject.Location = location;
+				newProject.ProjectName = "Fresh";
+				newProject.CreateProject();
+			});
+			Main.CreateProject();
+
+			string file = Path.Combine(location, "Fresh", "Fresh.skin");
+			Assert.Equal(file, Main.SelectedProject.FileName);
+			var reloaded = SkinProject.LoadProject(file, false);
+			Assert.Equal("My " + SkinManager.DefaultSkinName, reloaded.Items[0].SkinItemName);
+			Assert.Single(Directory.GetFiles(Path.Combine(location, "Fresh"), "skin.xml", SearchOption.AllDirectories));
+			Assert.Single(Documents.Documents);
+		}
+
+		[Fact]
+		public void OpeningABigProjectOpensOnlyTheChosenItems() {
+			string file = ProgramSetup.CreateProject(location, "Big", "Big 1", "Big 2", "Big 3", "Big 4", "Big 5");
+			Main.CloseAll();
+			foreach(string name in new[] { "Big 1", "Big 2", "Big 3", "Big 4", "Big 5" })
+				SkinManager.Default.Skins.Remove(SkinManager.Default.Skins[name]);
+			WhenDialogShown<FilterSkinItemCollectionView>(view => {
+				var filter = view.mvvmContext.GetViewModel<FilterSkinItemCollectionViewModel>();
+				filter.ClearSelection();
+				filter.Collection.Where(w => w.SkinItem.SkinItemName == "Big 2" || w.SkinItem.SkinItemName == "Big 4").ToList().ForEach(w => w.Selected = true);
+				view.btnApply.PerformClick();
+			});
+			Main.OpenProjectCore(file);
+			Pump();
+
+			Assert.Equal(new[] { "Big 2", "Big 4" }, Documents.Documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName).OrderBy(n => n));
+		}
+
+		[Fact]
+		public void SaveAsSkinBlobWritesSkinDataThatLoadsBack() {
+			string file = ProgramSetup.CreateProject(location, "Plain", "Plain One");
+			Main.OpenProjectCore(file);
+			// The chosen file names the new project; it is written into a folder of that name.
+			form.mvvmContext1.RegisterService(new TestSaveProjectService(Path.Combine(location, "Blobbed.skinblob")));
+			string blobFile = Path.Combine(location, "Blobbed", "Blobbed.skinblob");
+			Main.SaveAs();
+
+			Assert.True(File.Exists(Path.Combine(location, "Blobbed", "SkinData", "plain one.skin.xml")));
+			Assert.True(File.Exists(Path.Combine(location, "Blobbed", "SkinData", "plain one.blob")));
+			Main.CloseAll();
+			var reloaded = SkinProject.LoadProject(blobFile, false);
+			Assert.IsType<SkinBlobProject>(reloaded);
+			Assert.NotNull(reloaded.Items[0].Container.CommonSkin);
+		}
+
+		[Fact]
+		public void AutoSaveWritesANumberedCopy() {
+			string file = ProgramSetup.CreateProject(location, "Kept", "Kept One");
+			Main.OpenProjectCore(file);
+			// The settings' interval, shortened for the test.
+			double interval = AutoSaveService.Timer.Interval;
+			AutoSaveService.Timer.Interval = 100;
+			AutoSaveService.Timer.Start();
+			string autoSave = Path.Combine(location, "Kept", "AutoSave");
+			for(int i = 0; i < 100 && !(Directory.Exists(autoSave) && Directory.GetFiles(autoSave, "Kept_*.skin", SearchOption.AllDirectories).Any()); i++) {
+				Pump();
+				System.Threading.Thread.Sleep(50);
+			}
+			AutoSaveService.Timer.Stop();
+			AutoSaveService.Timer.Interval = interval;
+			Assert.Matches(@"Kept_[0-5]\.skin$", Directory.GetFiles(autoSave, "Kept_*.skin", SearchOption.AllDirectories).First());
+		}
+
+		[Fact]
+		public void ClosingAnUnsavedTabWithNoRestoresADeletedImage() {
+			string file = ProgramSetup.CreateProject(location, "Undone", "Undone One");
+			Main.OpenProjectCore(file);
+			var item = (SkinItemViewModel)Documents.Documents.Single().Content;
+			string image = Directory.GetFiles(Path.GetDirectoryName(file), "*.png", SearchOption.AllDirectories).First();
+			// An image removed in the session: its backup is made, the file deleted, the skin changed.
+			FileSaveHelper.CreateBakFile(image);
+			File.Delete(image);
+			Main.GetService<IUndoManager>().AddToUndoStack(item.Item.Container.CommonSkin, "Image", (owner, value, parameters) => value, null);
+			for(int i = 0; i < 10; i++) { Pump(); System.Threading.Thread.Sleep(50); }
+			// The close prompt is asked through the application-wide message box service.
+			var messageBox = ServiceContainer.Default.GetService<ISkinMessageBoxService>();
+			ServiceContainer.Default.RegisterService(new TestMessageBoxService(DialogResult.No), false);
+			try {
+				Main.Close();
+			} finally {
+				ServiceContainer.Default.RegisterService(messageBox, false);
+			}
+
+			Assert.True(File.Exists(image));
+			Assert.Empty(Documents.Documents);
+		}
+	}
+	// The message box answered with a fixed button.
+	class TestMessageBoxService : ISkinMessageBoxService {
+		readonly DialogResult answer;
+		public TestMessageBoxService(DialogResult answer) { this.answer = answer; }
+		public DialogResult Show(string messageBoxText) { return answer; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner) { return answer; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText) { return answer; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText) { return answer; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText) { return answer; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText, bool cancelButtonVisible) { return answer; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText, bool cancelButtonVisible, bool noButtonVisible) { return answer; }
+	}
+	// The save dialog in which the user picks the given file.
+	class TestSaveProjectService : ISaveSkinProjectDialogService {
+		readonly string chosen;
+		public TestSaveProjectService(string chosen) { this.chosen = chosen; }
+		public string FileName { get; set; }
+		public DialogResult SaveProject() {
+			FileName = chosen;
+			return DialogResult.OK;
+		}
+	}
+}
