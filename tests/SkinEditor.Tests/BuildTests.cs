@@ -78,12 +78,13 @@ namespace SkinEditor.Tests {
 		}
 	}
 
-	// The dialog a view model shows, answered OK after the given action ran on the dialog's view model.
+	// The dialog a view model shows, answered OK after the given action ran on the dialog's view model (and parameter).
 	class TestDialogService : IDialogService {
-		readonly Action<object> onShow;
-		public TestDialogService(Action<object> onShow) { this.onShow = onShow; }
+		readonly Action<object, object> onShow;
+		public TestDialogService(Action<object> onShow) : this((vm, parameter) => onShow(vm)) { }
+		public TestDialogService(Action<object, object> onShow) { this.onShow = onShow; }
 		public MessageResult ShowDialog(MessageButton dialogButtons, string title, string documentType, object viewModel, object parameter, object parentViewModel) {
-			onShow(viewModel);
+			onShow(viewModel, parameter);
 			return MessageResult.OK;
 		}
 	}
