@@ -1,0 +1,164 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Mvvm;
+using DevExpress.Mvvm.POCO;
+using DevExpress.Skins;
+using DevExpress.Utils.MVVM;
+using SkinEditor.Model;
+using SkinEditor.Services;
+using SkinEditor.View;
+using SkinEditor.ViewModel;
+using Xunit;
+
+namespace SkinEditor.Tests {
+	// The element tree of a skin tab, driven through the tab's own SkinItemNavigationViewModel in a started MainForm.
+	public class ElementTreeTests : IDisposable {
+		readonly string location = ProgramSetup.NewLocation();
+		MainForm form;
+
+		public ElementTreeTests() {
+			ProgramSetup.RegisterServices();
+		}
+		public void Dispose() {
+			if(form != null) {
+				SkinProductPreviewViewModel.LockerPreviewCounter--;
+				var main = form.mvvmContext1.GetViewModel<MainViewModel>();
+				// Saved first, so closing asks nothing.
+				foreach(var document in main.GetService<IDocumentManagerService>().Documents) ((SkinItemViewModel)document.Content).Save();
+				main.CloseAll();
+				form.Dispose();
+			}
+			if(Directory.Exists(location)) Directory.Delete(location, true);
+		}
+
+		// Answers the dialogs the commands open: the name dialog gets a name, the skin chooser the given skin items.
+		class Dialogs : IDialogService {
+			public string Name;
+			public string[] SkinItems = new string[0];
+			public MessageResult ShowDialog(MessageButton buttons, string title, string documentType, object viewModel, object parameter, object parentViewModel) {
+				if(documentType == "RenameEditor") ((object[])parameter)[0] = Name;
+				var chooser = viewModel as DuplicateElementSkinItemCollectionViewModel;
+				if(chooser != null) foreach(var wrapper in chooser.Collection) wrapper.Selected = SkinItems.Contains(wrapper.SkinItem.SkinItemName);
+				if(documentType == "NewSkinElementView") {
+					var newElement = ViewModelSource.Create(() => new NewSkinElementViewModel());
+					((ISupportParameter)newElement).Parameter = parameter;
+					newElement.ElementName = Name;
+					newElement.CreateSkinElement();
+				}
+				return documentType == "FilterPropertiesCollectionView" ? MessageResult.Cancel : MessageResult.OK;
+			}
+		}
+
+		SkinItemNavigationViewModel OpenTree(Dialogs dialogs, params string[] itemNames) {
+			form = new MainForm(new[] { ProgramSetup.CreateProject(location, "Tree", itemNames) });
+			SkinProductPreviewViewModel.LockerPreviewCounter++;
+			form.Show();
+			for(int i = 0; i < 20; i++) Application.DoEvents();
+			return Tree(itemNames[0], dialogs);
+		}
+		SkinItemNavigationViewModel Tree(string itemName, Dialogs dialogs) {
+			var views = All(form).OfType<SkinItemNavigationView>().Select(v => MVVMContext.FromControl(v).GetViewModel<SkinItemNavigationViewModel>());
+			var tree = views.Single(vm => vm.Items.Any(x => x.SkinItem.SkinItemName == itemName));
+			((ISupportServices)tree).ServiceContainer.RegisterService("SkinDialogService", dialogs);
+			return tree;
+		}
+		static System.Collections.Generic.IEnumerable<Control> All(Control root) {
+			return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+		}
+		static SkinElement Focus(SkinItemNavigationViewModel tree, string elementName) {
+			return Focus(tree, CommonSkin(tree)[elementName]);
+		}
+		static SkinElement Focus(SkinItemNavigationViewModel tree, SkinElement element) {
+			var wrapper = tree.Items.First(x => x.Item == element);
+			tree.Selection = new Selection(wrapper, new[] { wrapper }, false);
+			return (SkinElement)wrapper.Item;
+		}
+		static Skin CommonSkin(SkinItemNavigationViewModel tree) {
+			return ((SkinItemViewModel)tree.ParentViewModel).Item.Container.CommonSkin;
+		}
+		// An element without images: selecting one with images needs a colorization mode per image state (see the report).
+		static string[] Names(SkinItemNavigationViewModel tree) {
+			return CommonSkin(tree).GetElements().Cast<SkinElement>().Select(e => e.ElementName).ToArray();
+		}
+		static string FirstElementName(SkinItemNavigationViewModel tree) {
+			return CommonSkin(tree).GetElements().Cast<SkinElement>().First(e => e.ActualInfo.Image == null && e.ActualInfo.Glyph == null).ElementName;
+		}
+
+		[Fact]
+		public void PastedElementExistsInTheOtherSkinWithTheSourceValues() {
+			var dialogs = new Dialogs { Name = "PastedElement", SkinItems = new[] { "Tree Two" } };
+			var tree = OpenTree(dialogs, "Tree One", "Tree Two");
+			var source = Focus(tree, FirstElementName(tree));
+			source.Color.BackColor = System.Drawing.Color.FromArgb(255, 9, 8, 7);
+			tree.CopyFocusedItem();
+			tree.PasteItemToSkins();
+			var pasted = CommonSkin(Tree("Tree Two", dialogs))["PastedElement"];
+			Assert.NotNull(pasted);
+			Assert.Equal(source.Color.BackColor, pasted.Color.BackColor);
+		}
+
+		[Fact]
+		public void CreateDuplicateAndRenameChangeTheSkinElements() {
+			var dialogs = new Dialogs { Name = "MyPanel" };
+			var tree = OpenTree(dialogs, "Tree One");
+			string first = FirstElementName(tree);
+			Focus(tree, first);
+			tree.CreateNewElement();
+			Assert.Contains("MyPanel", Names(tree));
+			dialogs.Name = "MyCopy";
+			Focus(tree, first);
+			tree.DuplicateFocusedItem();
+			Assert.Contains("MyCopy", Names(tree));
+			// Rename gives the element a display name: the tree shows it, the skin keeps the element's own name.
+			dialogs.Name = "MyRenamed";
+			var copy = Focus(tree, "MyCopy");
+			tree.RenameFocusedItem();
+			Assert.Equal("MyRenamed", tree.Items.Single(x => x.Item == copy).Name);
+			var settings = ServiceContainer.Default.GetService<ISkinEditorSettingService>();
+			Assert.Equal("MyRenamed", settings.GetProperty(copy.GetPropertyKey(), SkinEditorSettingType.SkinElementDisplayName).Value);
+			settings.RemoveProperty(copy.GetPropertyKey(), SkinEditorSettingType.SkinElementDisplayName);
+		}
+
+		[Fact]
+		public void UndoAfterPasteStyleRestoresTheValueAndRedoRepeatsIt() {
+			var tree = OpenTree(new Dialogs { Name = "StyleTarget" }, "Tree One");
+			var source = Focus(tree, FirstElementName(tree));
+			tree.CreateNewElement();
+			Focus(tree, source);
+			source.Color.BackColor = System.Drawing.Color.FromArgb(255, 1, 2, 3);
+			tree.CopyFocusedItemStyle();
+			var target = Focus(tree, "StyleTarget");
+			var old = target.Color.BackColor;
+			tree.PasteItemStyle();
+			Assert.Equal(source.Color.BackColor, target.Color.BackColor);
+			tree.UndoSelectedItem();
+			Assert.Equal(old, target.Color.BackColor);
+			tree.RedoSelectedItem();
+			Assert.Equal(source.Color.BackColor, target.Color.BackColor);
+		}
+
+		[Fact]
+		public void HideIsStoredInTheSettings() {
+			var tree = OpenTree(new Dialogs(), "Tree One");
+			var element = Focus(tree, FirstElementName(tree));
+			tree.HideSelectedItems();
+			var settings = ServiceContainer.Default.GetService<ISkinEditorSettingService>();
+			Assert.NotNull(settings.GetProperty(element.GetPropertyKey(), SkinEditorSettingType.HideSkinElement));
+			Assert.DoesNotContain(tree.Items, x => x.Item == element);
+			settings.RemoveProperty(element.GetPropertyKey(), SkinEditorSettingType.HideSkinElement);
+		}
+
+		[Fact]
+		public void FindEverythingFocusesTheElementWhoseNameMatches() {
+			var tree = OpenTree(new Dialogs(), "Tree One");
+			var find = ViewModelSource.Create(() => new FindEverythingViewModel());
+			find.ParentViewModel = tree.ParentViewModel;
+			string name = FirstElementName(tree);
+			find.SelectedElement = find.AliasElements.First(x => x.Value == name);
+			find.Navigate();
+			Assert.Equal(name, (tree.Selection.FocusedItem.Item as SkinElement).ElementName);
+		}
+	}
+}
