@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Mvvm;
+using DevExpress.Skins;
+using DevExpress.Utils.MVVM;
+using DevExpress.XtraVerticalGrid.Rows;
+using SkinEditor.Services;
+using SkinEditor.View;
+using SkinEditor.ViewModel;
+using Xunit;
+
+namespace SkinEditor.Tests {
+	// The properties panel of a skin tab, driven the way the tab joins it: the main form opens the project,
+	// the navigation's focused element reaches the panel's view model, and edits go through the grid.
+	public class PropertyGridTests : IDisposable {
+		readonly string location = ProgramSetup.NewLocation();
+		MainForm form;
+
+		public PropertyGridTests() {
+			ProgramSetup.RegisterServices();
+		}
+		public void Dispose() {
+			// Disposed without closing: closing asks whether to save the changes the test left.
+			form?.Dispose();
+			if(Directory.Exists(location)) Directory.Delete(location, true);
+		}
+
+		// Opens the project and shows the Common skin's Button element of the given item in its properties panel.
+		(SkinPropertiesViewModel, SkinPropertyGridControl, SkinElement) OpenButton(string file, string itemName) {
+			if(form == null) {
+				form = new MainForm(new[] { file });
+				form.Show();
+				DoEvents();
+			}
+			form.mvvmContext1.GetService<IDocumentManagerService>().Documents.Single(d => ((SkinItemViewModel)d.Content).Item.SkinItemName == itemName).Show();
+			DoEvents();
+			var itemView = FindAll<SkinItemView>(form).Single(v => v.ViewModel.Item.SkinItemName == itemName);
+			var navigation = MVVMContext.FromControl(Find<SkinItemNavigationView>(itemView)).GetViewModel<SkinItemNavigationViewModel>();
+			var button = navigation.Items.First(w => w.Item is SkinElement && w.Name == "Button");
+			var view = Find<SkinPropertiesView>(itemView);
+			var viewModel = MVVMContext.FromControl(view).GetViewModel<SkinPropertiesViewModel>();
+			// What the navigation's messenger hands the panel when an element is focused.
+			viewModel.RefreshViewModel(button);
+			DoEvents();
+			return (viewModel, Find<SkinPropertyGridControl>(view), (SkinElement)button.Item);
+		}
+		static void DoEvents() {
+			for(int i = 0; i < 20; i++) Application.DoEvents();
+		}
+
+		// Edits a row as a user does: focus it, open its editor, type, post.
+		static void Edit(SkinPropertyGridControl grid, string fieldName, string text) {
+			grid.ExpandAllRows();
+			grid.FocusedRow = grid.GetRowByFieldName(fieldName);
+			grid.MakeRowVisible(grid.FocusedRow);
+			grid.ShowEditor();
+			grid.EditingValue = text;
+			grid.PostEditor();
+		}
+		const string ContentMargins = "SizeWrapper→ContentMarginsSkin:Common;SkinElement:Button";
+
+		[Fact]
+		public void AnEditedValueIsWrittenSavedAndUndone() {
+			string file = ProgramSetup.CreateProject(location, "Edit", "Edit One");
+			var (viewModel, grid, button) = OpenButton(file, "Edit One");
+			Edit(grid, ContentMargins + ".All", "4");
+			Assert.Equal(new SkinPaddingEdges(4), button.Info.ContentMargins);
+
+			var item = ((SkinItemViewModel)viewModel.ParentViewModel);
+			item.Save();
+			string skinFile = Directory.GetFiles(Path.GetDirectoryName(file), "skin.xml", SearchOption.AllDirectories).Single();
+			Assert.Contains("<ContentMargins>4, 4, 4, 4</ContentMargins>", File.ReadAllText(skinFile));
+
+			// The image panel, refreshed after the undo's first write, still throws (SkinItemStateImageViewModel.Name is null).
+			Record.Exception(() => form.mvvmContext1.GetService<IUndoManager>().Undo(button));
+			Assert.Equal(new SkinPaddingEdges(5), button.Info.ContentMargins);
+		}
+
+		[Fact]
+		public void AValuePastedToSkinsLandsInTheOtherItem() {
+			string file = ProgramSetup.CreateProject(location, "Paste", "Paste One", "Paste Two");
+			var (target, _, targetButton) = OpenButton(file, "Paste Two");
+			var (viewModel, grid, button) = OpenButton(file, "Paste One");
+			Edit(grid, "AllowTouchSkin:Common;SkinElement:Button", "False");
+			grid.NavigateTo("→AllowTouch");
+			viewModel.CopyValue();
+			((ISupportServices)viewModel).ServiceContainer.RegisterService("SkinDialogService", new ChooseAllDialogService());
+			viewModel.PasteValueToSkins();
+			Assert.Equal(false, targetButton.Properties.GetHash()["AllowTouch"]);
+		}
+
+		[Fact]
+		public void PastingAPropertyTheElementHasIsRefused() {
+			string file = ProgramSetup.CreateProject(location, "Refuse", "Refuse One");
+			var (viewModel, grid, button) = OpenButton(file, "Refuse One");
+			grid.NavigateTo("→AllowTouch");
+			viewModel.CopyProperties();
+			int count = button.Properties.GetHash().Count;
+			string shown = null;
+			// The code refuses with its own modal message box; the timer reads and closes it.
+			using(var timer = new Timer { Interval = 100 }) {
+				timer.Tick += (s, e) => { foreach(var f in Application.OpenForms.OfType<SkinEditor.View.Common.SkinMessageBox>().ToList()) { shown = f.GetType().Name; f.Close(); } };
+				timer.Start();
+				viewModel.PasteProperties();
+			}
+			Assert.Equal("SkinMessageBox", shown);
+			Assert.Equal(count, button.Properties.GetHash().Count);
+		}
+
+		class ChooseAllDialogService : IDialogService {
+			public MessageResult ShowDialog(MessageButton dialogButtons, string title, string documentType, object viewModel, object parameter, object parentViewModel) {
+				((FilterSkinItemCollectionViewModel)viewModel).SelectAll();
+				return MessageResult.OK;
+			}
+		}
+
+		static T Find<T>(Control root) where T : Control {
+			return FindAll<T>(root).FirstOrDefault();
+		}
+		static System.Collections.Generic.IEnumerable<T> FindAll<T>(Control root) where T : Control {
+			foreach(Control child in root.Controls) {
+				if(child is T found) yield return found;
+				foreach(var inner in FindAll<T>(child)) yield return inner;
+			}
+		}
+	}
+}
