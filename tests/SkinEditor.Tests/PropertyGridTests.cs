@@ -65,7 +65,7 @@ namespace SkinEditor.Tests {
 		public void AnEditedValueIsWrittenSavedAndUndone() {
 			string file = ProgramSetup.CreateProject(location, "Edit", "Edit One");
 			var (viewModel, grid, button) = OpenButton(file, "Edit One");
-			Edit(grid, ContentMargins + ".All", "4");
+			Edit(grid, ContentMargins, "4, 4, 4, 4");
 			Assert.Equal(new SkinPaddingEdges(4), button.Info.ContentMargins);
 
 			var item = ((SkinItemViewModel)viewModel.ParentViewModel);

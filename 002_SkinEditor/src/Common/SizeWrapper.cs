@@ -5,8 +5,8 @@ namespace SkinEditor.Common {
     /// <summary>
     /// The size-related values of an element (content margins, offset and minimum size, each in
     /// normal, touch and compact form) as one object, so the property grid and the paste code can
-    /// treat them alike. Values are read from the element's current info; margins and offsets are
-    /// changed in place, sizes are replaced.
+    /// treat them alike. Values are read from the element's current info and replaced there, so a
+    /// value read before an edit keeps the old state for undo.
     /// </summary>
     public class SizeWrapper {
         readonly SkinElement element;
@@ -17,27 +17,27 @@ namespace SkinEditor.Common {
 
         public virtual SkinPaddingEdges ContentMargins {
             get { return Info.ContentMargins; }
-            set { Info.ContentMargins.Assign(value); }
+            set { Info.ContentMargins = value; }
         }
         public virtual SkinPaddingEdges ContentMarginsTouch {
             get { return Info.ContentMarginsTouch; }
-            set { Info.ContentMarginsTouch.Assign(value); }
+            set { Info.ContentMarginsTouch = value; }
         }
         public virtual SkinCompactPaddingEdges ContentMarginsCompact {
             get { return Info.ContentMarginsCompact; }
-            set { Info.ContentMarginsCompact.Assign(value); }
+            set { Info.ContentMarginsCompact = value; }
         }
         public virtual SkinOffset Offset {
             get { return Info.Offset; }
-            set { Info.Offset.Assign(value); }
+            set { Info.Offset = value; }
         }
         public virtual SkinOffset OffsetTouch {
             get { return Info.OffsetTouch; }
-            set { Info.OffsetTouch.Assign(value); }
+            set { Info.OffsetTouch = value; }
         }
         public virtual SkinOffset OffsetCompact {
             get { return Info.OffsetCompact; }
-            set { Info.OffsetCompact.Assign(value); }
+            set { Info.OffsetCompact = value; }
         }
         public virtual SkinSize Size {
             get { return Info.Size; }

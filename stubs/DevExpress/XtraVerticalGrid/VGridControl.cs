@@ -440,7 +440,7 @@ namespace DevExpress.XtraVerticalGrid {
 			if(pd == null) return false;
 			if(index == parts.Length - 1) {
 				if(pd.IsReadOnly) return false;
-				pd.SetValue(owner, ConvertValue(pd, value));
+				pd.SetValue(owner, ConvertValue(pd, owner, value));
 				return true;
 			}
 			object child = pd.GetValue(owner);
@@ -449,10 +449,10 @@ namespace DevExpress.XtraVerticalGrid {
 			if(child.GetType().IsValueType && !pd.IsReadOnly) pd.SetValue(owner, child);
 			return true;
 		}
-		static object ConvertValue(PropertyDescriptor pd, object value) {
+		static object ConvertValue(PropertyDescriptor pd, object owner, object value) {
 			if(value == null || pd.PropertyType.IsInstanceOfType(value)) return value;
 			var conv = pd.Converter;
-			if(value is string s && conv != null && conv.CanConvertFrom(typeof(string))) return conv.ConvertFromString(s);
+			if(value is string s && conv != null && conv.CanConvertFrom(typeof(string))) return conv.ConvertFrom(new RowDescriptorContext(pd, owner), System.Globalization.CultureInfo.CurrentCulture, s);
 			if(conv != null && conv.CanConvertFrom(value.GetType())) return conv.ConvertFrom(value);
 			return Convert.ChangeType(value, pd.PropertyType);
 		}
@@ -911,6 +911,17 @@ namespace DevExpress.XtraVerticalGrid {
 			if(disposing) CloseEditor();
 			base.Dispose(disposing);
 		}
+	}
+
+	/// <summary>Tells a converter which row's property a typed text is for.</summary>
+	sealed class RowDescriptorContext : ITypeDescriptorContext {
+		public RowDescriptorContext(PropertyDescriptor pd, object owner) { PropertyDescriptor = pd; Instance = owner; }
+		public PropertyDescriptor PropertyDescriptor { get; }
+		public object Instance { get; }
+		public IContainer Container { get { return null; } }
+		public bool OnComponentChanging() { return true; }
+		public void OnComponentChanged() { }
+		public object GetService(Type serviceType) { return null; }
 	}
 
 	/// <summary>Vertical grid bound to a data source: one row per field, values of the focused record.</summary>
