@@ -299,7 +299,10 @@ namespace DevExpress.Skins {
 		public Size ImageSize { get; set; }
 		[Browsable(false)]
 		public SkinImageColorizationMode[] ImageColorizationModes {
-			get { return imageColorizationModes; }
+			get {
+				if(imageColorizationModes.Length != Math.Max(1, ImageCount)) Array.Resize(ref imageColorizationModes, Math.Max(1, ImageCount));
+				return imageColorizationModes;
+			}
 			set { imageColorizationModes = value ?? new SkinImageColorizationMode[0]; }
 		}
 		[Browsable(false)]

@@ -1,0 +1,128 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Mvvm;
+using DevExpress.Mvvm.POCO;
+using DevExpress.Skins;
+using DevExpress.Utils.MVVM;
+using SkinEditor.View;
+using SkinEditor.ViewModel;
+using Xunit;
+
+namespace SkinEditor.Tests {
+	// The image panel of a skin tab, driven through the view models MainForm joins.
+	public class ImagePanelTests : IDisposable {
+		readonly string location = ProgramSetup.NewLocation();
+		MainForm form;
+
+		public ImagePanelTests() {
+			ProgramSetup.RegisterServices();
+		}
+		public void Dispose() {
+			if(form != null) {
+				// Saved first: closing with changes asks through the application-wide message box.
+				form.mvvmContext1.GetViewModel<MainViewModel>().SaveAll();
+				form.mvvmContext1.GetViewModel<MainViewModel>().CloseAll();
+				form.Dispose();
+			}
+			if(Directory.Exists(location)) Directory.Delete(location, true);
+		}
+
+		// Opens a one-item project in the main window and focuses the Common skin's Button in the tree.
+		internal static T OpenAndFocus<T>(string location, ref MainForm form, string elementName = "Button") where T : class {
+			string file = ProgramSetup.CreateProject(location, "Images", "Images One");
+			form = new MainForm(new[] { file });
+			form.Show();
+			((ISupportServices)form.mvvmContext1.GetViewModel<MainViewModel>()).ServiceContainer.RegisterService(new YesMessageBoxService());
+			for(int i = 0; i < 20; i++) Application.DoEvents();
+			var navigation = Find<SkinItemNavigationView>(form);
+			var navigationViewModel = MVVMContext.FromControl(navigation).GetViewModel<SkinItemNavigationViewModel>();
+			var wrapper = navigationViewModel.Items.First(x => x.Item is SkinElement e && e.ElementName == elementName && x.ProductID == SkinProductId.Common.ToString());
+			// The focused element goes to the panels by the item's token, as the image panel itself re-sends it
+			// (the tree's own broadcast also builds the product preview, which fails in ListBoxAnnotations for now).
+			Messenger.Default.Send(wrapper, wrapper.SkinItem);
+			return Find<T>(form);
+		}
+		internal static T Find<T>(Control root) where T : class {
+			foreach(Control child in root.Controls) {
+				var found = child as T ?? Find<T>(child);
+				if(found != null) return found;
+			}
+			return null;
+		}
+		SkinElementImageViewModel ImageViewModel() {
+			var view = OpenAndFocus<SkinElementImageView>(location, ref form);
+			return MVVMContext.FromControl(view).GetViewModel<SkinElementImageViewModel>();
+		}
+		static string FiveStatePng(string folder, Color color) {
+			Directory.CreateDirectory(folder);
+			string path = Path.Combine(folder, color.Name + ".png");
+			using(var bitmap = new Bitmap(20, 100)) {
+				using(var g = Graphics.FromImage(bitmap)) g.Clear(color);
+				bitmap.Save(path, ImageFormat.Png);
+			}
+			return path;
+		}
+
+		[Fact]
+		public void ALoadedFiveStatePngIsTheElementImageAndItsFileAfterSave() {
+			var vm = ImageViewModel();
+			Assert.Equal("Button", vm.Element.ElementName);
+			vm.LoadImageFromFile(FiveStatePng(Path.Combine(location, "in"), Color.Red));
+			Assert.Equal(5, vm.StateImages.Count);
+			Assert.Equal("5 IMAGE(S)", vm.ImageAndGlyphCountString);
+			vm.GetParentViewModel<SkinItemViewModel>().Save();
+
+			string file = SkinElementImageViewModel.GetImageFileNameBySkinElement(vm.Element, vm.GetParentViewModel<SkinItemViewModel>(), 0);
+			Assert.StartsWith(location, file);
+			using(var saved = new Bitmap(file)) Assert.Equal(Color.Red.ToArgb(), saved.GetPixel(5, 90).ToArgb());
+		}
+
+		[Fact]
+		public void RemoveClearsTheImageAndDeletesItsFile() {
+			var vm = ImageViewModel();
+			vm.GetParentViewModel<SkinItemViewModel>().Save();
+			string file = SkinElementImageViewModel.GetImageFileNameBySkinElement(vm.Element, vm.GetParentViewModel<SkinItemViewModel>(), 0);
+			Assert.True(File.Exists(file));
+			vm.RemoveImage();
+			Assert.Null(vm.Element.Image);
+			Assert.False(File.Exists(file));
+		}
+
+		[Fact]
+		public void AFileChangedOnDiskIsReloadedByTheWatcher() {
+			var vm = ImageViewModel();
+			vm.GetParentViewModel<SkinItemViewModel>().Save();
+			string file = SkinElementImageViewModel.GetImageFileNameBySkinElement(vm.Element, vm.GetParentViewModel<SkinItemViewModel>(), 0);
+			File.Copy(FiveStatePng(Path.Combine(location, "in"), Color.Blue), file, true);
+			for(int i = 0; i < 200 && ((Bitmap)vm.Element.Image.Image).GetPixel(5, 90).ToArgb() != Color.Blue.ToArgb(); i++) {
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+			Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)vm.Element.Image.Image).GetPixel(5, 90).ToArgb());
+		}
+
+		[Fact]
+		public void TheWorkshopListsTheEmbeddedPrimitives() {
+			// Program.Main starts the loading task once at start-up.
+			if(SvgPrimitiveCollectionViewModel.FillImagesTask.Status == System.Threading.Tasks.TaskStatus.Created) SvgPrimitiveCollectionViewModel.FillImagesTask.Start();
+			var vm = ViewModelSource.Create<SvgPrimitiveCollectionViewModel>();
+			Assert.Contains(vm.Images, p => p.SvgName == "Image B1 R0_NoBorder" && p.Image.Width > 0);
+			Assert.Contains(vm.Glyphs, p => p.SvgName == "Glyph_States-Stars 10");
+		}
+	}
+
+	// Answers every question of the program with Yes, so no test waits on a message box.
+	class YesMessageBoxService : SkinEditor.Services.ISkinMessageBoxService {
+		public DialogResult Show(string messageBoxText) { return DialogResult.Yes; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner) { return DialogResult.Yes; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText) { return DialogResult.Yes; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText) { return DialogResult.Yes; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText) { return DialogResult.Yes; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText, bool cancelButtonVisible) { return DialogResult.Yes; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText, bool cancelButtonVisible, bool noButtonVisible) { return DialogResult.Yes; }
+	}
+}
