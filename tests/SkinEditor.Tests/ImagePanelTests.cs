@@ -41,8 +41,9 @@ namespace SkinEditor.Tests {
 			var navigation = Find<SkinItemNavigationView>(form);
 			var navigationViewModel = MVVMContext.FromControl(navigation).GetViewModel<SkinItemNavigationViewModel>();
 			var wrapper = navigationViewModel.Items.First(x => x.Item is SkinElement e && e.ElementName == elementName && x.ProductID == SkinProductId.Common.ToString());
-			// The focused element goes to the panels by the item's token, as the image panel itself re-sends it
-			// (the tree's own broadcast also builds the product preview, which fails in ListBoxAnnotations for now).
+			// The tree's focus, and the focused element sent to the panels by the item's token as the image panel
+			// itself re-sends it (the tree's own broadcast also builds the product preview, which fails in ListBoxAnnotations for now).
+			navigationViewModel.Selection.FocusedItem = wrapper;
 			Messenger.Default.Send(wrapper, wrapper.SkinItem);
 			return Find<T>(form);
 		}

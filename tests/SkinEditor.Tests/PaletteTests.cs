@@ -1,0 +1,85 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using DevExpress.Mvvm;
+using DevExpress.Mvvm.POCO;
+using DevExpress.Skins;
+using DevExpress.Utils.MVVM;
+using DevExpress.Utils.Svg;
+using SkinEditor.View;
+using SkinEditor.ViewModel;
+using Xunit;
+
+namespace SkinEditor.Tests {
+	// The palette editors and colour flags of a skin tab, driven through the view models MainForm joins.
+	public class PaletteTests : IDisposable {
+		readonly string location = ProgramSetup.NewLocation();
+		MainForm form;
+
+		public PaletteTests() {
+			ProgramSetup.RegisterServices();
+		}
+		public void Dispose() {
+			if(form != null) {
+				form.mvvmContext1.GetViewModel<MainViewModel>().SaveAll();
+				form.mvvmContext1.GetViewModel<MainViewModel>().CloseAll();
+				form.Dispose();
+			}
+			if(Directory.Exists(location)) Directory.Delete(location, true);
+		}
+		SkinElementImageViewModel ImageViewModel() {
+			var view = ImagePanelTests.OpenAndFocus<SkinElementImageView>(location, ref form);
+			return MVVMContext.FromControl(view).GetViewModel<SkinElementImageViewModel>();
+		}
+		// The view model of the last window the item's windowed-dialog service opened.
+		static T LastWindow<T>(object owner) {
+			return (T)((ISupportServices)owner).ServiceContainer.GetService<IDocumentManagerService>("WindowedDialogFormService").Documents.Last().Content;
+		}
+		string SavedSkinXml() {
+			return string.Concat(Directory.GetFiles(location, "skin.xml", SearchOption.AllDirectories).Select(File.ReadAllText));
+		}
+
+		[Fact]
+		public void AColourAddedInTheCommonPaletteEditorIsInThePaletteAfterSave() {
+			var item = ImageViewModel().GetParentViewModel<SkinItemViewModel>();
+			item.EditCommonPalette();
+			var editor = LastWindow<CommonSkinPaletteEditorViewModel>(item);
+			editor.AddColor();
+			editor.SelectedColor.Name = "Accent";
+			editor.SelectedColor.Value = Color.Red;
+			editor.Save();
+			item.Save();
+			Assert.Contains(XDocument.Parse("<r>" + SavedSkinXml().Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "") + "</r>").Descendants("Color"), c => (string)c.Attribute("name") == "Accent");
+		}
+
+		[Fact]
+		public void AGradientKeepsTwoStopsAndAnAddedStopIsKept() {
+			var item = ImageViewModel().GetParentViewModel<SkinItemViewModel>();
+			item.EditCommonPalette();
+			var editor = LastWindow<CommonSkinPaletteEditorViewModel>(item);
+			editor.AddBrush();
+			editor.EditGradient();
+			var gradient = LastWindow<GradientEditorViewModel>(editor);
+			Assert.False(gradient.CanRemoveStop());
+			gradient.AddStop();
+			gradient.SelectedStop.Color = Color.Lime;
+			gradient.SelectedStop.Offset = 50;
+			gradient.Save();
+			editor.Save();
+			var stops = item.Item.Container.CommonSkin.SvgPalettes[Skin.DefaultSkinPaletteName].Colors.Last().Gradient.Stops;
+			Assert.Equal(3, stops.Count);
+			Assert.Equal(Color.Lime.ToArgb(), ColorTranslator.FromHtml(stops[1].StopColor).ToArgb());
+		}
+
+		[Fact]
+		public void AStateColorizationSetToColor1IsUndone() {
+			var vm = ImageViewModel();
+			vm.StateImages[1].ColorizationMode = SkinImageColorizationMode.Color1;
+			Assert.Equal(SkinImageColorizationMode.Color1, vm.Element.Image.ImageColorizationModes[1]);
+			vm.GetParentViewModel<SkinItemViewModel>().UndoSelectedItem();
+			Assert.Equal(SkinImageColorizationMode.Original, vm.Element.Image.ImageColorizationModes[1]);
+		}
+	}
+}
