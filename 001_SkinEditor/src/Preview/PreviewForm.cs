@@ -13,6 +13,7 @@ namespace SkinEditor.Preview {
 	/// Shows six frames side by side: active and inactive, each as a normal window, a tool window
 	/// and a minimized caption bar.
 	/// </summary>
+	[DevExpress.Utils.MVVM.UI.ViewType("Form")]
 	public class PreviewForm : PreviewObjectBase {
 		private MyPreview formPreview;
 		private MyPreview myPreview1;

@@ -15,6 +15,7 @@ namespace SkinEditor.Preview {
 	/// Grid preview with a view-style selector and options for preview rows, alternating rows and
 	/// caption.
 	/// </summary>
+	[DevExpress.Utils.MVVM.UI.ViewType("Grid")]
 	public class PreviewGrid : PreviewObjectBase {
 		private bool initGrid = false;
 		private DevExpress.XtraGrid.GridControl gridControl1;

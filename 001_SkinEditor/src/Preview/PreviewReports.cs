@@ -7,6 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 
 namespace SkinEditor.Preview {
+	[DevExpress.Utils.MVVM.UI.ViewType("Reports")]
 	public class PreviewReports : PreviewObjectBase {
 		private DevExpress.XtraReports.UserDesigner.XRDesignPanel xrDesignPanel1;
 		private System.ComponentModel.IContainer components = null;

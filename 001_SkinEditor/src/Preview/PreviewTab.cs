@@ -22,6 +22,7 @@ namespace SkinEditor.Preview {
 	/// Preview page with the tab control in Panel1 and its option editors in Panel2, which keeps a
 	/// fixed width when the page is resized.
 	/// </summary>
+	[DevExpress.Utils.MVVM.UI.ViewType("Tab")]
 	public class PreviewTab : PreviewObjectBase {
 		private DevExpress.XtraEditors.SplitContainerControl splitContainerControl1;
 		private DevExpress.XtraTab.XtraTabControl xtraTabControl1;

@@ -3,6 +3,7 @@ using System;
 using System.Windows.Forms;
 
 namespace SkinEditor.Preview {
+    [DevExpress.Utils.MVVM.UI.ViewType("Ribbon")]
     public class PreviewRibbonsWithForm : PreviewObjectBase {
         RibbonPreviewForm form; 
         PreviewRibbons ribbonPreview;
