@@ -78,14 +78,18 @@ namespace SkinEditor.Tests {
 		}
 	}
 
-	// The dialog a view model shows, answered OK after the given action ran on the dialog's view model (and parameter).
+	// The dialog a view model shows, answered (OK unless told otherwise) after the given action ran on the dialog's view model (and parameter).
 	class TestDialogService : IDialogService {
 		readonly Action<object, object> onShow;
+		readonly MessageResult result;
 		public TestDialogService(Action<object> onShow) : this((vm, parameter) => onShow(vm)) { }
-		public TestDialogService(Action<object, object> onShow) { this.onShow = onShow; }
+		public TestDialogService(Action<object, object> onShow, MessageResult result = MessageResult.OK) {
+			this.onShow = onShow;
+			this.result = result;
+		}
 		public MessageResult ShowDialog(MessageButton dialogButtons, string title, string documentType, object viewModel, object parameter, object parentViewModel) {
 			onShow(viewModel, parameter);
-			return MessageResult.OK;
+			return result;
 		}
 	}
 	class TestFolderService : IFolderBrowserDialogService {

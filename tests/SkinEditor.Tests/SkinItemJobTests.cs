@@ -28,8 +28,8 @@ namespace SkinEditor.Tests {
 
 		ServiceContainer Services { get { return ((ISupportServices)main).ServiceContainer; } }
 		IEnumerable<string> OpenItems { get { return main.GetService<IDocumentManagerService>().Documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName); } }
-		void OnDialog(Action<object, object> onShow) {
-			Services.RegisterService("SkinDialogService", new TestDialogService((vm, parameter) => onShow(vm, parameter)));
+		void OnDialog(Action<object, object> onShow, MessageResult result = MessageResult.OK) {
+			Services.RegisterService("SkinDialogService", new TestDialogService(onShow, result));
 		}
 		static bool HasFolder(string projectFile, string name) {
 			return Directory.GetDirectories(Path.GetDirectoryName(projectFile)).Any(d => string.Equals(Path.GetFileName(d), name, StringComparison.OrdinalIgnoreCase));
@@ -82,6 +82,40 @@ namespace SkinEditor.Tests {
 			Assert.Equal(new[] { "Named", "Naming Two" }, SkinProject.LoadProject(file, false).Items.Cast<SkinItem>().Select(i => i.SkinItemName).OrderBy(n => n));
 			Assert.True(HasFolder(file, "Named"));
 			Assert.False(HasFolder(file, "Naming One"));
+		}
+
+		[Fact]
+		public void SettingsPageRenameMovesTheSkinFolder() {
+			string file = ProgramSetup.CreateProject(location, "Setting", "Setting One");
+			main.OpenProjectCore(file);
+			var item = (SkinItemViewModel)main.GetService<IDocumentManagerService>().Documents.Single().Content;
+			OnDialog((vm, parameter) => ((SkinItemSettingPageViewModel)vm).SkinName = "Settled", MessageResult.Yes);
+			item.ShowSkinSettings();
+
+			Assert.Equal("Settled", SkinProject.LoadProject(file, false).Items[0].SkinItemName);
+			Assert.True(HasFolder(file, "Settled"));
+			Assert.False(HasFolder(file, "Setting One"));
+		}
+
+		[Fact]
+		public void CompareListsAPropertyWhoseValuesDiffer() {
+			string file = ProgramSetup.CreateProject(location, "Comparing", "Compare One", "Compare Two");
+			main.OpenProjectCore(file);
+			SkinElement element = SkinManager.Default.Skins["Compare Two"].CommonSkin.GetElements().Cast<SkinElement>().First();
+			element.Color.BackColor = System.Drawing.Color.FromArgb(255, 10, 20, 30);
+			List<VirtualData> different = null;
+			OnDialog((vm, parameter) => {
+				// The two skins ticked in the dialog; it shows the different values.
+				var compare = (CompareSkinItemViewModel)vm;
+				compare.SelectedSkins = compare.CompareSkinList.Where(c => c.SkinName.StartsWith("Compare ")).OrderBy(c => c.SkinName).ToList();
+				different = compare.CompareSource;
+			});
+			main.CompareSkins();
+
+			// Only the changed colour differs; the rows without values are the products and elements holding it.
+			VirtualData row = different.Single(d => d.IsCompareData);
+			Assert.Equal("#0a141e", row.Values[1]);
+			Assert.NotEqual(row.Values[0], row.Values[1]);
 		}
 	}
 	class TestOpenFileService : IOpenFileDialogService, IFileInfo {
