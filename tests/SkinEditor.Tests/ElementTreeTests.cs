@@ -51,6 +51,17 @@ namespace SkinEditor.Tests {
 			}
 		}
 
+		// Answers every question with Yes.
+		class Yes : ISkinMessageBoxService {
+			public DialogResult Show(string text) => DialogResult.Yes;
+			public DialogResult Show(string text, IWin32Window owner) => DialogResult.Yes;
+			public DialogResult Show(string text, IWin32Window owner, string yes) => DialogResult.Yes;
+			public DialogResult Show(string text, IWin32Window owner, string yes, string no) => DialogResult.Yes;
+			public DialogResult Show(string text, IWin32Window owner, string yes, string no, string cancel) => DialogResult.Yes;
+			public DialogResult Show(string text, IWin32Window owner, string yes, string no, string cancel, bool cancelVisible) => DialogResult.Yes;
+			public DialogResult Show(string text, IWin32Window owner, string yes, string no, string cancel, bool cancelVisible, bool noVisible) => DialogResult.Yes;
+		}
+
 		SkinItemNavigationViewModel OpenTree(Dialogs dialogs, params string[] itemNames) {
 			form = new MainForm(new[] { ProgramSetup.CreateProject(location, "Tree", itemNames) });
 			SkinProductPreviewViewModel.LockerPreviewCounter++;
@@ -62,6 +73,7 @@ namespace SkinEditor.Tests {
 			var views = All(form).OfType<SkinItemNavigationView>().Select(v => MVVMContext.FromControl(v).GetViewModel<SkinItemNavigationViewModel>());
 			var tree = views.Single(vm => vm.Items.Any(x => x.SkinItem.SkinItemName == itemName));
 			((ISupportServices)tree).ServiceContainer.RegisterService("SkinDialogService", dialogs);
+			((ISupportServices)tree).ServiceContainer.RegisterService(new Yes());
 			return tree;
 		}
 		static System.Collections.Generic.IEnumerable<Control> All(Control root) {
@@ -148,6 +160,28 @@ namespace SkinEditor.Tests {
 			Assert.NotNull(settings.GetProperty(element.GetPropertyKey(), SkinEditorSettingType.HideSkinElement));
 			Assert.DoesNotContain(tree.Items, x => x.Item == element);
 			settings.RemoveProperty(element.GetPropertyKey(), SkinEditorSettingType.HideSkinElement);
+		}
+
+		[Fact]
+		public void DeactivateRemovesTheElementFromTheSkin() {
+			var tree = OpenTree(new Dialogs(), "Tree One");
+			string name = FirstElementName(tree);
+			Focus(tree, name);
+			tree.DeactivateSelectedItems();
+			Assert.DoesNotContain(name, Names(tree));
+		}
+
+		[Fact]
+		public void GroupAndDragDropAreRepeatedInTheOtherOpenSkin() {
+			var dialogs = new Dialogs { Name = "Grp" };
+			var tree = OpenTree(dialogs, "Tree One", "Tree Two");
+			var other = Tree("Tree Two", dialogs);
+			var element = Focus(tree, FirstElementName(tree));
+			tree.GroupSelectedItems();
+			Assert.Contains(other.Items, x => x.Item == null && x.Name == "Grp");
+			// Dropped back on its product the element leaves the group, which goes away in both tabs.
+			tree.DragDrop(new[] { tree.Items.Single(x => x.Item == element) }, tree.Items.Single(x => x.Item == element.Owner));
+			Assert.DoesNotContain(other.Items, x => x.Item == null && x.Name == "Grp");
 		}
 
 		[Fact]

@@ -188,7 +188,7 @@ namespace SkinEditor.ViewModel {
                 }
                 itemsInfo[i] = FindItemNavigationWrapper(wrapper, presentationGroup);
             }
-            DragDrop(itemsInfo.Take(itemsInfo.Length - 1).ToArray(), itemsInfo.Last());
+            DragDrop(itemsInfo.Take(itemsInfo.Length - 1).ToArray(), itemsInfo.Last(), false);
         }
 
         void SyncOnItemRename(ItemNavigationWrapper elementWrapper) {
