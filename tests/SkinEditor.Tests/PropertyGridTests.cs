@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.Mvvm;
 using DevExpress.Skins;
 using DevExpress.Utils.MVVM;
-using DevExpress.XtraVerticalGrid.Rows;
 using SkinEditor.Services;
 using SkinEditor.View;
 using SkinEditor.ViewModel;
