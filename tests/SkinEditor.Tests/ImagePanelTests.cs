@@ -22,13 +22,20 @@ namespace SkinEditor.Tests {
 			ProgramSetup.RegisterServices();
 		}
 		public void Dispose() {
-			if(form != null) {
-				// Saved first: closing with changes asks through the application-wide message box.
-				form.mvvmContext1.GetViewModel<MainViewModel>().SaveAll();
-				form.mvvmContext1.GetViewModel<MainViewModel>().CloseAll();
-				form.Dispose();
-			}
+			Close(form);
 			if(Directory.Exists(location)) Directory.Delete(location, true);
+		}
+		// Closing with changes asks through the application-wide message box: answered Yes for the time of the close.
+		internal static void Close(MainForm form) {
+			if(form == null) return;
+			var messageBox = ServiceContainer.Default.GetService<SkinEditor.Services.ISkinMessageBoxService>();
+			var yes = new YesMessageBoxService();
+			ServiceContainer.Default.UnregisterService(messageBox);
+			ServiceContainer.Default.RegisterService(yes, false);
+			form.mvvmContext1.GetViewModel<MainViewModel>().CloseAll();
+			form.Dispose();
+			ServiceContainer.Default.UnregisterService(yes);
+			ServiceContainer.Default.RegisterService(messageBox, false);
 		}
 
 		// Opens a one-item project in the main window and focuses the Common skin's Button in the tree.

@@ -22,11 +22,7 @@ namespace SkinEditor.Tests {
 			ProgramSetup.RegisterServices();
 		}
 		public void Dispose() {
-			if(form != null) {
-				form.mvvmContext1.GetViewModel<MainViewModel>().SaveAll();
-				form.mvvmContext1.GetViewModel<MainViewModel>().CloseAll();
-				form.Dispose();
-			}
+			ImagePanelTests.Close(form);
 			if(Directory.Exists(location)) Directory.Delete(location, true);
 		}
 		SkinElementImageViewModel ImageViewModel() {
