@@ -18,8 +18,8 @@ namespace SkinEditor.Tests {
 		public static void RegisterServices() {
 			if(registered) return;
 			registered = true;
-			// Settings, recent projects and external previews go to a folder of the tests' own.
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "SkinEditorTests", "config"));
+			// Settings, recent projects and external previews go to a new folder of each test run's own.
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "SkinEditorTests", "config-" + Guid.NewGuid().ToString("N")));
 			BonusSkins.Register();
 			SkinManager.Default.RegisterSkin(new SkinBlobXmlCreator("SkinEditor", "SkinEditor.SkinData.skineditor.SkinData.", typeof(MainForm).Assembly, null));
 			UserLookAndFeel.Default.SetSkinStyle("SkinEditor");
