@@ -72,8 +72,7 @@ namespace SkinEditor.Tests {
 			string skinFile = Directory.GetFiles(Path.GetDirectoryName(file), "skin.xml", SearchOption.AllDirectories).Single();
 			Assert.Contains("<ContentMargins>4, 4, 4, 4</ContentMargins>", File.ReadAllText(skinFile));
 
-			// The image panel, refreshed after the undo's first write, still throws (SkinItemStateImageViewModel.Name is null).
-			Record.Exception(() => form.mvvmContext1.GetService<IUndoManager>().Undo(button));
+			form.mvvmContext1.GetService<IUndoManager>().Undo(button);
 			Assert.Equal(new SkinPaddingEdges(5), button.Info.ContentMargins);
 		}
 
