@@ -241,6 +241,7 @@ namespace SkinEditor.View {
             this.btnOKDialog.DialogResult = DialogResult.OK;
             this.btnCancelDialog.Text = "CANCEL";
             this.btnCancelDialog.DialogResult = DialogResult.Cancel;
+            this.tabPane1.Height = 560;
             PlaceItems(this.layoutControl4, this.layoutControlGroup3,
                 Item(this.layoutControlItem6, this.tabPane1, null),
                 Item(this.layoutControlItem5, this.btnCancelDialog, null),
@@ -281,9 +282,15 @@ namespace SkinEditor.View {
             root.Items.AddRange(items);
             layoutControl.Root = root;
             layoutControl.AllowCustomization = false;
-            layoutControl.Dock = DockStyle.Fill;
-            foreach(var item in items)
+            // The layout control keeps each control at its design bounds: the items stand one under another, captions above.
+            int y = 4;
+            foreach(var item in items) {
+                if(item.TextVisible) y += 18;
+                item.Control.Bounds = new Rectangle(4, y, 572, item.Control.Height);
+                y += item.Control.Height + 6;
                 layoutControl.Controls.Add(item.Control);
+            }
+            layoutControl.Size = new Size(580, y);
         }
         static void AddFill(System.Windows.Forms.Control parent, System.Windows.Forms.Control control) {
             control.Dock = System.Windows.Forms.DockStyle.Fill;
