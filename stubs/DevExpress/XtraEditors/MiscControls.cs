@@ -168,7 +168,6 @@ namespace DevExpress.XtraEditors {
 		public ChartRangeControlClientView() { }
 		public virtual Color Color { get; set; }
 	}
-	public partial class LineChartRangeControlClientView : ChartRangeControlClientView { public LineChartRangeControlClientView() { } }
 	public partial class AreaChartRangeControlClientView : ChartRangeControlClientView { public AreaChartRangeControlClientView() { } }
 
 	public delegate void ClientDataSourceProviderCustomizeSeriesEventHandler(object sender, ClientDataSourceProviderCustomizeSeriesEventArgs e);

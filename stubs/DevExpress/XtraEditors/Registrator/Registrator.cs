@@ -8,24 +8,15 @@ namespace DevExpress.XtraEditors.Registrator {
 	/// <summary>Links an editor type name to its editor control, repository item, view info and painter types.</summary>
 	public partial class EditorClassInfo {
 		public EditorClassInfo(string name, Type editorType, Type propertiesType, Type viewInfoType, BaseEditPainter painter, bool designTimeVisible, Image image) {
-			Name = name; EditorType = editorType; PropertiesType = propertiesType; ViewInfoType = viewInfoType;
-			Painter = painter; DesignTimeVisible = designTimeVisible; Image = image;
+			Name = name; PropertiesType = propertiesType;
 		}
-		public EditorClassInfo(string name, Type editorType, Type propertiesType, Type viewInfoType, BaseEditPainter painter, bool designTimeVisible)
-			: this(name, editorType, propertiesType, viewInfoType, painter, designTimeVisible, null) { }
 		public virtual string Name { get; private set; }
-		public virtual Type EditorType { get; private set; }
 		public virtual Type PropertiesType { get; private set; }
-		public virtual Type ViewInfoType { get; private set; }
-		public virtual BaseEditPainter Painter { get; private set; }
-		public virtual bool DesignTimeVisible { get; private set; }
-		public virtual Image Image { get; private set; }
 	}
 
 	/// <summary>The registered editors by name; adding a name again replaces the earlier entry.</summary>
 	public partial class EditorClassInfoCollection : CollectionBase {
 		public EditorClassInfoCollection() { }
-		public EditorClassInfo this[int index] { get { return (EditorClassInfo)List[index]; } }
 		public EditorClassInfo this[string name] {
 			get {
 				if(name == null) return null;
@@ -38,7 +29,6 @@ namespace DevExpress.XtraEditors.Registrator {
 			if(old != null) List.Remove(old);
 			return List.Add(info);
 		}
-		public virtual bool Contains(string name) { return this[name] != null; }
 	}
 
 	public partial class EditorRegistrationInfo {

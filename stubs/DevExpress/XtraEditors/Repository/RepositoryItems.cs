@@ -95,21 +95,8 @@ namespace DevExpress.XtraEditors.Repository {
 
 	public partial class RepositoryItemCollection : CollectionBase {
 		public RepositoryItemCollection() { }
-		public RepositoryItem this[int index] { get { return (RepositoryItem)List[index]; } }
-		public RepositoryItem this[string name] { get { foreach(RepositoryItem i in List) if(i.Name == name) return i; return null; } }
 		public virtual int Add(RepositoryItem item) { return List.Contains(item) ? List.IndexOf(item) : List.Add(item); }
 		public virtual void AddRange(RepositoryItem[] items) { foreach(RepositoryItem i in items) Add(i); }
-		public virtual void Remove(RepositoryItem item) { List.Remove(item); }
-		public virtual bool Contains(RepositoryItem item) { return List.Contains(item); }
-		public virtual int IndexOf(RepositoryItem item) { return List.IndexOf(item); }
-		/// <summary>Makes a repository item of the registered editor type name and adds it.</summary>
-		public virtual RepositoryItem Add(string editorName) {
-			DevExpress.XtraEditors.Registrator.EditorClassInfo info = DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors[editorName];
-			RepositoryItem item = info != null && info.PropertiesType != null ? Activator.CreateInstance(info.PropertiesType) as RepositoryItem : null;
-			if(item == null) item = new RepositoryItemTextEdit();
-			Add(item);
-			return item;
-		}
 	}
 
 	public partial class RepositoryItemTextEdit : RepositoryItem {
