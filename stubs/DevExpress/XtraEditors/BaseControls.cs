@@ -39,7 +39,6 @@ namespace DevExpress.XtraEditors {
 	/// <summary>A plain component that editors may name as their style source.</summary>
 	public partial class StyleController : Component, IStyleController {
 		public StyleController() { }
-		public StyleController(IContainer container) : this() { if(container != null) container.Add(this); }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
 		public BorderStyles BorderStyle { get; set; }
@@ -372,7 +371,6 @@ namespace DevExpress.XtraEditors {
 	public partial class CheckButton : SimpleButton {
 		bool isChecked;
 		public CheckButton() { }
-		public CheckButton(bool check) { isChecked = check; }
 		public virtual int GroupIndex { get; set; } = -1;
 		public virtual bool Checked {
 			get { return isChecked; }
@@ -434,9 +432,7 @@ namespace DevExpress.XtraEditors {
 
 	/// <summary>Message boxes; all of them are the system MessageBox.</summary>
 	public static partial class XtraMessageBox {
-		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(text, caption, buttons); }
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(text, caption, buttons, icon); }
-		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(owner, text, caption, buttons); }
 		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(owner, text, caption, buttons, icon); }
 	}
 }

@@ -256,7 +256,6 @@ namespace DevExpress.XtraEditors {
 		}
 		/// <summary>Shows the plain popup; it ends with ClosePopup(accepted, value).</summary>
 		protected virtual void DoShowPopup() { ClosePopup(false, null); }
-		public virtual void ClosePopup() { if(IsPopupOpen) ClosePopup(false, null); }
 		protected void ClosePopup(bool accepted, object value) {
 			if(!IsPopupOpen) return;
 			IsPopupOpen = false;

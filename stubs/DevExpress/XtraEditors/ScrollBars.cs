@@ -26,7 +26,6 @@ namespace DevExpress.XtraEditors {
 			scrollBar.ScrollUIMode = mode;
 			scrollBar.LayoutChanged();
 		}
-		public static void ApplyUIMode(ScrollBarBase scrollBar) { ApplyUIMode(scrollBar, GetUIMode(ScrollUIMode.Default)); }
 	}
 
 	public partial class HScrollBar : ScrollBarBase {

@@ -69,7 +69,6 @@ namespace DevExpress.XtraEditors {
 		readonly TileGroup owner;
 		public TileItemCollection() { }
 		public TileItemCollection(TileGroup owner) { this.owner = owner; }
-		public virtual void AddRange(TileItem[] items) { foreach(TileItem i in items) Add(i); }
 		protected override void InsertItem(int index, TileItem item) {
 			base.InsertItem(index, item);
 			item.Group = owner;
@@ -106,7 +105,6 @@ namespace DevExpress.XtraEditors {
 	public partial class TileGroupCollection : Collection<TileGroup> {
 		readonly TileControl owner;
 		public TileGroupCollection(TileControl owner) { this.owner = owner; }
-		public virtual void AddRange(TileGroup[] groups) { foreach(TileGroup g in groups) Add(g); }
 		protected override void InsertItem(int index, TileGroup item) { base.InsertItem(index, item); item.Control = owner; owner.OnItemsChanged(); }
 		protected override void RemoveItem(int index) { TileGroup g = this[index]; base.RemoveItem(index); g.Control = null; owner.OnItemsChanged(); }
 		protected override void ClearItems() { foreach(TileGroup g in this) g.Control = null; base.ClearItems(); owner.OnItemsChanged(); }

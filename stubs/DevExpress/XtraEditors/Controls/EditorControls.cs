@@ -63,10 +63,7 @@ namespace DevExpress.XtraEditors.Controls {
 		public EditorButton this[int index] { get { return (EditorButton)List[index]; } }
 		public virtual int Add(EditorButton button) { return List.Add(button); }
 		public virtual void AddRange(EditorButton[] buttons) { foreach(EditorButton b in buttons) Add(b); }
-		public virtual void Insert(int index, EditorButton button) { List.Insert(index, button); }
-		public virtual void Remove(EditorButton button) { List.Remove(button); }
 		public virtual int IndexOf(EditorButton button) { return List.IndexOf(button); }
-		public virtual bool Contains(EditorButton button) { return List.Contains(button); }
 		public event CollectionChangeEventHandler CollectionChanged;
 		protected override void OnInsertComplete(int index, object value) { ((EditorButton)value).Collection = this; base.OnInsertComplete(index, value); CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Add, value)); }
 		protected override void OnRemoveComplete(int index, object value) { ((EditorButton)value).Collection = null; base.OnRemoveComplete(index, value); CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Remove, value)); }
@@ -92,13 +89,8 @@ namespace DevExpress.XtraEditors.Controls {
 		public object this[int index] { get { return List[index]; } set { List[index] = value; } }
 		public virtual int Add(object item) { return List.Add(item); }
 		public virtual void AddRange(object[] items) { foreach(object o in items) List.Add(o); }
-		public virtual void AddRange(ICollection items) { foreach(object o in items) List.Add(o); }
-		public virtual void Insert(int index, object item) { List.Insert(index, item); }
-		public virtual void Remove(object item) { List.Remove(item); }
 		public virtual int IndexOf(object item) { return List.IndexOf(item); }
 		public virtual bool Contains(object item) { return List.Contains(item); }
-		public virtual void BeginUpdate() { }
-		public virtual void EndUpdate() { }
 		public event CollectionChangeEventHandler CollectionChanged;
 		protected override void OnInsertComplete(int index, object value) { base.OnInsertComplete(index, value); CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Add, value)); }
 		protected override void OnRemoveComplete(int index, object value) { base.OnRemoveComplete(index, value); CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Remove, value)); }
@@ -107,7 +99,6 @@ namespace DevExpress.XtraEditors.Controls {
 
 	/// <summary>An item of an image combo box: shown text, stored value, image index.</summary>
 	public partial class ImageComboBoxItem {
-		public ImageComboBoxItem() : this(string.Empty, null, -1) { }
 		public ImageComboBoxItem(object value) : this(value == null ? string.Empty : value.ToString(), value, -1) { }
 		public ImageComboBoxItem(string description, object value) : this(description, value, -1) { }
 		public ImageComboBoxItem(string description, object value, int imageIndex) { Description = description; Value = value; ImageIndex = imageIndex; }
@@ -121,7 +112,6 @@ namespace DevExpress.XtraEditors.Controls {
 		public ImageComboBoxItemCollection() { }
 		public new ImageComboBoxItem this[int index] { get { return (ImageComboBoxItem)List[index]; } set { List[index] = value; } }
 		public virtual int Add(ImageComboBoxItem item) { return List.Add(item); }
-		public virtual void AddRange(ImageComboBoxItem[] items) { foreach(ImageComboBoxItem i in items) List.Add(i); }
 		/// <summary>One item per value of the enum type, shown by name.</summary>
 		public virtual void AddEnum(Type enumType) { foreach(object v in Enum.GetValues(enumType)) List.Add(new ImageComboBoxItem(v.ToString(), v)); }
 		public virtual void AddEnum<TEnum>() { AddEnum(typeof(TEnum)); }
@@ -133,7 +123,6 @@ namespace DevExpress.XtraEditors.Controls {
 
 	/// <summary>An item of a radio group: stored value and shown text.</summary>
 	public partial class RadioGroupItem {
-		public RadioGroupItem() { }
 		public RadioGroupItem(object value, string description) { Value = value; Description = description; }
 		public RadioGroupItem(object value, string description, bool enabled) : this(value, description) { Enabled = enabled; }
 		public virtual object Value { get; set; }
@@ -148,14 +137,10 @@ namespace DevExpress.XtraEditors.Controls {
 		public RadioGroupItem this[int index] { get { return (RadioGroupItem)List[index]; } set { List[index] = value; } }
 		public virtual int Add(RadioGroupItem item) { return List.Add(item); }
 		public virtual void AddRange(RadioGroupItem[] items) { foreach(RadioGroupItem i in items) List.Add(i); }
-		public virtual void Remove(RadioGroupItem item) { List.Remove(item); }
-		public virtual int IndexOf(RadioGroupItem item) { return List.IndexOf(item); }
 		public virtual int GetItemIndexByValue(object value) {
 			for(int i = 0; i < List.Count; i++) if(Equals(((RadioGroupItem)List[i]).Value, value)) return i;
 			return -1;
 		}
-		public virtual void BeginUpdate() { }
-		public virtual void EndUpdate() { }
 		public event CollectionChangeEventHandler CollectionChanged;
 		protected override void OnInsertComplete(int index, object value) { base.OnInsertComplete(index, value); CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Add, value)); }
 		protected override void OnRemoveComplete(int index, object value) { base.OnRemoveComplete(index, value); CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Remove, value)); }
@@ -164,10 +149,7 @@ namespace DevExpress.XtraEditors.Controls {
 
 	/// <summary>A column of a lookup editor's drop-down list.</summary>
 	public partial class LookUpColumnInfo {
-		public LookUpColumnInfo() { }
-		public LookUpColumnInfo(string fieldName) { FieldName = fieldName; Caption = fieldName; }
 		public LookUpColumnInfo(string fieldName, string caption) { FieldName = fieldName; Caption = caption; }
-		public LookUpColumnInfo(string fieldName, string caption, int width) : this(fieldName, caption) { Width = width; }
 		public virtual string FieldName { get; set; }
 		public virtual string Caption { get; set; }
 		public virtual int Width { get; set; } = 20;
@@ -178,17 +160,12 @@ namespace DevExpress.XtraEditors.Controls {
 		public LookUpColumnInfoCollection() { }
 		public LookUpColumnInfo this[int index] { get { return (LookUpColumnInfo)List[index]; } }
 		public LookUpColumnInfo this[string fieldName] { get { foreach(LookUpColumnInfo c in List) if(c.FieldName == fieldName) return c; return null; } }
-		public virtual int Add(LookUpColumnInfo column) { return List.Add(column); }
 		public virtual void AddRange(LookUpColumnInfo[] columns) { foreach(LookUpColumnInfo c in columns) List.Add(c); }
 	}
 
 	/// <summary>An item of an image list box: value, image index, description.</summary>
 	public partial class ImageListBoxItem {
-		public ImageListBoxItem() { }
-		public ImageListBoxItem(object value) { Value = value; }
-		public ImageListBoxItem(object value, int imageIndex) { Value = value; ImageIndex = imageIndex; }
 		public ImageListBoxItem(object value, string description) { Value = value; Description = description; }
-		public ImageListBoxItem(object value, string description, int imageIndex) : this(value, description) { ImageIndex = imageIndex; }
 		public virtual object Value { get; set; }
 		public virtual string Description { get; set; }
 		public virtual int ImageIndex { get; set; } = -1;

@@ -503,8 +503,6 @@ namespace DevExpress.XtraEditors.Repository {
 		int value;
 		bool visible = true;
 		public TrackBarLabel() { }
-		public TrackBarLabel(string label, int value) { this.label = label; this.value = value; }
-		public TrackBarLabel(string label, int value, bool visible) : this(label, value) { this.visible = visible; }
 		public virtual string Label { get { return label; } set { label = value; Raise("Label"); } }
 		public virtual int Value { get { return value; } set { this.value = value; Raise("Value"); } }
 		public virtual bool Visible { get { return visible; } set { visible = value; Raise("Visible"); } }
@@ -515,7 +513,6 @@ namespace DevExpress.XtraEditors.Repository {
 	public partial class TrackBarLabelCollection : CollectionBase {
 		public TrackBarLabelCollection() { }
 		public TrackBarLabel this[int index] { get { return (TrackBarLabel)List[index]; } }
-		public virtual int Add(TrackBarLabel label) { return List.Add(label); }
 		public virtual void AddRange(TrackBarLabel[] labels) { foreach(TrackBarLabel l in labels) List.Add(l); }
 	}
 
