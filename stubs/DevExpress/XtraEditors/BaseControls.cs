@@ -41,7 +41,6 @@ namespace DevExpress.XtraEditors {
 		public StyleController() { }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-		public BorderStyles BorderStyle { get; set; }
 	}
 
 	/// <summary>Common base of the editor controls: a plain Control with look-and-feel, tooltips and a style source.</summary>
@@ -51,10 +50,8 @@ namespace DevExpress.XtraEditors {
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public virtual IStyleController StyleController { get; set; }
 		public virtual SuperToolTip SuperTip { get; set; }
-		public virtual string ToolTip { get; set; } = string.Empty;
 		public virtual ToolTipController ToolTipController { get; set; }
 		public virtual BorderStyles BorderStyle { get; set; }
-		public virtual bool AllowFocus { get; set; } = true;
 		public virtual void BeginInit() { }
 		public virtual void EndInit() { }
 		public virtual void LayoutChanged() { PerformLayout(); Invalidate(); }
@@ -77,8 +74,6 @@ namespace DevExpress.XtraEditors {
 		public XtraUserControl() { AppearanceApplier.Bind(this, Appearance); }
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		public virtual SuperToolTip SuperTip { get; set; }
-		public virtual ToolTipController ToolTipController { get; set; }
 		public new virtual BorderStyles BorderStyle { get; set; }
 	}
 
@@ -88,8 +83,6 @@ namespace DevExpress.XtraEditors {
 		public virtual bool AllowTouchScroll { get; set; }
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		public virtual ScrollBarBase HScroll { get; } = new HScrollBar();
-		public virtual ScrollBarBase VScroll { get; } = new VScrollBar();
 		protected override void OnMouseWheel(MouseEventArgs e) { OnMouseWheelCore(e); }
 		protected virtual void OnMouseWheelCore(MouseEventArgs ev) { base.OnMouseWheel(ev); }
 	}
@@ -105,7 +98,6 @@ namespace DevExpress.XtraEditors {
 			get { return borderStyle; }
 			set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
 		}
-		public virtual SuperToolTip SuperTip { get; set; }
 		public virtual void BeginInit() { }
 		public virtual void EndInit() { }
 		public virtual void LayoutChanged() { PerformLayout(); Invalidate(); }
@@ -140,7 +132,6 @@ namespace DevExpress.XtraEditors {
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public virtual bool AllowSnap { get; set; } = true;
-		public virtual bool AllowResize { get; set; } = true;
 	}
 
 	public enum SplitFixedPanel { None, Panel1, Panel2 }
@@ -221,7 +212,6 @@ namespace DevExpress.XtraEditors {
 		public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 		public virtual IStyleController StyleController { get; set; }
-		public virtual SuperToolTip SuperTip { get; set; }
 		public virtual bool AllowHtmlString { get; set; }
 		public virtual ImageAlignToText ImageAlignToText { get; set; }
 		public virtual int IndentBetweenImageAndText { get; set; }
@@ -315,7 +305,6 @@ namespace DevExpress.XtraEditors {
 
 	public partial class LabelControlImageOptions : EditorImageOptionsBase {
 		public LabelControlImageOptions() { }
-		public virtual ImageAlignToText Alignment { get; set; }
 	}
 
 	public enum DropDownArrowStyle { Default, Show, Hide }
@@ -330,19 +319,10 @@ namespace DevExpress.XtraEditors {
 		}
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-		public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
-		public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 		public virtual IStyleController StyleController { get; set; }
 		public virtual SuperToolTip SuperTip { get; set; }
-		public virtual string ToolTip { get; set; } = string.Empty;
-		public virtual ToolTipController ToolTipController { get; set; }
 		public virtual bool AllowFocus { get; set; } = true;
-		public virtual DefaultBoolean AllowHtmlDraw { get; set; }
-		public virtual DefaultBoolean AllowGlyphSkinning { get; set; }
 		public virtual DevExpress.XtraEditors.SimpleButtonImageOptions ImageOptions { get; } = new DevExpress.XtraEditors.SimpleButtonImageOptions();
-		public virtual ImageLocation ImageLocation { get; set; }
-		public virtual BorderStyles ButtonStyle { get; set; }
 		protected override void OnClick(EventArgs e) { base.OnClick(e); }
 		protected virtual Size CalcSizeableMaxSize() { return MaximumSize; }
 		protected virtual Size CalcSizeableMinSize() { return MinimumSize; }
@@ -359,7 +339,6 @@ namespace DevExpress.XtraEditors {
 		public virtual DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 		public virtual Size SvgImageSize { get; set; }
 		public virtual object Images { get; set; }
-		public virtual int ImageIndex { get; set; } = -1;
 	}
 
 	public partial class SimpleButtonImageOptions : EditorImageOptionsBase {

@@ -16,7 +16,6 @@ namespace DevExpress.XtraEditors {
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public virtual IStyleController StyleController { get; set; }
-		public virtual SuperToolTip SuperTip { get; set; }
 		public virtual ContextItemCollection ContextButtons { get; } = new ContextItemCollection();
 		BorderStyles borderStyle;
 		/// <summary>NoBorder removes the frame; the other styles draw the base list's single line.</summary>
@@ -88,7 +87,6 @@ namespace DevExpress.XtraEditors {
 	/// <summary>A list box of ImageListBoxItem entries; the item's Value is its value.</summary>
 	public partial class ImageListBoxControl : ListBoxControl {
 		public ImageListBoxControl() { }
-		public virtual object ImageList { get; set; }
 		protected override object GetItemValue(object item) { ImageListBoxItem i = item as ImageListBoxItem; return i != null ? i.Value : item; }
 	}
 

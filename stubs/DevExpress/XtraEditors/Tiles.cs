@@ -24,7 +24,6 @@ namespace DevExpress.XtraEditors {
 	public partial class TileItemAppearances {
 		public TileItemAppearances() { }
 		public virtual AppearanceObject Normal { get; } = new AppearanceObject();
-		public virtual AppearanceObject Hovered { get; } = new AppearanceObject();
 		public virtual AppearanceObject Pressed { get; } = new AppearanceObject();
 		public virtual AppearanceObject Selected { get; } = new AppearanceObject();
 	}
@@ -38,7 +37,6 @@ namespace DevExpress.XtraEditors {
 		public virtual TileControl Control { get { return Group == null ? null : Group.Control; } }
 		public virtual object Tag { get; set; }
 		public virtual string Name { get; set; } = string.Empty;
-		public virtual int Id { get; set; }
 		public virtual string Text { get { return text; } set { text = value ?? string.Empty; Invalidate(); } }
 		public virtual Image Image { get { return image; } set { image = value; Invalidate(); } }
 		public virtual TileItemContentAlignment ImageAlignment { get; set; }
@@ -47,7 +45,6 @@ namespace DevExpress.XtraEditors {
 		public virtual bool Visible { get; set; } = true;
 		public virtual bool Enabled { get; set; } = true;
 		public virtual bool Checked { get; set; }
-		public virtual SuperToolTip SuperTip { get; set; }
 		public virtual TileItemAppearances AppearanceItem { get; } = new TileItemAppearances();
 		public event TileItemClickEventHandler ItemClick;
 		protected internal virtual void RaiseItemClick(TileItemEventArgs e) { ItemClick?.Invoke(this, e); }

@@ -168,7 +168,6 @@ namespace DevExpress.XtraEditors.Controls {
 		public ImageListBoxItem(object value, string description) { Value = value; Description = description; }
 		public virtual object Value { get; set; }
 		public virtual string Description { get; set; }
-		public virtual int ImageIndex { get; set; } = -1;
 		public virtual object Tag { get; set; }
 		public override string ToString() { return Description ?? (Value == null ? string.Empty : Value.ToString()); }
 	}

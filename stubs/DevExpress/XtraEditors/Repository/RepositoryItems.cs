@@ -32,7 +32,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public virtual bool AutoHeight { get { return autoHeight; } set { autoHeight = value; OnPropertiesChanged(); } }
 		public virtual bool AllowFocused { get { return allowFocused; } set { allowFocused = value; OnPropertiesChanged(); } }
 		public virtual AppearanceObject Appearance { get; } = new AppearanceObject();
-		public virtual AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 		public virtual DefaultBoolean AllowHtmlDraw { get; set; }
 		public virtual BorderStyles BorderStyle { get; set; }
 		public virtual EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
@@ -210,9 +209,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public override string EditorTypeName { get { return "ImageComboBoxEdit"; } }
 		public new ImageComboBoxItemCollection Items { get { return (ImageComboBoxItemCollection)base.Items; } }
 		protected override ComboBoxItemCollection CreateItemCollection() { return new ImageComboBoxItemCollection(); }
-		public virtual object SmallImages { get; set; }
-		public virtual object LargeImages { get; set; }
-		public virtual HorzAlignment GlyphAlignment { get; set; }
 		public override string GetDisplayText(FormatInfo format, object editValue) {
 			ImageComboBoxItem item = Items.GetItem(editValue);
 			return item != null ? item.Description : base.GetDisplayText(format, editValue);
@@ -229,10 +225,8 @@ namespace DevExpress.XtraEditors.Repository {
 		public override string EditorTypeName { get { return "SearchControl"; } }
 		public virtual object Client { get; set; }
 		public virtual int FindDelay { get; set; } = 1000;
-		public virtual bool ShowClearButton { get; set; } = true;
 		public virtual bool ShowSearchByButton { get; set; }
 		public virtual string SearchByMembers { get; set; }
-		public virtual bool AllowGlyphSkinning { get; set; }
 	}
 
 	/// <summary>The clear button of a search control.</summary>
@@ -287,7 +281,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public RepositoryItemLookUpEdit() { }
 		public override string EditorTypeName { get { return "LookUpEdit"; } }
 		public virtual LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
-		public virtual int DropDownRows { get; set; } = 7;
 	}
 
 	public enum CalendarView { Default }
@@ -295,9 +288,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public RepositoryItemDateEdit() { }
 		public override string EditorTypeName { get { return "DateEdit"; } }
 		public virtual DefaultBoolean VistaDisplayMode { get; set; }
-		public virtual CalendarView CalendarView { get; set; }
-		public virtual DateTime MinValue { get; set; }
-		public virtual DateTime MaxValue { get; set; }
 	}
 
 	public partial class RepositoryItemCalcEdit : RepositoryItemPopupBase {
@@ -388,8 +378,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public virtual bool AllowEditDays { get; set; } = true;
 		public virtual bool AllowEditHours { get; set; } = true;
 		public virtual bool AllowEditSeconds { get; set; } = true;
-		public virtual TimeSpan MinValue { get; set; }
-		public virtual TimeSpan MaxValue { get; set; }
 	}
 
 	public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit {
@@ -401,7 +389,6 @@ namespace DevExpress.XtraEditors.Repository {
 	public partial class RepositoryItemMemoExEdit : RepositoryItemPopupBase {
 		public RepositoryItemMemoExEdit() { }
 		public override string EditorTypeName { get { return "MemoExEdit"; } }
-		public virtual bool ShowIcon { get; set; } = true;
 		public virtual bool WordWrap { get; set; } = true;
 	}
 
@@ -473,7 +460,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public override string EditorTypeName { get { return "RadioGroup"; } }
 		public virtual RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
 		public virtual int Columns { get { return columns; } set { columns = value; OnPropertiesChanged(); } }
-		public virtual HorzAlignment GlyphAlignment { get; set; }
 		public event EventHandler SelectedIndexChanged;
 		protected internal virtual void RaiseSelectedIndexChanged(object sender, EventArgs e) { SelectedIndexChanged?.Invoke(sender, e); }
 		public override string GetDisplayText(FormatInfo format, object editValue) {

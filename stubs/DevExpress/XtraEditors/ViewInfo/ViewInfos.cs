@@ -9,7 +9,6 @@ namespace DevExpress.XtraEditors.ViewInfo {
 		public BaseEditViewInfo(RepositoryItem item) { Item = item; }
 		public virtual RepositoryItem Item { get; private set; }
 		public virtual object EditValue { get; set; }
-		public virtual Rectangle Bounds { get; set; }
 		public virtual bool FillBackground { get; set; } = true;
 		public virtual AppearanceObject PaintAppearance { get; } = new AppearanceObject();
 		public virtual void CalcViewInfo() { }
@@ -18,7 +17,6 @@ namespace DevExpress.XtraEditors.ViewInfo {
 	public partial class TextEditViewInfo : BaseEditViewInfo {
 		public TextEditViewInfo(RepositoryItem item) : base(item) { }
 		public virtual Image ContextImage { get; set; }
-		public virtual string DisplayText { get; set; }
 	}
 	public partial class ColorEditViewInfo : TextEditViewInfo {
 		public ColorEditViewInfo(RepositoryItem item) : base(item) { }
