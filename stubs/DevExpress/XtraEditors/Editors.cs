@@ -62,7 +62,6 @@ namespace DevExpress.XtraEditors {
 			OnEditValueChanged();
 			return true;
 		}
-		public virtual bool ReadOnly { get { return Properties.ReadOnly; } set { Properties.ReadOnly = value; } }
 		public event ChangingEventHandler EditValueChanging;
 		public event EventHandler EditValueChanged;
 		protected virtual void OnEditValueChanging(ChangingEventArgs e) {
@@ -369,10 +368,6 @@ namespace DevExpress.XtraEditors {
 		public override string EditorTypeName { get { return "DateEdit"; } }
 		public new RepositoryItemDateEdit Properties { get { return base.Properties as RepositoryItemDateEdit; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemDateEdit(); }
-		public virtual DateTime DateTime {
-			get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
-			set { EditValue = value; }
-		}
 		protected override bool TryParseEditValue(string text, out object value) {
 			DateTime d;
 			bool ok = DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out d);
@@ -506,10 +501,6 @@ namespace DevExpress.XtraEditors {
 		public override string EditorTypeName { get { return "TimeSpanEdit"; } }
 		public new RepositoryItemTimeSpanEdit Properties { get { return base.Properties as RepositoryItemTimeSpanEdit; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemTimeSpanEdit(); }
-		public virtual TimeSpan TimeSpan {
-			get { return EditValue is TimeSpan ? (TimeSpan)EditValue : TimeSpan.Zero; }
-			set { EditValue = value; }
-		}
 		protected override bool TryParseEditValue(string text, out object value) {
 			TimeSpan t;
 			bool ok = TimeSpan.TryParse(text, CultureInfo.CurrentCulture, out t);

@@ -109,8 +109,6 @@ namespace DevExpress.XtraEditors {
 		void UpdatePosition() { position.Text = source.Count == 0 ? string.Empty : string.Format("{0} of {1}", source.Position + 1, source.Count); }
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public virtual object DataSource { get { return source.DataSource; } set { source.DataSource = value; UpdatePosition(); } }
-		public virtual string DataMember { get { return source.DataMember; } set { source.DataMember = value; } }
-		public virtual int Position { get { return source.Position; } set { source.Position = value; } }
 	}
 
 	/// <summary>A step of a step progress bar.</summary>
@@ -137,7 +135,6 @@ namespace DevExpress.XtraEditors {
 		}
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public virtual StepProgressBarItemCollection Items { get; private set; }
-		public virtual int SelectedItemIndex { get { return selectedItemIndex; } set { selectedItemIndex = value; Invalidate(); } }
 		protected override void OnPaint(PaintEventArgs e) {
 			base.OnPaint(e);
 			int n = Items.Count;

@@ -12,7 +12,6 @@ namespace DevExpress.XtraEditors.ViewInfo {
 		public virtual bool FillBackground { get; set; } = true;
 		public virtual AppearanceObject PaintAppearance { get; } = new AppearanceObject();
 		public virtual void CalcViewInfo() { }
-		public virtual void CalcViewInfo(Graphics g) { CalcViewInfo(); }
 	}
 	public partial class TextEditViewInfo : BaseEditViewInfo {
 		public TextEditViewInfo(RepositoryItem item) : base(item) { }
