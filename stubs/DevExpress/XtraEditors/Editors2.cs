@@ -26,10 +26,8 @@ namespace DevExpress.XtraEditors {
 			}
 			set { EditValue = value; }
 		}
-		public event EventHandler ImageChanged;
 		protected override void OnEditValueChanged() {
 			base.OnEditValueChanged();
-			ImageChanged?.Invoke(this, EventArgs.Empty);
 			Invalidate();
 		}
 		protected override void OnPaint(PaintEventArgs e) {
@@ -214,11 +212,9 @@ namespace DevExpress.XtraEditors {
 			get { try { return EditValue == null ? 0 : Convert.ToInt32(EditValue, CultureInfo.InvariantCulture); } catch(FormatException) { return 0; } catch(InvalidCastException) { return 0; } catch(OverflowException) { return 0; } }
 			set { EditValue = Math.Max(Properties.Minimum, Math.Min(Properties.Maximum, value)); }
 		}
-		public event EventHandler ValueChanged;
 		protected override void OnEditValueChanged() {
 			SyncBar();
 			base.OnEditValueChanged();
-			ValueChanged?.Invoke(this, EventArgs.Empty);
 		}
 		void SyncBar() {
 			if(bar == null || Properties == null) return;

@@ -123,7 +123,7 @@ namespace DevExpress.XtraEditors {
 
 	/// <summary>
 	/// Tiles laid out in rows (each at least OptionsAdaptiveLayout.ItemMinSize), drawn as image and caption;
-	/// a click selects the tile (SelectedItem, SelectedItemChanged) and raises ItemClick.
+	/// a click selects the tile (SelectedItem) and raises ItemClick.
 	/// </summary>
 	public partial class TileControl : Control {
 		UserLookAndFeel lookAndFeel;
@@ -162,10 +162,8 @@ namespace DevExpress.XtraEditors {
 				if(selectedItem == value) return;
 				selectedItem = value;
 				Invalidate();
-				SelectedItemChanged?.Invoke(this, new TileItemEventArgs(value));
 			}
 		}
-		public event TileItemClickEventHandler SelectedItemChanged;
 		public event TileItemClickEventHandler ItemClick;
 		public event TileContextButtonCustomizeEventHandler ContextButtonCustomize;
 		public event ContextItemClickEventHandler ContextButtonClick;

@@ -47,7 +47,6 @@ namespace DevExpress.XtraWizard {
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public virtual WizardPageCollection Pages { get; private set; }
 		public virtual WizardStyle WizardStyle { get; set; }
-		public event EventHandler SelectedPageChanged;
 		public virtual int SelectedPageIndex {
 			get { return selectedIndex; }
 			set {
@@ -57,7 +56,6 @@ namespace DevExpress.XtraWizard {
 				host.Controls.Add(Pages[value]);
 				back.Enabled = value > 0;
 				next.Text = value == Pages.Count - 1 ? "Finish" : "Next >";
-				SelectedPageChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
 		public virtual BaseWizardPage SelectedPage { get { return selectedIndex >= 0 && selectedIndex < Pages.Count ? Pages[selectedIndex] : null; } set { SelectedPageIndex = Pages.IndexOf(value); } }
