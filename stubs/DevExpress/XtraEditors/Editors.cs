@@ -395,7 +395,6 @@ namespace DevExpress.XtraEditors {
 	public partial class CalcEdit : PopupBaseEdit {
 		public CalcEdit() { }
 		public override string EditorTypeName { get { return "CalcEdit"; } }
-		public new RepositoryItemCalcEdit Properties { get { return base.Properties as RepositoryItemCalcEdit; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemCalcEdit(); }
 		public virtual decimal Value {
 			get { try { return EditValue == null ? 0m : Convert.ToDecimal(EditValue, CultureInfo.CurrentCulture); } catch(FormatException) { return 0m; } catch(InvalidCastException) { return 0m; } }
@@ -512,7 +511,6 @@ namespace DevExpress.XtraEditors {
 	public partial class MemoEdit : TextEdit {
 		public MemoEdit() { MaskBox.Multiline = true; MaskBox.ScrollBars = ScrollBars.Vertical; MaskBox.AcceptsReturn = true; Size = new Size(100, 96); }
 		public override string EditorTypeName { get { return "MemoEdit"; } }
-		public new RepositoryItemMemoEdit Properties { get { return base.Properties as RepositoryItemMemoEdit; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemMemoEdit(); }
 		public virtual string[] Lines { get { return MaskBox.Lines; } set { MaskBox.Lines = value; } }
 	}
@@ -520,7 +518,6 @@ namespace DevExpress.XtraEditors {
 	public partial class MemoExEdit : PopupBaseEdit {
 		public MemoExEdit() { }
 		public override string EditorTypeName { get { return "MemoExEdit"; } }
-		public new RepositoryItemMemoExEdit Properties { get { return base.Properties as RepositoryItemMemoExEdit; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemMemoExEdit(); }
 	}
 
@@ -528,7 +525,6 @@ namespace DevExpress.XtraEditors {
 	public partial class HyperLinkEdit : ButtonEdit {
 		public HyperLinkEdit() { }
 		public override string EditorTypeName { get { return "HyperLinkEdit"; } }
-		public new RepositoryItemHyperLinkEdit Properties { get { return base.Properties as RepositoryItemHyperLinkEdit; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemHyperLinkEdit(); }
 	}
 
@@ -558,7 +554,6 @@ namespace DevExpress.XtraEditors {
 	public partial class BreadCrumbEdit : PopupBaseEdit {
 		public BreadCrumbEdit() { }
 		public override string EditorTypeName { get { return "BreadCrumbEdit"; } }
-		public new RepositoryItemBreadCrumbEdit Properties { get { return base.Properties as RepositoryItemBreadCrumbEdit; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemBreadCrumbEdit(); }
 		public virtual string Path { get { return Text; } set { EditValue = value; } }
 	}

@@ -12,7 +12,6 @@ namespace DevExpress.XtraEditors {
 	public partial class PictureEdit : BaseEdit {
 		public PictureEdit() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true); }
 		public override string EditorTypeName { get { return "PictureEdit"; } }
-		public new RepositoryItemPictureEdit Properties { get { return base.Properties as RepositoryItemPictureEdit; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemPictureEdit(); }
 		public virtual Image Image {
 			get {
@@ -241,14 +240,12 @@ namespace DevExpress.XtraEditors {
 	public partial class RangeTrackBarControl : TrackBarControl {
 		public RangeTrackBarControl() { }
 		public override string EditorTypeName { get { return "RangeTrackBarControl"; } }
-		public new RepositoryItemRangeTrackBar Properties { get { return base.Properties as RepositoryItemRangeTrackBar; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemRangeTrackBar(); }
 	}
 
 	public partial class ZoomTrackBarControl : TrackBarControl {
 		public ZoomTrackBarControl() { }
 		public override string EditorTypeName { get { return "ZoomTrackBarControl"; } }
-		public new RepositoryItemZoomTrackBar Properties { get { return base.Properties as RepositoryItemZoomTrackBar; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemZoomTrackBar(); }
 	}
 
@@ -282,7 +279,6 @@ namespace DevExpress.XtraEditors {
 	public partial class MarqueeProgressBarControl : ProgressBarControl {
 		public MarqueeProgressBarControl() { Bar.Style = ProgressBarStyle.Marquee; }
 		public override string EditorTypeName { get { return "MarqueeProgressBarControl"; } }
-		public new RepositoryItemMarqueeProgressBar Properties { get { return base.Properties as RepositoryItemMarqueeProgressBar; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemMarqueeProgressBar(); }
 	}
 
@@ -315,7 +311,6 @@ namespace DevExpress.XtraEditors {
 	public partial class TokenEdit : TextEdit {
 		public TokenEdit() { }
 		public override string EditorTypeName { get { return "TokenEdit"; } }
-		public new RepositoryItemTokenEdit Properties { get { return base.Properties as RepositoryItemTokenEdit; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemTokenEdit(); }
 	}
 
