@@ -147,7 +147,7 @@ namespace DevExpress.XtraBars
 					foreach(var str in list.Strings)
 					{
 						int index = i++;
-						var mi = new ToolStripMenuItem((list.ShowNumbers ? (index + 1) + " " : "") + Convert.ToString(str)) { Checked = list.ShowChecks && index == list.ItemIndex };
+						var mi = new ToolStripMenuItem((list.ShowNumbers ? (index + 1) + " " : "") + Convert.ToString(str));
 						mi.Click += (s2, e2) => list.RaiseListItemClick(index);
 						dd.DropDownItems.Add(mi);
 					}
@@ -269,7 +269,6 @@ namespace DevExpress.XtraBars
 		public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
 		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
 		public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
-		public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
 		public void ClearLinks() { ItemLinks.Clear(); }
 		public string MenuCaption { get; set; }
 		public bool ShowCaption { get; set; }

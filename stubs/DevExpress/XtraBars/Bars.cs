@@ -38,9 +38,7 @@ namespace DevExpress.XtraBars
 	{
 		public static readonly BarShortcut Empty = new BarShortcut(Keys.None);
 		public BarShortcut(Keys key) { Key = key; }
-		public BarShortcut(Keys key1, Keys key2) { Key = key1; SecondKey = key2; }
 		public Keys Key { get; private set; }
-		public Keys SecondKey { get; private set; }
 		public bool IsExist { get { return Key != Keys.None; } }
 		public override string ToString() { return Key == Keys.None ? string.Empty : new KeysConverter().ConvertToString(Key); }
 	}
@@ -71,7 +69,6 @@ namespace DevExpress.XtraBars
 		public int Width { get; set; }
 		public object Data { get; set; }
 		public Rectangle Bounds { get; set; }
-		public Rectangle ScreenBounds { get; set; }
 		public override string ToString() { return Caption; }
 	}
 	public partial class BarItemLinkCollection : List<BarItemLink>
@@ -103,15 +100,14 @@ namespace DevExpress.XtraBars
 	{
 		public LinkPersistInfo(BarItem item) : this(item, false) { }
 		public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; Visible = true; }
-		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) : this(item) { UserDefine = userDefine; PaintStyle = paintStyle; }
+		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) : this(item) { PaintStyle = paintStyle; }
 		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width)
-			: this(item, beginGroup) { UserDefine = userDefine; UserCaption = caption; Visible = visible; Width = width; }
+			: this(item, beginGroup) { UserCaption = caption; Visible = visible; Width = width; }
 		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width, Image glyph, BarItemPaintStyle paintStyle)
 			: this(userDefine, item, caption, beginGroup, mostRecentlyUsed, visible, width) { PaintStyle = paintStyle; }
 		public BarItem Item { get; set; }
 		public bool BeginGroup { get; set; }
 		public bool Visible { get; set; }
-		public BarLinkUserDefines UserDefine { get; set; }
 		public string UserCaption { get; set; }
 		public BarItemPaintStyle PaintStyle { get; set; }
 		public int Width { get; set; }
@@ -213,7 +209,6 @@ namespace DevExpress.XtraBars
 		public BarButtonItem(BarManager manager, string caption, int imageIndex) : this(manager, caption) { ImageIndex = imageIndex; }
 		public BarButtonStyle ButtonStyle { get; set; }
 		public int GroupIndex { get; set; }
-		public bool AllowAllUp { get; set; }
 		public bool AllowDrawArrow { get; set; }
 		public bool ActAsDropDown { get; set; }
 		public PopupControl DropDownControl { get; set; }
@@ -228,14 +223,12 @@ namespace DevExpress.XtraBars
 					foreach(var other in Manager.Items.OfType<BarButtonItem>())
 						if(other != this && other.GroupIndex == GroupIndex) other.Down = false;
 				OnItemChanged();
-				if(DownChanged != null) DownChanged(this, new ItemClickEventArgs(this, null));
 			}
 		}
-		public event ItemClickEventHandler DownChanged;
 		protected override void OnClick(BarItemLink link)
 		{
 			if(ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown)
-				Down = GroupIndex != 0 && !AllowAllUp ? true : !Down;
+				Down = GroupIndex != 0 ? true : !Down;
 		}
 	}
 
@@ -245,7 +238,6 @@ namespace DevExpress.XtraBars
 		public BarCheckItem() { }
 		public BarCheckItem(BarManager manager, bool check) { Manager = manager; isChecked = check; }
 		public int GroupIndex { get; set; }
-		public BarCheckStyles CheckStyle { get; set; }
 		public bool BindableChecked { get { return Checked; } set { Checked = value; } }
 		public bool Checked
 		{
@@ -264,7 +256,6 @@ namespace DevExpress.XtraBars
 		public event ItemClickEventHandler CheckedChanged;
 		protected override void OnClick(BarItemLink link) { Checked = GroupIndex != 0 ? true : !Checked; }
 	}
-	public enum BarCheckStyles { Standard, Radio }
 
 	public partial class BarStaticItem : BarItem
 	{
@@ -272,7 +263,6 @@ namespace DevExpress.XtraBars
 		public StringAlignment TextAlignment { get; set; }
 		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
 		public bool AutoSize { get; set; }
-		public int LeftIndent { get; set; }
 	}
 
 	public partial class BarEditItem : BarItem
@@ -293,7 +283,6 @@ namespace DevExpress.XtraBars
 	{
 		public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
 		public void AddItem(BarItem item) { ItemLinks.Add(item); }
-		public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
 		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
 		public void ClearLinks() { ItemLinks.Clear(); }
 	}
@@ -306,8 +295,7 @@ namespace DevExpress.XtraBars
 		public bool AllowDrawArrow { get; set; }
 		public event EventHandler Popup;
 		public event EventHandler CloseUp;
-		public event EventHandler GetItemData;
-		internal void RaisePopup() { if(GetItemData != null) GetItemData(this, EventArgs.Empty); if(Popup != null) Popup(this, EventArgs.Empty); }
+		internal void RaisePopup() { if(Popup != null) Popup(this, EventArgs.Empty); }
 		internal void RaiseCloseUp() { if(CloseUp != null) CloseUp(this, EventArgs.Empty); }
 	}
 
@@ -316,7 +304,6 @@ namespace DevExpress.XtraBars
 		public BarListItem() { }
 		public List<string> Strings { get; } = new List<string>();
 		public int ItemIndex { get; set; } = -1;
-		public bool ShowChecks { get; set; }
 		public bool ShowNumbers { get; set; }
 		public int MaxSubItemTextWidth { get; set; }
 		public object DataSource { get; set; }
@@ -335,7 +322,6 @@ namespace DevExpress.XtraBars
 		public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
 		public int DockRow { get; set; }
 		public int DockCol { get; set; }
-		public Point FloatLocation { get; set; }
 		public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
 		public bool Visible { get; set; } = true;
 		public BarManager Manager { get; internal set; }
@@ -344,7 +330,6 @@ namespace DevExpress.XtraBars
 		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
 		public BarAppearances Appearance { get; } = new BarAppearances();
 		public void AddItem(BarItem item) { ItemLinks.Add(item); }
-		public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
 		public bool IsMainMenu { get { return Manager != null && Manager.MainMenu == this; } }
 		public bool IsStatusBar { get { return Manager != null && Manager.StatusBar == this; } }
 	}
@@ -418,7 +403,6 @@ namespace DevExpress.XtraBars
 	public partial class DockingProperties
 	{
 		public DevExpress.XtraBars.Docking2010.Views.DockingViewStyle ViewStyle { get; set; }
-		public bool ShowAutoHideButton { get; set; } = true;
 		public bool ShowCloseButton { get; set; } = true;
 	}
 	public partial class RibbonAppearances

@@ -212,8 +212,6 @@ namespace DevExpress.XtraLayout
 	public partial class AppearanceTabPages
 	{
 		public AppearanceObject Header { get; } = new AppearanceObject();
-		public AppearanceObject HeaderActive { get; } = new AppearanceObject();
-		public AppearanceObject PageClient { get; } = new AppearanceObject();
 	}
 
 	public partial class OptionsCustomizationForm

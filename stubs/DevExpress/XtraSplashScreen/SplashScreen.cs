@@ -10,12 +10,8 @@ namespace DevExpress.XtraSplashScreen
 	{
 		static SplashScreenManager defaultManager;
 		public static SplashScreenManager Default { get { return defaultManager; } }
-		public static void ShowForm(Type type) { }
-		public static void ShowForm(Form parentForm, Type type, bool useFadeIn, bool useFadeOut) { }
 		public static void CloseForm() { }
 		public static void CloseForm(bool throwExceptionIfAlreadyClosed) { }
-		public static void ShowDefaultWaitForm() { }
-		public static void ShowDefaultWaitForm(string caption, string description) { }
 		public static void CloseDefaultWaitForm() { }
 		public static void ShowImage(Image image) { }
 		public static void HideImage() { }

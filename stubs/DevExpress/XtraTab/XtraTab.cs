@@ -28,8 +28,6 @@ namespace DevExpress.XtraTab
 	public partial class PageAppearance
 	{
 		public AppearanceObject Header { get; } = new AppearanceObject();
-		public AppearanceObject HeaderActive { get; } = new AppearanceObject();
-		public AppearanceObject PageClient { get; } = new AppearanceObject();
 	}
 
 	/// <summary>A page of an XtraTabControl.</summary>

@@ -42,8 +42,6 @@ namespace DevExpress.XtraBars.Docking
 	public partial class DockingOptions
 	{
 		public bool ShowCloseButton { get; set; } = true;
-		public bool ShowAutoHideButton { get; set; } = true;
-		public bool ShowMaximizeButton { get; set; }
 	}
 
 	/// <summary>A dockable panel; docks like a panel in its parent and hosts a ControlContainer.</summary>
@@ -56,7 +54,6 @@ namespace DevExpress.XtraBars.Docking
 		public int ImageIndex { get; set; } = -1;
 		public string TabText { get; set; }
 		public Size FloatSize { get; set; }
-		public Point FloatLocation { get; set; }
 		public bool FloatVertical { get; set; }
 		public bool Tabbed { get; set; }
 		public DockPanel ActiveChild { get; set; }
@@ -99,8 +96,6 @@ namespace DevExpress.XtraBars.Docking
 	public partial class DockPanelOptions
 	{
 		public bool ShowCloseButton { get; set; } = true;
-		public bool ShowAutoHideButton { get; set; } = true;
-		public bool ShowMaximizeButton { get; set; }
 	}
 	/// <summary>The client area of a dock panel.</summary>
 	public partial class ControlContainer : Panel
