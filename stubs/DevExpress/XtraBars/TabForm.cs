@@ -43,12 +43,6 @@ namespace DevExpress.XtraBars
 		public PageClosingEventArgs(TabFormPage page) { Page = page; }
 		public TabFormPage Page { get; private set; }
 	}
-	public delegate void PageClosedEventHandler(object sender, PageClosedEventArgs e);
-	public partial class PageClosedEventArgs : EventArgs
-	{
-		public PageClosedEventArgs(TabFormPage page) { Page = page; }
-		public TabFormPage Page { get; private set; }
-	}
 
 	/// <summary>One tab of a TabFormControl. Its ContentContainer (any control, e.g. a view) is shown while the page is selected.</summary>
 	[ToolboxItem(false)]
@@ -125,7 +119,6 @@ namespace DevExpress.XtraBars
 		}
 		public TabFormPageCollection Pages { get; private set; }
 		public TabForm TabForm { get; set; }
-		public bool ShowAddPageButton { get; set; } = true;
 		public TabFormPage SelectedPage
 		{
 			get { return selectedPage; }
@@ -142,14 +135,13 @@ namespace DevExpress.XtraBars
 		}
 		public event TabFormSelectedPageChangedEventHandler SelectedPageChanged;
 		public event PageClosingEventHandler PageClosing;
-		public event PageClosedEventHandler PageClosed;
 		/// <summary>Raised when the user clicks the "+" button.</summary>
 		public event EventHandler AddPageButtonClick;
 		protected virtual void OnSelectedPageChanged(TabFormPage prev, TabFormPage next)
 		{
 			if(SelectedPageChanged != null) SelectedPageChanged(this, new TabFormSelectedPageChangedEventArgs(next, prev));
 		}
-		/// <summary>Asks PageClosing; when not cancelled removes the page and raises PageClosed.</summary>
+		/// <summary>Asks PageClosing; when not cancelled removes the page.</summary>
 		public bool ClosePage(TabFormPage page)
 		{
 			if(page == null || !Pages.Contains(page)) return false;
@@ -157,7 +149,6 @@ namespace DevExpress.XtraBars
 			if(PageClosing != null) PageClosing(this, e);
 			if(e.Cancel) return false;
 			Pages.Remove(page);
-			if(PageClosed != null) PageClosed(this, new PageClosedEventArgs(page));
 			return true;
 		}
 		Control Host { get { return (Control)TabForm ?? Parent; } }
@@ -223,12 +214,9 @@ namespace DevExpress.XtraBars
 				}
 				strip.Items.Add(new ToolStripSeparator());
 			}
-			if(ShowAddPageButton)
-			{
-				var add = new ToolStripButton("+");
-				add.Click += (s, e) => { if(AddPageButtonClick != null) AddPageButtonClick(this, EventArgs.Empty); };
-				strip.Items.Add(add);
-			}
+			var add = new ToolStripButton("+");
+			add.Click += (s, e) => { if(AddPageButtonClick != null) AddPageButtonClick(this, EventArgs.Empty); };
+			strip.Items.Add(add);
 			strip.ResumeLayout();
 		}
 	}

@@ -82,10 +82,8 @@ namespace DevExpress.XtraLayout
 		public int ColumnIndex { get; set; }
 	}
 
-	public partial class LayoutItem : BaseLayoutItem { }
-
 	/// <summary>An item that shows one control with an optional caption.</summary>
-	public partial class LayoutControlItem : LayoutItem
+	public partial class LayoutControlItem : BaseLayoutItem
 	{
 		Control control;
 		bool contentVisible = true;

@@ -118,7 +118,7 @@ namespace DevExpress.XtraTab
 			{
 				var b = button;
 				var item = new ToolStripMenuItem(b.Caption ?? b.ToolTip) { Enabled = b.Enabled };
-				item.Click += (s, a) => { if(CustomHeaderButtonClick != null) CustomHeaderButtonClick(this, new CustomHeaderButtonEventArgs(b, SelectedTabPage)); };
+				item.Click += (s, a) => { if(CustomHeaderButtonClick != null) CustomHeaderButtonClick(this, new CustomHeaderButtonEventArgs(b)); };
 				menu.Items.Add(item);
 			}
 			menu.Show(this, e.Location);

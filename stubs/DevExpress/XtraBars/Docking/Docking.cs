@@ -14,10 +14,9 @@ namespace DevExpress.XtraBars.Docking
 	public delegate void VisibilityChangedEventHandler(object sender, VisibilityChangedEventArgs e);
 	public partial class VisibilityChangedEventArgs : EventArgs
 	{
-		public VisibilityChangedEventArgs(DockPanel panel, DockVisibility visibility, DockVisibility oldVisibility) { Panel = panel; Visibility = visibility; OldVisibility = oldVisibility; }
+		public VisibilityChangedEventArgs(DockPanel panel, DockVisibility visibility) { Panel = panel; Visibility = visibility; }
 		public DockPanel Panel { get; private set; }
 		public DockVisibility Visibility { get; private set; }
-		public DockVisibility OldVisibility { get; private set; }
 	}
 
 	/// <summary>Owns the dock panels of a form.</summary>
@@ -82,10 +81,9 @@ namespace DevExpress.XtraBars.Docking
 			set
 			{
 				if(visibility == value) return;
-				var old = visibility;
 				visibility = value;
 				base.Visible = value != DockVisibility.Hidden;
-				if(VisibilityChanged != null) VisibilityChanged(this, new VisibilityChangedEventArgs(this, value, old));
+				if(VisibilityChanged != null) VisibilityChanged(this, new VisibilityChangedEventArgs(this, value));
 			}
 		}
 		public void Show() { Visibility = DockVisibility.Visible; }

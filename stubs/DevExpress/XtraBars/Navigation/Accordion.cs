@@ -150,9 +150,8 @@ namespace DevExpress.XtraBars.Navigation
 	public delegate void ElementClickEventHandler(object sender, ElementClickEventArgs e);
 	public partial class ElementClickEventArgs : EventArgs
 	{
-		public ElementClickEventArgs(AccordionControlElement element, MouseButtons button) { Element = element; MouseButton = button; }
+		public ElementClickEventArgs(AccordionControlElement element) { Element = element; }
 		public AccordionControlElement Element { get; private set; }
-		public MouseButtons MouseButton { get; private set; }
 		public bool Handled { get; set; }
 	}
 	public delegate void SelectedElementChangedEventHandler(object sender, SelectedElementChangedEventArgs e);

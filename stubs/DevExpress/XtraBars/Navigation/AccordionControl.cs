@@ -282,7 +282,7 @@ namespace DevExpress.XtraBars.Navigation
 		{
 			var element = e.Node.Tag as AccordionControlElement;
 			if(element == null) return;
-			var args = new ElementClickEventArgs(element, e.Button);
+			var args = new ElementClickEventArgs(element);
 			if(ElementClick != null) ElementClick(this, args);
 			if(args.Handled) return;
 			if(e.Button == MouseButtons.Right && tree.SelectedNode != e.Node && !SelectedElements.Contains(element))

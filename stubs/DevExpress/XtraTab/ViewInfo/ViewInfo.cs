@@ -7,8 +7,7 @@ namespace DevExpress.XtraTab.ViewInfo
 	public delegate void CustomHeaderButtonEventHandler(object sender, CustomHeaderButtonEventArgs e);
 	public partial class CustomHeaderButtonEventArgs : EventArgs
 	{
-		public CustomHeaderButtonEventArgs(CustomHeaderButton button, XtraTabPage activePage) { Button = button; ActivePage = activePage; }
+		public CustomHeaderButtonEventArgs(CustomHeaderButton button) { Button = button; }
 		public CustomHeaderButton Button { get; private set; }
-		public XtraTabPage ActivePage { get; private set; }
 	}
 }
