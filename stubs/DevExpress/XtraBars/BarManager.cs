@@ -28,7 +28,6 @@ namespace DevExpress.XtraBars
 		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
 		public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
 		public object Images { get; set; }
-		public object LargeImages { get; set; }
 		public bool AllowCustomization { get; set; } = true;
 		public bool AllowQuickCustomization { get; set; } = true;
 		public bool AllowMoveBarOnToolbar { get; set; } = true;
@@ -271,7 +270,6 @@ namespace DevExpress.XtraBars
 		public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
 		public void ClearLinks() { ItemLinks.Clear(); }
 		public string MenuCaption { get; set; }
-		public bool ShowCaption { get; set; }
 		public bool Visible { get { return menu != null && menu.Visible; } }
 		public event CancelEventHandler BeforePopup;
 		public event EventHandler Popup;

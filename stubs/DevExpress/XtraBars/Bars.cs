@@ -166,7 +166,6 @@ namespace DevExpress.XtraBars
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 		public BarManager Manager { get { return manager; } set { if(manager == value) return; manager = value; if(manager != null && !manager.Items.Contains(this)) manager.Items.Add(this); } }
 		BarManager manager;
-		public List<BarItemLink> Links { get; } = new List<BarItemLink>();
 		public event ItemClickEventHandler ItemClick;
 		public event ItemClickEventHandler ItemPress;
 		/// <summary>Raised after Caption, Enabled, Visibility or the glyph change; the stand-in's menus and buttons follow it.</summary>
@@ -344,7 +343,6 @@ namespace DevExpress.XtraBars
 		public bool Hidden { get; set; }
 		public bool DrawDragBorder { get; set; } = true;
 		public bool AllowQuickCustomization { get; set; } = true;
-		public bool DrawSizeGrip { get; set; }
 	}
 	public partial class Bars : List<Bar>
 	{

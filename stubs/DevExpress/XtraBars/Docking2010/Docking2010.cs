@@ -30,7 +30,6 @@ namespace DevExpress.XtraBars.Docking2010
 		public Image Image { get; set; }
 		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 		public Size SvgImageSize { get; set; }
-		public DevExpress.Utils.DxImageUri ImageUri { get; } = new DevExpress.Utils.DxImageUri();
 	}
 
 	/// <summary>A push or check button of a WindowsUIButtonPanel or a WindowsUI content container.</summary>
