@@ -65,10 +65,6 @@ namespace DevExpress.XtraBars
 		public bool Visible { get; set; }
 		public string Caption { get { return UserCaption ?? (Item != null ? Item.Caption : null); } set { UserCaption = value; } }
 		public string UserCaption { get; set; }
-		public BarItemPaintStyle PaintStyle { get; set; }
-		public int Width { get; set; }
-		public object Data { get; set; }
-		public Rectangle Bounds { get; set; }
 		public override string ToString() { return Caption; }
 	}
 	public partial class BarItemLinkCollection : List<BarItemLink>
@@ -95,25 +91,23 @@ namespace DevExpress.XtraBars
 		internal void OnChanged() { if(Changed != null) Changed(this, EventArgs.Empty); }
 	}
 
-	/// <summary>Designer description of one link (item, begin-group flag, user caption/style/width).</summary>
+	/// <summary>Designer description of one link (item, begin-group flag, user caption).</summary>
 	public partial class LinkPersistInfo
 	{
 		public LinkPersistInfo(BarItem item) : this(item, false) { }
 		public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; Visible = true; }
-		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) : this(item) { PaintStyle = paintStyle; }
+		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) : this(item) { }
 		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width)
-			: this(item, beginGroup) { UserCaption = caption; Visible = visible; Width = width; }
+			: this(item, beginGroup) { UserCaption = caption; Visible = visible; }
 		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width, Image glyph, BarItemPaintStyle paintStyle)
-			: this(userDefine, item, caption, beginGroup, mostRecentlyUsed, visible, width) { PaintStyle = paintStyle; }
+			: this(userDefine, item, caption, beginGroup, mostRecentlyUsed, visible, width) { }
 		public BarItem Item { get; set; }
 		public bool BeginGroup { get; set; }
 		public bool Visible { get; set; }
 		public string UserCaption { get; set; }
-		public BarItemPaintStyle PaintStyle { get; set; }
-		public int Width { get; set; }
 		internal BarItemLink CreateLink()
 		{
-			return new BarItemLink(Item) { BeginGroup = BeginGroup, Visible = Visible, UserCaption = string.IsNullOrEmpty(UserCaption) ? null : UserCaption, PaintStyle = PaintStyle, Width = Width };
+			return new BarItemLink(Item) { BeginGroup = BeginGroup, Visible = Visible, UserCaption = string.IsNullOrEmpty(UserCaption) ? null : UserCaption };
 		}
 	}
 
@@ -290,7 +284,6 @@ namespace DevExpress.XtraBars
 	{
 		public BarSubItem() { }
 		public BarSubItem(BarManager manager, string caption) { Manager = manager; Caption = caption; }
-		public int MenuCaption { get; set; }
 		public bool AllowDrawArrow { get; set; }
 		public event EventHandler Popup;
 		public event EventHandler CloseUp;
