@@ -181,7 +181,6 @@ namespace DevExpress.XtraBars.Navigation
 		public AccordionElementBaseViewInfo(AccordionControlElement element) { Element = element; Text = element.Text; }
 		public AccordionControlElement Element { get; private set; }
 		public string Text { get; set; }
-		public Rectangle Bounds { get; set; }
 		public Rectangle TextBounds { get; set; }
 		public Rectangle ContextButtonsBounds { get; set; }
 		public ObjectState State { get; set; }
@@ -231,8 +230,7 @@ namespace DevExpress.XtraBars.Navigation
 	}
 	public partial class AccordionControlHitInfo
 	{
-		public AccordionControlHitInfo(Point point, AccordionControlElement element) { HitPoint = point; ItemInfo = element == null ? null : new AccordionItemInfo(element); }
-		public Point HitPoint { get; private set; }
+		public AccordionControlHitInfo(AccordionControlElement element) { ItemInfo = element == null ? null : new AccordionItemInfo(element); }
 		public AccordionItemInfo ItemInfo { get; private set; }
 		public bool IsInElement { get { return ItemInfo != null; } }
 	}

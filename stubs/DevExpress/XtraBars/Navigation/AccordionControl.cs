@@ -133,7 +133,7 @@ namespace DevExpress.XtraBars.Navigation
 		public AccordionControlHitInfo CalcHitInfo(Point point)
 		{
 			var node = tree.Visible ? tree.GetNodeAt(tree.PointToClient(PointToScreen(point))) : null;
-			return new AccordionControlHitInfo(point, node == null ? null : node.Tag as AccordionControlElement);
+			return new AccordionControlHitInfo(node == null ? null : node.Tag as AccordionControlElement);
 		}
 		public IFilterContent GetFilterControl() { return searchControl; }
 		public void BeginUpdate() { updateCount++; }
