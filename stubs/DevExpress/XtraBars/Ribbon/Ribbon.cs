@@ -90,7 +90,6 @@ namespace DevExpress.XtraBars.Ribbon
 		public string Name { get; set; }
 		public string Text { get { return text; } set { text = value; } }
 		public bool Visible { get; set; } = true;
-		public object Tag { get; set; }
 		public RibbonPageGroupCollection Groups { get; private set; }
 		public RibbonControl Ribbon { get; internal set; }
 		public int PageIndex { get { return Ribbon == null ? -1 : Ribbon.Pages.IndexOf(this); } }
@@ -143,9 +142,7 @@ namespace DevExpress.XtraBars.Ribbon
 	{
 		public GalleryItem() { }
 		public string Caption { get; set; }
-		public string Description { get; set; }
 		public string Hint { get; set; }
-		public object Value { get; set; }
 		public object Tag { get; set; }
 		public bool Checked { get; set; }
 		public bool Visible { get; set; } = true;
