@@ -103,9 +103,6 @@ namespace DevExpress.XtraLayout
 	}
 	public partial class LayoutItemImageOptions
 	{
-		public Image Image { get; set; }
-		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
-		public Size SvgImageSize { get; set; }
 	}
 	public partial class EmptySpaceItem : BaseLayoutItem
 	{

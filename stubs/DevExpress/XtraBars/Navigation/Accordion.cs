@@ -92,9 +92,6 @@ namespace DevExpress.XtraBars.Navigation
 	}
 	public partial class AccordionElementImageOptions
 	{
-		public Image Image { get; set; }
-		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
-		public Size SvgImageSize { get; set; }
 	}
 	public partial class AccordionControlSeparator : AccordionControlElement
 	{
