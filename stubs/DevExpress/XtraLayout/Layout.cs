@@ -99,10 +99,6 @@ namespace DevExpress.XtraLayout
 		public bool TrimClientAreaToControl { get; set; } = true;
 		public TextAlignModeItem TextAlignMode { get; set; }
 		public int TextToControlDistance { get; set; } = 5;
-		public LayoutItemImageOptions ImageOptions { get; } = new LayoutItemImageOptions();
-	}
-	public partial class LayoutItemImageOptions
-	{
 	}
 	public partial class EmptySpaceItem : BaseLayoutItem
 	{

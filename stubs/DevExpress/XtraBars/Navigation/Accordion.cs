@@ -75,7 +75,6 @@ namespace DevExpress.XtraBars.Navigation
 		public AccordionControlElementAppearances Appearance { get; } = new AccordionControlElementAppearances();
 		public SuperToolTip SuperTip { get; set; }
 		public ContextItemCollection ContextButtons { get; } = new ContextItemCollection();
-		public AccordionElementImageOptions ImageOptions { get; } = new AccordionElementImageOptions();
 		public Control ContentContainer { get; set; }
 		public int Height { get; set; }
 		internal void Changed() { var owner = AccordionControl; if(owner != null) owner.OnElementsChanged(); }
@@ -89,9 +88,6 @@ namespace DevExpress.XtraBars.Navigation
 			base.Dispose(disposing);
 		}
 		public override string ToString() { return Text; }
-	}
-	public partial class AccordionElementImageOptions
-	{
 	}
 	public partial class AccordionControlSeparator : AccordionControlElement
 	{
