@@ -30,7 +30,6 @@ namespace DevExpress.XtraBars.Docking
 		public DockingOptions DockingOptions { get; } = new DockingOptions();
 		public List<DockPanel> RootPanels { get; } = new List<DockPanel>();
 		public List<string> TopZIndexControls { get; } = new List<string>();
-		public BarAndDockingController Controller { get; set; }
 		public event LayoutAllowEventHandler BeforeLoadLayout;
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); } }
 		DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
