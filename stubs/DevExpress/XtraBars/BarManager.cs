@@ -27,8 +27,6 @@ namespace DevExpress.XtraBars
 		public DevExpress.XtraBars.Docking.DockManager DockManager { get; set; }
 		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
 		public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
-		public object Images { get; set; }
-		public bool AllowCustomization { get; set; } = true;
 		public bool AllowQuickCustomization { get; set; } = true;
 		public bool AllowMoveBarOnToolbar { get; set; } = true;
 		public bool AllowShowToolbarsPopup { get; set; } = true;

@@ -123,9 +123,7 @@ namespace DevExpress.XtraBars
 		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 		public Size SvgImageSize { get; set; }
 		public int ImageIndex { get; set; } = -1;
-		public int LargeImageIndex { get; set; } = -1;
 		public DevExpress.Utils.DxImageUri ImageUri { get; } = new DevExpress.Utils.DxImageUri();
-		public bool AllowGlyphSkinning { get; set; }
 	}
 
 	/// <summary>A command of a bar, menu or ribbon. Raises ItemClick when whatever shows it is clicked.</summary>
@@ -145,18 +143,13 @@ namespace DevExpress.XtraBars
 		public string Hint { get; set; }
 		public string Description { get; set; }
 		public Guid CategoryGuid { get; set; }
-		public BarManagerCategory Category { get; set; }
 		public BarShortcut ItemShortcut { get; set; } = BarShortcut.Empty;
 		public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
 		public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
 		public Image Glyph { get { return ImageOptions.Image; } set { ImageOptions.Image = value; OnItemChanged(); } }
 		public int ImageIndex { get { return ImageOptions.ImageIndex; } set { ImageOptions.ImageIndex = value; } }
-		public BarItemPaintStyle PaintStyle { get; set; }
 		public DevExpress.XtraBars.Ribbon.RibbonItemStyles RibbonStyle { get; set; }
 		public BarItemLinkAlignment Alignment { get; set; }
-		public Size Size { get; set; }
-		public bool CausesValidation { get; set; }
-		public int Width { get; set; }
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 		public BarManager Manager { get { return manager; } set { if(manager == value) return; manager = value; if(manager != null && !manager.Items.Contains(this)) manager.Items.Add(this); } }
 		BarManager manager;
@@ -253,9 +246,7 @@ namespace DevExpress.XtraBars
 	public partial class BarStaticItem : BarItem
 	{
 		public BarStaticItem() { }
-		public StringAlignment TextAlignment { get; set; }
 		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
-		public bool AutoSize { get; set; }
 	}
 
 	public partial class BarEditItem : BarItem
@@ -298,8 +289,6 @@ namespace DevExpress.XtraBars
 		public int ItemIndex { get; set; } = -1;
 		public bool ShowNumbers { get; set; }
 		public int MaxSubItemTextWidth { get; set; }
-		public object DataSource { get; set; }
-		public string DisplayMember { get; set; }
 		public event ListItemClickEventHandler ListItemClick;
 		internal void RaiseListItemClick(int index) { ItemIndex = index; if(ListItemClick != null) ListItemClick(this, new ListItemClickEventArgs(this, index)); }
 	}

@@ -222,7 +222,6 @@ namespace DevExpress.XtraBars.Ribbon
 	{
 		public GalleryControl() { Gallery = new GalleryControlGallery(this); }
 		public GalleryControlGallery Gallery { get; private set; }
-		public GalleryControlClient Client { get; set; }
 		public BarAndDockingController Controller { get; set; }
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); } }
 		DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
@@ -236,7 +235,6 @@ namespace DevExpress.XtraBars.Ribbon
 	}
 	public partial class GalleryControlClient : Control
 	{
-		public GalleryControl GalleryControl { get; set; }
 	}
 
 	/// <summary>The backstage view of a ribbon's application button.</summary>
