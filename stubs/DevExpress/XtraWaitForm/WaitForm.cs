@@ -20,7 +20,6 @@ namespace DevExpress.XtraWaitForm
 	public partial class ProgressPanel : System.Windows.Forms.Panel
 	{
 		public string Caption { get; set; }
-		public string Description { get; set; }
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); } }
 		DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
 	}

@@ -13,7 +13,6 @@ namespace DevExpress.XtraTab.Buttons
 		public DevExpress.XtraEditors.Controls.ButtonPredefines Kind { get; set; }
 		public object Tag { get; set; }
 		public bool Enabled { get; set; } = true;
-		public bool Visible { get; set; } = true;
 	}
 	public partial class CustomHeaderButtonCollection : List<CustomHeaderButton>
 	{

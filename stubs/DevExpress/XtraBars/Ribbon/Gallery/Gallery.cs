@@ -14,7 +14,6 @@ namespace DevExpress.XtraBars.Ribbon.Gallery
 		public Size ImageSize { get; set; }
 		public GalleryItemPadding ItemImagePadding { get; } = new GalleryItemPadding();
 		public int ColumnCount { get; set; }
-		public int RowCount { get; set; }
 		public List<GalleryItem> GetAllItems() { return Groups.SelectMany(g => g.Items).ToList(); }
 		/// <summary>Sets an item's check state; with exclusive set, every other item is unchecked.</summary>
 		public void SetItemCheck(GalleryItem item, bool isChecked, bool exclusive)

@@ -82,7 +82,6 @@ namespace DevExpress.XtraBars.Ribbon.ViewInfo
 	{
 		public GalleryItemViewInfo(GalleryItem item) { Item = item; }
 		public GalleryItem Item { get; private set; }
-		public Rectangle Bounds { get; set; }
 		public Rectangle ImageClientBounds { get; set; }
 	}
 }
