@@ -27,9 +27,6 @@ namespace DevExpress.XtraBars
 		public DevExpress.XtraBars.Docking.DockManager DockManager { get; set; }
 		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
 		public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
-		public object Images { get; set; }
-		public object LargeImages { get; set; }
-		public bool AllowCustomization { get; set; } = true;
 		public bool AllowQuickCustomization { get; set; } = true;
 		public bool AllowMoveBarOnToolbar { get; set; } = true;
 		public bool AllowShowToolbarsPopup { get; set; } = true;
@@ -147,7 +144,7 @@ namespace DevExpress.XtraBars
 					foreach(var str in list.Strings)
 					{
 						int index = i++;
-						var mi = new ToolStripMenuItem((list.ShowNumbers ? (index + 1) + " " : "") + Convert.ToString(str)) { Checked = list.ShowChecks && index == list.ItemIndex };
+						var mi = new ToolStripMenuItem((list.ShowNumbers ? (index + 1) + " " : "") + Convert.ToString(str));
 						mi.Click += (s2, e2) => list.RaiseListItemClick(index);
 						dd.DropDownItems.Add(mi);
 					}
@@ -269,10 +266,7 @@ namespace DevExpress.XtraBars
 		public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
 		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
 		public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
-		public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
 		public void ClearLinks() { ItemLinks.Clear(); }
-		public string MenuCaption { get; set; }
-		public bool ShowCaption { get; set; }
 		public bool Visible { get { return menu != null && menu.Visible; } }
 		public event CancelEventHandler BeforePopup;
 		public event EventHandler Popup;

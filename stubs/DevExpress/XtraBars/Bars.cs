@@ -38,9 +38,7 @@ namespace DevExpress.XtraBars
 	{
 		public static readonly BarShortcut Empty = new BarShortcut(Keys.None);
 		public BarShortcut(Keys key) { Key = key; }
-		public BarShortcut(Keys key1, Keys key2) { Key = key1; SecondKey = key2; }
 		public Keys Key { get; private set; }
-		public Keys SecondKey { get; private set; }
 		public bool IsExist { get { return Key != Keys.None; } }
 		public override string ToString() { return Key == Keys.None ? string.Empty : new KeysConverter().ConvertToString(Key); }
 	}
@@ -67,11 +65,6 @@ namespace DevExpress.XtraBars
 		public bool Visible { get; set; }
 		public string Caption { get { return UserCaption ?? (Item != null ? Item.Caption : null); } set { UserCaption = value; } }
 		public string UserCaption { get; set; }
-		public BarItemPaintStyle PaintStyle { get; set; }
-		public int Width { get; set; }
-		public object Data { get; set; }
-		public Rectangle Bounds { get; set; }
-		public Rectangle ScreenBounds { get; set; }
 		public override string ToString() { return Caption; }
 	}
 	public partial class BarItemLinkCollection : List<BarItemLink>
@@ -98,26 +91,23 @@ namespace DevExpress.XtraBars
 		internal void OnChanged() { if(Changed != null) Changed(this, EventArgs.Empty); }
 	}
 
-	/// <summary>Designer description of one link (item, begin-group flag, user caption/style/width).</summary>
+	/// <summary>Designer description of one link (item, begin-group flag, user caption).</summary>
 	public partial class LinkPersistInfo
 	{
 		public LinkPersistInfo(BarItem item) : this(item, false) { }
 		public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; Visible = true; }
-		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) : this(item) { UserDefine = userDefine; PaintStyle = paintStyle; }
+		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) : this(item) { }
 		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width)
-			: this(item, beginGroup) { UserDefine = userDefine; UserCaption = caption; Visible = visible; Width = width; }
+			: this(item, beginGroup) { UserCaption = caption; Visible = visible; }
 		public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width, Image glyph, BarItemPaintStyle paintStyle)
-			: this(userDefine, item, caption, beginGroup, mostRecentlyUsed, visible, width) { PaintStyle = paintStyle; }
+			: this(userDefine, item, caption, beginGroup, mostRecentlyUsed, visible, width) { }
 		public BarItem Item { get; set; }
 		public bool BeginGroup { get; set; }
 		public bool Visible { get; set; }
-		public BarLinkUserDefines UserDefine { get; set; }
 		public string UserCaption { get; set; }
-		public BarItemPaintStyle PaintStyle { get; set; }
-		public int Width { get; set; }
 		internal BarItemLink CreateLink()
 		{
-			return new BarItemLink(Item) { BeginGroup = BeginGroup, Visible = Visible, UserCaption = string.IsNullOrEmpty(UserCaption) ? null : UserCaption, PaintStyle = PaintStyle, Width = Width };
+			return new BarItemLink(Item) { BeginGroup = BeginGroup, Visible = Visible, UserCaption = string.IsNullOrEmpty(UserCaption) ? null : UserCaption };
 		}
 	}
 
@@ -133,9 +123,7 @@ namespace DevExpress.XtraBars
 		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 		public Size SvgImageSize { get; set; }
 		public int ImageIndex { get; set; } = -1;
-		public int LargeImageIndex { get; set; } = -1;
 		public DevExpress.Utils.DxImageUri ImageUri { get; } = new DevExpress.Utils.DxImageUri();
-		public bool AllowGlyphSkinning { get; set; }
 	}
 
 	/// <summary>A command of a bar, menu or ribbon. Raises ItemClick when whatever shows it is clicked.</summary>
@@ -155,22 +143,16 @@ namespace DevExpress.XtraBars
 		public string Hint { get; set; }
 		public string Description { get; set; }
 		public Guid CategoryGuid { get; set; }
-		public BarManagerCategory Category { get; set; }
 		public BarShortcut ItemShortcut { get; set; } = BarShortcut.Empty;
 		public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
 		public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
 		public Image Glyph { get { return ImageOptions.Image; } set { ImageOptions.Image = value; OnItemChanged(); } }
 		public int ImageIndex { get { return ImageOptions.ImageIndex; } set { ImageOptions.ImageIndex = value; } }
-		public BarItemPaintStyle PaintStyle { get; set; }
 		public DevExpress.XtraBars.Ribbon.RibbonItemStyles RibbonStyle { get; set; }
 		public BarItemLinkAlignment Alignment { get; set; }
-		public Size Size { get; set; }
-		public bool CausesValidation { get; set; }
-		public int Width { get; set; }
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 		public BarManager Manager { get { return manager; } set { if(manager == value) return; manager = value; if(manager != null && !manager.Items.Contains(this)) manager.Items.Add(this); } }
 		BarManager manager;
-		public List<BarItemLink> Links { get; } = new List<BarItemLink>();
 		public event ItemClickEventHandler ItemClick;
 		public event ItemClickEventHandler ItemPress;
 		/// <summary>Raised after Caption, Enabled, Visibility or the glyph change; the stand-in's menus and buttons follow it.</summary>
@@ -213,7 +195,6 @@ namespace DevExpress.XtraBars
 		public BarButtonItem(BarManager manager, string caption, int imageIndex) : this(manager, caption) { ImageIndex = imageIndex; }
 		public BarButtonStyle ButtonStyle { get; set; }
 		public int GroupIndex { get; set; }
-		public bool AllowAllUp { get; set; }
 		public bool AllowDrawArrow { get; set; }
 		public bool ActAsDropDown { get; set; }
 		public PopupControl DropDownControl { get; set; }
@@ -228,14 +209,12 @@ namespace DevExpress.XtraBars
 					foreach(var other in Manager.Items.OfType<BarButtonItem>())
 						if(other != this && other.GroupIndex == GroupIndex) other.Down = false;
 				OnItemChanged();
-				if(DownChanged != null) DownChanged(this, new ItemClickEventArgs(this, null));
 			}
 		}
-		public event ItemClickEventHandler DownChanged;
 		protected override void OnClick(BarItemLink link)
 		{
 			if(ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown)
-				Down = GroupIndex != 0 && !AllowAllUp ? true : !Down;
+				Down = GroupIndex != 0 ? true : !Down;
 		}
 	}
 
@@ -245,7 +224,6 @@ namespace DevExpress.XtraBars
 		public BarCheckItem() { }
 		public BarCheckItem(BarManager manager, bool check) { Manager = manager; isChecked = check; }
 		public int GroupIndex { get; set; }
-		public BarCheckStyles CheckStyle { get; set; }
 		public bool BindableChecked { get { return Checked; } set { Checked = value; } }
 		public bool Checked
 		{
@@ -264,15 +242,11 @@ namespace DevExpress.XtraBars
 		public event ItemClickEventHandler CheckedChanged;
 		protected override void OnClick(BarItemLink link) { Checked = GroupIndex != 0 ? true : !Checked; }
 	}
-	public enum BarCheckStyles { Standard, Radio }
 
 	public partial class BarStaticItem : BarItem
 	{
 		public BarStaticItem() { }
-		public StringAlignment TextAlignment { get; set; }
 		public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
-		public bool AutoSize { get; set; }
-		public int LeftIndent { get; set; }
 	}
 
 	public partial class BarEditItem : BarItem
@@ -293,7 +267,6 @@ namespace DevExpress.XtraBars
 	{
 		public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
 		public void AddItem(BarItem item) { ItemLinks.Add(item); }
-		public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
 		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
 		public void ClearLinks() { ItemLinks.Clear(); }
 	}
@@ -302,12 +275,10 @@ namespace DevExpress.XtraBars
 	{
 		public BarSubItem() { }
 		public BarSubItem(BarManager manager, string caption) { Manager = manager; Caption = caption; }
-		public int MenuCaption { get; set; }
 		public bool AllowDrawArrow { get; set; }
 		public event EventHandler Popup;
 		public event EventHandler CloseUp;
-		public event EventHandler GetItemData;
-		internal void RaisePopup() { if(GetItemData != null) GetItemData(this, EventArgs.Empty); if(Popup != null) Popup(this, EventArgs.Empty); }
+		internal void RaisePopup() { if(Popup != null) Popup(this, EventArgs.Empty); }
 		internal void RaiseCloseUp() { if(CloseUp != null) CloseUp(this, EventArgs.Empty); }
 	}
 
@@ -316,11 +287,8 @@ namespace DevExpress.XtraBars
 		public BarListItem() { }
 		public List<string> Strings { get; } = new List<string>();
 		public int ItemIndex { get; set; } = -1;
-		public bool ShowChecks { get; set; }
 		public bool ShowNumbers { get; set; }
 		public int MaxSubItemTextWidth { get; set; }
-		public object DataSource { get; set; }
-		public string DisplayMember { get; set; }
 		public event ListItemClickEventHandler ListItemClick;
 		internal void RaiseListItemClick(int index) { ItemIndex = index; if(ListItemClick != null) ListItemClick(this, new ListItemClickEventArgs(this, index)); }
 	}
@@ -335,7 +303,6 @@ namespace DevExpress.XtraBars
 		public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
 		public int DockRow { get; set; }
 		public int DockCol { get; set; }
-		public Point FloatLocation { get; set; }
 		public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
 		public bool Visible { get; set; } = true;
 		public BarManager Manager { get; internal set; }
@@ -344,7 +311,6 @@ namespace DevExpress.XtraBars
 		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
 		public BarAppearances Appearance { get; } = new BarAppearances();
 		public void AddItem(BarItem item) { ItemLinks.Add(item); }
-		public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
 		public bool IsMainMenu { get { return Manager != null && Manager.MainMenu == this; } }
 		public bool IsStatusBar { get { return Manager != null && Manager.StatusBar == this; } }
 	}
@@ -359,7 +325,6 @@ namespace DevExpress.XtraBars
 		public bool Hidden { get; set; }
 		public bool DrawDragBorder { get; set; } = true;
 		public bool AllowQuickCustomization { get; set; } = true;
-		public bool DrawSizeGrip { get; set; }
 	}
 	public partial class Bars : List<Bar>
 	{
@@ -418,7 +383,6 @@ namespace DevExpress.XtraBars
 	public partial class DockingProperties
 	{
 		public DevExpress.XtraBars.Docking2010.Views.DockingViewStyle ViewStyle { get; set; }
-		public bool ShowAutoHideButton { get; set; } = true;
 		public bool ShowCloseButton { get; set; } = true;
 	}
 	public partial class RibbonAppearances

@@ -82,10 +82,8 @@ namespace DevExpress.XtraLayout
 		public int ColumnIndex { get; set; }
 	}
 
-	public partial class LayoutItem : BaseLayoutItem { }
-
 	/// <summary>An item that shows one control with an optional caption.</summary>
-	public partial class LayoutControlItem : LayoutItem
+	public partial class LayoutControlItem : BaseLayoutItem
 	{
 		Control control;
 		bool contentVisible = true;
@@ -101,13 +99,6 @@ namespace DevExpress.XtraLayout
 		public bool TrimClientAreaToControl { get; set; } = true;
 		public TextAlignModeItem TextAlignMode { get; set; }
 		public int TextToControlDistance { get; set; } = 5;
-		public LayoutItemImageOptions ImageOptions { get; } = new LayoutItemImageOptions();
-	}
-	public partial class LayoutItemImageOptions
-	{
-		public Image Image { get; set; }
-		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
-		public Size SvgImageSize { get; set; }
 	}
 	public partial class EmptySpaceItem : BaseLayoutItem
 	{
@@ -212,8 +203,6 @@ namespace DevExpress.XtraLayout
 	public partial class AppearanceTabPages
 	{
 		public AppearanceObject Header { get; } = new AppearanceObject();
-		public AppearanceObject HeaderActive { get; } = new AppearanceObject();
-		public AppearanceObject PageClient { get; } = new AppearanceObject();
 	}
 
 	public partial class OptionsCustomizationForm

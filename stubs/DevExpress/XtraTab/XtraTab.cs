@@ -28,8 +28,6 @@ namespace DevExpress.XtraTab
 	public partial class PageAppearance
 	{
 		public AppearanceObject Header { get; } = new AppearanceObject();
-		public AppearanceObject HeaderActive { get; } = new AppearanceObject();
-		public AppearanceObject PageClient { get; } = new AppearanceObject();
 	}
 
 	/// <summary>A page of an XtraTabControl.</summary>
@@ -120,7 +118,7 @@ namespace DevExpress.XtraTab
 			{
 				var b = button;
 				var item = new ToolStripMenuItem(b.Caption ?? b.ToolTip) { Enabled = b.Enabled };
-				item.Click += (s, a) => { if(CustomHeaderButtonClick != null) CustomHeaderButtonClick(this, new CustomHeaderButtonEventArgs(b, SelectedTabPage)); };
+				item.Click += (s, a) => { if(CustomHeaderButtonClick != null) CustomHeaderButtonClick(this, new CustomHeaderButtonEventArgs(b)); };
 				menu.Items.Add(item);
 			}
 			menu.Show(this, e.Location);

@@ -14,10 +14,9 @@ namespace DevExpress.XtraBars.Docking
 	public delegate void VisibilityChangedEventHandler(object sender, VisibilityChangedEventArgs e);
 	public partial class VisibilityChangedEventArgs : EventArgs
 	{
-		public VisibilityChangedEventArgs(DockPanel panel, DockVisibility visibility, DockVisibility oldVisibility) { Panel = panel; Visibility = visibility; OldVisibility = oldVisibility; }
+		public VisibilityChangedEventArgs(DockPanel panel, DockVisibility visibility) { Panel = panel; Visibility = visibility; }
 		public DockPanel Panel { get; private set; }
 		public DockVisibility Visibility { get; private set; }
-		public DockVisibility OldVisibility { get; private set; }
 	}
 
 	/// <summary>Owns the dock panels of a form.</summary>
@@ -31,7 +30,6 @@ namespace DevExpress.XtraBars.Docking
 		public DockingOptions DockingOptions { get; } = new DockingOptions();
 		public List<DockPanel> RootPanels { get; } = new List<DockPanel>();
 		public List<string> TopZIndexControls { get; } = new List<string>();
-		public BarAndDockingController Controller { get; set; }
 		public event LayoutAllowEventHandler BeforeLoadLayout;
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); } }
 		DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
@@ -42,8 +40,6 @@ namespace DevExpress.XtraBars.Docking
 	public partial class DockingOptions
 	{
 		public bool ShowCloseButton { get; set; } = true;
-		public bool ShowAutoHideButton { get; set; } = true;
-		public bool ShowMaximizeButton { get; set; }
 	}
 
 	/// <summary>A dockable panel; docks like a panel in its parent and hosts a ControlContainer.</summary>
@@ -56,7 +52,6 @@ namespace DevExpress.XtraBars.Docking
 		public int ImageIndex { get; set; } = -1;
 		public string TabText { get; set; }
 		public Size FloatSize { get; set; }
-		public Point FloatLocation { get; set; }
 		public bool FloatVertical { get; set; }
 		public bool Tabbed { get; set; }
 		public DockPanel ActiveChild { get; set; }
@@ -85,10 +80,9 @@ namespace DevExpress.XtraBars.Docking
 			set
 			{
 				if(visibility == value) return;
-				var old = visibility;
 				visibility = value;
 				base.Visible = value != DockVisibility.Hidden;
-				if(VisibilityChanged != null) VisibilityChanged(this, new VisibilityChangedEventArgs(this, value, old));
+				if(VisibilityChanged != null) VisibilityChanged(this, new VisibilityChangedEventArgs(this, value));
 			}
 		}
 		public void Show() { Visibility = DockVisibility.Visible; }
@@ -99,8 +93,6 @@ namespace DevExpress.XtraBars.Docking
 	public partial class DockPanelOptions
 	{
 		public bool ShowCloseButton { get; set; } = true;
-		public bool ShowAutoHideButton { get; set; } = true;
-		public bool ShowMaximizeButton { get; set; }
 	}
 	/// <summary>The client area of a dock panel.</summary>
 	public partial class ControlContainer : Panel

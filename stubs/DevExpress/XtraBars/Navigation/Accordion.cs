@@ -75,7 +75,6 @@ namespace DevExpress.XtraBars.Navigation
 		public AccordionControlElementAppearances Appearance { get; } = new AccordionControlElementAppearances();
 		public SuperToolTip SuperTip { get; set; }
 		public ContextItemCollection ContextButtons { get; } = new ContextItemCollection();
-		public AccordionElementImageOptions ImageOptions { get; } = new AccordionElementImageOptions();
 		public Control ContentContainer { get; set; }
 		public int Height { get; set; }
 		internal void Changed() { var owner = AccordionControl; if(owner != null) owner.OnElementsChanged(); }
@@ -89,12 +88,6 @@ namespace DevExpress.XtraBars.Navigation
 			base.Dispose(disposing);
 		}
 		public override string ToString() { return Text; }
-	}
-	public partial class AccordionElementImageOptions
-	{
-		public Image Image { get; set; }
-		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
-		public Size SvgImageSize { get; set; }
 	}
 	public partial class AccordionControlSeparator : AccordionControlElement
 	{
@@ -150,9 +143,8 @@ namespace DevExpress.XtraBars.Navigation
 	public delegate void ElementClickEventHandler(object sender, ElementClickEventArgs e);
 	public partial class ElementClickEventArgs : EventArgs
 	{
-		public ElementClickEventArgs(AccordionControlElement element, MouseButtons button) { Element = element; MouseButton = button; }
+		public ElementClickEventArgs(AccordionControlElement element) { Element = element; }
 		public AccordionControlElement Element { get; private set; }
-		public MouseButtons MouseButton { get; private set; }
 		public bool Handled { get; set; }
 	}
 	public delegate void SelectedElementChangedEventHandler(object sender, SelectedElementChangedEventArgs e);
@@ -182,7 +174,6 @@ namespace DevExpress.XtraBars.Navigation
 		public AccordionElementBaseViewInfo(AccordionControlElement element) { Element = element; Text = element.Text; }
 		public AccordionControlElement Element { get; private set; }
 		public string Text { get; set; }
-		public Rectangle Bounds { get; set; }
 		public Rectangle TextBounds { get; set; }
 		public Rectangle ContextButtonsBounds { get; set; }
 		public ObjectState State { get; set; }
@@ -232,8 +223,7 @@ namespace DevExpress.XtraBars.Navigation
 	}
 	public partial class AccordionControlHitInfo
 	{
-		public AccordionControlHitInfo(Point point, AccordionControlElement element) { HitPoint = point; ItemInfo = element == null ? null : new AccordionItemInfo(element); }
-		public Point HitPoint { get; private set; }
+		public AccordionControlHitInfo(AccordionControlElement element) { ItemInfo = element == null ? null : new AccordionItemInfo(element); }
 		public AccordionItemInfo ItemInfo { get; private set; }
 		public bool IsInElement { get { return ItemInfo != null; } }
 	}

@@ -133,7 +133,7 @@ namespace DevExpress.XtraBars.Navigation
 		public AccordionControlHitInfo CalcHitInfo(Point point)
 		{
 			var node = tree.Visible ? tree.GetNodeAt(tree.PointToClient(PointToScreen(point))) : null;
-			return new AccordionControlHitInfo(point, node == null ? null : node.Tag as AccordionControlElement);
+			return new AccordionControlHitInfo(node == null ? null : node.Tag as AccordionControlElement);
 		}
 		public IFilterContent GetFilterControl() { return searchControl; }
 		public void BeginUpdate() { updateCount++; }
@@ -282,7 +282,7 @@ namespace DevExpress.XtraBars.Navigation
 		{
 			var element = e.Node.Tag as AccordionControlElement;
 			if(element == null) return;
-			var args = new ElementClickEventArgs(element, e.Button);
+			var args = new ElementClickEventArgs(element);
 			if(ElementClick != null) ElementClick(this, args);
 			if(args.Handled) return;
 			if(e.Button == MouseButtons.Right && tree.SelectedNode != e.Node && !SelectedElements.Contains(element))
