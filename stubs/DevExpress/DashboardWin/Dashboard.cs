@@ -37,8 +37,6 @@ namespace DevExpress.DashboardWin {
 	}
 	public delegate void CustomizeDashboardItemCaptionEventHandler(object sender, CustomizeDashboardItemCaptionEventArgs e);
 	public partial class DataLoadingEventArgs : EventArgs {
-		public string DataSourceName { get; set; } = string.Empty;
-		public string DataSourceComponentName { get; set; } = string.Empty;
 		public object Data { get; set; }
 	}
 	public delegate void DataLoadingEventHandler(object sender, DataLoadingEventArgs e);

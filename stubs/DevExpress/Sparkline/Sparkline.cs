@@ -13,7 +13,6 @@ namespace DevExpress.Sparkline {
 	}
 	public partial class LineSparklineView : SparklineViewBase {
 		public bool ShowMarkers { get; set; }
-		public int LineWidth { get; set; } = 1;
 	}
 	public partial class AreaSparklineView : LineSparklineView { }
 	public partial class BarSparklineView : SparklineViewBase { }

@@ -16,7 +16,6 @@ namespace DevExpress.XtraCharts {
 	public partial class ChartRangeControlClientBase : Component, IRangeControlClient {
 		public ChartRangeControlClientDataProvider DataProvider { get; } = new ChartRangeControlClientDataProvider();
 		public event ClientDataSourceProviderCustomizeSeriesEventHandler CustomizeSeries;
-		protected virtual void RaiseCustomizeSeries(ClientDataSourceProviderCustomizeSeriesEventArgs e) { CustomizeSeries?.Invoke(this, e); }
 	}
 	public partial class NumericChartRangeControlClient : ChartRangeControlClientBase { }
 	public partial class DateTimeChartRangeControlClient : ChartRangeControlClientBase { }

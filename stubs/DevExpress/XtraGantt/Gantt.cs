@@ -31,8 +31,6 @@ namespace DevExpress.XtraGantt {
 		public string BaselineStartDateFieldName { get; set; } = string.Empty;
 		public string BaselineFinishDateFieldName { get; set; } = string.Empty;
 		public string StartDateFieldName { get; set; } = "StartDate";
-		public string FinishDateFieldName { get; set; } = "FinishDate";
-		public string ProgressFieldName { get; set; } = "Progress";
 	}
 	public partial class SplitTaskMappings {
 		public string KeyFieldName { get; set; } = string.Empty;

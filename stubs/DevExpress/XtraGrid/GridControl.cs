@@ -332,7 +332,6 @@ namespace DevExpress.XtraGrid {
 			editor.Focus();
 			editor.SelectAll();
 		}
-		internal bool IsCellEditorActive { get { return cellEditor != null; } }
 		internal void CloseCellEditorCore(bool post) { CloseCellEditor(post); }
 		void CloseCellEditor(bool post) {
 			var editor = cellEditor;
@@ -380,17 +379,8 @@ namespace DevExpress.XtraGrid {
 				return Font.Height + 8;
 			}
 		}
-		internal Rectangle GetHeaderBounds(GridColumn column) {
-			int left = 0;
-			for(int i = 0; i < shownColumns.Count && i < listView.Columns.Count; i++) {
-				if(shownColumns[i] == column) return new Rectangle(left, 0, listView.Columns[i].Width, HeaderHeight);
-				left += listView.Columns[i].Width;
-			}
-			return Rectangle.Empty;
-		}
 		internal ListViewItem GetItemAt(Point pt) { return listView.GetItemAt(pt.X, pt.Y); }
 		internal ListViewItem.ListViewSubItem GetSubItemAt(Point pt) { var item = listView.GetItemAt(pt.X, pt.Y); return item != null ? item.GetSubItemAt(pt.X, pt.Y) : null; }
-		internal int IndexOfShown(GridColumn c) { return shownColumns.IndexOf(c); }
 		internal void InvalidateHeader() { listView.Invalidate(); }
 		void OnDrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e) {
 			var gv = mainView as GridView;

@@ -18,8 +18,6 @@ namespace DevExpress.XtraMap {
 	public partial class GeoPoint : DevExpress.Map.CoordPoint {
 		public GeoPoint() : base(0, 0) { }
 		public GeoPoint(double latitude, double longitude) : base(longitude, latitude) { }
-		public double Latitude { get { return YCoord; } set { YCoord = value; } }
-		public double Longitude { get { return XCoord; } set { XCoord = value; } }
 	}
 	public partial struct MapPoint {
 		public MapPoint(double x, double y) { X = x; Y = y; }
@@ -35,7 +33,6 @@ namespace DevExpress.XtraMap {
 		public Color Fill { get; set; }
 		public Color HighlightedFill { get; set; }
 		public Color SelectedFill { get; set; }
-		public Color Stroke { get; set; }
 		public int StrokeWidth { get; set; } = 1;
 		public bool Visible { get; set; } = true;
 		public object Tag { get; set; }
@@ -58,7 +55,6 @@ namespace DevExpress.XtraMap {
 	public partial class MapPointer : MapItem {
 		public DevExpress.Map.CoordPoint Location { get; set; }
 		public string Text { get; set; } = string.Empty;
-		public Color TextColor { get; set; }
 	}
 	public partial class MapCallout : MapPointer { }
 	public partial class MapCustomElement : MapPointer {
@@ -86,7 +82,6 @@ namespace DevExpress.XtraMap {
 	public partial class ShapefileDataAdapter : MapDataAdapterBase {
 		public byte[] ShapeData { get; private set; }
 		public byte[] AttributeData { get; private set; }
-		public Uri FileUri { get; set; }
 		public void LoadFromStream(Stream shapeStream, Stream attributeStream) {
 			ShapeData = ReadAll(shapeStream);
 			AttributeData = ReadAll(attributeStream);
@@ -126,7 +121,6 @@ namespace DevExpress.XtraMap {
 		public string BingKey { get; set; } = string.Empty;
 	}
 	public partial class OpenStreetMapDataProvider : MapTileDataProviderBase {
-		public string TileUriTemplate { get; set; } = string.Empty;
 	}
 	public partial class InformationDataProviderBase : MapDataProviderBase { }
 	public partial class BingSearchDataProvider : InformationDataProviderBase {

@@ -50,7 +50,6 @@ namespace DevExpress.XtraScheduler {
 		public object LabelKey { get; set; }
 		public object StatusKey { get; set; }
 		public object ResourceId { get; set; }
-		public bool AllDay { get; set; }
 	}
 	public partial class AppointmentCollection : Collection<Appointment> {
 		public void AddRange(Appointment[] appointments) { foreach(var a in appointments) Add(a); }
@@ -100,15 +99,12 @@ namespace DevExpress.XtraScheduler {
 
 	public partial class SchedulerOptionsRangeControl {
 		public RangeControlDataDisplayType DataDisplayType { get; set; }
-		public bool AllowChangeActiveView { get; set; } = true;
-		public bool AutoAdjustMode { get; set; } = true;
 	}
 
 	/// <summary>A scheduler: the appointments of its storage. The stand-in keeps them and draws none.</summary>
 	public partial class SchedulerControl : BaseControl {
 		public SchedulerControl() { }
 		public SchedulerStorage Storage { get; set; }
-		public SchedulerStorage DataStorage { get { return Storage; } set { Storage = value; } }
 		public DateTime Start { get; set; } = DateTime.Today;
 		public SchedulerOptionsRangeControl OptionsRangeControl { get; } = new SchedulerOptionsRangeControl();
 	}

@@ -72,14 +72,8 @@ namespace DevExpress.XtraVerticalGrid {
 		public CategoryLevelIndentStyle CategoryLevelIndentStyle { get; set; }
 		public bool ShowFocusedFrame { get; set; } = true;
 		public bool ShowButtons { get; set; } = true;
-		public bool ShowRootCategories { get; set; } = true;
 		public bool ShowHorzLines { get; set; } = true;
 		public bool ShowVertLines { get; set; } = true;
-		public bool AutoScaleBands { get; set; }
-		public bool ShowEmptyRowImage { get; set; }
-		public bool ShowRows { get; set; } = true;
-		public int FixedLineWidth { get; set; } = 2;
-		public int MaxRowAutoHeight { get; set; } = -1;
 	}
 
 	public partial class VGridOptionsBehavior {
@@ -89,12 +83,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public bool ResizeHeaderPanel { get; set; } = true;
 		public bool ResizeRowHeaders { get; set; } = true;
 		public bool ResizeRowValues { get; set; } = true;
-		public bool AutoFocusNewRecord { get; set; }
-		public bool UseTabKey { get; set; } = true;
-		public bool AllowSortingBySummaryCategory { get; set; }
-		public bool UseEnterAsTab { get; set; }
-		public bool RecordsMouseWheel { get; set; }
-		public bool ShowToolTips { get; set; } = true;
 	}
 
 	public partial class VGridOptionsMenu {
@@ -121,7 +109,6 @@ namespace DevExpress.XtraVerticalGrid {
 
 	public partial class VGridOptionsLayout {
 		public VGridOptionsLayoutColumns Columns { get; } = new VGridOptionsLayoutColumns();
-		public bool StoreAllOptions { get; set; }
 		public bool StoreAppearance { get; set; }
 	}
 
@@ -502,7 +489,6 @@ namespace DevExpress.XtraVerticalGrid {
 		}
 		public event FocusedRowChangedEventHandler FocusedRowChanged;
 		public void SelectRow(BaseRow row) { if(row != null && !selectedRows.Contains(row)) { selectedRows.Add(row); Invalidate(); } }
-		public void UnselectRow(BaseRow row) { if(selectedRows.Remove(row)) Invalidate(); }
 		public void ClearSelection() { selectedRows.Clear(); Invalidate(); }
 		public BaseRow[] GetSelectedRows() {
 			var list = new List<BaseRow>(selectedRows);
@@ -935,10 +921,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public object SelectedObject {
 			get { return DataSource; }
 			set { DataSource = value; }
-		}
-		public object[] SelectedObjects {
-			get { return SelectedObject == null ? new object[0] : new object[] { SelectedObject }; }
-			set { SelectedObject = value != null && value.Length > 0 ? value[0] : null; }
 		}
 		public PropertyGridView ActiveViewType { get; set; }
 		public Attribute[] BrowsableAttributes { get; set; }

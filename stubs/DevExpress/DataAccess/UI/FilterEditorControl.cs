@@ -24,7 +24,6 @@ namespace DevExpress.DataAccess.UI {
 		public bool UseMenuForOperandsAndOperators { get; set; } = true;
 		public bool ShowGroupCommandsIcon { get; set; }
 		public bool ShowOperandTypeIcon { get; set; }
-		public string FilterString { get { return text.Text; } set { text.Text = value ?? string.Empty; FilterChanged?.Invoke(this, new FilterChangedEventArgs(FilterChangedAction.RebuildWholeTree)); } }
 		public event FilterChangedEventHandler FilterChanged;
 		/// <summary>Writes the edited filter back to the source view.</summary>
 		public void ApplyFilter() {

@@ -18,7 +18,6 @@ namespace DevExpress.XtraGauges.Win {
 		public GaugeCollection Gauges { get; } = new GaugeCollection();
 		public DevExpress.XtraGauges.Core.Base.Thickness LayoutPadding { get; set; }
 		public bool ForceClearOnRestore { get; set; }
-		public bool AutoLayout { get; set; } = true;
 		/// <summary>Writes the gauges' names and bounds as XML.</summary>
 		public void SaveLayoutToStream(Stream stream) {
 			var root = new XElement("Gauges");

@@ -14,18 +14,14 @@ namespace DevExpress.XtraGrid.Columns {
 		public bool AllowEdit { get; set; } = true;
 		public bool ReadOnly { get; set; }
 		public bool AllowFocus { get; set; } = true;
-		public bool AllowSize { get; set; } = true;
-		public bool AllowMove { get; set; } = true;
 		public bool AllowGroup { get; set; } = true;
 		public DefaultBoolean AllowSort { get; set; }
-		public bool AllowShowHide { get; set; } = true;
 		public bool ShowCaption { get; set; } = true;
 		public bool TabStop { get; set; } = true;
 	}
 
 	public partial class OptionsColumnFilter {
 		public bool AllowFilter { get; set; } = true;
-		public bool AllowAutoFilter { get; set; } = true;
 	}
 
 	public partial class FormatInfo {

@@ -13,11 +13,7 @@ namespace DevExpress.XtraReports.UI {
 		public bool UseBackColor { get; set; } = true;
 		public bool UseForeColor { get; set; } = true;
 		public bool UseFont { get; set; } = true;
-		public bool UseBorders { get; set; } = true;
 		public bool UseBorderColor { get; set; } = true;
-		public bool UseBorderWidth { get; set; } = true;
-		public bool UseTextAlignment { get; set; } = true;
-		public bool UsePadding { get; set; } = true;
 	}
 
 	/// <summary>A control placed on a report band.</summary>

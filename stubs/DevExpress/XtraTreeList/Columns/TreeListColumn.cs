@@ -34,7 +34,6 @@ namespace DevExpress.XtraTreeList.Columns {
 		public TreeListColumn this[string fieldName] { get { return list.Find(c => c.FieldName == fieldName); } }
 		public void Add(TreeListColumn column) { column.AbsoluteIndex = list.Count; list.Add(column); }
 		public TreeListColumn AddField(string fieldName) { var c = new TreeListColumn { FieldName = fieldName, Caption = fieldName, VisibleIndex = list.Count }; Add(c); return c; }
-		public TreeListColumn AddVisible(string fieldName) { return AddField(fieldName); }
 		public void AddRange(TreeListColumn[] columns) { foreach(var c in columns) Add(c); }
 		public void Clear() { list.Clear(); }
 		public IEnumerator<TreeListColumn> GetEnumerator() { return list.GetEnumerator(); }

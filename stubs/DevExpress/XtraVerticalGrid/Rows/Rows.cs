@@ -179,12 +179,6 @@ namespace DevExpress.XtraVerticalGrid.Rows {
 			Walk(grid.Rows, op);
 			op.Release();
 		}
-		public void DoLocalOperation(RowOperation op, VGridRows rows) {
-			if(op == null) return;
-			op.Init();
-			Walk(rows, op);
-			op.Release();
-		}
 		bool Walk(VGridRows rows, RowOperation op) {
 			foreach(BaseRow row in rows) {
 				if(!op.CanContinueIteration(row)) return false;

@@ -46,7 +46,6 @@ namespace DevExpress.XtraVerticalGrid.ViewInfo {
 				ValueRect = new Rectangle(split + 2, bounds.Y, Math.Max(0, bounds.Right - split - 2), bounds.Height);
 			}
 		}
-		public RepositoryItem GetRepositoryItem() { return GetRepositoryItemCore(); }
 		protected virtual RepositoryItem GetRepositoryItemCore() { return Row != null ? Row.Properties.RowEdit : null; }
 	}
 

@@ -26,7 +26,6 @@ namespace DevExpress.XtraGauges.Core.Model {
 		public bool RoundedCaps { get; set; }
 		public bool ShowBackground { get; set; }
 		public float StartOffset { get; set; }
-		public float EndOffset { get; set; }
 		public int ZOrder { get; set; }
 	}
 }

@@ -27,11 +27,8 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public bool ReadOnly { get; set; }
 		public bool AutoExpandAllGroups { get; set; }
 		public EditorShowMode EditorShowMode { get; set; }
-		public bool AllowIncrementalSearch { get; set; }
 		public bool AutoPopulateColumns { get; set; } = true;
-		public bool AutoSelectAllInEditor { get; set; } = true;
 		public bool KeepFocusedRowOnUpdate { get; set; } = true;
-		public bool CopyToClipboardWithColumnHeaders { get; set; } = true;
 	}
 	public partial class ColumnViewOptionsSelection {
 		public bool MultiSelect { get; set; }
@@ -43,13 +40,9 @@ namespace DevExpress.XtraGrid.Views.Base {
 	public partial class ColumnViewOptionsFilter {
 		public bool AllowFilterEditor { get; set; } = true;
 		public bool AllowFilterIncrementalSearch { get; set; } = true;
-		public bool AllowColumnMRUFilterList { get; set; } = true;
-		public bool AllowMRUFilterList { get; set; } = true;
 		public DevExpress.XtraEditors.FilterControlAllowAggregateEditing FilterEditorAggregateEditing { get; set; }
-		public DefaultBoolean ShowAllTableValuesInFilterPopup { get; set; }
 	}
 	public partial class ColumnViewOptionsFind {
-		public bool AlwaysVisible { get; set; }
 		public bool HighlightFindResults { get; set; } = true;
 		public bool ShowCloseButton { get; set; } = true;
 		public bool ShowFindButton { get; set; } = true;
@@ -62,8 +55,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public bool EnableColumnMenu { get; set; } = true;
 		public bool EnableGroupPanelMenu { get; set; } = true;
 		public bool EnableFooterMenu { get; set; } = true;
-		public bool ShowAutoFilterRowItem { get; set; } = true;
-		public bool ShowGroupSortSummaryItems { get; set; } = true;
 	}
 
 	public partial class ColumnViewAppearances {
@@ -82,17 +73,13 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public AppearanceObject HorzLine { get; } = new AppearanceObject();
 		public AppearanceObject VertLine { get; } = new AppearanceObject();
 		public AppearanceObject Preview { get; } = new AppearanceObject();
-		public AppearanceObject ViewCaption { get; } = new AppearanceObject();
 		public AppearanceObject ItemNormal { get; } = new AppearanceObject();
 		public AppearanceObject ItemHovered { get; } = new AppearanceObject();
 		public AppearanceObject ItemPressed { get; } = new AppearanceObject();
-		public AppearanceObject FooterPanel { get; } = new AppearanceObject();
-		public AppearanceObject TopNewRow { get; } = new AppearanceObject();
 		public AppearanceObject GroupNormal { get; } = new AppearanceObject();
 		public AppearanceObject GroupHovered { get; } = new AppearanceObject();
 		public AppearanceObject GroupPressed { get; } = new AppearanceObject();
 		public AppearanceObject ItemDisabled { get; } = new AppearanceObject();
-		public AppearanceObject ItemDescriptionNormal { get; } = new AppearanceObject();
 	}
 
 	/// <summary>A way of showing the data of a grid control.</summary>
@@ -527,14 +514,11 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public event EventHandler ColumnFilterChanged;
 		protected virtual void RaiseColumnFilterChanged() { ColumnFilterChanged?.Invoke(this, EventArgs.Empty); }
 		public event FilterControlEventHandler FilterEditorCreated;
-		protected virtual void RaiseFilterEditorCreated(FilterControlEventArgs e) { FilterEditorCreated?.Invoke(this, e); }
 		#endregion
 
 		#region editing
-		public bool IsEditing { get { return GridControl != null && GridControl.IsCellEditorActive; } }
 		/// <summary>Opens a text box over the focused cell (the focused column, else the first editable one).</summary>
 		public void ShowEditor() { GridControl?.ShowCellEditor(FocusedRowHandle, FocusedColumn); }
-		public void HideEditor() { GridControl?.CloseCellEditorCore(false); }
 		public void CloseEditor() { GridControl?.CloseCellEditorCore(true); }
 		public bool PostEditor() { GridControl?.CloseCellEditorCore(true); return true; }
 		public object EditingValue { get; set; }
@@ -609,8 +593,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public object Value { get; }
 		public string DisplayText { get; set; }
 		public int ListSourceRowIndex { get; }
-		public int GroupRowHandle { get; set; }
-		public bool IsForGroupRow { get; set; }
 	}
 
 	public delegate void CustomColumnSortEventHandler(object sender, CustomColumnSortEventArgs e);
@@ -635,7 +617,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 	public partial class FilterControlEventArgs : EventArgs {
 		public FilterControlEventArgs(DevExpress.XtraEditors.IFilterControl filterEditor) { FilterEditor = filterEditor; }
 		public DevExpress.XtraEditors.IFilterControl FilterEditor { get; set; }
-		public bool ShowFilterEditor { get; set; } = true;
 	}
 
 	public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);

@@ -13,7 +13,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 	public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
 	public enum GroupDrawMode { Default, Standard, Office, Office2003 }
 	public enum NewItemRowPosition { None, Top, Bottom }
-	public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedCell, ShowForFocusedRow, ShowOnlyInEditor }
 
 	public partial class GridOptionsView : ColumnViewOptionsView {
 		public bool ShowGroupPanel { get; set; } = true;
@@ -21,36 +20,23 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		public bool ShowColumnHeaders { get; set; } = true;
 		public bool ShowAutoFilterRow { get; set; }
 		public bool ShowPreview { get; set; }
-		public bool ShowFooter { get; set; }
 		public bool ShowGroupPanelColumnsAsSingleRow { get; set; }
 		public bool AutoCalcPreviewLineCount { get; set; }
-		public bool ColumnAutoWidth { get; set; } = true;
-		public bool RowAutoHeight { get; set; }
-		public bool ShowGroupedColumns { get; set; }
-		public bool AllowCellMerge { get; set; }
 		public DefaultBoolean ShowHorizontalLines { get; set; }
 		public DefaultBoolean ShowVerticalLines { get; set; }
 		public GroupDrawMode GroupDrawMode { get; set; }
 		public NewItemRowPosition NewItemRowPosition { get; set; }
-		public ShowButtonModeEnum ShowButtonMode { get; set; }
 	}
 
 	public partial class GridOptionsSelection : ColumnViewOptionsSelection {
 		public GridMultiSelectMode MultiSelectMode { get; set; }
 		public bool UseIndicatorForSelection { get; set; } = true;
-		public bool EnableAppearanceFocusedRowFull { get; set; }
-		public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
-		public int CheckBoxSelectorColumnWidth { get; set; }
 	}
 
 	public partial class GridOptionsCustomization {
 		public bool AllowGroup { get; set; } = true;
 		public bool AllowFilter { get; set; } = true;
 		public bool AllowSort { get; set; } = true;
-		public bool AllowColumnMoving { get; set; } = true;
-		public bool AllowColumnResizing { get; set; } = true;
-		public bool AllowQuickHideColumns { get; set; } = true;
-		public bool AllowRowSizing { get; set; }
 	}
 
 	/// <summary>The table view: rows of cells under column headers.</summary>
@@ -107,7 +93,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		internal void RaiseRowClick(RowClickEventArgs e) { RowClick?.Invoke(this, e); }
 		internal void RaiseRowCellClick(RowCellClickEventArgs e) { RowCellClick?.Invoke(this, e); }
 		internal void RaiseCustomDrawColumnHeader(ColumnHeaderCustomDrawEventArgs e) { CustomDrawColumnHeader?.Invoke(this, e); }
-		protected virtual void RaiseCalcPreviewText(CalcPreviewTextEventArgs e) { CalcPreviewText?.Invoke(this, e); }
 	}
 
 	public partial class GridGroupSummaryItem {
@@ -187,13 +172,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		public FilterPopupExcelEventArgs(GridColumn column) { Column = column; }
 		public GridColumn Column { get; }
 		public bool IsRadioMode { get; set; }
-		public bool ShowAdvancedMode { get; set; } = true;
-		public bool ShowCustomFilters { get; set; } = true;
-		public bool ShowFilters { get; set; } = true;
-		public bool ShowAggregates { get; set; } = true;
-		public bool ShowNulls { get; set; } = true;
-		public bool ShowComparisons { get; set; } = true;
-		public bool ShowLikeFilters { get; set; } = true;
 	}
 
 	public delegate void FilterPopupExcelCustomizeTemplateEventHandler(object sender, FilterPopupExcelCustomizeTemplateEventArgs e);

@@ -14,25 +14,18 @@ namespace DevExpress.XtraGrid.Views.WinExplorer {
 
 	public partial class WinExplorerViewColumns {
 		public GridColumn TextColumn { get; set; }
-		public GridColumn DescriptionColumn { get; set; }
-		public GridColumn CheckBoxColumn { get; set; }
 		public GridColumn GroupColumn { get; set; }
 		public GridColumn SmallImageColumn { get; set; }
 		public GridColumn MediumImageColumn { get; set; }
 		public GridColumn LargeImageColumn { get; set; }
 		public GridColumn ExtraLargeImageColumn { get; set; }
-		public GridColumn EnabledColumn { get; set; }
 	}
 
 	public partial class WinExplorerViewStyleOptions {
 		public Size ImageSize { get; set; }
 		public Padding ItemPadding { get; set; }
-		public int ItemWidth { get; set; }
 		public int HorizontalIndent { get; set; }
 		public int VerticalIndent { get; set; }
-		public int GroupCaptionButtonIndent { get; set; }
-		public int ImageToTextDistance { get; set; }
-		public Padding SelectionPadding { get; set; }
 		public Padding ContentMargins { get; set; }
 		public SelectionDrawMode SelectionDrawMode { get; set; }
 	}
@@ -50,26 +43,13 @@ namespace DevExpress.XtraGrid.Views.WinExplorer {
 
 	public partial class WinExplorerViewOptionsView : ColumnViewOptionsView {
 		public WinExplorerViewStyle Style { get; set; }
-		public bool ShowViewCaption2 { get; set; }
-		public bool ShowCheckBoxes { get; set; }
-		public bool ShowExpandCollapseButtons { get; set; } = true;
-		public bool DrawCheckedItemsAsSelected { get; set; }
-		public bool AnimateSelection { get; set; }
-		public bool ShowHoverItemBorder { get; set; }
 		public DefaultBoolean AllowHtmlText { get; set; }
 		public SelectionDrawMode SelectionDrawMode { get; set; }
 		public DevExpress.Utils.Drawing.ImageLayoutMode ImageLayoutMode { get; set; }
 	}
 
 	public partial class WinExplorerViewOptionsSelection : ColumnViewOptionsSelection {
-		public bool AllowMarqueeSelection { get; set; }
 		public SelectionDrawMode DrawMode { get; set; }
-		public bool ItemSelectionMode { get; set; }
-	}
-
-	public partial class WinExplorerViewOptionsBehavior {
-		public bool AllowDrag { get; set; } = true;
-		public bool UseOptimizedImageLoading { get; set; }
 	}
 
 	/// <summary>Shows the rows as large items with a picture and a caption, as a file explorer does.</summary>
@@ -84,7 +64,6 @@ namespace DevExpress.XtraGrid.Views.WinExplorer {
 		readonly WinExplorerViewOptionsView optionsView = new WinExplorerViewOptionsView();
 		protected override ColumnViewOptionsView OptionsViewCore { get { return optionsView; } }
 		public new WinExplorerViewOptionsView OptionsView { get { return optionsView; } }
-		public WinExplorerViewOptionsBehavior OptionsBehaviorExplorer { get; } = new WinExplorerViewOptionsBehavior();
 		public WinExplorerViewStyleOptionsCollection OptionsViewStyles { get; } = new WinExplorerViewStyleOptionsCollection();
 		public int ContentAreaIndent { get; set; }
 		public event WinExplorerViewDragEventHandler ItemDrag;

@@ -18,12 +18,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 		public GridColumn Column { get; set; }
 		public int RowHandle { get; set; } = GridControl.InvalidRowHandle;
 		public bool InColumn { get { return HitTest == GridHitTest.Column; } }
-		public bool InColumnPanel { get { return HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel; } }
 		public bool InRow { get { return HitTest == GridHitTest.Row || HitTest == GridHitTest.RowCell; } }
-		public bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
-		public bool InDataRow { get { return InRow && RowHandle >= 0; } }
-		public bool InGroupRow { get { return InRow && RowHandle < 0; } }
-		public bool IsValid { get { return HitTest != GridHitTest.None; } }
 	}
 
 	public partial class GridCellInfo {

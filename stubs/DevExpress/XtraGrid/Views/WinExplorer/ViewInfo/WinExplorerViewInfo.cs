@@ -14,7 +14,6 @@ namespace DevExpress.XtraGrid.Views.WinExplorer.ViewInfo {
 		public new WinExplorerView View { get { return (WinExplorerView)base.View; } }
 		public int ContentAreaIndent { get { return View != null ? View.ContentAreaIndent : 0; } }
 		protected virtual Rectangle CalcContentBounds(Rectangle bounds) { return bounds; }
-		public Rectangle ContentBounds { get { return CalcContentBounds(Bounds); } }
 	}
 	public partial class SkinWinExplorerViewInfo : WinExplorerViewInfo {
 		public SkinWinExplorerViewInfo(WinExplorerView view) : base(view) { }
