@@ -118,13 +118,11 @@ namespace DevExpress.XtraMap {
 	public partial class MapTileDataProviderBase : MapDataProviderBase { }
 	public partial class BingMapDataProvider : MapTileDataProviderBase {
 		public BingMapKind Kind { get; set; }
-		public string BingKey { get; set; } = string.Empty;
 	}
 	public partial class OpenStreetMapDataProvider : MapTileDataProviderBase {
 	}
 	public partial class InformationDataProviderBase : MapDataProviderBase { }
 	public partial class BingSearchDataProvider : InformationDataProviderBase {
-		public string BingKey { get; set; } = string.Empty;
 	}
 
 	public abstract partial class LayerBase {

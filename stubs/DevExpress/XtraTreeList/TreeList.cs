@@ -24,7 +24,6 @@ namespace DevExpress.XtraTreeList {
 		public bool ShowHorzLines { get; set; } = true;
 		public bool ShowVertLines { get; set; } = true;
 		public bool ShowIndicator { get; set; } = true;
-		public bool ShowButtons { get; set; } = true;
 		public bool AutoWidth { get; set; } = true;
 	}
 

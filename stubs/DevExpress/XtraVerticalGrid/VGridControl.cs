@@ -36,7 +36,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public Point PtMouse { get; set; }
 		public int RecordIndex { get; set; } = -1;
 		public int CellIndex { get; set; }
-		public bool InRow { get { return Row != null; } }
 	}
 
 	public partial class VGridAppearanceCollection {
@@ -95,8 +94,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public FindPanelLocation Location { get; set; }
 		public bool ShowCloseButton { get; set; } = true;
 		public bool ShowClearButton { get; set; } = true;
-		public bool ShowFindButton { get; set; } = true;
-		public string FindNullPrompt { get; set; } = string.Empty;
 		public bool HighlightFindResults { get; set; } = true;
 		public int FindDelay { get; set; } = 1000;
 	}
@@ -104,12 +101,10 @@ namespace DevExpress.XtraVerticalGrid {
 	public partial class VGridOptionsLayoutColumns {
 		public bool AddNewColumns { get; set; }
 		public bool RemoveOldColumns { get; set; }
-		public bool StoreAppearance { get; set; }
 	}
 
 	public partial class VGridOptionsLayout {
 		public VGridOptionsLayoutColumns Columns { get; } = new VGridOptionsLayoutColumns();
-		public bool StoreAppearance { get; set; }
 	}
 
 	public partial class VGridOptionsSelectionAndFocus {

@@ -67,8 +67,6 @@ namespace DevExpress.XtraGrid.Columns {
 		public int GroupIndex { get; set; } = -1;
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
 		public FormatInfo GroupFormat { get; } = new FormatInfo();
-		public AppearanceObjectEx AppearanceCell { get; } = new AppearanceObjectEx();
-		public AppearanceObjectEx AppearanceHeader { get; } = new AppearanceObjectEx();
 		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
 		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
 		public object Tag { get; set; }

@@ -20,8 +20,6 @@ namespace DevExpress.XtraTreeList.Columns {
 		public int VisibleIndex { get { return visibleIndex; } set { visibleIndex = value; Visible = value >= 0; } }
 		public bool Visible { get; set; }
 		public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
-		public DevExpress.Utils.AppearanceObjectEx AppearanceCell { get; } = new DevExpress.Utils.AppearanceObjectEx();
-		public DevExpress.Utils.AppearanceObjectEx AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObjectEx();
 		public int AbsoluteIndex { get; internal set; }
 	}
 

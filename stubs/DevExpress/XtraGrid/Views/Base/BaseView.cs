@@ -45,10 +45,8 @@ namespace DevExpress.XtraGrid.Views.Base {
 	public partial class ColumnViewOptionsFind {
 		public bool HighlightFindResults { get; set; } = true;
 		public bool ShowCloseButton { get; set; } = true;
-		public bool ShowFindButton { get; set; } = true;
 		public bool ShowClearButton { get; set; } = true;
 		public string FindFilterColumns { get; set; } = "*";
-		public string FindNullPrompt { get; set; } = string.Empty;
 		public int FindDelay { get; set; } = 1000;
 	}
 	public partial class ColumnViewOptionsMenu {

@@ -18,7 +18,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 		public GridColumn Column { get; set; }
 		public int RowHandle { get; set; } = GridControl.InvalidRowHandle;
 		public bool InColumn { get { return HitTest == GridHitTest.Column; } }
-		public bool InRow { get { return HitTest == GridHitTest.Row || HitTest == GridHitTest.RowCell; } }
 	}
 
 	public partial class GridCellInfo {
