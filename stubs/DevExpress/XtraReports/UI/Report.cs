@@ -65,8 +65,6 @@ namespace DevExpress.XtraReports.UI {
 	}
 	public partial class DetailBand : Band { }
 	public partial class PageHeaderBand : Band { }
-	public partial class PageFooterBand : Band { }
-	public partial class ReportHeaderBand : Band { }
 	public partial class DetailReportBand : Band {
 		public int Level { get; set; }
 		public object DataSource { get; set; }

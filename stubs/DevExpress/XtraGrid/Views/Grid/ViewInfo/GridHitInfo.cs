@@ -27,8 +27,4 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 		public Rectangle Bounds { get; set; }
 		public object CellValue { get; set; }
 	}
-
-	public partial class GridViewInfo : DevExpress.XtraGrid.Views.Base.ViewInfo.BaseViewInfo {
-		public GridViewInfo(DevExpress.XtraGrid.Views.Grid.GridView view) : base(view) { }
-	}
 }
