@@ -46,7 +46,6 @@ namespace DevExpress.XtraGantt {
 		public CustomDrawTaskEventArgs(TreeListNode node) { Node = node; }
 		public TreeListNode Node { get; }
 		public GanttTaskAppearance Appearance { get; } = new GanttTaskAppearance();
-		public bool Handled { get; set; }
 	}
 	public partial class GanttTaskInfo {
 		public GanttTaskInfo(TreeListNode node) { Node = node; }

@@ -74,7 +74,6 @@ namespace DevExpress.XtraGrid {
 			RegisterAvailableViewsCore(AvailableViews);
 		}
 
-		internal ListView ListView { get { return listView; } }
 		public ViewRepositoryCollection ViewCollection { get; }
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 		public InfoCollection AvailableViews { get; } = new InfoCollection();
@@ -141,7 +140,6 @@ namespace DevExpress.XtraGrid {
 			collection.Add(new GridInfoRegistrator());
 			collection.Add(new WinExplorerViewInfoRegistrator());
 		}
-		public void ForceInitialize() { RefreshView(); }
 		public void BeginUpdate() { listView.BeginUpdate(); }
 		public void EndUpdate() { listView.EndUpdate(); RefreshView(); }
 		public override void BeginInit() { IsLoading = true; base.BeginInit(); }
@@ -380,7 +378,6 @@ namespace DevExpress.XtraGrid {
 			}
 		}
 		internal ListViewItem GetItemAt(Point pt) { return listView.GetItemAt(pt.X, pt.Y); }
-		internal ListViewItem.ListViewSubItem GetSubItemAt(Point pt) { var item = listView.GetItemAt(pt.X, pt.Y); return item != null ? item.GetSubItemAt(pt.X, pt.Y) : null; }
 		internal void InvalidateHeader() { listView.Invalidate(); }
 		void OnDrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e) {
 			var gv = mainView as GridView;

@@ -73,7 +73,6 @@ namespace DevExpress.XtraTreeList {
 		public string KeyFieldName { get; set; } = "ID";
 		public string ParentFieldName { get; set; } = "ParentID";
 		public object RootValue { get; set; } = 0;
-		public string DataMember { get; set; } = string.Empty;
 		public object DataSource {
 			get { return dataSource; }
 			set { dataSource = value; if(value is IBindingList bl) bl.ListChanged += (s, e) => RefreshDataSource(); RefreshDataSource(); }

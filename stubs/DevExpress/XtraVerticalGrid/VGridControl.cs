@@ -92,10 +92,7 @@ namespace DevExpress.XtraVerticalGrid {
 		public string FindFilterColumns { get; set; } = "*";
 		public FindPanelVisibility Visibility { get; set; }
 		public FindPanelLocation Location { get; set; }
-		public bool ShowCloseButton { get; set; } = true;
-		public bool ShowClearButton { get; set; } = true;
 		public bool HighlightFindResults { get; set; } = true;
-		public int FindDelay { get; set; } = 1000;
 	}
 
 	public partial class VGridOptionsLayoutColumns {
@@ -162,7 +159,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public bool AutoGenerateRows { get; set; } = true;
 		public int RecordWidth { get; set; } = 100;
 		public int RowHeaderWidth { get; set; } = 100;
-		public ImageList ImageList { get; set; }
 		#endregion
 
 		#region rows
@@ -264,7 +260,6 @@ namespace DevExpress.XtraVerticalGrid {
 				OnDataSourceChanged();
 			}
 		}
-		public string DataMember { get; set; } = string.Empty;
 		public event EventHandler DataSourceChanged;
 		protected virtual void OnDataSourceChanged() {
 			if(AutoGenerateRows) RetrieveFields(true);
@@ -466,7 +461,6 @@ namespace DevExpress.XtraVerticalGrid {
 			return i < 0 ? source : ResolvePath(source, field.Substring(0, i), out _);
 		}
 		public virtual void UpdateRows() { LayoutChangedCore(); }
-		public virtual void RefreshDataSource() { RetrieveFields(true); }
 		public void RestoreDefaultStyles() { Invalidate(); }
 		#endregion
 

@@ -13,11 +13,8 @@ namespace DevExpress.XtraGrid.Columns {
 	public partial class OptionsColumn {
 		public bool AllowEdit { get; set; } = true;
 		public bool ReadOnly { get; set; }
-		public bool AllowFocus { get; set; } = true;
 		public bool AllowGroup { get; set; } = true;
 		public DefaultBoolean AllowSort { get; set; }
-		public bool ShowCaption { get; set; } = true;
-		public bool TabStop { get; set; } = true;
 	}
 
 	public partial class OptionsColumnFilter {
@@ -26,7 +23,6 @@ namespace DevExpress.XtraGrid.Columns {
 
 	public partial class FormatInfo {
 		public string FormatString { get; set; } = string.Empty;
-		public FormatType FormatType { get; set; }
 	}
 
 	/// <summary>A column of a grid view: the field it shows, its caption, its place and its sort and group order.</summary>
@@ -39,7 +35,6 @@ namespace DevExpress.XtraGrid.Columns {
 		public string Name { get; set; } = string.Empty;
 		public string FieldName { get; set; } = string.Empty;
 		public string Caption { get { return caption ?? FieldName; } set { caption = value; } }
-		public string ToolTip { get; set; } = string.Empty;
 		public bool Visible {
 			get { return visible; }
 			set {
@@ -92,7 +87,6 @@ namespace DevExpress.XtraGrid.Columns {
 			list.Add(column);
 			View?.LayoutChanged();
 		}
-		public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName, Visible = true }; Add(c); c.VisibleIndex = NextVisibleIndex(); return c; }
 		public void AddRange(GridColumn[] columns) { foreach(var c in columns) Add(c); }
 		public void Remove(GridColumn column) { if(list.Remove(column)) { column.View = null; View?.LayoutChanged(); } }
 		public void Clear() { list.Clear(); View?.LayoutChanged(); }

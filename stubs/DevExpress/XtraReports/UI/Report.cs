@@ -11,9 +11,6 @@ using DevExpress.XtraPrinting;
 namespace DevExpress.XtraReports.UI {
 	public partial class StyleUsing {
 		public bool UseBackColor { get; set; } = true;
-		public bool UseForeColor { get; set; } = true;
-		public bool UseFont { get; set; } = true;
-		public bool UseBorderColor { get; set; } = true;
 	}
 
 	/// <summary>A control placed on a report band.</summary>

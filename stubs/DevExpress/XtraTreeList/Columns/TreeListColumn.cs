@@ -31,7 +31,6 @@ namespace DevExpress.XtraTreeList.Columns {
 		public TreeListColumn this[int index] { get { return list[index]; } }
 		public TreeListColumn this[string fieldName] { get { return list.Find(c => c.FieldName == fieldName); } }
 		public void Add(TreeListColumn column) { column.AbsoluteIndex = list.Count; list.Add(column); }
-		public TreeListColumn AddField(string fieldName) { var c = new TreeListColumn { FieldName = fieldName, Caption = fieldName, VisibleIndex = list.Count }; Add(c); return c; }
 		public void AddRange(TreeListColumn[] columns) { foreach(var c in columns) Add(c); }
 		public void Clear() { list.Clear(); }
 		public IEnumerator<TreeListColumn> GetEnumerator() { return list.GetEnumerator(); }

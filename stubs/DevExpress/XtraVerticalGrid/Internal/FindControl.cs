@@ -8,7 +8,6 @@ using DevExpress.XtraEditors;
 namespace DevExpress.XtraVerticalGrid.Internal {
 	public partial class FindEditProperties {
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		public string NullValuePrompt { get; set; } = string.Empty;
 	}
 
 	/// <summary>The text box of the find panel.</summary>

@@ -18,7 +18,6 @@ namespace DevExpress.XtraVerticalGrid.Rows {
 		public string Caption { get { return caption ?? LastFieldNamePart(); } set { caption = value; } }
 		public bool? ReadOnly { get; set; }
 		public RepositoryItem RowEdit { get; set; }
-		public string ToolTip { get; set; }
 		public int ImageIndex { get; set; } = -1;
 		public PropertyDescriptor Descriptor { get; internal set; }
 		public bool IsSourceReadOnly { get { return Descriptor != null && Descriptor.IsReadOnly; } }
@@ -55,7 +54,6 @@ namespace DevExpress.XtraVerticalGrid.Rows {
 		public int Height { get; set; } = -1;
 		public bool Visible { get; set; } = true;
 		public bool Enabled { get; set; } = true;
-		public bool Fixed { get; set; }
 		public int Index { get { return OwnerRows != null ? OwnerRows.IndexOf(this) : -1; } }
 		public int Level { get { int l = 0; for(var p = ParentRow; p != null; p = p.ParentRow) l++; return l; } }
 		public bool IsSelected { get { return Grid != null && Grid.IsRowSelected(this); } }

@@ -21,7 +21,6 @@ namespace DevExpress.XtraVerticalGrid.ViewInfo {
 		public List<BaseRowViewInfo> RowsViewInfo { get; } = new List<BaseRowViewInfo>();
 		public ViewRects ViewRects { get; } = new ViewRects();
 		public BaseRowViewInfo this[BaseRow row] { get { return RowsViewInfo.Find(r => r.Row == row); } }
-		public virtual void CalcViewInfo(Rectangle bounds) { Grid.CalcViewInfo(); }
 	}
 
 	/// <summary>The bounds of one row: the whole row, its caption part, its value part and its expand button.</summary>

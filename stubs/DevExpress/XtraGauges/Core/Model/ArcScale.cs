@@ -14,7 +14,6 @@ namespace DevExpress.XtraGauges.Core.Model {
 		public DevExpress.XtraGauges.Core.Base.PointF2D Center { get; set; }
 		public float StartAngle { get; set; }
 		public float EndAngle { get; set; }
-		public float MinValue { get; set; }
 		public float MaxValue { get; set; }
 		public float Value { get; set; }
 		public int MajorTickCount { get; set; }

@@ -44,10 +44,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 	}
 	public partial class ColumnViewOptionsFind {
 		public bool HighlightFindResults { get; set; } = true;
-		public bool ShowCloseButton { get; set; } = true;
-		public bool ShowClearButton { get; set; } = true;
 		public string FindFilterColumns { get; set; } = "*";
-		public int FindDelay { get; set; } = 1000;
 	}
 	public partial class ColumnViewOptionsMenu {
 		public bool EnableColumnMenu { get; set; } = true;
@@ -61,7 +58,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
 		public AppearanceObject GroupPanel { get; } = new AppearanceObject();
 		public AppearanceObject SelectedRow { get; } = new AppearanceObject();
-		public AppearanceObject FocusedRow { get; } = new AppearanceObject();
 		public AppearanceObject FocusedCell { get; } = new AppearanceObject();
 		public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
 		public AppearanceObject FilterPanel { get; } = new AppearanceObject();
@@ -77,7 +73,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public AppearanceObject GroupNormal { get; } = new AppearanceObject();
 		public AppearanceObject GroupHovered { get; } = new AppearanceObject();
 		public AppearanceObject GroupPressed { get; } = new AppearanceObject();
-		public AppearanceObject ItemDisabled { get; } = new AppearanceObject();
 	}
 
 	/// <summary>A way of showing the data of a grid control.</summary>
@@ -101,14 +96,12 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public object Tag { get; set; }
 		public virtual object DataSource { get { return GridControl != null ? GridControl.DataSource : null; } }
 		public ColumnViewAppearances Appearance { get; } = new ColumnViewAppearances();
-		public ColumnViewAppearances PaintAppearance { get { return Appearance; } }
 		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
 		public BaseViewInfo GetViewInfo() { return viewInfo ?? (viewInfo = CreateViewInfo()); }
 		protected virtual BaseViewInfo CreateViewInfo() { return new BaseViewInfo(this); }
 		int updateCount;
 		public virtual void BeginUpdate() { updateCount++; }
 		public virtual void EndUpdate() { if(--updateCount <= 0) { updateCount = 0; LayoutChanged(); } }
-		protected bool IsUpdateLocked { get { return updateCount > 0; } }
 		public virtual void LayoutChanged() {
 			if(updateCount > 0) return;
 			if(GridControl != null && GridControl.MainViewCore == this) GridControl.RefreshView();
@@ -443,7 +436,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			GridControl?.SyncFocus();
 		}
 		public void ClearSelection() { selected.Clear(); RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle)); GridControl?.SyncFocus(); }
-		public void SelectAll() { EnsureData(); selected.Clear(); for(int i = 0; i < order.Count; i++) selected.Add(i); RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle)); GridControl?.SyncFocus(); }
 		internal void SetSelectionFromControl(IList<int> handles, int focused) {
 			bool changed = selected.Count != handles.Count || !selected.TrueForAll(handles.Contains);
 			selected.Clear();
@@ -455,8 +447,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			}
 			if(changed) RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
 		}
-		public void MakeRowVisible(int rowHandle) { GridControl?.SyncFocus(); }
-		public void MoveNext() { if(FocusedRowHandle < RowCount - 1) FocusedRowHandle++; }
 		#endregion
 
 		#region filter
@@ -519,7 +509,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public void ShowEditor() { GridControl?.ShowCellEditor(FocusedRowHandle, FocusedColumn); }
 		public void CloseEditor() { GridControl?.CloseCellEditorCore(true); }
 		public bool PostEditor() { GridControl?.CloseCellEditorCore(true); return true; }
-		public object EditingValue { get; set; }
 		#endregion
 
 		#region events
@@ -632,7 +621,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public string DisplayText { get; set; }
 		public object Cell { get; set; }
 		public bool Handled { get; set; }
-		public void DefaultDraw() { }
 	}
 	#endregion
 }

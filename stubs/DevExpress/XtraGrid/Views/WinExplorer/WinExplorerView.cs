@@ -22,8 +22,6 @@ namespace DevExpress.XtraGrid.Views.WinExplorer {
 	}
 
 	public partial class WinExplorerViewStyleOptions {
-		public Size ImageSize { get; set; }
-		public Padding ItemPadding { get; set; }
 		public int HorizontalIndent { get; set; }
 		public int VerticalIndent { get; set; }
 		public Padding ContentMargins { get; set; }
@@ -31,11 +29,7 @@ namespace DevExpress.XtraGrid.Views.WinExplorer {
 	}
 
 	public partial class WinExplorerViewStyleOptionsCollection {
-		public WinExplorerViewStyleOptions ExtraLarge { get; } = new WinExplorerViewStyleOptions();
-		public WinExplorerViewStyleOptions Large { get; } = new WinExplorerViewStyleOptions();
 		public WinExplorerViewStyleOptions Medium { get; } = new WinExplorerViewStyleOptions();
-		public WinExplorerViewStyleOptions Small { get; } = new WinExplorerViewStyleOptions();
-		public WinExplorerViewStyleOptions Tiles { get; } = new WinExplorerViewStyleOptions();
 		public WinExplorerViewStyleOptions List { get; } = new WinExplorerViewStyleOptions();
 		public WinExplorerViewStyleOptions Content { get; } = new WinExplorerViewStyleOptions();
 		public WinExplorerViewStyleOptions Default { get; } = new WinExplorerViewStyleOptions();
@@ -43,13 +37,11 @@ namespace DevExpress.XtraGrid.Views.WinExplorer {
 
 	public partial class WinExplorerViewOptionsView : ColumnViewOptionsView {
 		public WinExplorerViewStyle Style { get; set; }
-		public DefaultBoolean AllowHtmlText { get; set; }
 		public SelectionDrawMode SelectionDrawMode { get; set; }
 		public DevExpress.Utils.Drawing.ImageLayoutMode ImageLayoutMode { get; set; }
 	}
 
 	public partial class WinExplorerViewOptionsSelection : ColumnViewOptionsSelection {
-		public SelectionDrawMode DrawMode { get; set; }
 	}
 
 	/// <summary>Shows the rows as large items with a picture and a caption, as a file explorer does.</summary>

@@ -18,6 +18,5 @@ namespace DevExpress.XtraGrid.Views.Base.ViewInfo {
 		public bool IsReady { get; set; }
 		public Rectangle Bounds { get; set; }
 		public void SetPaintAppearanceDirty() { IsReady = false; View?.Invalidate(); }
-		public virtual void Calc(Graphics g, Rectangle bounds) { Bounds = bounds; IsReady = true; }
 	}
 }
