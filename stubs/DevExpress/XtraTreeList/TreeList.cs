@@ -24,7 +24,6 @@ namespace DevExpress.XtraTreeList {
 		public bool ShowHorzLines { get; set; } = true;
 		public bool ShowVertLines { get; set; } = true;
 		public bool ShowIndicator { get; set; } = true;
-		public bool ShowButtons { get; set; } = true;
 		public bool AutoWidth { get; set; } = true;
 	}
 
@@ -74,7 +73,6 @@ namespace DevExpress.XtraTreeList {
 		public string KeyFieldName { get; set; } = "ID";
 		public string ParentFieldName { get; set; } = "ParentID";
 		public object RootValue { get; set; } = 0;
-		public string DataMember { get; set; } = string.Empty;
 		public object DataSource {
 			get { return dataSource; }
 			set { dataSource = value; if(value is IBindingList bl) bl.ListChanged += (s, e) => RefreshDataSource(); RefreshDataSource(); }

@@ -36,7 +36,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public Point PtMouse { get; set; }
 		public int RecordIndex { get; set; } = -1;
 		public int CellIndex { get; set; }
-		public bool InRow { get { return Row != null; } }
 	}
 
 	public partial class VGridAppearanceCollection {
@@ -72,14 +71,8 @@ namespace DevExpress.XtraVerticalGrid {
 		public CategoryLevelIndentStyle CategoryLevelIndentStyle { get; set; }
 		public bool ShowFocusedFrame { get; set; } = true;
 		public bool ShowButtons { get; set; } = true;
-		public bool ShowRootCategories { get; set; } = true;
 		public bool ShowHorzLines { get; set; } = true;
 		public bool ShowVertLines { get; set; } = true;
-		public bool AutoScaleBands { get; set; }
-		public bool ShowEmptyRowImage { get; set; }
-		public bool ShowRows { get; set; } = true;
-		public int FixedLineWidth { get; set; } = 2;
-		public int MaxRowAutoHeight { get; set; } = -1;
 	}
 
 	public partial class VGridOptionsBehavior {
@@ -89,12 +82,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public bool ResizeHeaderPanel { get; set; } = true;
 		public bool ResizeRowHeaders { get; set; } = true;
 		public bool ResizeRowValues { get; set; } = true;
-		public bool AutoFocusNewRecord { get; set; }
-		public bool UseTabKey { get; set; } = true;
-		public bool AllowSortingBySummaryCategory { get; set; }
-		public bool UseEnterAsTab { get; set; }
-		public bool RecordsMouseWheel { get; set; }
-		public bool ShowToolTips { get; set; } = true;
 	}
 
 	public partial class VGridOptionsMenu {
@@ -105,24 +92,16 @@ namespace DevExpress.XtraVerticalGrid {
 		public string FindFilterColumns { get; set; } = "*";
 		public FindPanelVisibility Visibility { get; set; }
 		public FindPanelLocation Location { get; set; }
-		public bool ShowCloseButton { get; set; } = true;
-		public bool ShowClearButton { get; set; } = true;
-		public bool ShowFindButton { get; set; } = true;
-		public string FindNullPrompt { get; set; } = string.Empty;
 		public bool HighlightFindResults { get; set; } = true;
-		public int FindDelay { get; set; } = 1000;
 	}
 
 	public partial class VGridOptionsLayoutColumns {
 		public bool AddNewColumns { get; set; }
 		public bool RemoveOldColumns { get; set; }
-		public bool StoreAppearance { get; set; }
 	}
 
 	public partial class VGridOptionsLayout {
 		public VGridOptionsLayoutColumns Columns { get; } = new VGridOptionsLayoutColumns();
-		public bool StoreAllOptions { get; set; }
-		public bool StoreAppearance { get; set; }
 	}
 
 	public partial class VGridOptionsSelectionAndFocus {
@@ -180,7 +159,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public bool AutoGenerateRows { get; set; } = true;
 		public int RecordWidth { get; set; } = 100;
 		public int RowHeaderWidth { get; set; } = 100;
-		public ImageList ImageList { get; set; }
 		#endregion
 
 		#region rows
@@ -282,7 +260,6 @@ namespace DevExpress.XtraVerticalGrid {
 				OnDataSourceChanged();
 			}
 		}
-		public string DataMember { get; set; } = string.Empty;
 		public event EventHandler DataSourceChanged;
 		protected virtual void OnDataSourceChanged() {
 			if(AutoGenerateRows) RetrieveFields(true);
@@ -484,7 +461,6 @@ namespace DevExpress.XtraVerticalGrid {
 			return i < 0 ? source : ResolvePath(source, field.Substring(0, i), out _);
 		}
 		public virtual void UpdateRows() { LayoutChangedCore(); }
-		public virtual void RefreshDataSource() { RetrieveFields(true); }
 		public void RestoreDefaultStyles() { Invalidate(); }
 		#endregion
 
@@ -502,7 +478,6 @@ namespace DevExpress.XtraVerticalGrid {
 		}
 		public event FocusedRowChangedEventHandler FocusedRowChanged;
 		public void SelectRow(BaseRow row) { if(row != null && !selectedRows.Contains(row)) { selectedRows.Add(row); Invalidate(); } }
-		public void UnselectRow(BaseRow row) { if(selectedRows.Remove(row)) Invalidate(); }
 		public void ClearSelection() { selectedRows.Clear(); Invalidate(); }
 		public BaseRow[] GetSelectedRows() {
 			var list = new List<BaseRow>(selectedRows);
@@ -935,10 +910,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public object SelectedObject {
 			get { return DataSource; }
 			set { DataSource = value; }
-		}
-		public object[] SelectedObjects {
-			get { return SelectedObject == null ? new object[0] : new object[] { SelectedObject }; }
-			set { SelectedObject = value != null && value.Length > 0 ? value[0] : null; }
 		}
 		public PropertyGridView ActiveViewType { get; set; }
 		public Attribute[] BrowsableAttributes { get; set; }

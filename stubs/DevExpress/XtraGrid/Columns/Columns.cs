@@ -13,24 +13,16 @@ namespace DevExpress.XtraGrid.Columns {
 	public partial class OptionsColumn {
 		public bool AllowEdit { get; set; } = true;
 		public bool ReadOnly { get; set; }
-		public bool AllowFocus { get; set; } = true;
-		public bool AllowSize { get; set; } = true;
-		public bool AllowMove { get; set; } = true;
 		public bool AllowGroup { get; set; } = true;
 		public DefaultBoolean AllowSort { get; set; }
-		public bool AllowShowHide { get; set; } = true;
-		public bool ShowCaption { get; set; } = true;
-		public bool TabStop { get; set; } = true;
 	}
 
 	public partial class OptionsColumnFilter {
 		public bool AllowFilter { get; set; } = true;
-		public bool AllowAutoFilter { get; set; } = true;
 	}
 
 	public partial class FormatInfo {
 		public string FormatString { get; set; } = string.Empty;
-		public FormatType FormatType { get; set; }
 	}
 
 	/// <summary>A column of a grid view: the field it shows, its caption, its place and its sort and group order.</summary>
@@ -43,7 +35,6 @@ namespace DevExpress.XtraGrid.Columns {
 		public string Name { get; set; } = string.Empty;
 		public string FieldName { get; set; } = string.Empty;
 		public string Caption { get { return caption ?? FieldName; } set { caption = value; } }
-		public string ToolTip { get; set; } = string.Empty;
 		public bool Visible {
 			get { return visible; }
 			set {
@@ -71,8 +62,6 @@ namespace DevExpress.XtraGrid.Columns {
 		public int GroupIndex { get; set; } = -1;
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
 		public FormatInfo GroupFormat { get; } = new FormatInfo();
-		public AppearanceObjectEx AppearanceCell { get; } = new AppearanceObjectEx();
-		public AppearanceObjectEx AppearanceHeader { get; } = new AppearanceObjectEx();
 		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
 		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
 		public object Tag { get; set; }
@@ -98,7 +87,6 @@ namespace DevExpress.XtraGrid.Columns {
 			list.Add(column);
 			View?.LayoutChanged();
 		}
-		public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName, Visible = true }; Add(c); c.VisibleIndex = NextVisibleIndex(); return c; }
 		public void AddRange(GridColumn[] columns) { foreach(var c in columns) Add(c); }
 		public void Remove(GridColumn column) { if(list.Remove(column)) { column.View = null; View?.LayoutChanged(); } }
 		public void Clear() { list.Clear(); View?.LayoutChanged(); }

@@ -11,13 +11,6 @@ using DevExpress.XtraPrinting;
 namespace DevExpress.XtraReports.UI {
 	public partial class StyleUsing {
 		public bool UseBackColor { get; set; } = true;
-		public bool UseForeColor { get; set; } = true;
-		public bool UseFont { get; set; } = true;
-		public bool UseBorders { get; set; } = true;
-		public bool UseBorderColor { get; set; } = true;
-		public bool UseBorderWidth { get; set; } = true;
-		public bool UseTextAlignment { get; set; } = true;
-		public bool UsePadding { get; set; } = true;
 	}
 
 	/// <summary>A control placed on a report band.</summary>
@@ -69,8 +62,6 @@ namespace DevExpress.XtraReports.UI {
 	}
 	public partial class DetailBand : Band { }
 	public partial class PageHeaderBand : Band { }
-	public partial class PageFooterBand : Band { }
-	public partial class ReportHeaderBand : Band { }
 	public partial class DetailReportBand : Band {
 		public int Level { get; set; }
 		public object DataSource { get; set; }

@@ -20,8 +20,6 @@ namespace DevExpress.XtraTreeList.Columns {
 		public int VisibleIndex { get { return visibleIndex; } set { visibleIndex = value; Visible = value >= 0; } }
 		public bool Visible { get; set; }
 		public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
-		public DevExpress.Utils.AppearanceObjectEx AppearanceCell { get; } = new DevExpress.Utils.AppearanceObjectEx();
-		public DevExpress.Utils.AppearanceObjectEx AppearanceHeader { get; } = new DevExpress.Utils.AppearanceObjectEx();
 		public int AbsoluteIndex { get; internal set; }
 	}
 
@@ -33,8 +31,6 @@ namespace DevExpress.XtraTreeList.Columns {
 		public TreeListColumn this[int index] { get { return list[index]; } }
 		public TreeListColumn this[string fieldName] { get { return list.Find(c => c.FieldName == fieldName); } }
 		public void Add(TreeListColumn column) { column.AbsoluteIndex = list.Count; list.Add(column); }
-		public TreeListColumn AddField(string fieldName) { var c = new TreeListColumn { FieldName = fieldName, Caption = fieldName, VisibleIndex = list.Count }; Add(c); return c; }
-		public TreeListColumn AddVisible(string fieldName) { return AddField(fieldName); }
 		public void AddRange(TreeListColumn[] columns) { foreach(var c in columns) Add(c); }
 		public void Clear() { list.Clear(); }
 		public IEnumerator<TreeListColumn> GetEnumerator() { return list.GetEnumerator(); }

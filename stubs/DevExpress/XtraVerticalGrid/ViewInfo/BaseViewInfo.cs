@@ -21,7 +21,6 @@ namespace DevExpress.XtraVerticalGrid.ViewInfo {
 		public List<BaseRowViewInfo> RowsViewInfo { get; } = new List<BaseRowViewInfo>();
 		public ViewRects ViewRects { get; } = new ViewRects();
 		public BaseRowViewInfo this[BaseRow row] { get { return RowsViewInfo.Find(r => r.Row == row); } }
-		public virtual void CalcViewInfo(Rectangle bounds) { Grid.CalcViewInfo(); }
 	}
 
 	/// <summary>The bounds of one row: the whole row, its caption part, its value part and its expand button.</summary>
@@ -46,7 +45,6 @@ namespace DevExpress.XtraVerticalGrid.ViewInfo {
 				ValueRect = new Rectangle(split + 2, bounds.Y, Math.Max(0, bounds.Right - split - 2), bounds.Height);
 			}
 		}
-		public RepositoryItem GetRepositoryItem() { return GetRepositoryItemCore(); }
 		protected virtual RepositoryItem GetRepositoryItemCore() { return Row != null ? Row.Properties.RowEdit : null; }
 	}
 

@@ -14,7 +14,6 @@ namespace DevExpress.XtraGauges.Core.Model {
 		public DevExpress.XtraGauges.Core.Base.PointF2D Center { get; set; }
 		public float StartAngle { get; set; }
 		public float EndAngle { get; set; }
-		public float MinValue { get; set; }
 		public float MaxValue { get; set; }
 		public float Value { get; set; }
 		public int MajorTickCount { get; set; }
@@ -26,7 +25,6 @@ namespace DevExpress.XtraGauges.Core.Model {
 		public bool RoundedCaps { get; set; }
 		public bool ShowBackground { get; set; }
 		public float StartOffset { get; set; }
-		public float EndOffset { get; set; }
 		public int ZOrder { get; set; }
 	}
 }

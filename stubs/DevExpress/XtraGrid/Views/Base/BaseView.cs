@@ -27,11 +27,8 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public bool ReadOnly { get; set; }
 		public bool AutoExpandAllGroups { get; set; }
 		public EditorShowMode EditorShowMode { get; set; }
-		public bool AllowIncrementalSearch { get; set; }
 		public bool AutoPopulateColumns { get; set; } = true;
-		public bool AutoSelectAllInEditor { get; set; } = true;
 		public bool KeepFocusedRowOnUpdate { get; set; } = true;
-		public bool CopyToClipboardWithColumnHeaders { get; set; } = true;
 	}
 	public partial class ColumnViewOptionsSelection {
 		public bool MultiSelect { get; set; }
@@ -43,27 +40,16 @@ namespace DevExpress.XtraGrid.Views.Base {
 	public partial class ColumnViewOptionsFilter {
 		public bool AllowFilterEditor { get; set; } = true;
 		public bool AllowFilterIncrementalSearch { get; set; } = true;
-		public bool AllowColumnMRUFilterList { get; set; } = true;
-		public bool AllowMRUFilterList { get; set; } = true;
 		public DevExpress.XtraEditors.FilterControlAllowAggregateEditing FilterEditorAggregateEditing { get; set; }
-		public DefaultBoolean ShowAllTableValuesInFilterPopup { get; set; }
 	}
 	public partial class ColumnViewOptionsFind {
-		public bool AlwaysVisible { get; set; }
 		public bool HighlightFindResults { get; set; } = true;
-		public bool ShowCloseButton { get; set; } = true;
-		public bool ShowFindButton { get; set; } = true;
-		public bool ShowClearButton { get; set; } = true;
 		public string FindFilterColumns { get; set; } = "*";
-		public string FindNullPrompt { get; set; } = string.Empty;
-		public int FindDelay { get; set; } = 1000;
 	}
 	public partial class ColumnViewOptionsMenu {
 		public bool EnableColumnMenu { get; set; } = true;
 		public bool EnableGroupPanelMenu { get; set; } = true;
 		public bool EnableFooterMenu { get; set; } = true;
-		public bool ShowAutoFilterRowItem { get; set; } = true;
-		public bool ShowGroupSortSummaryItems { get; set; } = true;
 	}
 
 	public partial class ColumnViewAppearances {
@@ -72,7 +58,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
 		public AppearanceObject GroupPanel { get; } = new AppearanceObject();
 		public AppearanceObject SelectedRow { get; } = new AppearanceObject();
-		public AppearanceObject FocusedRow { get; } = new AppearanceObject();
 		public AppearanceObject FocusedCell { get; } = new AppearanceObject();
 		public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
 		public AppearanceObject FilterPanel { get; } = new AppearanceObject();
@@ -82,17 +67,12 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public AppearanceObject HorzLine { get; } = new AppearanceObject();
 		public AppearanceObject VertLine { get; } = new AppearanceObject();
 		public AppearanceObject Preview { get; } = new AppearanceObject();
-		public AppearanceObject ViewCaption { get; } = new AppearanceObject();
 		public AppearanceObject ItemNormal { get; } = new AppearanceObject();
 		public AppearanceObject ItemHovered { get; } = new AppearanceObject();
 		public AppearanceObject ItemPressed { get; } = new AppearanceObject();
-		public AppearanceObject FooterPanel { get; } = new AppearanceObject();
-		public AppearanceObject TopNewRow { get; } = new AppearanceObject();
 		public AppearanceObject GroupNormal { get; } = new AppearanceObject();
 		public AppearanceObject GroupHovered { get; } = new AppearanceObject();
 		public AppearanceObject GroupPressed { get; } = new AppearanceObject();
-		public AppearanceObject ItemDisabled { get; } = new AppearanceObject();
-		public AppearanceObject ItemDescriptionNormal { get; } = new AppearanceObject();
 	}
 
 	/// <summary>A way of showing the data of a grid control.</summary>
@@ -116,14 +96,12 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public object Tag { get; set; }
 		public virtual object DataSource { get { return GridControl != null ? GridControl.DataSource : null; } }
 		public ColumnViewAppearances Appearance { get; } = new ColumnViewAppearances();
-		public ColumnViewAppearances PaintAppearance { get { return Appearance; } }
 		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
 		public BaseViewInfo GetViewInfo() { return viewInfo ?? (viewInfo = CreateViewInfo()); }
 		protected virtual BaseViewInfo CreateViewInfo() { return new BaseViewInfo(this); }
 		int updateCount;
 		public virtual void BeginUpdate() { updateCount++; }
 		public virtual void EndUpdate() { if(--updateCount <= 0) { updateCount = 0; LayoutChanged(); } }
-		protected bool IsUpdateLocked { get { return updateCount > 0; } }
 		public virtual void LayoutChanged() {
 			if(updateCount > 0) return;
 			if(GridControl != null && GridControl.MainViewCore == this) GridControl.RefreshView();
@@ -458,7 +436,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			GridControl?.SyncFocus();
 		}
 		public void ClearSelection() { selected.Clear(); RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle)); GridControl?.SyncFocus(); }
-		public void SelectAll() { EnsureData(); selected.Clear(); for(int i = 0; i < order.Count; i++) selected.Add(i); RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle)); GridControl?.SyncFocus(); }
 		internal void SetSelectionFromControl(IList<int> handles, int focused) {
 			bool changed = selected.Count != handles.Count || !selected.TrueForAll(handles.Contains);
 			selected.Clear();
@@ -470,8 +447,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			}
 			if(changed) RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
 		}
-		public void MakeRowVisible(int rowHandle) { GridControl?.SyncFocus(); }
-		public void MoveNext() { if(FocusedRowHandle < RowCount - 1) FocusedRowHandle++; }
 		#endregion
 
 		#region filter
@@ -527,17 +502,13 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public event EventHandler ColumnFilterChanged;
 		protected virtual void RaiseColumnFilterChanged() { ColumnFilterChanged?.Invoke(this, EventArgs.Empty); }
 		public event FilterControlEventHandler FilterEditorCreated;
-		protected virtual void RaiseFilterEditorCreated(FilterControlEventArgs e) { FilterEditorCreated?.Invoke(this, e); }
 		#endregion
 
 		#region editing
-		public bool IsEditing { get { return GridControl != null && GridControl.IsCellEditorActive; } }
 		/// <summary>Opens a text box over the focused cell (the focused column, else the first editable one).</summary>
 		public void ShowEditor() { GridControl?.ShowCellEditor(FocusedRowHandle, FocusedColumn); }
-		public void HideEditor() { GridControl?.CloseCellEditorCore(false); }
 		public void CloseEditor() { GridControl?.CloseCellEditorCore(true); }
 		public bool PostEditor() { GridControl?.CloseCellEditorCore(true); return true; }
-		public object EditingValue { get; set; }
 		#endregion
 
 		#region events
@@ -609,8 +580,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public object Value { get; }
 		public string DisplayText { get; set; }
 		public int ListSourceRowIndex { get; }
-		public int GroupRowHandle { get; set; }
-		public bool IsForGroupRow { get; set; }
 	}
 
 	public delegate void CustomColumnSortEventHandler(object sender, CustomColumnSortEventArgs e);
@@ -635,7 +604,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 	public partial class FilterControlEventArgs : EventArgs {
 		public FilterControlEventArgs(DevExpress.XtraEditors.IFilterControl filterEditor) { FilterEditor = filterEditor; }
 		public DevExpress.XtraEditors.IFilterControl FilterEditor { get; set; }
-		public bool ShowFilterEditor { get; set; } = true;
 	}
 
 	public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
@@ -653,7 +621,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public string DisplayText { get; set; }
 		public object Cell { get; set; }
 		public bool Handled { get; set; }
-		public void DefaultDraw() { }
 	}
 	#endregion
 }
