@@ -80,20 +80,6 @@ namespace DevExpress.LookAndFeel {
 		[Browsable(false)]
 		public string ActiveSkinName { get { return ActiveLookAndFeel.SkinName; } }
 		[Browsable(false)]
-		public ActiveLookAndFeelStyle ActiveStyle {
-			get {
-				UserLookAndFeel active = ActiveLookAndFeel;
-				if(active.UseWindowsXPTheme) return ActiveLookAndFeelStyle.WindowsXP;
-				switch(active.Style) {
-					case LookAndFeelStyle.Flat: return ActiveLookAndFeelStyle.Flat;
-					case LookAndFeelStyle.UltraFlat: return ActiveLookAndFeelStyle.UltraFlat;
-					case LookAndFeelStyle.Style3D: return ActiveLookAndFeelStyle.Style3D;
-					case LookAndFeelStyle.Office2003: return ActiveLookAndFeelStyle.Office2003;
-					default: return ActiveLookAndFeelStyle.Skin;
-				}
-			}
-		}
-		[Browsable(false)]
 		public string ActiveSvgPaletteName { get { return ActiveLookAndFeel.activeSvgPaletteName; } }
 		string DevExpress.Skins.ISkinProvider.SkinName { get { return ActiveSkinName; } }
 
@@ -107,7 +93,6 @@ namespace DevExpress.LookAndFeel {
 			}
 			finally { EndUpdate(); }
 		}
-		public void ResetSkinMaskColors() { SetSkinMaskColors(Color.Empty, Color.Empty); }
 		public float GetCompactScaleFactor() { return 1f; }
 		public virtual void SetSkinStyle(string skinName) {
 			BeginUpdate();
@@ -145,11 +130,8 @@ namespace DevExpress.LookAndFeel {
 			finally { EndUpdate(); }
 		}
 		public void SetFlatStyle() { SetStyle(LookAndFeelStyle.Flat, false, false); }
-		public void SetUltraFlatStyle() { SetStyle(LookAndFeelStyle.UltraFlat, false, false); }
-		public void SetStyle3D() { SetStyle(LookAndFeelStyle.Style3D, false, false); }
 		public void SetOffice2003Style() { SetStyle(LookAndFeelStyle.Office2003, false, false); }
 		public void SetWindowsXPStyle() { SetStyle(Style, true, false); }
-		public void SetDefaultStyle() { SetStyle(LookAndFeelStyle.Skin, false, true); }
 		public virtual void Reset() {
 			BeginUpdate();
 			try {
@@ -199,7 +181,6 @@ namespace DevExpress.LookAndFeel {
 		public DefaultLookAndFeel() { }
 		public DefaultLookAndFeel(IContainer container) : this() { if(container != null) container.Add(this); }
 		public UserLookAndFeel LookAndFeel { get { return UserLookAndFeel.Default; } }
-		public void EnableBonusSkins() { }
 	}
 
 	/// <summary>Something that has a look-and-feel.</summary>

@@ -330,6 +330,5 @@ namespace DevExpress.Mvvm.DataAnnotations {
 		public CommandAttribute(bool isCommand) { IsCommand = isCommand; }
 		public bool IsCommand { get; private set; } = true;
 		public string Name { get; set; }
-		public string CanExecuteMethodName { get; set; }
 	}
 }

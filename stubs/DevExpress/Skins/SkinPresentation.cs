@@ -152,7 +152,6 @@ namespace DevExpress.Skins {
 		static Color currentColor;
 		readonly Color color;
 		public SkinElementCustomColorizer(Color color) { this.color = color; }
-		internal static Color CurrentColor { get { return currentColor; } }
 		public void DoUsing(Action action) {
 			Color prev = currentColor;
 			currentColor = color;
@@ -179,10 +178,6 @@ namespace DevExpress.Skins {
 	/// <summary>Reports the skin elements under the mouse; this stand-in paints no skin elements, so it finds none.</summary>
 	public partial class SkinHitTestMessageFilter : IMessageFilter {
 		public event SkinHitTestEventHandler SkinHitTestElementChanged;
-		protected void RaiseSkinHitTestElementChanged(List<SkinHitTestInfo> elements) {
-			SkinHitTestEventHandler handler = SkinHitTestElementChanged;
-			if(handler != null) handler(new SkinHitTestEventArgs(elements));
-		}
 		public bool PreFilterMessage(ref Message m) { return false; }
 	}
 

@@ -115,8 +115,6 @@ namespace DevExpress.Utils {
 			set { defaultFont = value; }
 		}
 		static Font defaultFont;
-		public static AppearanceObject ControlAppearance { get { return controlAppearance ?? (controlAppearance = new AppearanceObject("Control")); } }
-		static AppearanceObject controlAppearance;
 
 		public event EventHandler Changed;
 		protected virtual void OnChanged() {
@@ -135,12 +133,9 @@ namespace DevExpress.Utils {
 		}
 		public Color GetForeColor() { return ForeColor.IsEmpty ? (ParentAppearance != null ? ParentAppearance.GetForeColor() : SystemColors.ControlText) : ForeColor; }
 		public Color GetBackColor() { return BackColor.IsEmpty ? (ParentAppearance != null ? ParentAppearance.GetBackColor() : SystemColors.Control) : BackColor; }
-		public Color GetBackColor2() { return BackColor2; }
-		public Color GetBorderColor() { return BorderColor; }
 		public Image GetImage() { return Image; }
 		public StringFormat GetStringFormat() { return TextOptions.GetStringFormat(); }
 		public StringFormat GetStringFormat(TextOptions defaultOptions) { return TextOptions.GetStringFormat(); }
-		public HorzAlignment GetTextOptions_HAlignment() { return TextOptions.HAlignment; }
 
 		public virtual void Assign(AppearanceObject source) {
 			if(source == null) return;
@@ -211,9 +206,6 @@ namespace DevExpress.Utils {
 		}
 		public SizeF CalcTextSize(DevExpress.Utils.Drawing.GraphicsCache cache, string text, int width) {
 			return cache == null ? SizeF.Empty : CalcTextSize(cache.Graphics, text, width);
-		}
-		public Size CalcTextSizeInt(DevExpress.Utils.Drawing.GraphicsCache cache, string text, int width) {
-			return Size.Ceiling(CalcTextSize(cache, text, width));
 		}
 		public void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Rectangle bounds) {
 			if(cache == null || string.IsNullOrEmpty(text)) return;

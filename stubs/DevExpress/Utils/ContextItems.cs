@@ -42,7 +42,6 @@ namespace DevExpress.Utils {
 		public object Tag { get; set; }
 		public string Caption { get; set; }
 		public string ToolTip { get; set; }
-		public string ToolTipTitle { get; set; }
 		public SuperToolTip SuperTip { get; set; }
 		public bool Enabled { get; set; }
 		public ContextItemVisibility Visibility { get; set; }
@@ -52,7 +51,6 @@ namespace DevExpress.Utils {
 		public ContextItemAlignmentOptions AlignmentOptions { get; } = new ContextItemAlignmentOptions();
 		public ContextItemImageOptionsCollection ImageOptionsCollection { get; } = new ContextItemImageOptionsCollection();
 		public AppearanceObject AppearanceNormal { get; } = new AppearanceObject();
-		public AppearanceObject AppearanceHover { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 		public ContextItemCollection Collection { get; internal set; }
 		public event EventHandler Click;
@@ -123,11 +121,7 @@ namespace DevExpress.Utils {
 		public ContextAnimationType AnimationType { get; set; }
 		public float DisabledStateOpacity { get; set; } = 0.5f;
 		public float NormalStateOpacity { get; set; } = 0.8f;
-		public float HoverStateOpacity { get; set; } = 1f;
-		public int AnimationTime { get; set; } = 200;
 		public Cursor ItemCursor { get; set; }
-		public Color TopPanelColor { get; set; }
-		public Color BottomPanelColor { get; set; }
 	}
 	public partial class ContextButtonsOptions : ContextItemCollectionOptions { }
 

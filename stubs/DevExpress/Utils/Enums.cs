@@ -10,7 +10,5 @@ namespace DevExpress.Utils {
 	public enum ToolTipAnchor { Default, Object, Cursor }
 	public enum ToolTipLocation { Default, BottomLeft, BottomRight, BottomCenter, TopLeft, TopRight, TopCenter, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
 	public enum ToolTipType { Default, Standard, SuperTip, Flyout }
-	public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
-	public enum ToolTipIconSize { Small, Large }
 	public enum FormatType { None, Numeric, DateTime, Custom }
 }

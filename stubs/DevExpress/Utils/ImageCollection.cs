@@ -77,9 +77,6 @@ namespace DevExpress.Utils {
 			return result == 0 && !allowZero ? Math.Sign(value) : result;
 		}
 		public static int ScaleValue(int value, float scaleFactor) { return ScaleValue(value, scaleFactor, true); }
-		public static float GetScaleFactor() {
-			using(Graphics g = Graphics.FromHwnd(IntPtr.Zero)) return g.DpiX / 96f;
-		}
 	}
 }
 

@@ -48,7 +48,6 @@ namespace DevExpress.Utils {
 		}
 		public void ShowBeakForm() { Visible = true; BringToFront(); }
 		public void ShowPopup() { ShowBeakForm(); }
-		public void HideBeakForm() { Visible = false; }
 		public void HidePopup() { Visible = false; }
 		protected override void Dispose(bool disposing) {
 			if(disposing) LookAndFeel.Dispose();
@@ -98,7 +97,6 @@ namespace DevExpress.Utils.Drawing.Helpers {
 		static bool IsWindowsNT { get { return Environment.OSVersion.Platform == PlatformID.Win32NT; } }
 		public static bool IsVista { get { return IsWindowsNT && Environment.OSVersion.Version.Major >= 6; } }
 		public static bool IsWindows7 { get { return IsWindowsNT && Environment.OSVersion.Version >= new Version(6, 1); } }
-		public static bool IsWindows8 { get { return IsWindowsNT && Environment.OSVersion.Version >= new Version(6, 2); } }
 	}
 }
 
@@ -133,7 +131,6 @@ namespace DevExpress.Utils.Layout {
 		public TablePanel() { }
 		void ISupportInitialize.BeginInit() { }
 		void ISupportInitialize.EndInit() { }
-		public bool UseSkinIndents { get; set; }
 	}
 }
 

@@ -59,7 +59,6 @@ namespace DevExpress.Utils {
 		public ToolTipItemCollection Items { get; private set; }
 		public DefaultBoolean AllowHtmlText { get; set; }
 		public int MaxWidth { get; set; }
-		public int FixedTooltipWidth { get; set; }
 		public bool IsEmpty { get { return Items.Count == 0; } }
 		public void Setup(SuperToolTipSetupArgs info) {
 			Items.Clear();
@@ -123,9 +122,7 @@ namespace DevExpress.Utils {
 		public SuperToolTip SuperTip { get; set; }
 		public ToolTipType ToolTipType { get; set; }
 		public ToolTipLocation ToolTipLocation { get; set; }
-		public Point ToolTipPosition { get; set; }
 		public bool Interval { get; set; }
-		public bool ImmediateToolTip { get; set; }
 	}
 
 	public partial class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs {
@@ -156,8 +153,6 @@ namespace DevExpress.Utils {
 	/// <summary>Shows tooltips for the controls it is attached to. Plain stand-in: it keeps its
 	/// settings and asks handlers of GetActiveObjectInfo, and shows the text with a WinForms tooltip.</summary>
 	public partial class ToolTipController : Component {
-		static ToolTipController defaultController;
-		public static ToolTipController DefaultController { get { return defaultController ?? (defaultController = new ToolTipController()); } }
 		readonly ToolTip toolTip = new ToolTip();
 		public ToolTipController() {
 			Appearance = new AppearanceObject();
@@ -175,63 +170,24 @@ namespace DevExpress.Utils {
 		public bool AllowHtmlText { get; set; }
 		public bool Active { get; set; }
 		public bool ShowBeak { get; set; }
-		public bool ShowShadow { get; set; }
-		public bool Rounded { get; set; }
-		public bool CloseOnClick { get; set; }
-		public bool KeepWhileHovered { get; set; }
 		public int InitialDelay { get; set; }
 		public int AutoPopDelay { get; set; }
 		public int ReshowDelay { get; set; }
 		public ToolTipType ToolTipType { get; set; }
 		public ToolTipLocation ToolTipLocation { get; set; }
-		public ToolTipIconType IconType { get; set; }
-		public ToolTipIconSize IconSize { get; set; }
 		public ToolTipAnchor ToolTipAnchor { get; set; }
-		public int ToolTipStyle { get; set; }
-		public bool UseWindowStyle { get; set; }
 		public object ImageList { get; set; }
 		public int ImageIndex { get; set; }
 
 		public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 		public event EventHandler<ToolTipControllerShowEventArgs> BeforeShow;
-		public event EventHandler CustomDraw;
 		public event EventHandler HyperlinkClick;
 
-		readonly Dictionary<Control, string> toolTips = new Dictionary<Control, string>();
-		readonly Dictionary<Control, SuperToolTip> superTips = new Dictionary<Control, SuperToolTip>();
-		public string GetToolTip(Control control) {
-			string text;
-			return control != null && toolTips.TryGetValue(control, out text) ? text : string.Empty;
-		}
 		public void SetToolTip(Control control, string text) {
 			if(control == null) return;
-			toolTips[control] = text;
 			toolTip.SetToolTip(control, text);
 		}
-		public SuperToolTip GetSuperTip(Control control) {
-			SuperToolTip tip;
-			return control != null && superTips.TryGetValue(control, out tip) ? tip : null;
-		}
-		public void SetSuperTip(Control control, SuperToolTip tip) {
-			if(control == null) return;
-			superTips[control] = tip;
-			toolTip.SetToolTip(control, tip == null ? null : tip.ToString());
-		}
-		public string GetTitle(Control control) { return string.Empty; }
-		public void SetTitle(Control control, string title) { }
-		public ToolTipIconType GetToolTipIconType(Control control) { return ToolTipIconType.None; }
-		public void SetToolTipIconType(Control control, ToolTipIconType type) { }
-		public bool GetAllowHtmlText(Control control) { return AllowHtmlText; }
-		public void SetAllowHtmlText(Control control, DefaultBoolean value) { }
 
-		/// <summary>Asks GetActiveObjectInfo handlers what to show at a point of a control.</summary>
-		public ToolTipControlInfo RaiseGetActiveObjectInfo(Control control, Point point) {
-			var handler = GetActiveObjectInfo;
-			if(handler == null) return null;
-			var e = new ToolTipControllerGetActiveObjectInfoEventArgs(control, null, null, point);
-			handler(this, e);
-			return e.Info;
-		}
 		public void ShowHint(string toolTip) { ShowHint(toolTip, Cursor.Position); }
 		public void ShowHint(string toolTip, Point location) {
 			Form form = Form.ActiveForm;
@@ -241,11 +197,6 @@ namespace DevExpress.Utils {
 		public void ShowHint(string toolTip, string title) { ShowHint(string.IsNullOrEmpty(title) ? toolTip : title + Environment.NewLine + toolTip); }
 		public void ShowHint(ToolTipControlInfo info) { if(info != null) ShowHint(info.SuperTip != null ? info.SuperTip.ToString() : info.Text); }
 		public void ShowHint(ToolTipControllerShowEventArgs args) { if(args != null) ShowHint(args.SuperTip != null ? args.SuperTip.ToString() : args.ToolTip); }
-		public void HideHint() {
-			Form form = Form.ActiveForm;
-			if(form != null) toolTip.Hide(form);
-		}
-		public ToolTipControllerShowEventArgs CreateShowArgs() { return new ToolTipControllerShowEventArgs(); }
 		protected override void Dispose(bool disposing) {
 			if(disposing) toolTip.Dispose();
 			base.Dispose(disposing);

@@ -28,6 +28,5 @@ namespace DevExpress.XtraEditors {
 			return control != null && control.RightToLeft == System.Windows.Forms.RightToLeft.Yes;
 		}
 		public static void EnableFormSkins() { }
-		public static void SetDPIAware() { }
 	}
 }

@@ -25,10 +25,6 @@ namespace DevExpress.Skins.XtraForm {
 		protected virtual void DrawFrameNC(Message msg, bool forceDraw) { }
 		/// <summary>False: the message is not handled here, so the owner processes it.</summary>
 		public virtual bool DoWndProc(ref Message msg) { return false; }
-		protected void CallBaseWndProc(ref Message msg) {
-			WndProcMethod handler = BaseWndProc;
-			if(handler != null) handler(ref msg);
-		}
 		public virtual void SetDirty() { }
 		public virtual void ResetDefaultAppearance() { }
 		public static void InvalidateNC(Control control) { if(control != null) control.Invalidate(); }

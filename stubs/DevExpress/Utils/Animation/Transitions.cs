@@ -15,8 +15,6 @@ namespace DevExpress.Utils.Animation {
 		BaseTransition TransitionType { get; }
 	}
 	public delegate void TransitionEventHandler(ITransition transition, EventArgs e);
-	public delegate void CustomTransitionEventHandler(ITransition transition, CustomTransitionEventArgs e);
-	public partial class CustomTransitionEventArgs : EventArgs { }
 
 	/// <summary>Kind of animation; the stand-in does not animate.</summary>
 	public abstract partial class BaseTransition {
@@ -46,7 +44,6 @@ namespace DevExpress.Utils.Animation {
 		public Control Control { get; set; }
 		public BaseTransition TransitionType { get; set; }
 		public bool ShowWaitingIndicator { get; set; }
-		public DefaultBoolean WaitingIndicatorProperties { get; set; }
 	}
 
 	public partial class TransitionCollection : CollectionBase, IEnumerable<Transition> {
@@ -81,11 +78,9 @@ namespace DevExpress.Utils.Animation {
 		public TransitionManager() { }
 		public TransitionManager(IContainer container) : this() { if(container != null) container.Add(this); }
 		public TransitionCollection Transitions { get; } = new TransitionCollection();
-		public bool IsTransition { get { return current != null; } }
 		public bool ShowWaitingIndicator { get; set; }
 		public event TransitionEventHandler BeforeTransitionStarts;
 		public event TransitionEventHandler AfterTransitionEnds;
-		public event CustomTransitionEventHandler CustomTransition;
 
 		public void StartTransition(Control control) {
 			current = Transitions[control];

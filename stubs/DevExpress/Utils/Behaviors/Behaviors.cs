@@ -14,7 +14,6 @@ namespace DevExpress.Utils.Behaviors {
 		public object Target { get; private set; }
 		public BehaviorManager Manager { get; internal set; }
 		internal bool SetByList { get; set; }
-		public bool IsAttached { get { return Target != null; } }
 		public void Attach(object target) {
 			if(Target != null) Detach();
 			Target = target;
@@ -197,9 +196,6 @@ namespace DevExpress.Utils.Controls {
 	public partial class SnapOptions {
 		public int SnapThreshold { get; set; } = 10;
 		public DefaultBoolean SnapToSnapForms { get; set; } = DefaultBoolean.Default;
-		public DefaultBoolean SnapToScreen { get; set; } = DefaultBoolean.Default;
-		public DefaultBoolean SnapOnMoving { get; set; } = DefaultBoolean.Default;
-		public DefaultBoolean SnapOnResize { get; set; } = DefaultBoolean.Default;
 	}
 }
 

@@ -57,7 +57,6 @@ namespace DevExpress.Utils.Design {
 		}
 
 		public void AddProperty(string name, object value) { values[name] = value; }
-		public bool IsExists(string name) { return values.ContainsKey(name); }
 		public object RestoreProperty(string name, object defaultValue) {
 			object value;
 			return values.TryGetValue(name, out value) && value != null ? value : defaultValue;
@@ -79,10 +78,6 @@ namespace DevExpress.Utils.Design {
 		public int RestoreIntProperty(string name, int defaultValue) {
 			object value = RestoreProperty(name, typeof(int), defaultValue);
 			return value is int ? (int)value : defaultValue;
-		}
-		public bool RestoreBoolProperty(string name, bool defaultValue) {
-			object value = RestoreProperty(name, typeof(bool), defaultValue);
-			return value is bool ? (bool)value : defaultValue;
 		}
 
 		static string FormKey(Form form) { return FormPrefix + (string.IsNullOrEmpty(form.Name) ? form.GetType().Name : form.Name); }

@@ -72,7 +72,6 @@ namespace DevExpress.Utils.Drawing {
 		public GraphicsCache Cache { get; set; }
 		public Graphics Graphics { get { return Cache == null ? null : Cache.Graphics; } }
 		public bool RightToLeft { get; set; }
-		public virtual void OffsetContent(int x, int y) { Bounds = new Rectangle(Bounds.X + x, Bounds.Y + y, Bounds.Width, Bounds.Height); }
 	}
 
 	public partial class StyleObjectInfoArgs : ObjectInfoArgs {
@@ -95,7 +94,6 @@ namespace DevExpress.Utils.Drawing {
 		public virtual void DrawObject(ObjectInfoArgs e) { }
 		public virtual Rectangle GetObjectClientRectangle(ObjectInfoArgs e) { return e == null ? Rectangle.Empty : e.Bounds; }
 		public virtual Rectangle CalcObjectMinBounds(ObjectInfoArgs e) { return Rectangle.Empty; }
-		public virtual Rectangle CalcBoundsByClientRectangle(ObjectInfoArgs e, Rectangle client) { return client; }
 		public static void DrawObject(GraphicsCache cache, ObjectPainter painter, ObjectInfoArgs info) {
 			if(painter == null || info == null) return;
 			GraphicsCache prev = info.Cache;

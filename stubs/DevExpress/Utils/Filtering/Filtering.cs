@@ -52,7 +52,6 @@ namespace DevExpress.Utils.Filtering {
 			}
 		}
 		public event EventHandler ValueChanged;
-		public void ResetValues() { values.Clear(); }
 		void ISupportInitialize.BeginInit() { }
 		void ISupportInitialize.EndInit() { }
 

@@ -36,7 +36,6 @@ namespace DevExpress.Utils.Localization {
 			if(handler != null) handler(null, EventArgs.Empty);
 		}
 
-		public virtual string Language { get { return CultureInfo.CurrentUICulture.Name; } }
 		public abstract XtraLocalizer<T> CreateResXLocalizer();
 		protected virtual void PopulateStringTable() { }
 		protected virtual void AddString(T id, string value) { stringTable[id] = value; }
@@ -56,7 +55,6 @@ namespace DevExpress.Utils.Localization {
 			string result;
 			return StringTable.TryGetValue(id, out result) ? result : string.Empty;
 		}
-		public virtual string GetLocalizedStringCore(T id) { return GetLocalizedString(id); }
 	}
 
 	/// <summary>

@@ -160,11 +160,6 @@ namespace DevExpress.Utils.MVVM {
 			if(e is ParameterExpression) return result.ToArray();
 			return null;
 		}
-		internal static Type EventArgsType(EventInfo eventInfo) {
-			if(eventInfo == null) return typeof(EventArgs);
-			ParameterInfo[] ps = eventInfo.EventHandlerType.GetMethod("Invoke").GetParameters();
-			return ps.Length > 0 ? ps[ps.Length - 1].ParameterType : typeof(EventArgs);
-		}
 	}
 
 	/// <summary>Watches a member path on a root object and reports a change of any link.</summary>
@@ -184,7 +179,6 @@ namespace DevExpress.Utils.MVVM {
 			}
 		}
 		public Type ValueType { get { return path != null && path.Length > 0 ? BindingHelper.MemberType(path[path.Length - 1]) : null; } }
-		public string LastMemberName { get { return path != null && path.Length > 0 ? path[path.Length - 1].Name : null; } }
 		public void SetRoot(object newRoot) {
 			Unsubscribe();
 			root = newRoot;

@@ -216,12 +216,6 @@ namespace DevExpress.Utils.MVVM {
 				ServiceFactory = () => DevExpress.Utils.MVVM.Services.DocumentManagerService.Create(documentHost)
 			};
 		}
-		public static RegistrationExpression RegisterWindowedDocumentManagerService(string key, bool yieldToParent) {
-			return new RegistrationExpression() {
-				Key = key, YieldToParent = yieldToParent,
-				ServiceFactory = () => DevExpress.Utils.MVVM.Services.WindowedDocumentManagerService.Create(null)
-			};
-		}
 		internal void Apply(MVVMContext context) {
 			object service = ServiceFactory();
 			if(string.IsNullOrEmpty(Key)) context.RegisterService(service, YieldToParent);

@@ -195,12 +195,6 @@ namespace DevExpress.Utils.Svg {
 		}
 		public SvgImage Clone() { return new SvgImage((SvgRoot)root.CloneCore(null)); }
 		public SvgImage Clone(Action<SvgElement, Hashtable> valueGenerator) { return new SvgImage((SvgRoot)root.CloneCore(valueGenerator)); }
-		internal string ToXml() {
-			using(MemoryStream ms = new MemoryStream()) {
-				Save(ms);
-				return System.Text.Encoding.UTF8.GetString(ms.ToArray());
-			}
-		}
 	}
 
 	/// <summary>Reads and writes the element tree.</summary>
