@@ -36,10 +36,8 @@ namespace DevExpress.Skins {
 		}
 		public static string DefaultSkinName { get { return BuiltInSkins.BasicSkinName; } }
 		public static bool AllowCopyScaledInfoFromTemplate { get; set; } = true;
-		internal static bool FormSkinsEnabled { get; private set; }
-		internal static bool SkinHitTestingEnabled { get; private set; }
-		public static void EnableFormSkins() { FormSkinsEnabled = true; }
-		public static void EnableSkinHitTesting() { SkinHitTestingEnabled = true; }
+		public static void EnableFormSkins() { }
+		public static void EnableSkinHitTesting() { }
 		public SkinContainerCollection Skins { get { return skins; } }
 		public Skin GetSkin(object productId, string skinName) {
 			SkinContainer container = Skins[skinName];

@@ -158,21 +158,15 @@ namespace DevExpress.Utils {
 			Appearance = new AppearanceObject();
 			AppearanceTitle = new AppearanceObject();
 			AllowHtmlText = false;
-			InitialDelay = 500;
 			AutoPopDelay = 5000;
-			ReshowDelay = 100;
 			Active = true;
-			ShowBeak = false;
 		}
 		public ToolTipController(IContainer container) : this() { if(container != null) container.Add(this); }
 		public AppearanceObject Appearance { get; private set; }
 		public AppearanceObject AppearanceTitle { get; private set; }
 		public bool AllowHtmlText { get; set; }
 		public bool Active { get; set; }
-		public bool ShowBeak { get; set; }
-		public int InitialDelay { get; set; }
 		public int AutoPopDelay { get; set; }
-		public int ReshowDelay { get; set; }
 		public ToolTipType ToolTipType { get; set; }
 		public ToolTipLocation ToolTipLocation { get; set; }
 		public ToolTipAnchor ToolTipAnchor { get; set; }

@@ -43,7 +43,6 @@ namespace DevExpress.Utils.Animation {
 		public Transition() { }
 		public Control Control { get; set; }
 		public BaseTransition TransitionType { get; set; }
-		public bool ShowWaitingIndicator { get; set; }
 	}
 
 	public partial class TransitionCollection : CollectionBase, IEnumerable<Transition> {
@@ -78,14 +77,10 @@ namespace DevExpress.Utils.Animation {
 		public TransitionManager() { }
 		public TransitionManager(IContainer container) : this() { if(container != null) container.Add(this); }
 		public TransitionCollection Transitions { get; } = new TransitionCollection();
-		public bool ShowWaitingIndicator { get; set; }
-		public event TransitionEventHandler BeforeTransitionStarts;
 		public event TransitionEventHandler AfterTransitionEnds;
 
 		public void StartTransition(Control control) {
 			current = Transitions[control];
-			TransitionEventHandler handler = BeforeTransitionStarts;
-			if(handler != null) handler(current, EventArgs.Empty);
 		}
 		public void EndTransition() {
 			Transition finished = current;

@@ -87,10 +87,9 @@ namespace DevExpress.Utils.Behaviors.Common {
 
 	/// <summary>Lets a form snap to screen edges; the stand-in keeps the options only.</summary>
 	public partial class SnapWindowBehavior : Behavior {
-		public Type SourceType { get; private set; }
 		public DevExpress.Utils.Controls.SnapOptions Options { get; private set; }
 		public static SnapWindowBehavior Create(Type sourceType, DevExpress.Utils.Controls.SnapOptions options) {
-			return new SnapWindowBehavior() { SourceType = sourceType, Options = options ?? new DevExpress.Utils.Controls.SnapOptions() };
+			return new SnapWindowBehavior() { Options = options ?? new DevExpress.Utils.Controls.SnapOptions() };
 		}
 	}
 

@@ -13,10 +13,9 @@ namespace DevExpress.Utils.Drawing {
 		readonly Dictionary<Color, SolidBrush> brushes = new Dictionary<Color, SolidBrush>();
 		readonly Dictionary<KeyValuePair<Color, float>, Pen> pens = new Dictionary<KeyValuePair<Color, float>, Pen>();
 		public GraphicsCache(Graphics graphics) { Graphics = graphics; }
-		public GraphicsCache(PaintEventArgs e) : this(e.Graphics) { PaintArgs = e; }
+		public GraphicsCache(PaintEventArgs e) : this(e.Graphics) { }
 		public GraphicsCache(Graphics graphics, Rectangle clipRectangle) : this(graphics) { }
 		public Graphics Graphics { get; private set; }
-		public PaintEventArgs PaintArgs { get; private set; }
 		public SolidBrush GetSolidBrush(Color color) {
 			SolidBrush brush;
 			if(!brushes.TryGetValue(color, out brush)) brushes[color] = brush = new SolidBrush(color);

@@ -22,18 +22,11 @@ namespace DevExpress.Utils.Localization {
 			set {
 				if(activeLocalizerProvider == null) activeLocalizerProvider = new DefaultActiveLocalizerProvider<T>(value);
 				else activeLocalizerProvider.SetActiveLocalizer(value);
-				RaiseActiveChanged();
 			}
 		}
 		public static ActiveLocalizerProvider<T> GetActiveLocalizerProvider() { return activeLocalizerProvider; }
 		public static void SetActiveLocalizerProvider(ActiveLocalizerProvider<T> value) {
 			activeLocalizerProvider = value;
-			RaiseActiveChanged();
-		}
-		public static event EventHandler ActiveChanged;
-		static void RaiseActiveChanged() {
-			EventHandler handler = ActiveChanged;
-			if(handler != null) handler(null, EventArgs.Empty);
 		}
 
 		public abstract XtraLocalizer<T> CreateResXLocalizer();
