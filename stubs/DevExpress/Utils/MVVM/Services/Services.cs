@@ -328,42 +328,60 @@ namespace DevExpress.Utils.MVVM.Services {
 		}
 	}
 
+	/// <summary>What the documents of both document managers share: the view, its content, type and title.</summary>
+	abstract partial class ServiceDocument {
+		object title;
+		protected bool titleSet;
+		internal Control View;
+		internal bool Destroyed;
+		protected ServiceDocument(Control view, object content, string documentType) {
+			View = view;
+			Content = content;
+			DocumentType = documentType;
+			DestroyOnClose = true;
+		}
+		public string DocumentType { get; private set; }
+		public object Id { get; set; }
+		public object Content { get; private set; }
+		public bool DestroyOnClose { get; set; }
+		public object Title {
+			get {
+				if(titleSet) return title;
+				IDocumentContent c = Content as IDocumentContent;
+				return c != null ? c.Title : null;
+			}
+			set {
+				title = value;
+				titleSet = true;
+				OnTitleSet();
+			}
+		}
+		protected abstract void OnTitleSet();
+		/// <summary>Asks the content whether it may close (unless forced); true when it refuses.</summary>
+		protected bool CloseCancelled(bool force) {
+			IDocumentContent content = Content as IDocumentContent;
+			if(force || content == null) return false;
+			CancelEventArgs e = new CancelEventArgs();
+			content.OnClose(e);
+			return e.Cancel;
+		}
+	}
+
 	/// <summary>A document manager hosting views in a page control (or through any IDocumentHost).</summary>
 	public partial class DocumentManagerService : IDocumentManagerService, IDocumentOwner {
-		protected sealed class Document : IDocument {
+		sealed class Document : ServiceDocument, IDocument {
 			readonly DocumentManagerService owner;
-			object title;
-			bool titleSet;
-			internal Control View;
 			internal object Page;
-			internal bool Destroyed;
-			public Document(DocumentManagerService owner, Control view, object content, string documentType) {
+			public Document(DocumentManagerService owner, Control view, object content, string documentType) : base(view, content, documentType) {
 				this.owner = owner;
-				View = view;
-				Content = content;
-				DocumentType = documentType;
-				DestroyOnClose = true;
 				INotifyPropertyChanged npc = content as INotifyPropertyChanged;
 				if(npc != null) npc.PropertyChanged += (s, e) => {
 					if(!titleSet && (e.PropertyName == "Title" || string.IsNullOrEmpty(e.PropertyName)) && Page != null)
 						owner.host.SetCaption(Page, Caption);
 				};
 			}
-			public string DocumentType { get; private set; }
-			public object Id { get; set; }
-			public object Content { get; private set; }
-			public bool DestroyOnClose { get; set; }
-			public object Title {
-				get {
-					if(titleSet) return title;
-					IDocumentContent c = Content as IDocumentContent;
-					return c != null ? c.Title : null;
-				}
-				set {
-					title = value;
-					titleSet = true;
-					if(Page != null) owner.host.SetCaption(Page, Caption);
-				}
+			protected override void OnTitleSet() {
+				if(Page != null) owner.host.SetCaption(Page, Caption);
 			}
 			internal string Caption { get { return ViewHelper.Caption(Title, DocumentType); } }
 			public void Show() {
@@ -380,13 +398,8 @@ namespace DevExpress.Utils.MVVM.Services {
 				owner.OnDocumentHidden(this);
 			}
 			public void Close(bool force = true) {
-				if(Destroyed) return;
+				if(Destroyed || CloseCancelled(force)) return;
 				IDocumentContent content = Content as IDocumentContent;
-				if(!force && content != null) {
-					CancelEventArgs e = new CancelEventArgs();
-					content.OnClose(e);
-					if(e.Cancel) return;
-				}
 				if(!DestroyOnClose) {
 					Hide();
 					return;
@@ -465,41 +478,20 @@ namespace DevExpress.Utils.MVVM.Services {
 
 	/// <summary>A document manager showing each view in its own modeless window.</summary>
 	public partial class WindowedDocumentManagerService : IDocumentManagerService, IDocumentOwner {
-		protected sealed class WindowDocument : IDocument {
+		sealed class WindowDocument : ServiceDocument, IDocument {
 			readonly WindowedDocumentManagerService owner;
-			object title;
-			bool titleSet;
 			bool closingByService;
 			bool modal;
-			internal Control View;
 			internal Form Form;
-			internal bool Destroyed;
-			public WindowDocument(WindowedDocumentManagerService owner, Control view, object content, string documentType) {
+			public WindowDocument(WindowedDocumentManagerService owner, Control view, object content, string documentType) : base(view, content, documentType) {
 				this.owner = owner;
-				View = view;
-				Content = content;
-				DocumentType = documentType;
-				DestroyOnClose = true;
 				INotifyPropertyChanged npc = content as INotifyPropertyChanged;
 				if(npc != null) npc.PropertyChanged += (s, e) => {
 					if(!titleSet && e.PropertyName == "Title" && Form != null && !(View is Form)) Form.Text = Caption;
 				};
 			}
-			public string DocumentType { get; private set; }
-			public object Id { get; set; }
-			public object Content { get; private set; }
-			public bool DestroyOnClose { get; set; }
-			public object Title {
-				get {
-					if(titleSet) return title;
-					IDocumentContent c = Content as IDocumentContent;
-					return c != null ? c.Title : null;
-				}
-				set {
-					title = value;
-					titleSet = true;
-					if(Form != null && !(View is Form)) Form.Text = Caption;
-				}
+			protected override void OnTitleSet() {
+				if(Form != null && !(View is Form)) Form.Text = Caption;
 			}
 			string Caption { get { return ViewHelper.Caption(Title, DocumentType); } }
 			Form EnsureForm() {
@@ -585,13 +577,7 @@ namespace DevExpress.Utils.MVVM.Services {
 				owner.OnDocumentHidden(this);
 			}
 			public void Close(bool force = true) {
-				if(Destroyed) return;
-				IDocumentContent content = Content as IDocumentContent;
-				if(!force && content != null) {
-					CancelEventArgs e = new CancelEventArgs();
-					content.OnClose(e);
-					if(e.Cancel) return;
-				}
+				if(Destroyed || CloseCancelled(force)) return;
 				closingByService = true;
 				try {
 					if(Form != null && !Form.IsDisposed) {
