@@ -14,7 +14,6 @@ namespace DevExpress.Utils.Behaviors {
 		public object Target { get; private set; }
 		public BehaviorManager Manager { get; internal set; }
 		internal bool SetByList { get; set; }
-		public bool IsAttached { get { return Target != null; } }
 		public void Attach(object target) {
 			if(Target != null) Detach();
 			Target = target;
@@ -88,10 +87,9 @@ namespace DevExpress.Utils.Behaviors.Common {
 
 	/// <summary>Lets a form snap to screen edges; the stand-in keeps the options only.</summary>
 	public partial class SnapWindowBehavior : Behavior {
-		public Type SourceType { get; private set; }
 		public DevExpress.Utils.Controls.SnapOptions Options { get; private set; }
 		public static SnapWindowBehavior Create(Type sourceType, DevExpress.Utils.Controls.SnapOptions options) {
-			return new SnapWindowBehavior() { SourceType = sourceType, Options = options ?? new DevExpress.Utils.Controls.SnapOptions() };
+			return new SnapWindowBehavior() { Options = options ?? new DevExpress.Utils.Controls.SnapOptions() };
 		}
 	}
 
@@ -197,9 +195,6 @@ namespace DevExpress.Utils.Controls {
 	public partial class SnapOptions {
 		public int SnapThreshold { get; set; } = 10;
 		public DefaultBoolean SnapToSnapForms { get; set; } = DefaultBoolean.Default;
-		public DefaultBoolean SnapToScreen { get; set; } = DefaultBoolean.Default;
-		public DefaultBoolean SnapOnMoving { get; set; } = DefaultBoolean.Default;
-		public DefaultBoolean SnapOnResize { get; set; } = DefaultBoolean.Default;
 	}
 }
 

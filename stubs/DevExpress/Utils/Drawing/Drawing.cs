@@ -13,10 +13,9 @@ namespace DevExpress.Utils.Drawing {
 		readonly Dictionary<Color, SolidBrush> brushes = new Dictionary<Color, SolidBrush>();
 		readonly Dictionary<KeyValuePair<Color, float>, Pen> pens = new Dictionary<KeyValuePair<Color, float>, Pen>();
 		public GraphicsCache(Graphics graphics) { Graphics = graphics; }
-		public GraphicsCache(PaintEventArgs e) : this(e.Graphics) { PaintArgs = e; }
+		public GraphicsCache(PaintEventArgs e) : this(e.Graphics) { }
 		public GraphicsCache(Graphics graphics, Rectangle clipRectangle) : this(graphics) { }
 		public Graphics Graphics { get; private set; }
-		public PaintEventArgs PaintArgs { get; private set; }
 		public SolidBrush GetSolidBrush(Color color) {
 			SolidBrush brush;
 			if(!brushes.TryGetValue(color, out brush)) brushes[color] = brush = new SolidBrush(color);
@@ -72,7 +71,6 @@ namespace DevExpress.Utils.Drawing {
 		public GraphicsCache Cache { get; set; }
 		public Graphics Graphics { get { return Cache == null ? null : Cache.Graphics; } }
 		public bool RightToLeft { get; set; }
-		public virtual void OffsetContent(int x, int y) { Bounds = new Rectangle(Bounds.X + x, Bounds.Y + y, Bounds.Width, Bounds.Height); }
 	}
 
 	public partial class StyleObjectInfoArgs : ObjectInfoArgs {
@@ -95,7 +93,6 @@ namespace DevExpress.Utils.Drawing {
 		public virtual void DrawObject(ObjectInfoArgs e) { }
 		public virtual Rectangle GetObjectClientRectangle(ObjectInfoArgs e) { return e == null ? Rectangle.Empty : e.Bounds; }
 		public virtual Rectangle CalcObjectMinBounds(ObjectInfoArgs e) { return Rectangle.Empty; }
-		public virtual Rectangle CalcBoundsByClientRectangle(ObjectInfoArgs e, Rectangle client) { return client; }
 		public static void DrawObject(GraphicsCache cache, ObjectPainter painter, ObjectInfoArgs info) {
 			if(painter == null || info == null) return;
 			GraphicsCache prev = info.Cache;

@@ -22,21 +22,13 @@ namespace DevExpress.Utils.Localization {
 			set {
 				if(activeLocalizerProvider == null) activeLocalizerProvider = new DefaultActiveLocalizerProvider<T>(value);
 				else activeLocalizerProvider.SetActiveLocalizer(value);
-				RaiseActiveChanged();
 			}
 		}
 		public static ActiveLocalizerProvider<T> GetActiveLocalizerProvider() { return activeLocalizerProvider; }
 		public static void SetActiveLocalizerProvider(ActiveLocalizerProvider<T> value) {
 			activeLocalizerProvider = value;
-			RaiseActiveChanged();
-		}
-		public static event EventHandler ActiveChanged;
-		static void RaiseActiveChanged() {
-			EventHandler handler = ActiveChanged;
-			if(handler != null) handler(null, EventArgs.Empty);
 		}
 
-		public virtual string Language { get { return CultureInfo.CurrentUICulture.Name; } }
 		public abstract XtraLocalizer<T> CreateResXLocalizer();
 		protected virtual void PopulateStringTable() { }
 		protected virtual void AddString(T id, string value) { stringTable[id] = value; }
@@ -56,7 +48,6 @@ namespace DevExpress.Utils.Localization {
 			string result;
 			return StringTable.TryGetValue(id, out result) ? result : string.Empty;
 		}
-		public virtual string GetLocalizedStringCore(T id) { return GetLocalizedString(id); }
 	}
 
 	/// <summary>
