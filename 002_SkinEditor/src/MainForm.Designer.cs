@@ -82,7 +82,7 @@ namespace SkinEditor {
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(1280, 800);
             this.Controls.Add(this.menuPanel);
             this.Controls.Add(this.tabFormControl1);
