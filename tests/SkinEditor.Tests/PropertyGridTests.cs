@@ -40,8 +40,8 @@ namespace SkinEditor.Tests {
 			var button = navigation.Items.First(w => w.Item is SkinElement && w.Name == "Button");
 			var view = Find<SkinPropertiesView>(itemView);
 			var viewModel = MVVMContext.FromControl(view).GetViewModel<SkinPropertiesViewModel>();
-			// What the navigation's messenger hands the panel when an element is focused.
-			viewModel.RefreshViewModel(button);
+			// Selected in the tree: the navigation's messenger hands the focused element to the panel.
+			navigation.Selection = new Selection(button, new[] { button }, false);
 			DoEvents();
 			return (viewModel, Find<SkinPropertyGridControl>(view), (SkinElement)button.Item);
 		}
