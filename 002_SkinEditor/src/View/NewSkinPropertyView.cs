@@ -36,6 +36,7 @@ namespace SkinEditor.View {
             isInitialized = true;
             var fluentAPI = mvvmContext.OfType<NewSkinPropertyViewModel>();
             fluentAPI.SetTrigger(x => x.Property, OnPropertyChanged);
+            OnPropertyChanged(Model);
             tePropertyName.TextChanged += (s, args) => MayBe.Do(Model, x => x.PropertyName = tePropertyName.Text);
             cbType.EditValueChanged += (s, args) => MayBe.Do(Model, x => x.TypeWrapper = cbType.EditValue as TypeWrapper);
         }

@@ -42,7 +42,7 @@ namespace DevExpress.XtraBars
 				if(form == value) return;
 				if(form != null) form.HandleCreated -= OnFormHandleCreated;
 				form = value;
-				if(form != null) { form.HandleCreated += OnFormHandleCreated; if(form.IsHandleCreated) BuildBars(); }
+				if(form != null) { form.HandleCreated += OnFormHandleCreated; if(form.IsHandleCreated) BuildBars(); ShortcutFilter.Add(this); }
 			}
 		}
 		public virtual BarAndDockingController GetController() { return Controller ?? defaultController; }
@@ -68,6 +68,14 @@ namespace DevExpress.XtraBars
 			foreach(var info in infos) if(info.Item != null) links.Add(info.CreateLink());
 		}
 		void OnFormHandleCreated(object sender, EventArgs e) { BuildBars(); }
+		// A bar shown later (its Visible bound to a view model) is built then; hiding one hides its strip.
+		internal void OnBarVisibleChanged(Bar bar)
+		{
+			ToolStrip strip;
+			if(strips.TryGetValue(bar, out strip)) strip.Visible = bar.Visible;
+			else if(form != null && form.IsHandleCreated) BuildBars();
+		}
+		protected override void Dispose(bool disposing) { if(disposing) ShortcutFilter.Remove(this); base.Dispose(disposing); }
 		readonly Dictionary<Bar, ToolStrip> strips = new Dictionary<Bar, ToolStrip>();
 		void BuildBars()
 		{
@@ -86,6 +94,37 @@ namespace DevExpress.XtraBars
 				strips[bar] = strip;
 				dock.Controls.Add(strip);
 			}
+		}
+	}
+
+	/// <summary>Runs an enabled item's ItemShortcut when its key is pressed in a visible control of the owner (a bar manager's form, a ribbon's parent).</summary>
+	internal sealed partial class ShortcutFilter : IMessageFilter
+	{
+		static readonly Dictionary<object, KeyValuePair<Func<Control>, BarItems>> owners = new Dictionary<object, KeyValuePair<Func<Control>, BarItems>>();
+		static ShortcutFilter instance;
+		public static void Add(BarManager manager) { Add(manager, () => manager.Form, manager.Items); }
+		public static void Add(object source, Func<Control> owner, BarItems items)
+		{
+			owners[source] = new KeyValuePair<Func<Control>, BarItems>(owner, items);
+			if(instance == null) Application.AddMessageFilter(instance = new ShortcutFilter());
+		}
+		public static void Remove(object source) { owners.Remove(source); }
+		public bool PreFilterMessage(ref Message m)
+		{
+			if(m.Msg != 0x100 && m.Msg != 0x104) return false;
+			Control target = Control.FromChildHandle(m.HWnd);
+			if(target == null) return false;
+			Keys key = (Keys)((int)m.WParam.ToInt64() & 0xFFFF) | Control.ModifierKeys;
+			foreach(var entry in owners.Values.ToList())
+			{
+				Control form = entry.Key();
+				if(form == null || !form.Visible || (form != target && !form.Contains(target))) continue;
+				var item = entry.Value.FirstOrDefault(x => x.ItemShortcut != null && x.ItemShortcut.Key == key && x.Enabled);
+				if(item == null) continue;
+				item.PerformClick();
+				return true;
+			}
+			return false;
 		}
 	}
 

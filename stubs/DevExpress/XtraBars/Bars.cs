@@ -304,7 +304,8 @@ namespace DevExpress.XtraBars
 		public int DockRow { get; set; }
 		public int DockCol { get; set; }
 		public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
-		public bool Visible { get; set; } = true;
+		bool visible = true;
+		public bool Visible { get { return visible; } set { if(visible == value) return; visible = value; if(Manager != null) Manager.OnBarVisibleChanged(this); } }
 		public BarManager Manager { get; internal set; }
 		public BarOptions OptionsBar { get; } = new BarOptions();
 		public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();

@@ -30,7 +30,9 @@ namespace DevExpress.XtraBars.Ribbon
 			strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
 			Controls.Add(strip);
 			Height = 48;
+			ShortcutFilter.Add(this, () => Parent, Items);
 		}
+		protected override void Dispose(bool disposing) { if(disposing) ShortcutFilter.Remove(this); base.Dispose(disposing); }
 		public RibbonPageCollection Pages { get; private set; }
 		public BarItems Items { get; private set; }
 		public BarItem ExpandCollapseItem { get; private set; }
