@@ -113,17 +113,23 @@ namespace DevExpress.XtraBars
 		{
 			if(m.Msg != 0x100 && m.Msg != 0x104) return false;
 			Control target = Control.FromChildHandle(m.HWnd);
+			// No focused window (as after a modal dialog closes here): the key goes to the last open window.
+			if(target == null) target = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Enabled);
 			if(target == null) return false;
 			Keys key = (Keys)((int)m.WParam.ToInt64() & 0xFFFF) | Control.ModifierKeys;
-			foreach(var entry in owners.Values.ToList())
-			{
-				Control form = entry.Key();
-				if(form == null || !form.Visible || (form != target && !form.Contains(target))) continue;
-				var item = entry.Value.FirstOrDefault(x => x.ItemShortcut != null && x.ItemShortcut.Key == key && x.Enabled);
-				if(item == null) continue;
-				item.PerformClick();
-				return true;
-			}
+			Form targetForm = target as Form ?? target.FindForm();
+			// Owners holding the focused control first, then the visible owners of the same window (focus on the window itself).
+			for(int pass = 0; pass < 2; pass++)
+				foreach(var entry in owners.Values.ToList())
+				{
+					Control form = entry.Key();
+					if(form == null || !form.Visible) continue;
+					if(pass == 0 ? form != target && !form.Contains(target) : targetForm == null || form.FindForm() != targetForm) continue;
+					var item = entry.Value.FirstOrDefault(x => x.ItemShortcut != null && x.ItemShortcut.Key == key && x.Enabled);
+					if(item == null) continue;
+					item.PerformClick();
+					return true;
+				}
 			return false;
 		}
 	}
