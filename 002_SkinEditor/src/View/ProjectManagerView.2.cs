@@ -78,6 +78,13 @@ namespace SkinEditor.View
             // ends.
             fluentAPI.WithEvent<RichTextBox, EventArgs>(richTextBox1, nameof(RichTextBox.TextChanged))
                 .SetBinding(x => x.SnippetText, GetRichText);
+            // The snippet the view model builds is shown in the rich text box; its plain text (for Copy Code) is read back at once,
+            // as setting Rtf does not raise TextChanged on every platform.
+            fluentAPI.SetTrigger(x => x.SnippetText, text => {
+                if(text == null || text.RtfText == null || text.RtfText == richTextBox1.Rtf) return;
+                richTextBox1.Rtf = text.RtfText;
+                text.Text = richTextBox1.Text;
+            });
 
             fluentAPI.WithEvent<ImageComboBoxEdit, EventArgs>(cbProjects, nameof(ImageComboBoxEdit.SelectedValueChanged))
                 .SetBinding(x => x.SelectedProject, GetSelectedProject);

@@ -180,16 +180,17 @@ namespace SkinEditor.View {
             this.sbBack.Text = "BACK";
             this.richTextBox1.ReadOnly = true;
             this.richTextBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.richTextBox1.Height = 290;
             PlaceItems(this.assemblyLC, this.layoutControlGroup13,
                 Item(this.layoutControlItem16, this.labelCSharp, null),
                 Item(this.layoutControlItem23, this.labelVB, null),
                 Item(this.layoutControlItem7, this.richTextBox1, null),
                 Item(this.layoutControlItem8, this.btnCopyCode, null),
                 Item(this.layoutControlItem15, this.sbBack, null));
+            this.assemblyCodeLCI.Visibility = LayoutVisibility.Never;
             PlaceItems(this.exportMainLC, this.Root,
                 Item(this.assemblyInfoLCI, this.assemblyInfoLC, null),
                 Item(this.assemblyCodeLCI, this.assemblyLC, null));
-            this.assemblyCodeLCI.Visibility = LayoutVisibility.Never;
             AddFill(this.tabNavigationPage2, this.exportMainLC);
             var exportTransition = new Transition();
             exportTransition.Control = this.exportMainLC;
@@ -241,7 +242,7 @@ namespace SkinEditor.View {
             this.btnOKDialog.DialogResult = DialogResult.OK;
             this.btnCancelDialog.Text = "CANCEL";
             this.btnCancelDialog.DialogResult = DialogResult.Cancel;
-            this.tabPane1.Height = 560;
+            this.tabPane1.Height = 480;
             PlaceItems(this.layoutControl4, this.layoutControlGroup3,
                 Item(this.layoutControlItem6, this.tabPane1, null),
                 Item(this.layoutControlItem5, this.btnCancelDialog, null),
@@ -275,22 +276,28 @@ namespace SkinEditor.View {
             if(caption != null) item.TextLocation = Locations.Top;
             return item;
         }
-        /// <summary>Puts the items one under another in the layout control's root group.</summary>
+        /// <summary>Puts the items one under another in the layout control's root group; an item hidden at start takes the place of the item before it.</summary>
         static void PlaceItems(LayoutControl layoutControl, LayoutControlGroup root, params LayoutControlItem[] items) {
+            layoutControl.BeginInit();
             root.GroupBordersVisible = false;
             root.TextVisible = false;
             root.Items.AddRange(items);
             layoutControl.Root = root;
             layoutControl.AllowCustomization = false;
             // The layout control keeps each control at its design bounds: the items stand one under another, captions above.
-            int y = 4;
+            int y = 4, last = 4, bottom = 4;
             foreach(var item in items) {
+                if(item.Visibility == LayoutVisibility.Never) y = last;
+                last = y;
                 if(item.TextVisible) y += 18;
                 item.Control.Bounds = new Rectangle(4, y, 572, item.Control.Height);
                 y += item.Control.Height + 6;
+                bottom = Math.Max(bottom, y);
                 layoutControl.Controls.Add(item.Control);
             }
-            layoutControl.Size = new Size(580, y);
+            layoutControl.Size = new Size(580, bottom);
+            // The design size and bounds are taken here, before docking changes the size.
+            layoutControl.EndInit();
         }
         static void AddFill(System.Windows.Forms.Control parent, System.Windows.Forms.Control control) {
             control.Dock = System.Windows.Forms.DockStyle.Fill;

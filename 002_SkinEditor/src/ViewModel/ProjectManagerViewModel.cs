@@ -314,6 +314,8 @@ namespace SkinEditor.ViewModel
 				{
 					SelectedProjectItems.Add(item);
 				}
+				// The refilled list shows the skin at SelectedSkinItemIndex as selected again.
+				this.RaisePropertyChanged((ProjectManagerViewModel x) => x.SelectedSkinItemIndex);
 				this.RaiseCanExecuteChanged((ProjectManagerViewModel x) => x.RemoveSkinItem());
 				RemoveSkinItemEnabled = CanRemoveSkinItem();
 				AssemblyName = SelectedProject.AssemblyName;
@@ -434,7 +436,7 @@ namespace SkinEditor.ViewModel
 				SkinBlobResourcesBuilder skinBlobResourcesBuilder = new SkinBlobResourcesBuilder(FolderBrowserDialogService.ResultPath);
 				skinBlobResourcesBuilder.Generate(SelectedProject);
 				// The snippet name comes from the selected skin, which may not be in the project
-				// that was built. A null SelectedSkin throws here.
+				// that was built.
 				skinName = SkinBaseBuilder.GetResourceSkinName(SelectedSkin.SkinItemName);
 				skinResourcesPath = FolderBrowserDialogService.ResultPath;
 				snippetType = SnipperType.Resources;
