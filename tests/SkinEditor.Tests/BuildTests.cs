@@ -51,7 +51,7 @@ namespace SkinEditor.Tests {
 
 		[Fact]
 		public void ExportCreatesTheAssemblySnippetAndResourceFiles() {
-			string file = ProgramSetup.CreateProject(location, "Exported", "Exported One");
+			string file = ProgramSetup.CreateProject(location, "Exported", "Exported One", "Exported Two");
 			var main = ViewModelSource.Create<MainViewModel>();
 			var services = ((ISupportServices)main).ServiceContainer;
 			services.RegisterService(DocumentManagerService.Create(new TabControl()));
@@ -74,6 +74,8 @@ namespace SkinEditor.Tests {
 			Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(file), "Exported.dll")));
 			Assert.True(File.Exists(Path.Combine(resources, "Exported One.skin.xml")));
 			Assert.True(File.Exists(Path.Combine(resources, "Exported One.blob")));
+			Assert.True(File.Exists(Path.Combine(resources, "Exported Two.skin.xml")));
+			Assert.True(File.Exists(Path.Combine(resources, "Exported Two.blob")));
 			main.CloseAll();
 		}
 	}
