@@ -155,7 +155,10 @@ namespace SkinEditor
         void OnOpenSkinProject(object sender, OpenSkinItemEventArgs e)
         {
 
-            DialogResult = DialogResult.OK;
+            // Under Mono a modal form closes as soon as DialogResult is set, even if it is reset
+            // later, so a big project (the dialog stays open for the skin filter) is not marked OK.
+            if (SkinProject.GetSkinCount(e.FileName) <= 4)
+                DialogResult = DialogResult.OK;
 
 
             OpenMainForm(e.FileName);

@@ -100,6 +100,12 @@ namespace SkinEditor.View {
             if(service != null && service.OpenProject() == DialogResult.OK)
                 RaiseOpenSkinProject(service.FileName);
         }
+        void OnRecentItemMouseDown(object sender, MouseEventArgs e) {
+            // The menu (pin, remove) acts on the entry under the right-click.
+            int index = lbRecentProjects.IndexFromPoint(e.Location);
+            if(e.Button == MouseButtons.Right && index >= 0)
+                lbRecentProjects.SelectedIndex = index;
+        }
         void OnRecentMenuOpening(object sender, CancelEventArgs e) {
             var info = lbRecentProjects.SelectedItem as MRUFileInfo;
             e.Cancel = info == null;
@@ -133,6 +139,9 @@ namespace SkinEditor.View {
                 form.Close();
             }
             mainViewModel.OpenProjectCore(fileName);
+            // As Open does: a project of at most four skins that did not load is reported.
+            if(mainViewModel.SelectedProject == null && SkinProject.GetSkinCount(fileName) <= 4)
+                SkinProject.ShowLoadProjectFailedMessage(fileName);
         }
         /// <summary>
         /// Loads a project with many skins and lets the user pick the ones to open (the dialog
@@ -204,6 +213,7 @@ namespace SkinEditor.View {
             this.lbRecentProjects.FormattingEnabled = true;
             this.lbRecentProjects.Format += OnFormatRecentItem;
             this.lbRecentProjects.MouseClick += OnRecentItemClick;
+            this.lbRecentProjects.MouseDown += OnRecentItemMouseDown;
             this.lbRecentProjects.ContextMenuStrip = this.recentMenu;
             this.btnOpenOther.Dock = DockStyle.Bottom;
             this.btnOpenOther.Text = "OPEN OTHER PROJECT...";
@@ -211,7 +221,8 @@ namespace SkinEditor.View {
             this.recentPanel.Controls.Add(this.lbRecentProjects);
             this.recentPanel.Controls.Add(this.btnOpenOther);
             this.recentPanel.Name = "recentPanel";
-            this.recentPanel.Size = new Size(360, 500);
+            this.recentPanel.Location = new Point(2, 2);
+            this.recentPanel.Size = new Size(396, 196);
             // 
             // recentMenu
             // 
@@ -226,10 +237,13 @@ namespace SkinEditor.View {
             // 
             this.lblLoading.Text = "LOADING...";
             this.lblLoading.Name = "lblLoading";
+            this.lblLoading.Location = new Point(2, 2);
             // 
             // filterSkinItemCollectionView1
             // 
             this.filterSkinItemCollectionView1.Name = "filterSkinItemCollectionView1";
+            this.filterSkinItemCollectionView1.Location = new Point(2, 2);
+            this.filterSkinItemCollectionView1.Size = new Size(396, 196);
             // 
             // layoutControl1
             // 
@@ -239,6 +253,7 @@ namespace SkinEditor.View {
             this.layoutControl1.Controls.Add(this.filterSkinItemCollectionView1);
             this.layoutControl1.Dock = DockStyle.Fill;
             this.layoutControl1.Name = "layoutControl1";
+            this.layoutControl1.Size = new Size(400, 200);
             this.layoutControl1.Root = this.Root;
             // 
             // Root
