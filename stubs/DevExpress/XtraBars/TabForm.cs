@@ -205,6 +205,7 @@ namespace DevExpress.XtraBars
 				var p = page;
 				var button = new ToolStripButton(p.Text, p.Image) { Checked = p == selectedPage, Tag = p };
 				button.Click += (s, e) => SelectedPage = p;
+				button.MouseDown += (s, e) => { if(e.Button == MouseButtons.Right) SelectedPage = p; };
 				strip.Items.Add(button);
 				if(p.ShowCloseButton)
 				{

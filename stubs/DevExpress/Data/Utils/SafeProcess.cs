@@ -19,7 +19,9 @@ namespace DevExpress.Data.Utils {
 			try {
 				return Process.Start(startInfo);
 			} catch(Win32Exception) {
-				return null;
+				// Mono on Linux opens no folder or document itself: the desktop's opener is asked instead.
+				if(!startInfo.UseShellExecute || Environment.OSVersion.Platform != PlatformID.Unix || !(System.IO.Directory.Exists(startInfo.FileName) || System.IO.File.Exists(startInfo.FileName))) return null;
+				try { return Process.Start("xdg-open", "\"" + startInfo.FileName + "\""); } catch(Win32Exception) { return null; }
 			} catch(InvalidOperationException) {
 				return null;
 			} catch(System.IO.FileNotFoundException) {
