@@ -8,6 +8,7 @@ using DevExpress.Skins;
 using SkinEditor.Common;
 using SkinEditor.Services;
 using SkinEditor.View;
+using SkinEditor.View.Common;
 using SkinEditor.ViewModel;
 using Xunit;
 
@@ -49,10 +50,10 @@ namespace SkinEditor.Tests {
 			};
 			timer.Start();
 		}
-		static T FindControl<T>(Control root) where T : Control {
-			if(root is T found) return found;
+		static T FindControl<T>(Control root, Func<T, bool> match = null) where T : Control {
+			if(root is T found && (match == null || match(found))) return found;
 			foreach(Control child in root.Controls) {
-				T result = FindControl<T>(child);
+				T result = FindControl<T>(child, match);
 				if(result != null) return result;
 			}
 			return null;
@@ -94,6 +95,48 @@ namespace SkinEditor.Tests {
 			Pump();
 
 			Assert.Equal(new[] { "Big 2", "Big 4" }, Documents.Documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName).OrderBy(n => n));
+		}
+
+		[Fact]
+		public void TheStartFormOpensOnlyTheTickedSkinsOfABigProject() {
+			string file = ProgramSetup.CreateProject(location, "Wide", "Wide 1", "Wide 2", "Wide 3", "Wide 4", "Wide 5");
+			foreach(string name in new[] { "Wide 1", "Wide 2", "Wide 3", "Wide 4", "Wide 5" })
+				SkinManager.Default.Skins.Remove(SkinManager.Default.Skins[name]);
+			var openService = ServiceContainer.Default.GetService<IOpenSkinProjectDialogService>();
+			ServiceContainer.Default.RegisterService(new TestOpenProjectService(file), true);
+			var startForm = new StartForm();
+			MainForm opened = null;
+			try {
+				// On the recent page the user opens the big project, then ticks two skins in the filter that replaces the list.
+				WhenDialogShown<RecentProjectView>(view => {
+					FindControl<SkinSimpleButton>(view, b => b.Text == "OPEN OTHER PROJECT...").PerformClick();
+					int shown = 0, ticks = 0;
+					var timer = new Timer { Interval = 100 };
+					timer.Tick += (s, e) => {
+						var filter = view.filterSkinItemCollectionView1.mvvmContext.GetViewModel<FilterSkinItemCollectionViewModel>();
+						bool ready = view.resultLCI.Visibility == DevExpress.XtraLayout.Utils.LayoutVisibility.Always && filter != null && filter.Collection != null && filter.Collection.Any();
+						shown = ready ? shown + 1 : 0;
+						if(shown < 3 && ++ticks < 300) return;
+						timer.Dispose();
+						if(shown < 3) { startForm.Close(); return; }
+						filter.ClearSelection();
+						filter.Collection.Where(w => w.SkinItem.SkinItemName == "Wide 2" || w.SkinItem.SkinItemName == "Wide 4").ToList().ForEach(w => w.Selected = true);
+						view.filterSkinItemCollectionView1.btnApply.PerformClick();
+					};
+					timer.Start();
+				});
+				Assert.Equal(DialogResult.OK, startForm.ShowDialog());
+				opened = startForm.mainForm;
+				var documents = opened.mvvmContext1.GetService<IDocumentManagerService>().Documents;
+				Assert.Equal(new[] { "Wide 2", "Wide 4" }, documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName).OrderBy(n => n));
+			} finally {
+				ServiceContainer.Default.RegisterService(openService, true);
+				if(opened != null) {
+					opened.mvvmContext1.GetViewModel<MainViewModel>().CloseAll();
+					opened.Dispose();
+				}
+				startForm.Dispose();
+			}
 		}
 
 		[Fact]
@@ -166,6 +209,16 @@ namespace SkinEditor.Tests {
 		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText) { return answer; }
 		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText, bool cancelButtonVisible) { return answer; }
 		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText, bool cancelButtonVisible, bool noButtonVisible) { return answer; }
+	}
+	// The open dialog in which the user picks the given file.
+	class TestOpenProjectService : IOpenSkinProjectDialogService {
+		readonly string chosen;
+		public TestOpenProjectService(string chosen) { this.chosen = chosen; }
+		public string FileName { get; private set; }
+		public DialogResult OpenProject() {
+			FileName = chosen;
+			return DialogResult.OK;
+		}
 	}
 	// The save dialog in which the user picks the given file.
 	class TestSaveProjectService : ISaveSkinProjectDialogService {
