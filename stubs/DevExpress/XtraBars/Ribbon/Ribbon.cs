@@ -17,7 +17,7 @@ namespace DevExpress.XtraBars.Ribbon
 	public enum ShowPageHeadersMode { Default, Show, Hide, ShowOnMultiplePages }
 
 	/// <summary>A ribbon: pages of groups of bar item links. The stand-in shows the selected page's links as one ToolStrip.</summary>
-	public partial class RibbonControl : Control, ISupportInitialize, IMessageFilter
+	public partial class RibbonControl : Control, ISupportInitialize
 	{
 		readonly ToolStrip strip;
 		RibbonPage selectedPage;
@@ -62,20 +62,7 @@ namespace DevExpress.XtraBars.Ribbon
 		public void BeginInit() { }
 		public void EndInit() { UpdateItems(); }
 		public void UpdateLookAndFeel() { }
-		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); UpdateItems(); Application.AddMessageFilter(this); }
-		protected override void OnHandleDestroyed(EventArgs e) { Application.RemoveMessageFilter(this); base.OnHandleDestroyed(e); }
-		/// <summary>A key pressed anywhere in the ribbon's form, while the ribbon shows, clicks the enabled item whose ItemShortcut it is.</summary>
-		bool IMessageFilter.PreFilterMessage(ref Message m)
-		{
-			if((m.Msg != 0x100 && m.Msg != 0x104) || !Visible) return false;
-			Control target = Control.FromChildHandle(m.HWnd);
-			if(target == null || target.FindForm() != FindForm()) return false;
-			Keys key = ((Keys)(int)m.WParam & Keys.KeyCode) | Control.ModifierKeys;
-			BarItem item = Items.FirstOrDefault(i => i.ItemShortcut != null && i.ItemShortcut.Key == key && i.Enabled && i.Visibility != BarItemVisibility.Never);
-			if(item == null) return false;
-			item.PerformClick();
-			return true;
-		}
+		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); UpdateItems(); }
 		/// <summary>Rebuilds the tool strip from the selected page's visible groups.</summary>
 		internal void UpdateItems()
 		{
