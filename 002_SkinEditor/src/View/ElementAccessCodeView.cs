@@ -45,8 +45,11 @@ namespace SkinEditor.View {
                 .SetBinding(x => x.CodeSnippetLang, args => CodeSnippetLang.CSharp);
             fluentAPI.WithEvent<EventArgs>(labelVB, nameof(labelVB.Click))
                 .SetBinding(x => x.CodeSnippetLang, args => CodeSnippetLang.VB);
+            // Triggers fire on changes only, so the snippet the view model starts with is shown here.
+            var vm = mvvmContext.GetViewModel<ElementAccessCodeViewModel>();
+            richTextBox1.Rtf = vm.SnippetText == null ? string.Empty : vm.SnippetText.RtfText;
+            OnCodeSnippetLangChanged(vm.CodeSnippetLang);
             btnCopy.Click += (s, args) => {
-                var vm = mvvmContext.GetViewModel<ElementAccessCodeViewModel>();
                 if(vm != null && vm.SnippetText != null)
                     vm.SnippetText.Text = richTextBox1.Text;
             };

@@ -198,11 +198,11 @@ namespace SkinEditor.ViewModel {
                 MessengerExtensions.Send<string>(DevExpress.Mvvm.Messenger.Default, "UnLockFileSystemWatcher", POCOViewModelExtensions.GetParentViewModel<SkinProjectViewModel>(POCOViewModelExtensions.GetParentViewModel<SkinItemViewModel>(this)));
             }
             else
-                path = Path.Combine(this.FocusedItemWrapper.SkinItem.Project.SkinLocation, this.FocusedItemWrapper.SkinItem.SkinItemName);
+                path = Path.Combine(this.FocusedItemWrapper.SkinItem.Project.SkinLocation, this.FocusedItemWrapper.SkinItem.SkinItemName.ToLowerInvariant());
 
             // Both branches add the product ID as the last folder. For a blob project this gives
             // SkinLocation\ImageResource\<directory name>\<ProductID>.
-            path = Path.Combine(path, this.FocusedItemWrapper.ProductID);
+            path = Path.Combine(path, this.FocusedItemWrapper.ProductID.ToLowerInvariant());
             if(Directory.Exists(path)) {
                 // Item may not be a SkinElement here, for example when a Skin node is focused, and
                 // then null is passed.

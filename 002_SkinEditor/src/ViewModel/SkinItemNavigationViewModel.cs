@@ -318,7 +318,7 @@ namespace SkinEditor.ViewModel {
             if(skinItem.Project is SkinBlobProject) {
                 filePath = Path.Combine(skinItem.Project.SkinLocation, "ImageResource", skinItem.GetDirectoryName());
             } else {
-                filePath = Path.Combine(skinItem.Project.SkinLocation, skinItem.SkinItemName);
+                filePath = Path.Combine(skinItem.Project.SkinLocation, skinItem.SkinItemName.ToLowerInvariant());
             }
 
             // The image is written to disk first so the external editor opens the current
@@ -346,7 +346,7 @@ namespace SkinEditor.ViewModel {
             if(skinItem.Project is SkinBlobProject) {
                 path = Path.Combine(skinItem.Project.SkinLocation, "ImageResource", skinItem.GetDirectoryName());
             } else {
-                path = Path.Combine(skinItem.Project.SkinLocation, skinItem.SkinItemName);
+                path = Path.Combine(skinItem.Project.SkinLocation, skinItem.SkinItemName.ToLowerInvariant());
             }
 
             // Unlike the raster case, SVG files are not written before launch, so the editor opens

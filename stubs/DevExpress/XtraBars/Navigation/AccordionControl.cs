@@ -105,6 +105,16 @@ namespace DevExpress.XtraBars.Navigation
 			if(syncTree) { var node = FindNode(element); if(tree.SelectedNode != node) { rebuilding = true; try { tree.SelectedNode = node; } finally { rebuilding = false; } } }
 			if(changed && SelectedElementChanged != null) SelectedElementChanged(this, new SelectedElementChangedEventArgs(element));
 		}
+		/// <summary>A selection the program put into SelectedElements is shown when the control is next invalidated.</summary>
+		protected override void OnInvalidated(InvalidateEventArgs e)
+		{
+			base.OnInvalidated(e);
+			var first = SelectedElements.FirstOrDefault();
+			if(first == null || first == selectedElement) return;
+			selectedElement = first;
+			var node = FindNode(first);
+			if(node != null && tree.SelectedNode != node) { rebuilding = true; try { tree.SelectedNode = node; } finally { rebuilding = false; } }
+		}
 		public List<AccordionControlElement> GetElements()
 		{
 			var result = new List<AccordionControlElement>();
