@@ -9,6 +9,7 @@ using DevExpress.Utils.MVVM;
 using SkinEditor.Model;
 using SkinEditor.Services;
 using SkinEditor.View;
+using SkinEditor.View.Dialogs;
 using SkinEditor.ViewModel;
 using Xunit;
 
@@ -23,7 +24,6 @@ namespace SkinEditor.Tests {
 		}
 		public void Dispose() {
 			if(form != null) {
-				SkinProductPreviewViewModel.LockerPreviewCounter--;
 				var main = form.mvvmContext1.GetViewModel<MainViewModel>();
 				// Saved first, so closing asks nothing.
 				foreach(var document in main.GetService<IDocumentManagerService>().Documents) ((SkinItemViewModel)document.Content).Save();
@@ -64,7 +64,6 @@ namespace SkinEditor.Tests {
 
 		SkinItemNavigationViewModel OpenTree(Dialogs dialogs, params string[] itemNames) {
 			form = new MainForm(new[] { ProgramSetup.CreateProject(location, "Tree", itemNames) });
-			SkinProductPreviewViewModel.LockerPreviewCounter++;
 			form.Show();
 			for(int i = 0; i < 20; i++) Application.DoEvents();
 			return Tree(itemNames[0], dialogs);
@@ -90,12 +89,11 @@ namespace SkinEditor.Tests {
 		static Skin CommonSkin(SkinItemNavigationViewModel tree) {
 			return ((SkinItemViewModel)tree.ParentViewModel).Item.Container.CommonSkin;
 		}
-		// An element without images: selecting one with images needs a colorization mode per image state (see the report).
 		static string[] Names(SkinItemNavigationViewModel tree) {
 			return CommonSkin(tree).GetElements().Cast<SkinElement>().Select(e => e.ElementName).ToArray();
 		}
 		static string FirstElementName(SkinItemNavigationViewModel tree) {
-			return CommonSkin(tree).GetElements().Cast<SkinElement>().First(e => e.ActualInfo.Image == null && e.ActualInfo.Glyph == null).ElementName;
+			return CommonSkin(tree).GetElements().Cast<SkinElement>().First().ElementName;
 		}
 
 		[Fact]
@@ -193,6 +191,28 @@ namespace SkinEditor.Tests {
 			find.SelectedElement = find.AliasElements.First(x => x.Value == name);
 			find.Navigate();
 			Assert.Equal(name, (tree.Selection.FocusedItem.Item as SkinElement).ElementName);
+		}
+
+		[Fact]
+		public void FindEverythingListsNothingForAnEmptyTextAndTheElementsWhoseNameMatches() {
+			var tree = OpenTree(new Dialogs(), "Tree One");
+			var find = ViewModelSource.Create(() => new FindEverythingViewModel());
+			find.SetParentViewModel(tree.ParentViewModel);
+			using(var view = new FindEverythingView()) {
+				MVVMContext.FromControl(view).SetViewModel(typeof(FindEverythingViewModel), find);
+				view.Show();
+				for(int i = 0; i < 10; i++) Application.DoEvents();
+				var grid = All(view).OfType<DevExpress.XtraGrid.GridControl>().Single();
+				Assert.False(grid.Visible);
+				string name = FirstElementName(tree);
+				All(view).OfType<DevExpress.XtraEditors.SearchControl>().Single().Text = name;
+				for(int i = 0; i < 10; i++) Application.DoEvents();
+				var rows = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+				var found = Enumerable.Range(0, rows.RowCount).Select(i => ((SkinEditorSetting)rows.GetRow(i)).Value).ToArray();
+				Assert.True(grid.Visible);
+				Assert.Contains(name, found);
+				Assert.All(found, x => Assert.Contains(name.ToLowerInvariant(), x.ToLowerInvariant()));
+			}
 		}
 	}
 }

@@ -25,10 +25,21 @@ namespace DevExpress.XtraEditors {
 		}
 		public virtual bool ShowFocusRect { get; set; } = true;
 		public virtual int ItemCount { get { return Items.Count; } }
-		/// <summary>An index outside the items (a bound value that came before the items) leaves the selection as it is.</summary>
+		/// <summary>An index outside the items (a bound value that came before the items) leaves the selection as it is.
+		/// -1 set by the program on an empty list keeps the list unselected when its data source fills it (the data position is not followed).</summary>
 		public override int SelectedIndex {
 			get { return base.SelectedIndex; }
-			set { if(value >= -1 && value < Items.Count) base.SelectedIndex = value; }
+			set {
+				if(value == -1 && Items.Count == 0 && !FromBaseList()) { noSelectionOnFill = true; return; }
+				if(noSelectionOnFill && value >= 0) { noSelectionOnFill = false; if(DataManager != null && value == DataManager.Position) return; }
+				if(value >= -1 && value < Items.Count) base.SelectedIndex = value;
+			}
+		}
+		bool noSelectionOnFill;
+		/// <summary>Whether the setter was called by the base list itself (following the data position), not by the program.</summary>
+		static bool FromBaseList() {
+			var method = new System.Diagnostics.StackFrame(2, false).GetMethod();
+			return method != null && method.DeclaringType != null && method.DeclaringType.Assembly == typeof(ListBox).Assembly;
 		}
 		public virtual void BeginInit() { BeginUpdate(); }
 		public virtual void EndInit() { EndUpdate(); }

@@ -44,7 +44,9 @@ namespace DevExpress.XtraLayout
 		public Locations TextLocation { get; set; }
 		public Point Location { get; set; }
 		public Size Size { get; set; }
-		public Size MinSize { get; set; }
+		/// <summary>Set by the program, or for a group the extent of its visible items.</summary>
+		public Size MinSize { get { return minSize.IsEmpty && this is LayoutGroup ? ((LayoutGroup)this).VisibleItemsExtent() : minSize; } set { minSize = value; } }
+		Size minSize;
 		public Size MaxSize { get; set; }
 		public SizeConstraintsType SizeConstraintsType { get; set; }
 		public LayoutPadding Padding { get; set; }
@@ -184,6 +186,15 @@ namespace DevExpress.XtraLayout
 		public void BeginUpdate() { }
 		public void EndUpdate() { OnChanged(); }
 		internal void ItemsChanged() { OnChanged(); }
+		internal Size VisibleItemsExtent() {
+			int width = 0, height = 0;
+			foreach(BaseLayoutItem item in Items) {
+				if(item.Visibility == LayoutVisibility.Never) continue;
+				width = Math.Max(width, item.Location.X + item.Size.Width);
+				height = Math.Max(height, item.Location.Y + item.Size.Height);
+			}
+			return new Size(width, height);
+		}
 		public BaseLayoutItem AddItem(BaseLayoutItem item) { Items.Add(item); return item; }
 		public LayoutControlItem AddItem(string text, Control control) { var item = new LayoutControlItem { Text = text }; Items.Add(item); item.Control = control; return item; }
 	}
