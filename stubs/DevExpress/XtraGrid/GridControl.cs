@@ -73,6 +73,11 @@ namespace DevExpress.XtraGrid {
 			Controls.Add(listView);
 			RegisterAvailableViewsCore(AvailableViews);
 		}
+		/// <summary>Focus given to the grid goes on to its rows, so keys reach the view.</summary>
+		protected override void OnGotFocus(EventArgs e) {
+			base.OnGotFocus(e);
+			if(listView.CanFocus) listView.Focus();
+		}
 
 		public ViewRepositoryCollection ViewCollection { get; }
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
