@@ -70,7 +70,8 @@ namespace SkinEditor.ViewModel {
         public virtual bool Editable { get; set; }
         protected void OnParentViewModelChanged() {
             if(ParentViewModel == null) return;
-            this.Editable = (ParentViewModel as SkinElementImageViewModel).Editable;
+            // As in PaletteEditorViewModel: opened from the element tree, the editor is editable.
+            this.Editable = ParentViewModel is SkinElementImageViewModel ? (ParentViewModel as SkinElementImageViewModel).Editable : true;
         }
         public void Load() {
             int index = 0;
