@@ -114,6 +114,31 @@ namespace SkinEditor.Tests {
 		}
 
 		[Fact]
+		public void AnSvgFileLoadsAsTheElementImageAndIsWrittenOnSave() {
+			var vm = ImageViewModel();
+			string svg = Path.Combine(location, "in", "star.svg");
+			Directory.CreateDirectory(Path.GetDirectoryName(svg));
+			File.WriteAllText(svg, "<svg xmlns=\"http://www.w3.org/2000/svg\" viewBox=\"0 0 32 32\" width=\"32\" height=\"32\"><rect x=\"2\" y=\"2\" width=\"28\" height=\"28\" fill=\"#3399FF\" /></svg>");
+			vm.LoadImageFromFile(svg);
+			Assert.True(vm.Element.Image.HasSvgImage);
+			Assert.Equal(new Size(32, 32), vm.SelectedStateImage.ImageSize);
+			vm.GetParentViewModel<SkinItemViewModel>().Save();
+			Assert.EndsWith("button[0].svg", SkinElementImageViewModel.GetImageFileNameBySkinElement(vm.Element, vm.GetParentViewModel<SkinItemViewModel>(), 0));
+			Assert.Contains("#3399FF", File.ReadAllText(SkinElementImageViewModel.GetImageFileNameBySkinElement(vm.Element, vm.GetParentViewModel<SkinItemViewModel>(), 0)));
+		}
+
+		[Fact]
+		public void AFileDroppedOnTheImageViewBecomesTheElementImage() {
+			var vm = ImageViewModel();
+			var imageView = Find<SkinEditor.Modules.ImageView>(form);
+			var data = new DataObject();
+			data.SetFileDropList(new System.Collections.Specialized.StringCollection { FiveStatePng(Path.Combine(location, "in"), Color.Yellow) });
+			var onDragDrop = typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			onDragDrop.Invoke(imageView, new object[] { new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy) });
+			Assert.Equal(Color.Yellow.ToArgb(), ((Bitmap)vm.Element.Image.Image).GetPixel(5, 90).ToArgb());
+		}
+
+		[Fact]
 		public void TheWorkshopListsTheEmbeddedPrimitives() {
 			// Program.Main starts the loading task once at start-up.
 			if(SvgPrimitiveCollectionViewModel.FillImagesTask.Status == System.Threading.Tasks.TaskStatus.Created) SvgPrimitiveCollectionViewModel.FillImagesTask.Start();

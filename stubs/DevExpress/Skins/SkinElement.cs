@@ -263,6 +263,7 @@ namespace DevExpress.Skins {
 				if(image == null && imageProvider != null) {
 					try { return imageProvider.GetImage(); } catch { return null; }
 				}
+				if(image == null && HasSvgImage) return RenderedImage;
 				return image;
 			}
 			set {
@@ -340,7 +341,31 @@ namespace DevExpress.Skins {
 				return imagePartSize;
 			}
 		}
-		public void ResetImagePartSizeCore() { imagePartSize = Size.Empty; }
+		public void ResetImagePartSizeCore() { imagePartSize = Size.Empty; renderedImage = null; }
+		Image renderedImage;
+		string renderedStamp;
+		/// <summary>The SVG state images drawn into one strip (ImageCount parts laid out as Layout), at SvgImageSize or the SVG's own size.</summary>
+		Image RenderedImage {
+			get {
+				SvgBitmap first = svgImages[0] ?? svgImages.Values.FirstOrDefault(x => x != null);
+				if(first == null) return null;
+				int count = Math.Max(1, ImageCount);
+				Size part = !SvgImageSize.IsEmpty ? SvgImageSize : new Size(Math.Max(1, (int)Math.Round(first.Width)), Math.Max(1, (int)Math.Round(first.Height)));
+				string stamp = string.Join(";", svgImages.Select(x => x.Key.Index + ":" + System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(x.Value))) + "|" + count + Layout + part;
+				if(renderedImage != null && stamp == renderedStamp) return renderedImage;
+				Bitmap res = Layout == SkinImageLayout.Horizontal ? new Bitmap(part.Width * count, part.Height, PixelFormat.Format32bppArgb) : new Bitmap(part.Width, part.Height * count, PixelFormat.Format32bppArgb);
+				using(Graphics g = Graphics.FromImage(res)) {
+					for(int i = 0; i < count; i++) {
+						SvgBitmap svg = svgImages[i] ?? first;
+						using(Image state = svg.Render(null, Math.Min(part.Width / Math.Max(1d, svg.Width), part.Height / Math.Max(1d, svg.Height))))
+							g.DrawImage(state, Layout == SkinImageLayout.Horizontal ? new Rectangle(part.Width * i, 0, state.Width, state.Height) : new Rectangle(0, part.Height * i, state.Width, state.Height));
+					}
+				}
+				renderedImage = res;
+				renderedStamp = stamp;
+				return res;
+			}
+		}
 		public Rectangle GetImageBounds(int index) {
 			Size part = ImagePartSize;
 			if(part.IsEmpty) return Rectangle.Empty;
@@ -421,7 +446,7 @@ namespace DevExpress.Skins {
 			SkinPaddingEdges m = image.SizingMargins;
 			image.SizingMargins = new SkinPaddingEdges(Scale(m.Left, scaleFactor), Scale(m.Top, scaleFactor), Scale(m.Right, scaleFactor), Scale(m.Bottom, scaleFactor));
 			if(!image.SvgImageSize.IsEmpty) image.SvgImageSize = new Size(Scale(image.SvgImageSize.Width, scaleFactor), Scale(image.SvgImageSize.Height, scaleFactor));
-			if(scaleImage && image.Image != null) {
+			if(scaleImage && image.Image != null && !image.HasSvgImage) {
 				Image src = image.Image;
 				Bitmap res = new Bitmap(Math.Max(1, Scale(src.Width, scaleFactor)), Math.Max(1, Scale(src.Height, scaleFactor)), PixelFormat.Format32bppArgb);
 				using(Graphics g = Graphics.FromImage(res)) {

@@ -162,8 +162,11 @@ namespace DevExpress.XtraEditors {
 				if(selectedItem == value) return;
 				selectedItem = value;
 				Invalidate();
+				SelectedItemChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
+		/// <summary>Raised when SelectedItem changes, so a two-way binding of SelectedItem hears a click.</summary>
+		event EventHandler SelectedItemChanged;
 		public event TileItemClickEventHandler ItemClick;
 		public event TileContextButtonCustomizeEventHandler ContextButtonCustomize;
 		public event ContextItemClickEventHandler ContextButtonClick;

@@ -455,11 +455,18 @@ namespace DevExpress.Utils.MVVM {
 		void Update() {
 			if(ViewModel == null) return;
 			object value = source.GetValue();
-			if(!object.ReferenceEquals(bindingSource.DataSource, value))
+			if(!object.ReferenceEquals(bindingSource.DataSource, value)) {
+				INotifyPropertyChanged old = bindingSource.DataSource as INotifyPropertyChanged;
+				if(old != null) old.PropertyChanged -= OnDataSourcePropertyChanged;
 				bindingSource.DataSource = value;
+				INotifyPropertyChanged current = value as INotifyPropertyChanged;
+				if(current != null) current.PropertyChanged += OnDataSourcePropertyChanged;
+			}
 			else
 				bindingSource.ResetBindings(false);
 		}
+		// A changed property of the bound object refreshes the controls bound to the binding source.
+		void OnDataSourcePropertyChanged(object sender, PropertyChangedEventArgs e) { bindingSource.ResetBindings(false); }
 		protected override void OnAttach(object viewModel) {
 			source.SetRoot(viewModel);
 			Update();
