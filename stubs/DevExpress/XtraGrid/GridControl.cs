@@ -223,7 +223,7 @@ namespace DevExpress.XtraGrid {
 			for(int h = 0; h < count; h++) {
 				var item = new ListViewItem { Tag = h };
 				var textColumn = view.ColumnSet.TextColumn;
-				item.Text = textColumn != null ? view.GetRowCellDisplayText(h, textColumn) : Convert.ToString(view.GetRow(h));
+				item.Text = textColumn != null ? view.GetRowCellDisplayText(h, textColumn) : string.Empty;
 				var imageColumn = view.ColumnSet.ExtraLargeImageColumn ?? view.ColumnSet.LargeImageColumn ?? view.ColumnSet.MediumImageColumn ?? view.ColumnSet.SmallImageColumn;
 				var img = imageColumn != null ? ToImage(view.GetRowCellValue(h, imageColumn)) : null;
 				if(img != null) {
