@@ -702,7 +702,7 @@ namespace DevExpress.Utils.MVVM.Services {
 		public IEnumerable<IFileInfo> Files { get { return files; } }
 		public bool ShowDialog(string directoryName = null) {
 			using(OpenFileDialog dialog = new OpenFileDialog()) {
-				dialog.Filter = Filter ?? string.Empty;
+				dialog.Filter = MatchAnyCase(Filter ?? string.Empty);
 				dialog.Title = Title ?? string.Empty;
 				dialog.Multiselect = Multiselect;
 				dialog.FilterIndex = FilterIndex;
@@ -718,6 +718,17 @@ namespace DevExpress.Utils.MVVM.Services {
 					.Select(x => (IFileInfo)new FileInfoWrapper(x)).ToArray();
 				return true;
 			}
+		}
+		/// <summary>
+		/// Where file names are case-sensitive, each pattern ("*.PNG") is offered in lower and upper case too,
+		/// so the dialog lists the files it lists on Windows.
+		/// </summary>
+		static string MatchAnyCase(string filter) {
+			if(System.IO.Path.DirectorySeparatorChar == '\\' || filter.Length == 0) return filter;
+			string[] parts = filter.Split('|');
+			for(int i = 1; i < parts.Length; i += 2)
+				parts[i] = string.Join(";", parts[i].Split(';').SelectMany(p => new[] { p, p.ToLowerInvariant(), p.ToUpperInvariant() }).Distinct());
+			return string.Join("|", parts);
 		}
 	}
 
