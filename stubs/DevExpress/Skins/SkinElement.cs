@@ -263,7 +263,11 @@ namespace DevExpress.Skins {
 				if(image == null && imageProvider != null) {
 					try { return imageProvider.GetImage(); } catch { return null; }
 				}
-				if(image == null && HasSvgImage) return RenderedImage;
+				if(image == null && HasSvgImage) {
+					string key = SvgStripKey();
+					if(renderedSvg == null || renderedSvgKey != key) { renderedSvg = RenderSvgStrip(); renderedSvgKey = key; }
+					return renderedSvg;
+				}
 				return image;
 			}
 			set {
@@ -341,30 +345,27 @@ namespace DevExpress.Skins {
 				return imagePartSize;
 			}
 		}
-		public void ResetImagePartSizeCore() { imagePartSize = Size.Empty; renderedImage = null; }
-		Image renderedImage;
-		string renderedStamp;
-		/// <summary>The SVG state images drawn into one strip (ImageCount parts laid out as Layout), at SvgImageSize or the SVG's own size.</summary>
-		Image RenderedImage {
-			get {
-				SvgBitmap first = svgImages[0] ?? svgImages.Values.FirstOrDefault(x => x != null);
-				if(first == null) return null;
-				int count = Math.Max(1, ImageCount);
-				Size part = !SvgImageSize.IsEmpty ? SvgImageSize : new Size(Math.Max(1, (int)Math.Round(first.Width)), Math.Max(1, (int)Math.Round(first.Height)));
-				string stamp = string.Join(";", svgImages.Select(x => x.Key.Index + ":" + System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(x.Value))) + "|" + count + Layout + part;
-				if(renderedImage != null && stamp == renderedStamp) return renderedImage;
-				Bitmap res = Layout == SkinImageLayout.Horizontal ? new Bitmap(part.Width * count, part.Height, PixelFormat.Format32bppArgb) : new Bitmap(part.Width, part.Height * count, PixelFormat.Format32bppArgb);
-				using(Graphics g = Graphics.FromImage(res)) {
-					for(int i = 0; i < count; i++) {
-						SvgBitmap svg = svgImages[i] ?? first;
-						using(Image state = svg.Render(null, Math.Min(part.Width / Math.Max(1d, svg.Width), part.Height / Math.Max(1d, svg.Height))))
-							g.DrawImage(state, Layout == SkinImageLayout.Horizontal ? new Rectangle(part.Width * i, 0, state.Width, state.Height) : new Rectangle(0, part.Height * i, state.Width, state.Height));
-					}
+		public void ResetImagePartSizeCore() { imagePartSize = Size.Empty; }
+		Image renderedSvg;
+		string renderedSvgKey;
+		string SvgStripKey() {
+			return string.Join(";", new object[] { ImageCount, Layout, SvgImageSize }.Concat(svgImages.Select(x => x.Key.Index + ":" + (x.Value == null ? 0 : x.Value.GetHashCode()))));
+		}
+		/// <summary>An SVG image drawn as a bitmap strip: one part of SvgImageSize (or the first image's size) per state.</summary>
+		Image RenderSvgStrip() {
+			int count = Math.Max(1, ImageCount);
+			SvgBitmap first = svgImages[0] ?? svgImages.Values.FirstOrDefault(x => x != null);
+			Size part = !SvgImageSize.IsEmpty ? SvgImageSize : first == null ? new Size(16, 16) : new Size(Math.Max(1, (int)first.Width), Math.Max(1, (int)first.Height));
+			Bitmap res = new Bitmap(Layout == SkinImageLayout.Horizontal ? part.Width * count : part.Width, Layout == SkinImageLayout.Horizontal ? part.Height : part.Height * count, PixelFormat.Format32bppArgb);
+			using(Graphics g = Graphics.FromImage(res)) {
+				for(int i = 0; i < count; i++) {
+					SvgBitmap svg = svgImages[i] ?? first;
+					if(svg == null) continue;
+					using(Image state = svg.Render(null, 1d))
+						g.DrawImage(state, Layout == SkinImageLayout.Horizontal ? new Rectangle(part.Width * i, 0, part.Width, part.Height) : new Rectangle(0, part.Height * i, part.Width, part.Height));
 				}
-				renderedImage = res;
-				renderedStamp = stamp;
-				return res;
 			}
+			return res;
 		}
 		public Rectangle GetImageBounds(int index) {
 			Size part = ImagePartSize;
@@ -394,7 +395,7 @@ namespace DevExpress.Skins {
 		}
 		/// <summary>Reads the SVG state images from the files beside the skin when they have not been read yet.</summary>
 		public void LoadSvgImages() { }
-		public void ResetRenderedImage() { ResetImagePartSizeCore(); }
+		public void ResetRenderedImage() { ResetImagePartSizeCore(); renderedSvg = null; }
 		public void ResetPaletteCommonSkin() { }
 		public virtual object Clone() {
 			SkinImage res = (SkinImage)Activator.CreateInstance(GetType());
@@ -446,7 +447,7 @@ namespace DevExpress.Skins {
 			SkinPaddingEdges m = image.SizingMargins;
 			image.SizingMargins = new SkinPaddingEdges(Scale(m.Left, scaleFactor), Scale(m.Top, scaleFactor), Scale(m.Right, scaleFactor), Scale(m.Bottom, scaleFactor));
 			if(!image.SvgImageSize.IsEmpty) image.SvgImageSize = new Size(Scale(image.SvgImageSize.Width, scaleFactor), Scale(image.SvgImageSize.Height, scaleFactor));
-			if(scaleImage && image.Image != null && !image.HasSvgImage) {
+			if(scaleImage && !image.HasSvgImage && image.Image != null) {
 				Image src = image.Image;
 				Bitmap res = new Bitmap(Math.Max(1, Scale(src.Width, scaleFactor)), Math.Max(1, Scale(src.Height, scaleFactor)), PixelFormat.Format32bppArgb);
 				using(Graphics g = Graphics.FromImage(res)) {

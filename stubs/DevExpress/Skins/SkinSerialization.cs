@@ -462,7 +462,7 @@ namespace DevExpress.Skins {
 			if(image.SvgStateLayout.HasValue) res.SetAttributeValue("svgStateLayout", image.SvgStateLayout.Value.ToString());
 			if(!image.ImageSize.IsEmpty) res.SetAttributeValue("imageSize", SkinValueText.SizeToText(image.ImageSize));
 			if(image.ImageColorizationModes.Length > 0) res.SetAttributeValue("colorizationModes", string.Join(",", image.ImageColorizationModes.Select(m => m.ToString())));
-			if(!string.IsNullOrEmpty(image.ImageName) && image.Image != null && !image.HasSvgImage) images[SkinFileHelper.NormalizeName(image.ImageName)] = image;
+			if(!string.IsNullOrEmpty(image.ImageName) && !image.HasSvgImage && image.Image != null) images[SkinFileHelper.NormalizeName(image.ImageName)] = image;
 			foreach(KeyValuePair<SvgImageNameKey, SvgBitmap> pair in image.SvgImages) {
 				if(pair.Value == null) continue;
 				string file = GetSvgFileName(image, pair.Key);
