@@ -185,7 +185,7 @@ namespace SkinEditor.Preview {
             this.labelControl2.Text = "Label";
             this.memoEdit1.Text = "Memo";
             this.memoEdit1.Size = new Size(200, 60);
-            this.listBoxControl1.Items.AddRange(new object[] { "Item 1", "Item 2", "Item 3" });
+            this.listBoxControl1.Items.AddRange(new object[] { Color.Empty });
             this.listBoxControl1.Size = new Size(180, 160);
             this.checkedListBoxControl1.Items.AddRange(new object[] { "Item 1", "Item 2", "Item 3" });
             this.checkedListBoxControl1.Size = new Size(180, 100);

@@ -127,6 +127,7 @@ namespace DevExpress.XtraBars.Docking2010
 				item.Click += (s, e) => PerformClick(target);
 				strip.Items.Add(item);
 			}
+			strip.PerformLayout();
 		}
 	}
 
