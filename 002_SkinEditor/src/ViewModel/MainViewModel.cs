@@ -428,7 +428,11 @@ namespace SkinEditor.ViewModel {
                 // The extension check ignores case, so .DLL is treated as an assembly too.
                 if (Path.GetExtension(path).ToLowerInvariant() == ".dll")
                 {
-                    if (SkinLoader.LoadFromAssembly(path) == false) MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.ImportFail), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
+                    if (SkinLoader.LoadFromAssembly(path) == false)
+                    {
+                        MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.ImportFail), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
+                        return;
+                    }
                 }
                 else SkinLoader.LoadFromXml(path);
                 MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.ImportSuccess), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
