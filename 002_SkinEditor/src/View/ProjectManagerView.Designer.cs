@@ -137,7 +137,7 @@ namespace SkinEditor.View {
             this.tabPane1.SelectedPage = this.tabNavigationPage1;
             this.tabPane1.AllowTransitionAnimation = DefaultBoolean.False;
             this.labelControl1.Text = "Project";
-            this.labelControl2.Text = "Skins of the project. Rename or remove a skin with the buttons of its row.";
+            this.labelControl2.Text = "Skins of the project. Right-click a skin to rename or remove it.";
             this.teLocation.Properties.ReadOnly = true;
             this.lbProjectSkins.Size = new Size(400, 250);
             this.lbProjectSkins.ContextButtons.Add(new ContextButton() { Caption = "Delete" });

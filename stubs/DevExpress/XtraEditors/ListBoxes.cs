@@ -61,7 +61,7 @@ namespace DevExpress.XtraEditors {
 			object item = Items[index];
 			ContextMenuStrip menu = new ContextMenuStrip();
 			foreach(ContextItem contextItem in ContextButtons) {
-				RaiseCustomizeContextItem(new ListBoxControlContextButtonCustomizeEventArgs(contextItem, GetItemValue(item), index));
+				RaiseCustomizeContextItem(new ListBoxControlContextButtonCustomizeEventArgs(contextItem, item, index));
 				if(contextItem.Visibility == ContextItemVisibility.Hidden) continue;
 				ContextItem current = contextItem;
 				ToolStripMenuItem mi = new ToolStripMenuItem(string.IsNullOrEmpty(contextItem.Caption) ? contextItem.Name : contextItem.Caption) { Enabled = contextItem.Enabled };

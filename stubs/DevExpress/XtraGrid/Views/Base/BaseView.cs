@@ -202,7 +202,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 		}
 		protected internal override void DataChanged() {
 			int oldFocused = focusedRowHandle;
-			object oldRow = dataReady && list != null && oldFocused >= 0 && oldFocused < order.Count ? list[order[oldFocused]] : null;
+			object oldRow = dataReady && list != null && oldFocused >= 0 && oldFocused < order.Count && order[oldFocused] < list.Count ? list[order[oldFocused]] : null;
 			dataReady = false;
 			if(Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns) PopulateColumnsCore(false);
 			EnsureData();
