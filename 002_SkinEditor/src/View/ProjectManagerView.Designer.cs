@@ -230,6 +230,7 @@ namespace SkinEditor.View {
             this.gvLoadedSkins.CustomColumnSort += new DevExpress.XtraGrid.Views.Base.CustomColumnSortEventHandler(this.gvLoadedSkins_CustomColumnSort);
             this.gvLoadedSkins.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.gvLoadedSkins_CustomUnboundColumnData);
             this.searchControl1.Client = this.gcLoadedSkins;
+            this.gcLoadedSkins.Height = 400;
             PlaceItems(this.layoutControl2, this.layoutControlGroup4,
                 Item(this.layoutControlItem4, this.searchControl1, null),
                 Item(this.layoutControlItem24, this.gcLoadedSkins, null));
