@@ -50,6 +50,12 @@ namespace SkinEditor.View {
             fluentAPI.SetTrigger(x => x.TemplateSkinList, list => FillSkins(cbTemplateSkin, list));
             fluentAPI.SetTrigger(x => x.OwnSkin, skin => cbOwnSkin.EditValue = skin);
             fluentAPI.SetTrigger(x => x.TemplateSkin, skin => cbTemplateSkin.EditValue = skin);
+            // The lists and skins were set when the view model got its parent, before this view was bound.
+            var vm = fluentAPI.ViewModel;
+            FillSkins(cbOwnSkin, vm.OwnSkinList);
+            FillSkins(cbTemplateSkin, vm.TemplateSkinList);
+            cbOwnSkin.EditValue = vm.OwnSkin;
+            cbTemplateSkin.EditValue = vm.TemplateSkin;
             fluentAPI.WithEvent<ImageComboBoxEdit, EventArgs>(cbOwnSkin, nameof(ImageComboBoxEdit.EditValueChanged))
                 .SetBinding(x => x.OwnSkin, args => cbOwnSkin.EditValue as SkinContainer);
             fluentAPI.WithEvent<ImageComboBoxEdit, EventArgs>(cbTemplateSkin, nameof(ImageComboBoxEdit.EditValueChanged))
@@ -101,6 +107,7 @@ namespace SkinEditor.View {
             this.gridView.OptionsView.ShowGroupPanel = false;
             this.btnActivate = DialogLayout.AddButton(bar, "ACTIVATE", DialogResult.None);
             this.btnRefresh = DialogLayout.AddButton(bar, "REFRESH", DialogResult.None);
+            this.btnActivate.Width = this.btnRefresh.Width = 120;
             SkinAppearance.ApplyFont(Appearance);
             this.Name = "ActivateSkinElementsOrPropertiesView";
             this.Size = new Size(700, 550);

@@ -46,6 +46,8 @@ namespace SkinEditor.View {
             fluentAPI.SetBinding(cbShowValues, x => x.EditValue, x => x.ShowValues);
             fluentAPI.SetTrigger(x => x.CompareSkinList, FillSkins);
             fluentAPI.SetTrigger(x => x.CompareSource, FillCompareGrid);
+            // The skins were listed when the view model got its parent, before this view was bound.
+            FillSkins(ViewModel.CompareSkinList);
             // Read the check states after the change has been applied.
             clbSkins.ItemCheck += (s, args) => BeginInvoke(new Action(UpdateSelectedSkins));
         }
