@@ -117,6 +117,42 @@ namespace SkinEditor.Tests {
 			Assert.Equal("#0a141e", row.Values[1]);
 			Assert.NotEqual(row.Values[0], row.Values[1]);
 		}
+
+		[Fact]
+		public void AnActivatedElementIsInTheSkinXmlAfterSaveAll() {
+			string file = ProgramSetup.CreateProject(location, "Activating", "Activating One");
+			var form = new MainForm(new[] { file });
+			try {
+				form.Show();
+				var window = form.mvvmContext1.GetViewModel<MainViewModel>();
+				((ISupportServices)window).ServiceContainer.RegisterService(new TestMessageBoxService(DialogResult.Yes));
+				for(int i = 0; i < 20; i++) Application.DoEvents();
+				// The skin lacks an element its template has (as a skin made before the template gained it).
+				Skin own = SkinManager.Default.Skins["Activating One"].CommonSkin;
+				SkinElement missing = own.GetElements().Cast<SkinElement>().Last();
+				string element = "<Element name=\"" + missing.ElementName + "\">";
+				own.RemoveElement(missing);
+				window.SelectedProject.Save();
+				Assert.DoesNotContain(element, SkinXml(file));
+
+				// The Activate window lists the element for the open skin and its template; it is ticked and activated.
+				window.Activate();
+				IDocument activateWindow = window.WindowedDialogFormService.Documents.Single();
+				var activate = (ActivateSkinElementsOrPropertiesViewModel)activateWindow.Content;
+				activate.ActivateList.Single(a => a.Name == missing.ElementName).ShouldActivate = true;
+				activate.Activate();
+				activateWindow.Close();
+				window.SaveAll();
+
+				Assert.Contains(element, SkinXml(file));
+			}
+			finally {
+				ImagePanelTests.Close(form);
+			}
+		}
+		static string SkinXml(string projectFile) {
+			return File.ReadAllText(Directory.GetFiles(Path.GetDirectoryName(projectFile), "skin.xml", SearchOption.AllDirectories).Single());
+		}
 	}
 	class TestOpenFileService : IOpenFileDialogService, IFileInfo {
 		readonly string path;

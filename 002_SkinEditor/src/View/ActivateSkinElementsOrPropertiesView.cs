@@ -95,7 +95,7 @@ namespace SkinEditor.View {
             this.gridView = new SkinGridView();
             this.gridControl.MainView = this.gridView;
             var colShouldActivate = new GridColumn() { FieldName = "ShouldActivate", Caption = " ", Visible = true, VisibleIndex = 0, Width = 30 };
-            var colDisplayName = new GridColumn() { FieldName = "DisplayName", Caption = "Name", Visible = true, VisibleIndex = 1 };
+            var colDisplayName = new GridColumn() { FieldName = "FullPath", Caption = "Name", Visible = true, VisibleIndex = 1, Width = 250 };
             var colGroupPath = new GridColumn() { FieldName = "GroupPath", Caption = "Group", Visible = true, VisibleIndex = 2 };
             var colActivateType = new GridColumn() { FieldName = "ActivateType", Caption = "Kind", Visible = true, VisibleIndex = 3 };
             var colProductId = new GridColumn() { FieldName = "ProductId", Caption = "Product", Visible = true, VisibleIndex = 4 };

@@ -65,11 +65,10 @@ namespace SkinEditor.ViewModel
 			foreach(var skin in this.TemplateSkin.GetSkins())
 			{
 				RebuildElements(result, skin);
-				// Both property and color hashes are tagged SkinProperty, so in
-				// ActivateSkinColorsAndProperties the SkinColor branch is not taken for these
-				// entries.
+				// Colours are tagged SkinColor, so ActivateSkinColorsAndProperties adds them to the
+				// skin's colours rather than to its properties.
 				RebuildProperties(result, skin, SkinEditorHelper.GetHash(skin.Properties), SkinEditorHelper.GetHash(this.OwnSkin.GetSkin(skin.ProductId).Properties), ActivateType.SkinProperty);
-				RebuildProperties(result, skin, SkinEditorHelper.GetHash(skin.Colors), SkinEditorHelper.GetHash(this.OwnSkin.GetSkin(skin.ProductId).Colors), ActivateType.SkinProperty);
+				RebuildProperties(result, skin, SkinEditorHelper.GetHash(skin.Colors), SkinEditorHelper.GetHash(this.OwnSkin.GetSkin(skin.ProductId).Colors), ActivateType.SkinColor);
 			}
 			ActivateList = new BindingList<ActivateSkinElementOrPropertiesModel>(result);
 		}
