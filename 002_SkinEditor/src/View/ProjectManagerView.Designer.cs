@@ -242,7 +242,7 @@ namespace SkinEditor.View {
             this.btnOKDialog.DialogResult = DialogResult.OK;
             this.btnCancelDialog.Text = "CANCEL";
             this.btnCancelDialog.DialogResult = DialogResult.Cancel;
-            this.tabPane1.Height = 560;
+            this.tabPane1.Height = 480;
             PlaceItems(this.layoutControl4, this.layoutControlGroup3,
                 Item(this.layoutControlItem6, this.tabPane1, null),
                 Item(this.layoutControlItem5, this.btnCancelDialog, null),
