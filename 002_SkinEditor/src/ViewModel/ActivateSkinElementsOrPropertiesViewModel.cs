@@ -156,7 +156,12 @@ namespace SkinEditor.ViewModel
 			{
 				notifyList.Add(item);
 			}
-			Messenger.Default.Send(notifyList, this.ParentViewModel);
+			// The elements go to the own skin's document only; sent with the main view model as the
+			// token they reached every open skin and replaced the elements those skins had.
+			var ownItem = ParentViewModelCasted.DocumentManagerService.Documents.Select(x => x.Content as SkinItemViewModel).FirstOrDefault(x => x != null && x.Item.Container == this.OwnSkin);
+			if(ownItem == null)
+				return;
+			Messenger.Default.Send(notifyList, ownItem);
 		}
 		void ActivateSkinColorsAndProperties(IEnumerable<ActivateSkinElementOrPropertiesModel> selectedItems)
 		{
