@@ -48,6 +48,8 @@ namespace SkinEditor.View {
             fluentAPI.SetBinding(cbColorizationMode, x => x.EditValue, x => x.SkinColorizationMode);
             fluentAPI.SetBinding(seTouchScale, x => x.EditValue, x => x.TouchScale, v => (decimal)v, v => Convert.ToSingle(v));
             fluentAPI.SetTrigger(x => x.SelectedFactors, FillScaleFactors);
+            // The factors were set before the dialog was shown, so the trigger has not run for them.
+            FillScaleFactors(fluentAPI.ViewModel.SelectedFactors);
             btnApply.Click += (s, args) => StoreScaleFactors();
         }
         void FillScaleFactors(List<DpiInfo> selected) {
