@@ -54,7 +54,8 @@ namespace SkinEditor.View {
         private void lbProjectSkins_CustomizeContextItem(object sender, ListBoxControlContextButtonCustomizeEventArgs e) {
             ImageListBoxItem selItem = lbProjectSkins.SelectedItem as ImageListBoxItem;
             if (selItem != null) {
-                // Context buttons show on every item except the selected one.
+                // The list's item is compared with the selected item's value (a skin item), so the
+                // buttons show on every item, the selected one included.
                 e.ContextItem.Visibility = e.Item != selItem.Value ? ContextItemVisibility.Visible : ContextItemVisibility.Hidden;
             }
         }
