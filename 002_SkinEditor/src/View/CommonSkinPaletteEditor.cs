@@ -101,7 +101,7 @@ namespace SkinEditor.View {
             base.Dispose(disposing);
         }
         SkinSimpleButton AddCommandButton(FlowLayoutPanel panel, string text) {
-            var button = new SkinSimpleButton() { Text = text, Size = SkinSimpleButton.DefaultMinSize };
+            var button = new SkinSimpleButton() { Text = text, Size = SkinSimpleButton.DefaultMinSize, MinimumSize = SkinSimpleButton.DefaultMinSize, AutoSize = true };
             panel.Controls.Add(button);
             return button;
         }
@@ -117,7 +117,7 @@ namespace SkinEditor.View {
             this.paletteButtons[0] = AddCommandButton(paletteBar, "RENAME");
             this.paletteButtons[1] = AddCommandButton(paletteBar, "CLONE");
             this.paletteButtons[2] = AddCommandButton(paletteBar, "DELETE");
-            var colorBar = DialogLayout.AddField(body, "COLORS", new FlowLayoutPanel() { Height = 40 });
+            var colorBar = DialogLayout.AddField(body, "COLORS", new FlowLayoutPanel() { Height = 80 });
             this.btnAddColor = AddCommandButton(colorBar, "ADD COLOR");
             this.btnAddBrush = AddCommandButton(colorBar, "ADD GRADIENT");
             this.btnDuplicate = AddCommandButton(colorBar, "DUPLICATE");
@@ -130,10 +130,11 @@ namespace SkinEditor.View {
             this.gridControl.MainView = this.gridView;
             var colorEdit = new RepositoryItemSkinColorPickEdit();
             this.gridControl.RepositoryItems.Add(colorEdit);
-            var colName = new GridColumn() { FieldName = "Name", Caption = "Name", Visible = true, VisibleIndex = 0 };
-            var colValue = new GridColumn() { FieldName = "Value", Caption = "Color", Visible = true, VisibleIndex = 1, ColumnEdit = colorEdit };
+            var colName = new GridColumn() { FieldName = "Name", Caption = "Name", Visible = true, VisibleIndex = 0, Width = 200 };
+            var colValue = new GridColumn() { FieldName = "Value", Caption = "Color", Visible = true, VisibleIndex = 1, ColumnEdit = colorEdit, Width = 200 };
             this.gridView.Columns.AddRange(new GridColumn[] { colName, colValue });
             this.gridView.OptionsView.ShowGroupPanel = false;
+            this.gridView.CustomColumnDisplayText += (s, e) => { if(e.Value is Color) e.DisplayText = ColorTranslator.ToHtml((Color)e.Value); };
             this.btnClose = DialogLayout.AddButton(bar, "OK", DialogResult.None);
             this.btnSave = DialogLayout.AddButton(bar, "SAVE", DialogResult.None);
             SkinAppearance.ApplyFont(Appearance);
@@ -192,7 +193,7 @@ namespace SkinEditor.View {
             base.Dispose(disposing);
         }
         SkinSimpleButton AddCommandButton(FlowLayoutPanel panel, string text) {
-            var button = new SkinSimpleButton() { Text = text, Size = SkinSimpleButton.DefaultMinSize };
+            var button = new SkinSimpleButton() { Text = text, Size = SkinSimpleButton.DefaultMinSize, MinimumSize = SkinSimpleButton.DefaultMinSize, AutoSize = true };
             panel.Controls.Add(button);
             return button;
         }
@@ -213,10 +214,11 @@ namespace SkinEditor.View {
             this.gridControl.MainView = this.gridView;
             var colorEdit = new RepositoryItemSkinColorPickEdit();
             this.gridControl.RepositoryItems.Add(colorEdit);
-            var colColor = new GridColumn() { FieldName = "Color", Caption = "Color", Visible = true, VisibleIndex = 0, ColumnEdit = colorEdit };
-            var colOffset = new GridColumn() { FieldName = "Offset", Caption = "Offset (%)", Visible = true, VisibleIndex = 1 };
+            var colColor = new GridColumn() { FieldName = "Color", Caption = "Color", Visible = true, VisibleIndex = 0, ColumnEdit = colorEdit, Width = 200 };
+            var colOffset = new GridColumn() { FieldName = "Offset", Caption = "Offset (%)", Visible = true, VisibleIndex = 1, Width = 100 };
             this.gridView.Columns.AddRange(new GridColumn[] { colColor, colOffset });
             this.gridView.OptionsView.ShowGroupPanel = false;
+            this.gridView.CustomColumnDisplayText += (s, e) => { if(e.Value is Color) e.DisplayText = ColorTranslator.ToHtml((Color)e.Value); };
             this.btnClose = DialogLayout.AddButton(bar, "OK", DialogResult.None);
             this.btnSave = DialogLayout.AddButton(bar, "SAVE", DialogResult.None);
             SkinAppearance.ApplyFont(Appearance);

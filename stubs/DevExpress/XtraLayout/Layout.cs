@@ -44,7 +44,9 @@ namespace DevExpress.XtraLayout
 		public Locations TextLocation { get; set; }
 		public Point Location { get; set; }
 		public Size Size { get; set; }
-		public Size MinSize { get; set; }
+		Size minSize;
+		/// <summary>When not set, a group's minimum is the extent of its shown items.</summary>
+		public Size MinSize { get { return minSize.IsEmpty && this is LayoutGroup ? ((LayoutGroup)this).ContentExtent() : minSize; } set { minSize = value; } }
 		public Size MaxSize { get; set; }
 		public SizeConstraintsType SizeConstraintsType { get; set; }
 		public LayoutPadding Padding { get; set; }
@@ -184,6 +186,12 @@ namespace DevExpress.XtraLayout
 		public void BeginUpdate() { }
 		public void EndUpdate() { OnChanged(); }
 		internal void ItemsChanged() { OnChanged(); }
+		internal Size ContentExtent() {
+			int w = 0, h = 0;
+			foreach(BaseLayoutItem i in Items)
+				if(i.IsVisibleInLayout) { w = Math.Max(w, i.Location.X + i.Size.Width); h = Math.Max(h, i.Location.Y + i.Size.Height); }
+			return new Size(w, h);
+		}
 		public BaseLayoutItem AddItem(BaseLayoutItem item) { Items.Add(item); return item; }
 		public LayoutControlItem AddItem(string text, Control control) { var item = new LayoutControlItem { Text = text }; Items.Add(item); item.Control = control; return item; }
 	}

@@ -112,6 +112,32 @@ namespace DevExpress.Utils.Svg {
 		}
 		public void SetCustomPalette(SvgPalette palette, bool update) { customPalette = palette; }
 		public int? GetCustomPaletteHashCode() { return customPalette == null ? (int?)null : customPalette.GetHashCode(); }
+		/// <summary>
+		/// Palettes are equal when the colours they show (those of the attached custom palette, if any) are, with their
+		/// opacity: the editors compare a palette with its copy and with the palette the skin shows.
+		/// </summary>
+		public override bool Equals(object obj) {
+			SvgPalette other = obj as SvgPalette;
+			if(ReferenceEquals(other, null)) return false;
+			SvgPalette a = customPalette ?? this, b = other.customPalette ?? other;
+			if(ReferenceEquals(a, b)) return true;
+			if(a.Opacity != b.Opacity || a.UseDefaultOpacity != b.UseDefaultOpacity || a.colors.Count != b.colors.Count) return false;
+			for(int i = 0; i < a.colors.Count; i++)
+				if(ColorKey(a.colors[i]) != ColorKey(b.colors[i])) return false;
+			return true;
+		}
+		public override int GetHashCode() {
+			SvgPalette a = customPalette ?? this;
+			int hash = a.Opacity.GetHashCode();
+			foreach(SvgColor c in a.colors) hash = hash * 31 + ColorKey(c).GetHashCode();
+			return hash;
+		}
+		static string ColorKey(SvgColor c) {
+			string gradient = c.Gradient == null ? null : string.Join(";", c.Gradient.Stops.Select(s => s.Offset.UnitValue + " " + s.StopColor));
+			return string.Join("|", c.Name, c.Value.ToArgb(), c.SkinColorId, c.Opacity, c.ToneDelta, c.UseToneDelta, c.RotationAngle, gradient);
+		}
+		public static bool operator ==(SvgPalette a, SvgPalette b) { return ReferenceEquals(a, null) ? ReferenceEquals(b, null) : a.Equals(b); }
+		public static bool operator !=(SvgPalette a, SvgPalette b) { return !(a == b); }
 		public SvgPalette Clone() {
 			SvgPalette res = new SvgPalette();
 			res.Assign(this);
@@ -125,7 +151,6 @@ namespace DevExpress.Utils.Svg {
 			UseDefaultOpacity = source.UseDefaultOpacity;
 			CustomColor = source.CustomColor;
 			GetCommonSkin = source.GetCommonSkin;
-			customPalette = source.customPalette;
 		}
 	}
 
