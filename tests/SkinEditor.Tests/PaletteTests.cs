@@ -77,5 +77,25 @@ namespace SkinEditor.Tests {
 			vm.GetParentViewModel<SkinItemViewModel>().UndoSelectedItem();
 			Assert.Equal(SkinImageColorizationMode.Original, vm.Element.Image.ImageColorizationModes[1]);
 		}
+
+		[Fact]
+		public void AnIconPaletteColourSetForAStateIsInTheElementAfterSave() {
+			var vm = ImageViewModel();
+			var item = vm.GetParentViewModel<SkinItemViewModel>();
+			item.ShowIconSvgPaletteForSelectedItem();
+			var editor = LastWindow<IconPaletteEditorViewModel>(item);
+			for(int i = 0; i < 10; i++) System.Windows.Forms.Application.DoEvents();
+			var states = ((ISupportServices)editor).ServiceContainer.GetService<IDocumentManagerService>("TabPane").Documents.Select(d => d.Content).Cast<IconStatePaletteEditorViewModel>().ToList();
+			var hot = states.First(s => s.StateName == "Hot");
+			var view = ImagePanelTests.Find<IconStateView>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last());
+			var grid = ImagePanelTests.Find<System.Windows.Forms.PropertyGrid>(view);
+			Assert.NotNull(grid.SelectedObject);
+			hot.RedColor.Value = Color.Blue;
+			editor.Save();
+			Assert.Equal(Color.Blue.ToArgb(), vm.Element.SvgPalettes["Hot"]["Red"].Value.ToArgb());
+			Assert.True(item.CanSave());
+			item.Save();
+			Assert.Contains("name=\"Hot\"", SavedSkinXml());
+		}
 	}
 }

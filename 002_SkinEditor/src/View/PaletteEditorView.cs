@@ -175,6 +175,7 @@ namespace SkinEditor.View {
             isInitialized = true;
             var fluent = mvvmContext1.OfType<IconStatePaletteEditorViewModel>();
             fluent.SetTrigger(x => x.VirtualObject, obj => propertyGrid.SelectedObject = obj);
+            propertyGrid.SelectedObject = fluent.ViewModel.VirtualObject;
             fluent.SetBinding(ceUseOpacity, x => x.Checked, x => x.UseOpacity);
             fluent.SetBinding(seOpacity, x => x.EditValue, x => x.Opacity, v => (decimal)v, v => Convert.ToDouble(v));
             fluent.SetBinding(seOpacity, x => x.Enabled, x => x.UseOpacity);

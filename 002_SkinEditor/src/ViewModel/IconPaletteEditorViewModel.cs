@@ -212,9 +212,9 @@ namespace SkinEditor.ViewModel {
             // The undo entry stores the old snapshot and palettesCore itself, and is tied to the
             // focused item if there is one.
             UndoManagerService.AddToUndoStack(MayBe.Get(this.GetParentViewModel<SkinItemNavigationViewModel>().Selection, x => MayBe.Get(x.FocusedItem, r => (object)r.Item)), "Icon Palette Changed", UndoPaletteAction, target, palettesCore);
-            Messenger.Default.Send<string>("UpdateUndoRedo", this.GetParentViewModel<SkinItemViewModel>());
+            Messenger.Default.Send<string>("UpdateUndoRedo", this.GetParentViewModel<SkinItemViewModel>(true));
             RaiseCanExecute();
-            Messenger.Default.Send<string>("RefreshPreview", this.GetParentViewModel<SkinItemViewModel>());
+            Messenger.Default.Send<string>("RefreshPreview", this.GetParentViewModel<SkinItemViewModel>(true));
         }
         public void SaveIfNeed() {
             if(CanSave())

@@ -217,7 +217,7 @@ namespace SkinEditor.ViewModel {
                     x.ColorizationModeSelectedItem = ColorizationMode.Color1;
                 if(useColor2 && useColor2Value)
                     x.ColorizationModeSelectedItem = ColorizationMode.Color2;
-                if(useColor && ! useColor2Value)
+                if(useColor && ! useColorValue)
                     x.ColorizationModeSelectedItem = ColorizationMode.None;
             });
         }
