@@ -97,5 +97,24 @@ namespace SkinEditor.Tests {
 			item.Save();
 			Assert.Contains("name=\"Hot\"", SavedSkinXml());
 		}
+
+		[Fact]
+		public void AStateColourChangedInThePaletteEditorIsInTheElementAfterSave() {
+			var vm = ImageViewModel();
+			var item = vm.GetParentViewModel<SkinItemViewModel>();
+			string svg = Path.Combine(location, "glyph.svg");
+			File.WriteAllText(svg, "<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"16\" height=\"16\" viewBox=\"0 0 16 16\"><rect class=\"Blue\" x=\"0\" y=\"0\" width=\"16\" height=\"16\" fill=\"#1177D7\" /></svg>");
+			vm.LoadGlyphFromFile(svg);
+			MVVMContext.FromControl(ImagePanelTests.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().EditSvgImageAndGlyphStates();
+			var editor = LastWindow<PaletteEditorViewModel>(item);
+			for(int i = 0; i < 10; i++) System.Windows.Forms.Application.DoEvents();
+			var hot = ((ISupportServices)editor).ServiceContainer.GetService<IDocumentManagerService>("TabPane").Documents.Select(d => d.Content).Cast<ItemStatePaletteViewModel>().First(s => s.Index == 1);
+			hot.SelectedElement = hot.Elements.First(e => e.IsGlyph).Element;
+			hot.CustomColor = Color.Red;
+			editor.Save();
+			Assert.Equal(Color.Red.ToArgb(), vm.Element.Glyph.SvgPalettes[hot.Index].Colors.Single().Value.ToArgb());
+			item.Save();
+			Assert.Contains("value=\"Red\"", SavedSkinXml());
+		}
 	}
 }

@@ -206,7 +206,7 @@ namespace SkinEditor.View
             ilColors.SelectedIndex = -1;
             viewModelFluentApi.SetObjectDataSourceBinding(svgColorWrapperBindingSource, x => x.SkinPaletteColors);
             var itemViewModel = mvvmContext1.GetViewModel<ItemStatePaletteViewModel>()
-                                .GetParentViewModel<SkinItemViewModel>();
+                                .GetParentViewModel<SkinItemViewModel>(true);
             // CommonSkin stays null when there is no parent item view model; the next line
             // dereferences itemViewModel without that check.
             skinSvgImageViewer1.CommonSkin = MayBe.Get(itemViewModel, x => x.Item.Container.GetSkin(SkinProductId.Editors), null);
