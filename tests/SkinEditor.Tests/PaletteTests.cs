@@ -116,5 +116,20 @@ namespace SkinEditor.Tests {
 			item.Save();
 			Assert.Contains("value=\"Red\"", SavedSkinXml());
 		}
+
+		[Fact]
+		public void AGradientStopCanBeRemovedOnlyWhileMoreThanTwoRemain() {
+			var item = ImageViewModel().GetParentViewModel<SkinItemViewModel>();
+			item.EditCommonPalette();
+			var editor = LastWindow<CommonSkinPaletteEditorViewModel>(item);
+			editor.AddBrush();
+			editor.EditGradient();
+			var gradient = LastWindow<GradientEditorViewModel>(editor);
+			gradient.AddStop();
+			Assert.True(gradient.CanRemoveStop());
+			gradient.RemoveStop();
+			Assert.Equal(2, gradient.Stops.Count);
+			Assert.False(gradient.CanRemoveStop());
+		}
 	}
 }
