@@ -70,7 +70,7 @@ namespace SkinEditor.ViewModel {
         public virtual bool Editable { get; set; }
         protected void OnParentViewModelChanged() {
             if(ParentViewModel == null) return;
-            this.Editable = (ParentViewModel as SkinElementImageViewModel).Editable;
+            this.Editable = ParentViewModel is SkinElementImageViewModel ? (ParentViewModel as SkinElementImageViewModel).Editable : true;
         }
         public void Load() {
             int index = 0;
