@@ -131,5 +131,20 @@ namespace SkinEditor.Tests {
 			Assert.Equal(2, gradient.Stops.Count);
 			Assert.False(gradient.CanRemoveStop());
 		}
+
+		[Fact]
+		public void AnElementColorizationChosenInTheRibbonIsUndone() {
+			var vm = ImageViewModel();
+			var item = vm.GetParentViewModel<SkinItemViewModel>();
+			// The tree tells the skin tab which element is focused.
+			Messenger.Default.Send(MVVMContext.FromControl(ImagePanelTests.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().Selection.FocusedItem, item);
+			item.ColorizationModeSelectedItem = SkinEditor.Common.ColorizationMode.Color2;
+			item.ColorizationModeSelectedItem = SkinEditor.Common.ColorizationMode.Color1;
+			Assert.True(vm.Element.Properties.GetBoolean(Skin.OptUseColor));
+			item.UndoSelectedItem();
+			Assert.Equal(SkinEditor.Common.ColorizationMode.Color2, item.ColorizationModeSelectedItem);
+			Assert.True(vm.Element.Properties.GetBoolean(Skin.OptUseColor2));
+			Assert.False(vm.Element.Properties.ContainsProperty(Skin.OptUseColor));
+		}
 	}
 }

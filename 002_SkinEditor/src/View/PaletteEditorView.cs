@@ -212,7 +212,7 @@ namespace SkinEditor.View {
             this.seOpacity.Properties.Increment = 0.05m;
             this.seOpacity.Properties.MinValue = 0;
             this.seOpacity.Properties.MaxValue = 1;
-            this.btnReset = DialogLayout.AddField(body, null, new SkinSimpleButton() { Text = "RESET" });
+            this.btnReset = DialogLayout.AddField(body, null, new SkinSimpleButton() { Text = "RESET", MinimumSize = SkinSimpleButton.DefaultMinSize, AutoSize = true });
             this.btnReset.Dock = DockStyle.Left;
             SkinAppearance.ApplyFont(Appearance);
             this.Name = "IconStateView";
