@@ -77,5 +77,74 @@ namespace SkinEditor.Tests {
 			vm.GetParentViewModel<SkinItemViewModel>().UndoSelectedItem();
 			Assert.Equal(SkinImageColorizationMode.Original, vm.Element.Image.ImageColorizationModes[1]);
 		}
+
+		[Fact]
+		public void AnIconPaletteColourSetForAStateIsInTheElementAfterSave() {
+			var vm = ImageViewModel();
+			var item = vm.GetParentViewModel<SkinItemViewModel>();
+			item.ShowIconSvgPaletteForSelectedItem();
+			var editor = LastWindow<IconPaletteEditorViewModel>(item);
+			for(int i = 0; i < 10; i++) System.Windows.Forms.Application.DoEvents();
+			var states = ((ISupportServices)editor).ServiceContainer.GetService<IDocumentManagerService>("TabPane").Documents.Select(d => d.Content).Cast<IconStatePaletteEditorViewModel>().ToList();
+			var hot = states.First(s => s.StateName == "Hot");
+			var view = ImagePanelTests.Find<IconStateView>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last());
+			var grid = ImagePanelTests.Find<System.Windows.Forms.PropertyGrid>(view);
+			Assert.NotNull(grid.SelectedObject);
+			hot.RedColor.Value = Color.Blue;
+			editor.Save();
+			Assert.Equal(Color.Blue.ToArgb(), vm.Element.SvgPalettes["Hot"]["Red"].Value.ToArgb());
+			Assert.True(item.CanSave());
+			item.Save();
+			Assert.Contains("name=\"Hot\"", SavedSkinXml());
+		}
+
+		[Fact]
+		public void AStateColourChangedInThePaletteEditorIsInTheElementAfterSave() {
+			var vm = ImageViewModel();
+			var item = vm.GetParentViewModel<SkinItemViewModel>();
+			string svg = Path.Combine(location, "glyph.svg");
+			File.WriteAllText(svg, "<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"16\" height=\"16\" viewBox=\"0 0 16 16\"><rect class=\"Blue\" x=\"0\" y=\"0\" width=\"16\" height=\"16\" fill=\"#1177D7\" /></svg>");
+			vm.LoadGlyphFromFile(svg);
+			MVVMContext.FromControl(ImagePanelTests.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().EditSvgImageAndGlyphStates();
+			var editor = LastWindow<PaletteEditorViewModel>(item);
+			for(int i = 0; i < 10; i++) System.Windows.Forms.Application.DoEvents();
+			var hot = ((ISupportServices)editor).ServiceContainer.GetService<IDocumentManagerService>("TabPane").Documents.Select(d => d.Content).Cast<ItemStatePaletteViewModel>().First(s => s.Index == 1);
+			hot.SelectedElement = hot.Elements.First(e => e.IsGlyph).Element;
+			hot.CustomColor = Color.Red;
+			editor.Save();
+			Assert.Equal(Color.Red.ToArgb(), vm.Element.Glyph.SvgPalettes[hot.Index].Colors.Single().Value.ToArgb());
+			item.Save();
+			Assert.Contains("value=\"Red\"", SavedSkinXml());
+		}
+
+		[Fact]
+		public void AGradientStopCanBeRemovedOnlyWhileMoreThanTwoRemain() {
+			var item = ImageViewModel().GetParentViewModel<SkinItemViewModel>();
+			item.EditCommonPalette();
+			var editor = LastWindow<CommonSkinPaletteEditorViewModel>(item);
+			editor.AddBrush();
+			editor.EditGradient();
+			var gradient = LastWindow<GradientEditorViewModel>(editor);
+			gradient.AddStop();
+			Assert.True(gradient.CanRemoveStop());
+			gradient.RemoveStop();
+			Assert.Equal(2, gradient.Stops.Count);
+			Assert.False(gradient.CanRemoveStop());
+		}
+
+		[Fact]
+		public void AnElementColorizationChosenInTheRibbonIsUndone() {
+			var vm = ImageViewModel();
+			var item = vm.GetParentViewModel<SkinItemViewModel>();
+			// The tree tells the skin tab which element is focused.
+			Messenger.Default.Send(MVVMContext.FromControl(ImagePanelTests.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().Selection.FocusedItem, item);
+			item.ColorizationModeSelectedItem = SkinEditor.Common.ColorizationMode.Color2;
+			item.ColorizationModeSelectedItem = SkinEditor.Common.ColorizationMode.Color1;
+			Assert.True(vm.Element.Properties.GetBoolean(Skin.OptUseColor));
+			item.UndoSelectedItem();
+			Assert.Equal(SkinEditor.Common.ColorizationMode.Color2, item.ColorizationModeSelectedItem);
+			Assert.True(vm.Element.Properties.GetBoolean(Skin.OptUseColor2));
+			Assert.False(vm.Element.Properties.ContainsProperty(Skin.OptUseColor));
+		}
 	}
 }

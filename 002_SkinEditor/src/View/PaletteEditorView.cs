@@ -175,6 +175,7 @@ namespace SkinEditor.View {
             isInitialized = true;
             var fluent = mvvmContext1.OfType<IconStatePaletteEditorViewModel>();
             fluent.SetTrigger(x => x.VirtualObject, obj => propertyGrid.SelectedObject = obj);
+            propertyGrid.SelectedObject = fluent.ViewModel.VirtualObject;
             fluent.SetBinding(ceUseOpacity, x => x.Checked, x => x.UseOpacity);
             fluent.SetBinding(seOpacity, x => x.EditValue, x => x.Opacity, v => (decimal)v, v => Convert.ToDouble(v));
             fluent.SetBinding(seOpacity, x => x.Enabled, x => x.UseOpacity);
@@ -211,7 +212,7 @@ namespace SkinEditor.View {
             this.seOpacity.Properties.Increment = 0.05m;
             this.seOpacity.Properties.MinValue = 0;
             this.seOpacity.Properties.MaxValue = 1;
-            this.btnReset = DialogLayout.AddField(body, null, new SkinSimpleButton() { Text = "RESET" });
+            this.btnReset = DialogLayout.AddField(body, null, new SkinSimpleButton() { Text = "RESET", MinimumSize = SkinSimpleButton.DefaultMinSize, AutoSize = true });
             this.btnReset.Dock = DockStyle.Left;
             SkinAppearance.ApplyFont(Appearance);
             this.Name = "IconStateView";
