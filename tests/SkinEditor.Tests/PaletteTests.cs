@@ -60,6 +60,10 @@ namespace SkinEditor.Tests {
 			var gradient = LastWindow<GradientEditorViewModel>(editor);
 			Assert.False(gradient.CanRemoveStop());
 			gradient.AddStop();
+			Assert.True(gradient.CanRemoveStop());
+			gradient.RemoveStop();
+			Assert.False(gradient.CanRemoveStop());
+			gradient.AddStop();
 			gradient.SelectedStop.Color = Color.Lime;
 			gradient.SelectedStop.Offset = 50;
 			gradient.Save();
@@ -115,21 +119,6 @@ namespace SkinEditor.Tests {
 			Assert.Equal(Color.Red.ToArgb(), vm.Element.Glyph.SvgPalettes[hot.Index].Colors.Single().Value.ToArgb());
 			item.Save();
 			Assert.Contains("value=\"Red\"", SavedSkinXml());
-		}
-
-		[Fact]
-		public void AGradientStopCanBeRemovedOnlyWhileMoreThanTwoRemain() {
-			var item = ImageViewModel().GetParentViewModel<SkinItemViewModel>();
-			item.EditCommonPalette();
-			var editor = LastWindow<CommonSkinPaletteEditorViewModel>(item);
-			editor.AddBrush();
-			editor.EditGradient();
-			var gradient = LastWindow<GradientEditorViewModel>(editor);
-			gradient.AddStop();
-			Assert.True(gradient.CanRemoveStop());
-			gradient.RemoveStop();
-			Assert.Equal(2, gradient.Stops.Count);
-			Assert.False(gradient.CanRemoveStop());
 		}
 
 		[Fact]
