@@ -35,26 +35,12 @@ namespace SkinEditor.Preview {
             mvvmContext1.OfType<PreviewObjectBaseViewModel>().SetTrigger(x => x.RefreshPreview, value => Refresh());
         }
         void UpdateLookAndFeelFromViewModel() {
-            var vm = mvvmContext1.GetViewModel<PreviewObjectBaseViewModel>();
-            var skin = vm == null ? null : vm.ActiveSkin;
-            if(skin == null) return;
-            if(skinLookAndFeel == null)
-                skinLookAndFeel = new UserLookAndFeel(this);
-            skinLookAndFeel.SetSkinStyle(skin.SkinItemName);
-            skinLookAndFeel.SetSkinMaskColors(skin.SkinMaskColor, skin.SkinMaskColor2);
-            UpdateLookAndFeel(skinLookAndFeel);
+            if(PreviewObjectBase.SetActiveSkin(mvvmContext1, this, ref skinLookAndFeel))
+                UpdateLookAndFeel(skinLookAndFeel);
         }
         public virtual void UpdateLookAndFeel(UserLookAndFeel skinLookAndFeel) {
             LookAndFeel.ParentLookAndFeel = skinLookAndFeel;
-            SetChildControlsLookAndFeel(skinLookAndFeel, this);
-        }
-        protected static void SetChildControlsLookAndFeel(UserLookAndFeel skinLookAndFeel, Control container) {
-            foreach(Control control in container.Controls) {
-                var lookAndFeelControl = control as ISupportLookAndFeel;
-                if(lookAndFeelControl != null && lookAndFeelControl.LookAndFeel != null)
-                    lookAndFeelControl.LookAndFeel.ParentLookAndFeel = skinLookAndFeel;
-                SetChildControlsLookAndFeel(skinLookAndFeel, control);
-            }
+            PreviewObjectBase.SetChildControlsLookAndFeel(skinLookAndFeel, this);
         }
         protected override void OnKeyDown(KeyEventArgs e) {
             base.OnKeyDown(e);
@@ -186,9 +172,7 @@ namespace SkinEditor.Preview {
 
     /// <summary>Application-button container that shows the Office 2013 backstage view of the ribbon preview.</summary>
     public class PreviewRibbonOffice2013BackstageViewContainerControl : RibbonApplicationButtonContainerControl {
-        readonly BackstageViewControlPreview backstageView;
         internal PreviewRibbonOffice2013BackstageViewContainerControl(RibbonControl ribbon, BackstageViewControlPreview backstageView) : base(ribbon) {
-            this.backstageView = backstageView;
         }
     }
 }

@@ -7,6 +7,7 @@ using DevExpress.XtraTab;
 using ScrollAnnotations.Preview;
 using SkinEditor.Preview.Common;
 using SkinEditor.Preview.PreviewUserControls.Common;
+using static SkinEditor.Preview.DesignerLayout;
 
 namespace SkinEditor.Preview {
     partial class PreviewCommon {
@@ -255,18 +256,20 @@ namespace SkinEditor.Preview {
             this.Size = new Size(900, 600);
             this.ResumeLayout(false);
         }
+    }
 
+    /// <summary>Layout helpers of the hand-written designer files (previews and dialog views).</summary>
+    internal static class DesignerLayout {
         /// <summary>Places the controls one after another (wrapping) in a scrollable flow inside the parent.</summary>
-        static System.Windows.Forms.FlowLayoutPanel AddFlow(System.Windows.Forms.Control parent, params System.Windows.Forms.Control[] controls) {
-            var flow = new System.Windows.Forms.FlowLayoutPanel();
-            flow.Dock = System.Windows.Forms.DockStyle.Fill;
+        internal static void AddFlow(Control parent, params Control[] controls) {
+            var flow = new FlowLayoutPanel();
+            flow.Dock = DockStyle.Fill;
             flow.AutoScroll = true;
             flow.Controls.AddRange(controls);
             parent.Controls.Add(flow);
-            return flow;
         }
-        static void AddFill(System.Windows.Forms.Control parent, System.Windows.Forms.Control control) {
-            control.Dock = System.Windows.Forms.DockStyle.Fill;
+        internal static void AddFill(Control parent, Control control) {
+            control.Dock = DockStyle.Fill;
             parent.Controls.Add(control);
         }
     }

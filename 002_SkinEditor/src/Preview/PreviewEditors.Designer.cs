@@ -9,6 +9,7 @@ using DevExpress.XtraTab;
 using DevExpress.XtraScheduler;
 using SkinEditor.Preview.Common;
 using SkinEditor.Preview.PreviewUserControls.Common;
+using static SkinEditor.Preview.DesignerLayout;
 
 namespace SkinEditor.Preview {
     partial class PreviewEditors {
@@ -331,20 +332,6 @@ namespace SkinEditor.Preview {
             this.Name = "PreviewEditors";
             this.Size = new Size(900, 600);
             this.ResumeLayout(false);
-        }
-
-        /// <summary>Places the controls one after another (wrapping) in a scrollable flow inside the parent.</summary>
-        static System.Windows.Forms.FlowLayoutPanel AddFlow(System.Windows.Forms.Control parent, params System.Windows.Forms.Control[] controls) {
-            var flow = new System.Windows.Forms.FlowLayoutPanel();
-            flow.Dock = System.Windows.Forms.DockStyle.Fill;
-            flow.AutoScroll = true;
-            flow.Controls.AddRange(controls);
-            parent.Controls.Add(flow);
-            return flow;
-        }
-        static void AddFill(System.Windows.Forms.Control parent, System.Windows.Forms.Control control) {
-            control.Dock = System.Windows.Forms.DockStyle.Fill;
-            parent.Controls.Add(control);
         }
     }
 }

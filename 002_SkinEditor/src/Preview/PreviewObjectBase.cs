@@ -52,18 +52,21 @@ namespace SkinEditor.Preview {
             UpdateLookAndFeelFromViewModel();
         }
 
-        /// <summary>The look and feel of the edited skin (null until the first update).</summary>
-        protected UserLookAndFeel SkinLookAndFeel { get { return skinLookAndFeel; } }
-
         void UpdateLookAndFeelFromViewModel() {
-            var viewModel = mvvmContext1.GetViewModel<PreviewObjectBaseViewModel>();
+            if(SetActiveSkin(mvvmContext1, this, ref skinLookAndFeel))
+                UpdateLookAndFeel(skinLookAndFeel);
+        }
+
+        /// <summary>Sets the look and feel (made for the owner when null) to the view model's active skin; false while there is none.</summary>
+        internal static bool SetActiveSkin(MVVMContext context, Control owner, ref UserLookAndFeel lookAndFeel) {
+            var viewModel = context.GetViewModel<PreviewObjectBaseViewModel>();
             var skin = viewModel == null ? null : viewModel.ActiveSkin;
-            if(skin == null) return;
-            if(skinLookAndFeel == null)
-                skinLookAndFeel = new UserLookAndFeel(this);
-            skinLookAndFeel.SetSkinStyle(skin.SkinItemName);
-            skinLookAndFeel.SetSkinMaskColors(skin.SkinMaskColor, skin.SkinMaskColor2);
-            UpdateLookAndFeel(skinLookAndFeel);
+            if(skin == null) return false;
+            if(lookAndFeel == null)
+                lookAndFeel = new UserLookAndFeel(owner);
+            lookAndFeel.SetSkinStyle(skin.SkinItemName);
+            lookAndFeel.SetSkinMaskColors(skin.SkinMaskColor, skin.SkinMaskColor2);
+            return true;
         }
 
         /// <summary>Prepares the preview for a look and feel before it is shown (the older main form calls it).</summary>
@@ -85,7 +88,7 @@ namespace SkinEditor.Preview {
         }
 
         /// <summary>Gives every control under the container (at any depth) the look and feel.</summary>
-        protected void SetChildControlsLookAndFeel(UserLookAndFeel skinLookAndFeel, Control container) {
+        protected internal static void SetChildControlsLookAndFeel(UserLookAndFeel skinLookAndFeel, Control container) {
             if(container == null || skinLookAndFeel == null) return;
             foreach(Control control in container.Controls) {
                 var lookAndFeelControl = control as DevExpress.LookAndFeel.ISupportLookAndFeel;

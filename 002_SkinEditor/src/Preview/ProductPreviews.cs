@@ -11,15 +11,25 @@ using DevExpress.XtraScheduler;
 using SkinEditor.Preview.Common;
 
 namespace SkinEditor.Preview {
+    /// <summary>Base of the previews below: their controls stand in one skinned root panel.</summary>
+    public class RootPanelPreview : PreviewObjectBase {
+        protected readonly SkinRootPanel skinRootPanel1 = new SkinRootPanel() { Dock = DockStyle.Fill };
+
+        public RootPanelPreview() {
+            Controls.Add(skinRootPanel1);
+        }
+        public override void UpdateLookAndFeel(UserLookAndFeel skinLookAndFeel) {
+            base.UpdateLookAndFeel(skinLookAndFeel);
+            UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel1);
+        }
+    }
+
     /// <summary>Preview of bars: a main menu, a tool bar and a status bar.</summary>
     [ViewType("Bars")]
-    public class PreviewBars : PreviewObjectBase {
+    public class PreviewBars : RootPanelPreview {
         readonly BarManager barManager1;
-        readonly SkinRootPanel skinRootPanel1;
 
         public PreviewBars() {
-            skinRootPanel1 = new SkinRootPanel() { Dock = DockStyle.Fill };
-            Controls.Add(skinRootPanel1);
             barManager1 = new BarManager();
             barManager1.Form = skinRootPanel1;
             var mainMenu = new Bar() { BarName = "Main Menu", DockStyle = BarDockStyle.Top, Text = "Main Menu" };
@@ -42,7 +52,6 @@ namespace SkinEditor.Preview {
         }
         public override void UpdateLookAndFeel(UserLookAndFeel skinLookAndFeel) {
             base.UpdateLookAndFeel(skinLookAndFeel);
-            UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel1);
             barManager1.LookAndFeel.ParentLookAndFeel = skinLookAndFeel;
         }
         protected override void Dispose(bool disposing) {
@@ -53,13 +62,10 @@ namespace SkinEditor.Preview {
 
     /// <summary>Preview of dock panels.</summary>
     [ViewType("Docking")]
-    public class PreviewDocking : PreviewObjectBase {
+    public class PreviewDocking : RootPanelPreview {
         readonly DockManager dockManager1;
-        readonly SkinRootPanel skinRootPanel1;
 
         public PreviewDocking() {
-            skinRootPanel1 = new SkinRootPanel() { Dock = DockStyle.Fill };
-            Controls.Add(skinRootPanel1);
             dockManager1 = new DockManager();
             dockManager1.Form = skinRootPanel1;
             var left = new DockPanel() { Dock = DockingStyle.Left, Text = "Panel 1", Width = 180 };
@@ -70,7 +76,6 @@ namespace SkinEditor.Preview {
         }
         public override void UpdateLookAndFeel(UserLookAndFeel skinLookAndFeel) {
             base.UpdateLookAndFeel(skinLookAndFeel);
-            UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel1);
             dockManager1.LookAndFeel.ParentLookAndFeel = skinLookAndFeel;
         }
         protected override void Dispose(bool disposing) {
@@ -81,13 +86,10 @@ namespace SkinEditor.Preview {
 
     /// <summary>Preview of the navigation bar (explorer style).</summary>
     [ViewType("NavBar")]
-    public class PreviewNavBar : PreviewObjectBase {
+    public class PreviewNavBar : RootPanelPreview {
         protected readonly NavBarControl navBarControl1;
-        protected readonly SkinRootPanel skinRootPanel1;
 
         public PreviewNavBar() {
-            skinRootPanel1 = new SkinRootPanel() { Dock = DockStyle.Fill };
-            Controls.Add(skinRootPanel1);
             navBarControl1 = new NavBarControl() { Dock = DockStyle.Left, Width = 220 };
             var group1 = new NavBarGroup() { Caption = "Group 1", Expanded = true };
             var group2 = new NavBarGroup() { Caption = "Group 2" };
@@ -95,10 +97,6 @@ namespace SkinEditor.Preview {
             for(int i = 1; i <= 3; i++)
                 group1.ItemLinks.Add(navBarControl1.Items.Add(new NavBarItem("Item " + i)));
             skinRootPanel1.Controls.Add(navBarControl1);
-        }
-        public override void UpdateLookAndFeel(UserLookAndFeel skinLookAndFeel) {
-            base.UpdateLookAndFeel(skinLookAndFeel);
-            UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel1);
         }
     }
 
@@ -112,12 +110,8 @@ namespace SkinEditor.Preview {
 
     /// <summary>Preview of printing: a document page.</summary>
     [ViewType("Printing")]
-    public class PreviewPrinting : PreviewObjectBase {
-        readonly SkinRootPanel skinRootPanel1;
-
+    public class PreviewPrinting : RootPanelPreview {
         public PreviewPrinting() {
-            skinRootPanel1 = new SkinRootPanel() { Dock = DockStyle.Fill };
-            Controls.Add(skinRootPanel1);
             // A page with a small printed table, as the print preview shows a document.
             var page = new PanelControl() { Size = new Size(420, 560), Location = new Point(20, 20) };
             var title = new LabelControl() { Text = "Document", Location = new Point(20, 20) };
@@ -130,22 +124,15 @@ namespace SkinEditor.Preview {
             page.Controls.Add(grid);
             skinRootPanel1.Controls.Add(page);
         }
-        public override void UpdateLookAndFeel(UserLookAndFeel skinLookAndFeel) {
-            base.UpdateLookAndFeel(skinLookAndFeel);
-            UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel1);
-        }
     }
 
     /// <summary>Preview of the scheduler with a few appointments.</summary>
     [ViewType("Scheduler")]
-    public class PreviewScheduler : PreviewObjectBase {
+    public class PreviewScheduler : RootPanelPreview {
         readonly SchedulerControl schedulerControl1;
         readonly SchedulerStorage schedulerStorage1;
-        readonly SkinRootPanel skinRootPanel1;
 
         public PreviewScheduler() {
-            skinRootPanel1 = new SkinRootPanel() { Dock = DockStyle.Fill };
-            Controls.Add(skinRootPanel1);
             schedulerStorage1 = new SchedulerStorage();
             schedulerControl1 = new SchedulerControl() { Dock = DockStyle.Fill };
             schedulerControl1.Storage = schedulerStorage1;
@@ -161,10 +148,6 @@ namespace SkinEditor.Preview {
             }
             schedulerControl1.Start = today;
             skinRootPanel1.Controls.Add(schedulerControl1);
-        }
-        public override void UpdateLookAndFeel(UserLookAndFeel skinLookAndFeel) {
-            base.UpdateLookAndFeel(skinLookAndFeel);
-            UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel1);
         }
     }
 }

@@ -11,6 +11,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
+using static SkinEditor.Preview.DesignerLayout;
 
 namespace SkinEditor.View {
     partial class ProjectManagerView {
@@ -260,15 +261,6 @@ namespace SkinEditor.View {
             this.ResumeLayout(false);
         }
 
-        /// <summary>Places the controls one after another (wrapping) in a scrollable flow inside the parent.</summary>
-        static System.Windows.Forms.FlowLayoutPanel AddFlow(System.Windows.Forms.Control parent, params System.Windows.Forms.Control[] controls) {
-            var flow = new System.Windows.Forms.FlowLayoutPanel();
-            flow.Dock = System.Windows.Forms.DockStyle.Fill;
-            flow.AutoScroll = true;
-            flow.Controls.AddRange(controls);
-            parent.Controls.Add(flow);
-            return flow;
-        }
         /// <summary>Binds a layout item to its control and caption (none when caption is null).</summary>
         static LayoutControlItem Item(LayoutControlItem item, Control control, string caption) {
             item.Control = control;
@@ -299,10 +291,6 @@ namespace SkinEditor.View {
             layoutControl.Size = new Size(580, bottom);
             // The design size and bounds are taken here, before docking changes the size.
             layoutControl.EndInit();
-        }
-        static void AddFill(System.Windows.Forms.Control parent, System.Windows.Forms.Control control) {
-            control.Dock = System.Windows.Forms.DockStyle.Fill;
-            parent.Controls.Add(control);
         }
     }
 }
