@@ -50,9 +50,7 @@ namespace SkinEditor.View {
         }
         void InitializeComponent() {
             this.components = new Container();
-            this.mvvmContext = new MVVMContext(this.components);
-            this.mvvmContext.ContainerControl = this;
-            this.mvvmContext.ViewModelType = typeof(AskImageEditorPathViewModel);
+            this.mvvmContext = DialogLayout.CreateContext(this, this.components, typeof(AskImageEditorPathViewModel));
             var body = DialogLayout.CreateBody(this);
             var bar = DialogLayout.CreateButtonBar(this);
             this.beImageEditorPath = DialogLayout.AddField(body, "IMAGE EDITOR", new ButtonEdit());

@@ -1,5 +1,8 @@
+using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils.MVVM;
 using DevExpress.XtraEditors;
 using SkinEditor.Common;
 using SkinEditor.View.Common;
@@ -10,6 +13,13 @@ namespace SkinEditor.View {
     /// row of buttons (OK / Cancel ...) at the bottom right.
     /// </summary>
     internal static class DialogLayout {
+        /// <summary>Creates the MVVM context that gives the view its view model.</summary>
+        public static MVVMContext CreateContext(ContainerControl owner, IContainer components, Type viewModelType) {
+            var context = new MVVMContext(components);
+            context.ContainerControl = owner;
+            context.ViewModelType = viewModelType;
+            return context;
+        }
         public static TableLayoutPanel CreateBody(Control owner) {
             var body = new TableLayoutPanel();
             body.ColumnCount = 1;
@@ -40,19 +50,26 @@ namespace SkinEditor.View {
         }
         /// <summary>Adds a caption (when given) and the control as the next rows of the body.</summary>
         public static T AddField<T>(TableLayoutPanel body, string caption, T control) where T : Control {
-            if(!string.IsNullOrEmpty(caption))
-                AddCaption(body, caption);
-            control.Dock = DockStyle.Fill;
-            AddRow(body, control, SizeType.AutoSize, 0);
-            return control;
+            return AddField(body, caption, control, SizeType.AutoSize, 0);
         }
         /// <summary>Adds the control as a row that takes the remaining height.</summary>
         public static T AddFill<T>(TableLayoutPanel body, string caption, T control) where T : Control {
+            return AddField(body, caption, control, SizeType.Percent, 100F);
+        }
+        static T AddField<T>(TableLayoutPanel body, string caption, T control, SizeType sizeType, float height) where T : Control {
             if(!string.IsNullOrEmpty(caption))
                 AddCaption(body, caption);
             control.Dock = DockStyle.Fill;
-            AddRow(body, control, SizeType.Percent, 100F);
+            AddRow(body, control, sizeType, height);
             return control;
+        }
+        /// <summary>Creates a spin editor for whole numbers from min to max.</summary>
+        public static SpinEdit CreateSpinEdit(int min, int max) {
+            var edit = new SpinEdit();
+            edit.Properties.MinValue = min;
+            edit.Properties.MaxValue = max;
+            edit.Properties.IsFloatValue = false;
+            return edit;
         }
         public static LabelControl AddCaption(TableLayoutPanel body, string caption) {
             var label = new LabelControl();
@@ -66,9 +83,7 @@ namespace SkinEditor.View {
         public static SkinLabelDescription AddDescription(TableLayoutPanel body, string text) {
             var label = new SkinLabelDescription();
             label.Text = text;
-            label.Dock = DockStyle.Fill;
-            AddRow(body, label, SizeType.AutoSize, 0);
-            return label;
+            return AddField(body, null, label);
         }
         static void AddRow(TableLayoutPanel body, Control control, SizeType sizeType, float height) {
             body.RowCount = body.RowCount + 1;

@@ -66,9 +66,7 @@ namespace SkinEditor.View {
         }
         void InitializeComponent() {
             this.components = new Container();
-            this.mvvmContext = new MVVMContext(this.components);
-            this.mvvmContext.ContainerControl = this;
-            this.mvvmContext.ViewModelType = typeof(ElementAccessCodeViewModel);
+            this.mvvmContext = DialogLayout.CreateContext(this, this.components, typeof(ElementAccessCodeViewModel));
             var body = DialogLayout.CreateBody(this);
             var bar = DialogLayout.CreateButtonBar(this);
             var langBar = DialogLayout.AddField(body, null, new FlowLayoutPanel() { Height = 24 });

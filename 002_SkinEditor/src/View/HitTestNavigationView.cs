@@ -53,9 +53,7 @@ namespace SkinEditor.View {
         }
         void InitializeComponent() {
             this.components = new Container();
-            this.mvvmContext = new MVVMContext(this.components);
-            this.mvvmContext.ContainerControl = this;
-            this.mvvmContext.ViewModelType = typeof(HitTestNavigationViewModel);
+            this.mvvmContext = DialogLayout.CreateContext(this, this.components, typeof(HitTestNavigationViewModel));
             var body = DialogLayout.CreateBody(this);
             var bar = DialogLayout.CreateButtonBar(this);
             this.lbElements = DialogLayout.AddFill(body, "ELEMENTS UNDER THE MOUSE", new ListBoxControl());

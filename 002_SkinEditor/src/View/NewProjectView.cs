@@ -77,9 +77,7 @@ namespace SkinEditor.View {
         }
         void InitializeComponent() {
             this.components = new Container();
-            this.mvvmContext1 = new MVVMContext(this.components);
-            this.mvvmContext1.ContainerControl = this;
-            this.mvvmContext1.ViewModelType = typeof(NewSkinProjectViewModel);
+            this.mvvmContext1 = DialogLayout.CreateContext(this, this.components, typeof(NewSkinProjectViewModel));
             var body = DialogLayout.CreateBody(this);
             var bar = DialogLayout.CreateButtonBar(this);
             this.teProjectName = DialogLayout.AddField(body, "PROJECT NAME", new TextEdit());

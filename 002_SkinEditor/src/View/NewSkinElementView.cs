@@ -23,7 +23,6 @@ namespace SkinEditor.View {
         SkinCheckEdit ceCreateDefaultImage;
         SkinCheckEdit ceCreateDefaultGlyph;
         SkinSimpleButton btnApply;
-        SkinSimpleButton btnCancel;
         bool isInitialized;
 
         public NewSkinElementView() {
@@ -55,9 +54,7 @@ namespace SkinEditor.View {
         }
         void InitializeComponent() {
             this.components = new Container();
-            this.mvvmContext = new MVVMContext(this.components);
-            this.mvvmContext.ContainerControl = this;
-            this.mvvmContext.ViewModelType = typeof(NewSkinElementViewModel);
+            this.mvvmContext = DialogLayout.CreateContext(this, this.components, typeof(NewSkinElementViewModel));
             var body = DialogLayout.CreateBody(this);
             var bar = DialogLayout.CreateButtonBar(this);
             this.teElementName = DialogLayout.AddField(body, "ELEMENT NAME", new TextEdit());
@@ -65,12 +62,9 @@ namespace SkinEditor.View {
             this.ceCreateDefaultImage.Properties.Caption = "Create default image";
             this.ceCreateDefaultGlyph = DialogLayout.AddField(body, null, new SkinCheckEdit());
             this.ceCreateDefaultGlyph.Properties.Caption = "Create default glyph";
-            this.seStateCount = DialogLayout.AddField(body, "STATE COUNT", new SpinEdit());
-            this.seStateCount.Properties.MinValue = 1;
-            this.seStateCount.Properties.MaxValue = 20;
-            this.seStateCount.Properties.IsFloatValue = false;
+            this.seStateCount = DialogLayout.AddField(body, "STATE COUNT", DialogLayout.CreateSpinEdit(1, 20));
             this.btnApply = DialogLayout.AddButton(bar, "CREATE", DialogResult.OK);
-            this.btnCancel = DialogLayout.AddButton(bar, "CANCEL", DialogResult.Cancel);
+            DialogLayout.AddButton(bar, "CANCEL", DialogResult.Cancel);
             SkinAppearance.ApplyFont(Appearance);
             this.Name = "NewSkinElementView";
             this.Size = new Size(450, 290);

@@ -50,27 +50,18 @@ namespace SkinEditor.View {
             }
             base.Dispose(disposing);
         }
-        static SpinEdit CreateSpinEdit(int min, int max) {
-            var edit = new SpinEdit();
-            edit.Properties.MinValue = min;
-            edit.Properties.MaxValue = max;
-            edit.Properties.IsFloatValue = false;
-            return edit;
-        }
         void InitializeComponent() {
             this.components = new Container();
-            this.mvvmContext = new MVVMContext(this.components);
-            this.mvvmContext.ContainerControl = this;
-            this.mvvmContext.ViewModelType = typeof(NewSkinImageViewModel);
+            this.mvvmContext = DialogLayout.CreateContext(this, this.components, typeof(NewSkinImageViewModel));
             var body = DialogLayout.CreateBody(this);
             var bar = DialogLayout.CreateButtonBar(this);
             this.cbImageType = DialogLayout.AddField(body, "IMAGE TYPE", new ComboBoxEdit());
             this.cbImageType.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             foreach(SkinEditorImageType value in Enum.GetValues(typeof(SkinEditorImageType)))
                 this.cbImageType.Properties.Items.Add(value);
-            this.seWidth = DialogLayout.AddField(body, "WIDTH", CreateSpinEdit(1, 4096));
-            this.seHeight = DialogLayout.AddField(body, "HEIGHT", CreateSpinEdit(1, 4096));
-            this.seImageCount = DialogLayout.AddField(body, "IMAGE COUNT", CreateSpinEdit(1, 100));
+            this.seWidth = DialogLayout.AddField(body, "WIDTH", DialogLayout.CreateSpinEdit(1, 4096));
+            this.seHeight = DialogLayout.AddField(body, "HEIGHT", DialogLayout.CreateSpinEdit(1, 4096));
+            this.seImageCount = DialogLayout.AddField(body, "IMAGE COUNT", DialogLayout.CreateSpinEdit(1, 100));
             this.cbLayout = DialogLayout.AddField(body, "LAYOUT", new ComboBoxEdit());
             this.cbLayout.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.cbLayout.Properties.Items.Add(SkinImageLayout.Vertical);

@@ -59,9 +59,7 @@ namespace SkinEditor.View {
         }
         void InitializeComponent() {
             this.components = new Container();
-            this.mvvmContext = new MVVMContext(this.components);
-            this.mvvmContext.ContainerControl = this;
-            this.mvvmContext.ViewModelType = typeof(NewSkinPropertyViewModel);
+            this.mvvmContext = DialogLayout.CreateContext(this, this.components, typeof(NewSkinPropertyViewModel));
             var body = DialogLayout.CreateBody(this);
             var bar = DialogLayout.CreateButtonBar(this);
             this.tePropertyName = DialogLayout.AddField(body, "PROPERTY NAME", new TextEdit());

@@ -21,7 +21,6 @@ namespace SkinEditor.View {
         TextEdit teName;
         LabelControl lblCaption;
         SkinSimpleButton btnApply;
-        SkinSimpleButton btnCancel;
         bool isInitialized;
 
         public RenameEditor() {
@@ -53,16 +52,13 @@ namespace SkinEditor.View {
         }
         void InitializeComponent() {
             this.components = new Container();
-            this.mvvmContext = new MVVMContext(this.components);
-            this.mvvmContext.ContainerControl = this;
-            this.mvvmContext.ViewModelType = typeof(RenameViewModel);
+            this.mvvmContext = DialogLayout.CreateContext(this, this.components, typeof(RenameViewModel));
             var body = DialogLayout.CreateBody(this);
             var bar = DialogLayout.CreateButtonBar(this);
             this.lblCaption = DialogLayout.AddCaption(body, "NAME");
             this.teName = DialogLayout.AddField(body, null, new TextEdit());
-            this.teName.Name = "teName";
             this.btnApply = DialogLayout.AddButton(bar, "OK", DialogResult.OK);
-            this.btnCancel = DialogLayout.AddButton(bar, "CANCEL", DialogResult.Cancel);
+            DialogLayout.AddButton(bar, "CANCEL", DialogResult.Cancel);
             SkinAppearance.ApplyFont(Appearance);
             this.Name = "RenameEditor";
             this.Size = new Size(450, 150);

@@ -74,9 +74,7 @@ namespace SkinEditor.View {
         }
         void InitializeComponent() {
             this.components = new Container();
-            this.mvvmContext = new MVVMContext(this.components);
-            this.mvvmContext.ContainerControl = this;
-            this.mvvmContext.ViewModelType = typeof(SkinItemSettingPageViewModel);
+            this.mvvmContext = DialogLayout.CreateContext(this, this.components, typeof(SkinItemSettingPageViewModel));
             var body = DialogLayout.CreateBody(this);
             var bar = DialogLayout.CreateButtonBar(this);
             this.teSkinName = DialogLayout.AddField(body, "SKIN NAME", new TextEdit());
