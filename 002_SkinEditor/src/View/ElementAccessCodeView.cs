@@ -39,7 +39,7 @@ namespace SkinEditor.View {
             if(isInitialized || mvvmContext.IsDesignMode) return;
             isInitialized = true;
             var fluentAPI = mvvmContext.OfType<ElementAccessCodeViewModel>();
-            fluentAPI.SetTrigger(x => x.SnippetText, text => richTextBox1.Rtf = text == null ? string.Empty : text.RtfText);
+            fluentAPI.SetTrigger(x => x.SnippetText, OnSnippetTextChanged);
             fluentAPI.SetTrigger(x => x.CodeSnippetLang, OnCodeSnippetLangChanged);
             fluentAPI.WithEvent<EventArgs>(labelCSharp, nameof(labelCSharp.Click))
                 .SetBinding(x => x.CodeSnippetLang, args => CodeSnippetLang.CSharp);
@@ -47,12 +47,15 @@ namespace SkinEditor.View {
                 .SetBinding(x => x.CodeSnippetLang, args => CodeSnippetLang.VB);
             // Triggers fire on changes only, so the snippet the view model starts with is shown here.
             var vm = mvvmContext.GetViewModel<ElementAccessCodeViewModel>();
-            richTextBox1.Rtf = vm.SnippetText == null ? string.Empty : vm.SnippetText.RtfText;
+            OnSnippetTextChanged(vm.SnippetText);
             OnCodeSnippetLangChanged(vm.CodeSnippetLang);
             btnCopy.Click += (s, args) => {
-                if(vm != null && vm.SnippetText != null)
+                if(vm.SnippetText != null)
                     vm.SnippetText.Text = richTextBox1.Text;
             };
+        }
+        void OnSnippetTextChanged(RichText text) {
+            richTextBox1.Rtf = text == null ? string.Empty : text.RtfText;
         }
         void OnCodeSnippetLangChanged(CodeSnippetLang lang) {
             labelCSharp.Appearance.ForeColor = lang == CodeSnippetLang.CSharp ? Color.FromArgb(248, 142, 29) : SkinAppearance.LabelAndCaptionInLayoutColor;
