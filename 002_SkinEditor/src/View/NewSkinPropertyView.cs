@@ -7,7 +7,6 @@ using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraEditors;
 using SkinEditor.Common;
 using SkinEditor.Model;
-using SkinEditor.View.Common;
 using SkinEditor.ViewModel;
 
 namespace SkinEditor.View {

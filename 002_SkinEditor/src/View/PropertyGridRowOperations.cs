@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using DevExpress.XtraVerticalGrid;
-using DevExpress.XtraVerticalGrid.Internal;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraVerticalGrid.ViewInfo;
 
