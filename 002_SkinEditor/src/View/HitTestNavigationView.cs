@@ -7,7 +7,6 @@ using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraEditors;
 using SkinEditor.Common;
-using SkinEditor.View.Common;
 using SkinEditor.ViewModel;
 
 namespace SkinEditor.View {
@@ -53,9 +52,7 @@ namespace SkinEditor.View {
         }
         void InitializeComponent() {
             this.components = new Container();
-            this.mvvmContext = new MVVMContext(this.components);
-            this.mvvmContext.ContainerControl = this;
-            this.mvvmContext.ViewModelType = typeof(HitTestNavigationViewModel);
+            this.mvvmContext = DialogLayout.CreateContext(this, this.components, typeof(HitTestNavigationViewModel));
             var body = DialogLayout.CreateBody(this);
             var bar = DialogLayout.CreateButtonBar(this);
             this.lbElements = DialogLayout.AddFill(body, "ELEMENTS UNDER THE MOUSE", new ListBoxControl());
