@@ -39,7 +39,9 @@ namespace SkinEditor.View {
             fluentAPI.SetBinding(teName, x => x.Text, x => x.Name);
             fluentAPI.SetBinding(lblCaption, x => x.Text, x => x.TextBoxCaption);
             fluentAPI.SetBinding(lblCaption, x => x.Visible, x => x.TextBoxCaptionVisible);
-            fluentAPI.SetTrigger(x => x.ApplyButtonCaption, caption => btnApply.Text = string.IsNullOrEmpty(caption) ? "OK" : caption);
+            Action<string> showCaption = caption => btnApply.Text = string.IsNullOrEmpty(caption) ? "OK" : caption;
+            fluentAPI.SetTrigger(x => x.ApplyButtonCaption, showCaption);
+            showCaption(mvvmContext.GetViewModel<RenameViewModel>().ApplyButtonCaption);
             teName.Properties.NullValuePrompt = mvvmContext.GetViewModel<RenameViewModel>().NullValueText;
             teName.SelectAll();
             teName.Focus();
