@@ -5,7 +5,7 @@ using System.ComponentModel;
 namespace DevExpress.Data {
 	public enum ColumnSortOrder { None, Ascending, Descending }
 	public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
-	public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+	public enum SummaryItemType { Sum }
 
 	public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 	public partial class SelectionChangedEventArgs : EventArgs {

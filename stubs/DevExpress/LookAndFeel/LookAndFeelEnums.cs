@@ -15,11 +15,6 @@ namespace DevExpress.LookAndFeel {
 			public static Color Danger { get { return Color.FromArgb(0xD8, 0x3B, 0x01); } }
 			public static Color Question { get { return Color.FromArgb(0x87, 0x64, 0xB8); } }
 		}
-		public static partial class ForeColors {
-			public static Color ControlText { get { return SystemColors.ControlText; } }
-			public static Color DisabledText { get { return SystemColors.GrayText; } }
-			public static Color WindowText { get { return SystemColors.WindowText; } }
-		}
 	}
 
 }

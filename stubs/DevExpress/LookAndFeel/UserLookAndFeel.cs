@@ -104,10 +104,6 @@ namespace DevExpress.LookAndFeel {
 			}
 			finally { EndUpdate(); }
 		}
-		public virtual void SetSkinStyle(string skinName, string paletteName) {
-			SetSkinStyle(skinName);
-			SetSkinPalette(paletteName);
-		}
 		public virtual void SetSkinPalette(string paletteName) {
 			activeSvgPaletteName = paletteName ?? string.Empty;
 			OnStyleChanged();
@@ -121,47 +117,13 @@ namespace DevExpress.LookAndFeel {
 			}
 			finally { EndUpdate(); }
 		}
-		public void SetStyle(LookAndFeelStyle style, bool useWindowsXPTheme, bool useDefaultLookAndFeel, string skinName) {
-			BeginUpdate();
-			try {
-				SetStyle(style, useWindowsXPTheme, useDefaultLookAndFeel);
-				SkinName = skinName;
-			}
-			finally { EndUpdate(); }
-		}
 		public void SetFlatStyle() { SetStyle(LookAndFeelStyle.Flat, false, false); }
 		public void SetOffice2003Style() { SetStyle(LookAndFeelStyle.Office2003, false, false); }
 		public void SetWindowsXPStyle() { SetStyle(Style, true, false); }
-		public virtual void Reset() {
-			BeginUpdate();
-			try {
-				skinName = "DevExpress Style";
-				style = LookAndFeelStyle.Skin;
-				useDefaultLookAndFeel = true;
-				useWindowsXPTheme = false;
-				skinMaskColor = skinMaskColor2 = Color.Empty;
-			}
-			finally { EndUpdate(); }
-		}
-		public virtual void Assign(UserLookAndFeel source) {
-			if(source == null) return;
-			BeginUpdate();
-			try {
-				skinName = source.skinName;
-				style = source.style;
-				useDefaultLookAndFeel = source.useDefaultLookAndFeel;
-				useWindowsXPTheme = source.useWindowsXPTheme;
-				skinMaskColor = source.skinMaskColor;
-				skinMaskColor2 = source.skinMaskColor2;
-				activeSvgPaletteName = source.activeSvgPaletteName;
-			}
-			finally { EndUpdate(); }
-		}
 
 		public event EventHandler StyleChanged;
 		public void BeginUpdate() { lockCount++; }
 		public void EndUpdate() { if(--lockCount <= 0) { lockCount = 0; OnStyleChanged(); } }
-		public void CancelUpdate() { if(lockCount > 0) lockCount--; }
 		protected virtual void OnStyleChanged() {
 			if(lockCount != 0) return;
 			EventHandler handler = StyleChanged;

@@ -143,17 +143,11 @@ namespace DevExpress.Mvvm {
 		public void UnregisterService(object service) {
 			entries.RemoveAll(x => object.ReferenceEquals(x.Service, service));
 		}
-		public void Clear() {
-			entries.Clear();
-		}
 		public T GetService<T>() where T : class {
 			return (T)GetService(typeof(T), null);
 		}
 		public T GetService<T>(string key) where T : class {
 			return (T)GetService(typeof(T), key);
-		}
-		public object GetService(Type type) {
-			return GetService(type, null);
 		}
 		public object GetService(Type type, string key) {
 			object result = Find(type, key, false, 0);
@@ -242,9 +236,6 @@ namespace DevExpress.Mvvm {
 			lock(subscriptions)
 				subscriptions.Add(new Subscription() { Recipient = recipient, Token = token, MessageType = typeof(TMessage), Action = action });
 		}
-		public void Register<TMessage>(object recipient, object token, bool receiveInheritedMessages, Action<TMessage> action) {
-			Register<TMessage>(recipient, token, action);
-		}
 		public void Send<TMessage>(TMessage message) {
 			Send<TMessage>(message, null);
 		}
@@ -266,18 +257,6 @@ namespace DevExpress.Mvvm {
 			if(registered == null) return sent == null;
 			return registered.Equals(sent);
 		}
-		public void Unregister(object recipient) {
-			lock(subscriptions)
-				subscriptions.RemoveAll(x => object.ReferenceEquals(x.Recipient, recipient));
-		}
-		public void Unregister<TMessage>(object recipient) {
-			lock(subscriptions)
-				subscriptions.RemoveAll(x => object.ReferenceEquals(x.Recipient, recipient) && x.MessageType == typeof(TMessage));
-		}
-		public void Unregister<TMessage>(object recipient, Action<TMessage> action) {
-			lock(subscriptions)
-				subscriptions.RemoveAll(x => object.ReferenceEquals(x.Recipient, recipient) && x.MessageType == typeof(TMessage) && object.Equals(x.Action, action));
-		}
 		public void Unregister<TMessage>(object recipient, object token, Action<TMessage> action) {
 			lock(subscriptions)
 				subscriptions.RemoveAll(x => object.ReferenceEquals(x.Recipient, recipient) && x.MessageType == typeof(TMessage)
@@ -288,9 +267,6 @@ namespace DevExpress.Mvvm {
 	public static partial class MessengerExtensions {
 		public static void Send<TMessage>(this Messenger messenger, TMessage message, object token) {
 			messenger.Send<TMessage>(message, token);
-		}
-		public static void Send<TMessage>(this Messenger messenger, TMessage message) {
-			messenger.Send<TMessage>(message);
 		}
 	}
 
@@ -309,9 +285,6 @@ namespace DevExpress.Mvvm {
 			PropertyChangedEventHandler handler = PropertyChanged;
 			if(handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
 		}
-		protected void RaisePropertyChanged<T>(Expression<Func<T>> expression) {
-			RaisePropertyChanged(GetPropertyName(expression));
-		}
 		public static string GetPropertyName<T>(Expression<Func<T>> expression) {
 			Expression body = expression.Body;
 			if(body is UnaryExpression) body = ((UnaryExpression)body).Operand;
@@ -327,8 +300,5 @@ namespace DevExpress.Mvvm.DataAnnotations {
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple = false)]
 	public partial class CommandAttribute : Attribute {
 		public CommandAttribute() { }
-		public CommandAttribute(bool isCommand) { IsCommand = isCommand; }
-		public bool IsCommand { get; private set; } = true;
-		public string Name { get; set; }
 	}
 }

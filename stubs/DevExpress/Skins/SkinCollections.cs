@@ -9,10 +9,8 @@ namespace DevExpress.Skins {
 		readonly List<T> items;
 		public SkinItemsView(IEnumerable<T> items) { this.items = new List<T>(items); }
 		public int Count { get { return items.Count; } }
-		public T this[int index] { get { return items[index]; } }
 		public void CopyTo(Array array, int index) { ((ICollection)items).CopyTo(array, index); }
 		public void CopyTo(T[] array, int index) { items.CopyTo(array, index); }
-		public bool Contains(T item) { return items.Contains(item); }
 		public IEnumerator<T> GetEnumerator() { return items.GetEnumerator(); }
 		IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
 		bool ICollection.IsSynchronized { get { return false; } }

@@ -56,21 +56,6 @@ namespace DevExpress.Skins {
 			if(old != null) Skins.Remove(old);
 			Skins.AddContainer(new SkinContainer(creator));
 		}
-		/// <summary>Registers every skin a skin assembly carries as embedded "*.skin.xml" / "*.blob" resources.</summary>
-		public void RegisterAssembly(System.Reflection.Assembly assembly) {
-			foreach(SkinCreator creator in SkinLoader.GetAssemblyCreators(assembly)) RegisterSkin(creator);
-		}
-	}
-
-	public static partial class SkinManagerHelper {
-		public static void RenameContainer(string oldName, string newName) {
-			SkinContainerCollection skins = SkinManager.Default.Skins;
-			SkinContainer container = skins[oldName];
-			if(container == null) return;
-			skins.Remove(container);
-			container.SetSkinNameCore(newName);
-			skins.AddContainer(container);
-		}
 	}
 
 	/// <summary>All registered containers, in registration order, looked up by name without regard to case.</summary>
@@ -166,7 +151,6 @@ namespace DevExpress.Skins {
 			if(creator != null) creator.SetSkinName(newName);
 			foreach(Skin skin in skins.Values) skin.Name = newName;
 		}
-		internal void SetSkinNameCore(string newName) { SetSkinName(newName); }
 		protected void SetCreator(SkinCreator creator) { this.creator = creator; }
 		internal static SkinProductId NormalizeProductId(object productId) {
 			if(productId is SkinProductId) return (SkinProductId)productId;
@@ -236,7 +220,6 @@ namespace DevExpress.Skins {
 			}
 			return res;
 		}
-		public SkinContainer Clone(string newName) { return DeepClone(newName, false); }
 		public override string ToString() { return SkinName; }
 	}
 

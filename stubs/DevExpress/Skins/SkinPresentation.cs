@@ -58,7 +58,6 @@ namespace DevExpress.Skins {
 		public const string SkinToolTipWindow = "ToolTipWindow";
 		/// <summary>The Common skin of the provider's skin (the default skin's when that is not registered); never null.</summary>
 		public static Skin GetSkin(ISkinProvider provider) { return SkinLookup.GetSkin(SkinProductId.Common, provider); }
-		public static Skin GetSkin(Skin skin) { return skin == null ? GetSkin((ISkinProvider)null) : skin.CommonSkin; }
 	}
 	public static partial class RibbonSkins {
 		public static Skin GetSkin(ISkinProvider provider) { return SkinLookup.GetSkin(SkinProductId.Ribbon, provider); }
@@ -165,13 +164,11 @@ namespace DevExpress.Skins {
 
 	/// <summary>An element under the mouse.</summary>
 	public partial class SkinHitTestInfo {
-		public SkinHitTestInfo(string elementName, SkinProductId productId) { ElementName = elementName; ProductId = productId; }
 		public string ElementName { get; private set; }
 		public SkinProductId ProductId { get; private set; }
 		public override string ToString() { return string.Format("{0} ({1})", ElementName, ProductId); }
 	}
 	public partial class SkinHitTestEventArgs : EventArgs {
-		public SkinHitTestEventArgs(List<SkinHitTestInfo> hitElements) { HitElements = hitElements ?? new List<SkinHitTestInfo>(); }
 		public List<SkinHitTestInfo> HitElements { get; private set; }
 	}
 	public delegate void SkinHitTestEventHandler(SkinHitTestEventArgs e);

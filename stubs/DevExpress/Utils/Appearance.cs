@@ -24,9 +24,6 @@ namespace DevExpress.Utils {
 			UseImage = source.UseImage;
 			UseImageAlign = source.UseImageAlign;
 		}
-		public virtual void Reset() {
-			UseFont = UseForeColor = UseBackColor = UseBorderColor = UseTextOptions = UseImage = UseImageAlign = false;
-		}
 	}
 
 	/// <summary>Text layout settings of an appearance.</summary>
@@ -46,13 +43,6 @@ namespace DevExpress.Utils {
 			WordWrap = source.WordWrap;
 			Trimming = source.Trimming;
 			HotkeyPrefix = source.HotkeyPrefix;
-		}
-		public virtual void Reset() {
-			HAlignment = HorzAlignment.Default;
-			VAlignment = VertAlignment.Default;
-			WordWrap = WordWrap.Default;
-			Trimming = Trimming.Default;
-			HotkeyPrefix = HKeyPrefix.Default;
 		}
 		public StringFormat GetStringFormat() {
 			StringFormat format = new StringFormat();
@@ -87,9 +77,6 @@ namespace DevExpress.Utils {
 			Options = new AppearanceOptions();
 			TextOptions = new TextOptions(this);
 		}
-		public AppearanceObject(string name) : this() { Name = name; }
-		public AppearanceObject(AppearanceObject parentAppearance) : this() { ParentAppearance = parentAppearance; }
-		public AppearanceObject(AppearanceDefault appearanceDefault) : this() { Assign(appearanceDefault); }
 
 		public string Name { get; set; }
 		[Browsable(false)]
@@ -123,7 +110,6 @@ namespace DevExpress.Utils {
 		int lockCount;
 		public void BeginUpdate() { lockCount++; }
 		public void EndUpdate() { if(--lockCount <= 0) { lockCount = 0; OnChanged(); } }
-		public void CancelUpdate() { if(lockCount > 0) lockCount--; }
 
 		public Font GetFont() {
 			Font f = Font;
@@ -133,9 +119,7 @@ namespace DevExpress.Utils {
 		}
 		public Color GetForeColor() { return ForeColor.IsEmpty ? (ParentAppearance != null ? ParentAppearance.GetForeColor() : SystemColors.ControlText) : ForeColor; }
 		public Color GetBackColor() { return BackColor.IsEmpty ? (ParentAppearance != null ? ParentAppearance.GetBackColor() : SystemColors.Control) : BackColor; }
-		public Image GetImage() { return Image; }
 		public StringFormat GetStringFormat() { return TextOptions.GetStringFormat(); }
-		public StringFormat GetStringFormat(TextOptions defaultOptions) { return TextOptions.GetStringFormat(); }
 
 		public virtual void Assign(AppearanceObject source) {
 			if(source == null) return;
@@ -171,28 +155,6 @@ namespace DevExpress.Utils {
 			}
 			finally { EndUpdate(); }
 		}
-		public void Combine(AppearanceObject source) {
-			if(source == null) return;
-			if(!Options.UseFont && source.Options.UseFont) Font = source.Font;
-			if(!Options.UseForeColor && source.Options.UseForeColor) ForeColor = source.ForeColor;
-			if(!Options.UseBackColor && source.Options.UseBackColor) { BackColor = source.BackColor; BackColor2 = source.BackColor2; }
-			if(!Options.UseBorderColor && source.Options.UseBorderColor) BorderColor = source.BorderColor;
-			if(!Options.UseTextOptions && source.Options.UseTextOptions) TextOptions.Assign(source.TextOptions);
-			if(!Options.UseImage && source.Options.UseImage) Image = source.Image;
-		}
-		public virtual void Reset() {
-			BeginUpdate();
-			try {
-				font = null;
-				foreColor = backColor = backColor2 = borderColor = Color.Empty;
-				image = null;
-				FontStyleDelta = FontStyle.Regular;
-				FontSizeDelta = 0;
-				Options.Reset();
-				TextOptions.Reset();
-			}
-			finally { EndUpdate(); }
-		}
 		public virtual object Clone() {
 			AppearanceObject result = new AppearanceObject();
 			result.Name = Name;
@@ -212,15 +174,6 @@ namespace DevExpress.Utils {
 			using(SolidBrush brush = new SolidBrush(GetForeColor()))
 				cache.Graphics.DrawString(text, GetFont(), brush, bounds, GetStringFormat());
 		}
-		public void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Rectangle bounds, StringFormat format) {
-			if(cache == null || string.IsNullOrEmpty(text)) return;
-			using(SolidBrush brush = new SolidBrush(GetForeColor()))
-				cache.Graphics.DrawString(text, GetFont(), brush, bounds, format ?? GetStringFormat());
-		}
-		public void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Rectangle bounds, Brush brush) {
-			if(cache == null || string.IsNullOrEmpty(text)) return;
-			cache.Graphics.DrawString(text, GetFont(), brush, bounds, GetStringFormat());
-		}
 		public void FillRectangle(DevExpress.Utils.Drawing.GraphicsCache cache, Rectangle bounds) {
 			if(cache == null) return;
 			using(SolidBrush brush = new SolidBrush(GetBackColor()))
@@ -230,19 +183,10 @@ namespace DevExpress.Utils {
 		public override string ToString() { return Name ?? base.ToString(); }
 	}
 
-	/// <summary>An appearance that keeps extended settings; behaves as a plain appearance here.</summary>
-	public partial class AppearanceObjectEx : AppearanceObject {
-		public AppearanceObjectEx() { }
-	}
-
 	/// <summary>Default colours and layout an appearance starts from.</summary>
 	public partial class AppearanceDefault {
 		public AppearanceDefault() { }
 		public AppearanceDefault(Color foreColor, Color backColor) { ForeColor = foreColor; BackColor = backColor; }
-		public AppearanceDefault(Color foreColor, Color backColor, Color borderColor) : this(foreColor, backColor) { BorderColor = borderColor; }
-		public AppearanceDefault(Color foreColor, Color backColor, Color borderColor, Color backColor2) : this(foreColor, backColor, borderColor) { BackColor2 = backColor2; }
-		public AppearanceDefault(Color foreColor, Color backColor, HorzAlignment hAlignment) : this(foreColor, backColor) { HAlignment = hAlignment; }
-		public AppearanceDefault(Color foreColor, Color backColor, Font font) : this(foreColor, backColor) { Font = font; }
 		public Color ForeColor { get; set; }
 		public Color BackColor { get; set; }
 		public Color BackColor2 { get; set; }
@@ -251,6 +195,5 @@ namespace DevExpress.Utils {
 		public HorzAlignment HAlignment { get; set; }
 		public VertAlignment VAlignment { get; set; }
 		public LinearGradientMode GradientMode { get; set; }
-		public AppearanceDefault Clone() { return (AppearanceDefault)MemberwiseClone(); }
 	}
 }

@@ -6,9 +6,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils {
-	public enum ContextAnimationType { Default, None, OpacityAnimation, OutAnimation }
-	public enum ContextItemPanel { Center, Top, Bottom, Left, Right }
-	public enum ContextItemPosition { Default, Near, Center, Far, BeforeText, AfterText }
+	public enum ContextAnimationType { Default, OpacityAnimation }
+	public enum ContextItemPanel { Center, Top, Right }
+	public enum ContextItemPosition { Default, BeforeText }
 	public enum ContextItemVisibility { Auto, Visible, Hidden }
 
 	/// <summary>Where a context item sits on its owner.</summary>
@@ -25,9 +25,6 @@ namespace DevExpress.Utils {
 	}
 	public partial class ContextItemImageOptionsCollection {
 		public ContextItemImageOptions ItemNormal { get; } = new ContextItemImageOptions();
-		public ContextItemImageOptions ItemHovered { get; } = new ContextItemImageOptions();
-		public ContextItemImageOptions ItemPressed { get; } = new ContextItemImageOptions();
-		public ContextItemImageOptions ItemDisabled { get; } = new ContextItemImageOptions();
 	}
 
 	/// <summary>A button or other item shown over a tile, list item or accordion element.</summary>
@@ -46,12 +43,10 @@ namespace DevExpress.Utils {
 		public bool Enabled { get; set; }
 		public ContextItemVisibility Visibility { get; set; }
 		public Padding Padding { get; set; }
-		public Size Size { get; set; }
 		public DefaultBoolean AllowHtmlText { get; set; }
 		public ContextItemAlignmentOptions AlignmentOptions { get; } = new ContextItemAlignmentOptions();
 		public ContextItemImageOptionsCollection ImageOptionsCollection { get; } = new ContextItemImageOptionsCollection();
 		public AppearanceObject AppearanceNormal { get; } = new AppearanceObject();
-		public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 		public ContextItemCollection Collection { get; internal set; }
 		public event EventHandler Click;
 		public void RaiseClick() { OnClick(EventArgs.Empty); }
@@ -66,7 +61,6 @@ namespace DevExpress.Utils {
 	public partial class ContextButton : ContextItem {
 		/// <summary>The normal-state image settings (the same object as ImageOptionsCollection.ItemNormal).</summary>
 		public ContextItemImageOptions ImageOptions { get { return ImageOptionsCollection.ItemNormal; } }
-		public Image Glyph { get { return ImageOptions.Image; } set { ImageOptions.Image = value; } }
 	}
 
 	/// <summary>A context button that toggles Checked when clicked.</summary>
@@ -91,21 +85,8 @@ namespace DevExpress.Utils {
 	/// <summary>The context items of an owner.</summary>
 	public partial class ContextItemCollection : CollectionBase, IEnumerable<ContextItem> {
 		public ContextItemCollection() { }
-		public ContextItemCollection(object owner) { Owner = owner; }
-		public object Owner { get; private set; }
 		public ContextItem this[int index] { get { return (ContextItem)List[index]; } }
-		public ContextItem this[string name] {
-			get {
-				foreach(ContextItem item in List) if(item.Name == name) return item;
-				return null;
-			}
-		}
 		public int Add(ContextItem item) { return List.Add(item); }
-		public void AddRange(ContextItem[] items) { if(items != null) foreach(ContextItem item in items) Add(item); }
-		public void Insert(int index, ContextItem item) { List.Insert(index, item); }
-		public void Remove(ContextItem item) { List.Remove(item); }
-		public bool Contains(ContextItem item) { return List.Contains(item); }
-		public int IndexOf(ContextItem item) { return List.IndexOf(item); }
 		protected override void OnInsertComplete(int index, object value) { ((ContextItem)value).Collection = this; }
 		protected override void OnRemoveComplete(int index, object value) {
 			ContextItem item = (ContextItem)value;
@@ -129,20 +110,15 @@ namespace DevExpress.Utils {
 	public partial class ContextItemClickEventArgs : EventArgs {
 		public ContextItemClickEventArgs() { }
 		public ContextItemClickEventArgs(ContextItem item, object dataItem) { Item = item; DataItem = dataItem; }
-		public ContextItemClickEventArgs(ContextItem item, object dataItem, Rectangle screenBounds) : this(item, dataItem) { ScreenBounds = screenBounds; }
 		public ContextItem Item { get; set; }
 		public object DataItem { get; set; }
-		public Rectangle ScreenBounds { get; set; }
 	}
 	public delegate void ContextItemClickEventHandler(object sender, ContextItemClickEventArgs e);
 
 	/// <summary>An image named by a URI; the stand-in keeps the name only.</summary>
 	public partial class DxImageUri {
 		public DxImageUri() { }
-		public DxImageUri(string uri) { Uri = uri; }
 		public string Uri { get; set; }
-		public bool HasImage { get { return false; } }
-		public bool IsEmpty { get { return string.IsNullOrEmpty(Uri); } }
 		public override string ToString() { return Uri ?? string.Empty; }
 	}
 

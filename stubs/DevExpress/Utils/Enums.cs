@@ -5,10 +5,8 @@ namespace DevExpress.Utils {
 	public enum VertAlignment { Default, Top, Center, Bottom }
 	public enum WordWrap { Default, Wrap, NoWrap }
 	public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
-	public enum HKeyPrefix { Default, None, Show, Hide }
+	public enum HKeyPrefix { Default }
 	public enum Locations { Default, Left, Top, Right, Bottom }
-	public enum ToolTipAnchor { Default, Object, Cursor }
-	public enum ToolTipLocation { Default, BottomLeft, BottomRight, BottomCenter, TopLeft, TopRight, TopCenter, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
-	public enum ToolTipType { Default, Standard, SuperTip, Flyout }
+	public enum ToolTipAnchor { Default }
 	public enum FormatType { None, Numeric, DateTime, Custom }
 }

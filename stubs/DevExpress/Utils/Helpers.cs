@@ -26,10 +26,6 @@ namespace DevExpress.Utils {
 		}
 		public static float ScaleFactorHorz { get { return Factor.Width; } }
 		public static float ScaleFactorVert { get { return Factor.Height; } }
-		public static SizeF ScaleFactor { get { return Factor; } }
-		public static int ScaleHorizontal(int value) { return (int)Math.Round(value * ScaleFactorHorz); }
-		public static int ScaleVertical(int value) { return (int)Math.Round(value * ScaleFactorVert); }
-		public static Size ScaleSize(Size size) { return new Size(ScaleHorizontal(size.Width), ScaleVertical(size.Height)); }
 	}
 
 	/// <summary>Places a rectangle of a size inside bounds by an alignment.</summary>
@@ -158,9 +154,6 @@ namespace DevExpress.Utils.Paint {
 			if(g == null || image == null) return;
 			if(enabled) g.DrawImage(image, destRect, srcRect, GraphicsUnit.Pixel);
 			else ControlPaint.DrawImageDisabled(g, image, destRect.X, destRect.Y, Color.Transparent);
-		}
-		public virtual void DrawImage(System.Drawing.Graphics g, Image image, Rectangle destRect) {
-			if(g != null && image != null) g.DrawImage(image, destRect);
 		}
 	}
 }

@@ -14,21 +14,8 @@ namespace DevExpress.Utils {
 		readonly ImageCollection owner;
 		public ImageCollectionImages(ImageCollection owner) { this.owner = owner; }
 		public Image this[int index] { get { return (Image)List[index]; } set { List[index] = value; } }
-		public Image this[string name] {
-			get {
-				int index = Keys.IndexOf(name);
-				return index < 0 ? null : this[index];
-			}
-		}
 		public List<string> Keys { get; } = new List<string>();
 		public int Add(Image image) { Keys.Add(string.Empty); return List.Add(image); }
-		public int Add(Image image, string name) { Keys.Add(name ?? string.Empty); return List.Add(image); }
-		public void AddImage(Image image) { Add(image); }
-		public void AddImage(Image image, string name) { Add(image, name); }
-		public void AddRange(Image[] images) { if(images != null) foreach(Image image in images) Add(image); }
-		public bool Contains(Image image) { return List.Contains(image); }
-		public int IndexOf(Image image) { return List.IndexOf(image); }
-		public void Remove(Image image) { int i = List.IndexOf(image); if(i >= 0) RemoveAt(i); }
 		protected override void OnRemoveComplete(int index, object value) { if(index < Keys.Count) Keys.RemoveAt(index); }
 		protected override void OnClearComplete() { Keys.Clear(); }
 		IEnumerator<Image> IEnumerable<Image>.GetEnumerator() {
@@ -39,13 +26,9 @@ namespace DevExpress.Utils {
 	/// <summary>A list of images of one size.</summary>
 	public partial class ImageCollection : Component {
 		public ImageCollection() { Images = new ImageCollectionImages(this); ImageSize = new Size(16, 16); }
-		public ImageCollection(IContainer container) : this() { if(container != null) container.Add(this); }
 		public ImageCollectionImages Images { get; private set; }
 		public Size ImageSize { get; set; }
 		public Color TransparentColor { get; set; }
-		public ImageStream ImageStream { get; set; }
-		public void AddImage(Image image) { Images.Add(image); }
-		public void AddImage(Image image, string name) { Images.Add(image, name); }
 		/// <summary>Cuts a strip into pieces of ImageSize, left to right, and adds them.</summary>
 		public void AddImageStrip(Image strip) {
 			if(strip == null || ImageSize.Width <= 0 || ImageSize.Height <= 0) return;
@@ -58,10 +41,8 @@ namespace DevExpress.Utils {
 				Images.Add(piece);
 			}
 		}
-		public void Clear() { Images.Clear(); }
 	}
 	/// <summary>Stored images of a designer-made collection; the stand-in keeps none.</summary>
-	public partial class ImageStream { }
 
 	/// <summary>Size helpers for high-DPI images.</summary>
 	public static partial class ScaleUtils {
@@ -70,13 +51,11 @@ namespace DevExpress.Utils {
 			if(scaleFactor <= 0) return size;
 			return new Size(ScaleValue(size.Width, scaleFactor, allowZero), ScaleValue(size.Height, scaleFactor, allowZero));
 		}
-		public static Size ScaleSize(Size size, float scaleFactor) { return ScaleSize(size, true, scaleFactor, double.MaxValue); }
 		static int ScaleValue(int value, float scaleFactor, bool allowZero) {
 			if(value == 0) return 0;
 			int result = (int)Math.Round(value * (double)scaleFactor, MidpointRounding.AwayFromZero);
 			return result == 0 && !allowZero ? Math.Sign(value) : result;
 		}
-		public static int ScaleValue(int value, float scaleFactor) { return ScaleValue(value, scaleFactor, true); }
 	}
 }
 

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 
 namespace DevExpress.Utils {
-	public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
+	public enum EditorShowMode { Default, MouseUp }
 	public enum ColorFormat { ARGB, RGB, Hex, HSB, HSL }
 
 	/// <summary>An appearance a designer stores with an editor button.</summary>
@@ -28,15 +28,12 @@ namespace DevExpress.Utils {
 			}
 			return bitmap;
 		}
-		public static Image GetImage(UserLookAndFeel lookAndFeel) { return GetImage(lookAndFeel, false); }
 	}
 
 	/// <summary>A panel that pops up next to a control.</summary>
 	public partial class FlyoutPanel : Panel {
 		public FlyoutPanel() { LookAndFeel = new UserLookAndFeel(this); }
 		public UserLookAndFeel LookAndFeel { get; private set; }
-		public Control OwnerControl { get; set; }
-		public bool IsPopupOpen { get { return Visible; } }
 		/// <summary>Shows the panel at a screen point (over its parent when it has one).</summary>
 		public void ShowBeakForm(Point screenPoint) {
 			if(Parent != null) {
@@ -46,9 +43,6 @@ namespace DevExpress.Utils {
 			Visible = true;
 			BringToFront();
 		}
-		public void ShowBeakForm() { Visible = true; BringToFront(); }
-		public void ShowPopup() { ShowBeakForm(); }
-		public void HidePopup() { Visible = false; }
 		protected override void Dispose(bool disposing) {
 			if(disposing) LookAndFeel.Dispose();
 			base.Dispose(disposing);
@@ -57,7 +51,7 @@ namespace DevExpress.Utils {
 }
 
 namespace DevExpress.Utils.Helpers {
-	public enum IconSizeType { Small, Medium, Large, ExtraLarge }
+	public enum IconSizeType { Small }
 	/// <summary>File icons.</summary>
 	public static partial class FileSystemHelper {
 		/// <summary>The icon of a file as an image of the given size, or null when the system gives none.</summary>
@@ -79,7 +73,7 @@ namespace DevExpress.Utils.Helpers {
 }
 
 namespace DevExpress.Utils.Drawing {
-	public enum ImageLayoutMode { Default, Stretch, Squeeze, ZoomInside, ZoomOutside, StretchHorizontal, StretchVertical, MiddleCenter, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+	public enum ImageLayoutMode { Default, Squeeze }
 
 	public static partial class ObjectStateExtensions {
 		/// <summary>True when the state has at least one of the flags.</summary>

@@ -11,22 +11,16 @@ namespace DevExpress.Utils {
 	/// <summary>One line of a super tooltip.</summary>
 	public partial class BaseToolTipItem {
 		public virtual string Text { get; set; }
-		public Image Image { get; set; }
-		public bool AllowHtmlText { get; set; }
-		public AppearanceObject Appearance { get { return appearance ?? (appearance = new AppearanceObject()); } }
-		AppearanceObject appearance;
 		public override string ToString() { return Text ?? string.Empty; }
 	}
 	public partial class ToolTipItem : BaseToolTipItem {
 		public ToolTipItem() { }
-		public int LeftIndent { get; set; }
 	}
 	public partial class ToolTipTitleItem : ToolTipItem { }
 	public partial class ToolTipSeparatorItem : BaseToolTipItem { }
 
 	/// <summary>The items of a super tooltip.</summary>
 	public partial class ToolTipItemCollection : CollectionBase, IEnumerable<BaseToolTipItem> {
-		public BaseToolTipItem this[int index] { get { return (BaseToolTipItem)List[index]; } }
 		public int Add(BaseToolTipItem item) { return List.Add(item); }
 		public ToolTipItem Add(string text) {
 			ToolTipItem item = new ToolTipItem() { Text = text };
@@ -43,11 +37,6 @@ namespace DevExpress.Utils {
 			List.Add(item);
 			return item;
 		}
-		public void Insert(int index, BaseToolTipItem item) { List.Insert(index, item); }
-		public void Remove(BaseToolTipItem item) { List.Remove(item); }
-		public bool Contains(BaseToolTipItem item) { return List.Contains(item); }
-		public int IndexOf(BaseToolTipItem item) { return List.IndexOf(item); }
-		public void AddRange(BaseToolTipItem[] items) { if(items != null) foreach(BaseToolTipItem item in items) List.Add(item); }
 		IEnumerator<BaseToolTipItem> IEnumerable<BaseToolTipItem>.GetEnumerator() {
 			foreach(BaseToolTipItem item in List) yield return item;
 		}
@@ -58,8 +47,6 @@ namespace DevExpress.Utils {
 		public SuperToolTip() { Items = new ToolTipItemCollection(); }
 		public ToolTipItemCollection Items { get; private set; }
 		public DefaultBoolean AllowHtmlText { get; set; }
-		public int MaxWidth { get; set; }
-		public bool IsEmpty { get { return Items.Count == 0; } }
 		public void Setup(SuperToolTipSetupArgs info) {
 			Items.Clear();
 			if(info == null) return;
@@ -86,7 +73,6 @@ namespace DevExpress.Utils {
 		public ToolTipItem Contents { get; private set; }
 		public ToolTipTitleItem Footer { get; private set; }
 		public bool ShowFooterSeparator { get; set; }
-		public bool AllowHtmlText { get; set; }
 	}
 
 	/// <summary>Hosts a super tooltip inside a form (preview of a tooltip).</summary>
@@ -115,40 +101,17 @@ namespace DevExpress.Utils {
 	public partial class ToolTipControlInfo {
 		public ToolTipControlInfo() { }
 		public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
-		public ToolTipControlInfo(object obj, string text, string title) : this(obj, text) { Title = title; }
 		public object Object { get; set; }
 		public string Text { get; set; }
-		public string Title { get; set; }
 		public SuperToolTip SuperTip { get; set; }
-		public ToolTipType ToolTipType { get; set; }
-		public ToolTipLocation ToolTipLocation { get; set; }
-		public bool Interval { get; set; }
 	}
 
 	public partial class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs {
-		public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, object selectedObject, ToolTipControlInfo info, Point controlMousePosition) {
-			SelectedControl = control;
-			SelectedObject = selectedObject;
-			Info = info;
-			ControlMousePosition = controlMousePosition;
-		}
 		public Control SelectedControl { get; private set; }
-		public object SelectedObject { get; set; }
 		public ToolTipControlInfo Info { get; set; }
 		public Point ControlMousePosition { get; private set; }
 	}
 	public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
-
-	public partial class ToolTipControllerShowEventArgs : EventArgs {
-		public ToolTipControllerShowEventArgs() { }
-		public string ToolTip { get; set; }
-		public string Title { get; set; }
-		public SuperToolTip SuperTip { get; set; }
-		public Control SelectedControl { get; set; }
-		public object SelectedObject { get; set; }
-		public ToolTipLocation ToolTipLocation { get; set; }
-		public ToolTipType ToolTipType { get; set; }
-	}
 
 	/// <summary>Shows tooltips for the controls it is attached to. Plain stand-in: it keeps its
 	/// settings and asks handlers of GetActiveObjectInfo, and shows the text with a WinForms tooltip.</summary>
@@ -167,30 +130,15 @@ namespace DevExpress.Utils {
 		public bool AllowHtmlText { get; set; }
 		public bool Active { get; set; }
 		public int AutoPopDelay { get; set; }
-		public ToolTipType ToolTipType { get; set; }
-		public ToolTipLocation ToolTipLocation { get; set; }
-		public ToolTipAnchor ToolTipAnchor { get; set; }
-		public object ImageList { get; set; }
-		public int ImageIndex { get; set; }
 
 		public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
-		public event EventHandler<ToolTipControllerShowEventArgs> BeforeShow;
-		public event EventHandler HyperlinkClick;
 
-		public void SetToolTip(Control control, string text) {
-			if(control == null) return;
-			toolTip.SetToolTip(control, text);
-		}
 
-		public void ShowHint(string toolTip) { ShowHint(toolTip, Cursor.Position); }
 		public void ShowHint(string toolTip, Point location) {
 			Form form = Form.ActiveForm;
 			if(form == null || string.IsNullOrEmpty(toolTip)) return;
 			this.toolTip.Show(toolTip, form, form.PointToClient(location), AutoPopDelay);
 		}
-		public void ShowHint(string toolTip, string title) { ShowHint(string.IsNullOrEmpty(title) ? toolTip : title + Environment.NewLine + toolTip); }
-		public void ShowHint(ToolTipControlInfo info) { if(info != null) ShowHint(info.SuperTip != null ? info.SuperTip.ToString() : info.Text); }
-		public void ShowHint(ToolTipControllerShowEventArgs args) { if(args != null) ShowHint(args.SuperTip != null ? args.SuperTip.ToString() : args.ToolTip); }
 		protected override void Dispose(bool disposing) {
 			if(disposing) toolTip.Dispose();
 			base.Dispose(disposing);

@@ -27,6 +27,5 @@ namespace DevExpress.XtraEditors {
 			if(RightToLeft != DefaultBoolean.Default) return RightToLeft == DefaultBoolean.True;
 			return control != null && control.RightToLeft == System.Windows.Forms.RightToLeft.Yes;
 		}
-		public static void EnableFormSkins() { }
 	}
 }

@@ -36,13 +36,6 @@ namespace DevExpress.XtraEditors {
 	public partial interface IStyleController {
 	}
 
-	/// <summary>A plain component that editors may name as their style source.</summary>
-	public partial class StyleController : Component, IStyleController {
-		public StyleController() { }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-	}
-
 	/// <summary>Common base of the editor controls: a plain Control with look-and-feel, tooltips and a style source.</summary>
 	public partial class BaseControl : Control, ISupportInitialize {
 		UserLookAndFeel lookAndFeel;
@@ -54,7 +47,6 @@ namespace DevExpress.XtraEditors {
 		public virtual BorderStyles BorderStyle { get; set; }
 		public virtual void BeginInit() { }
 		public virtual void EndInit() { }
-		public virtual void LayoutChanged() { PerformLayout(); Invalidate(); }
 	}
 
 	public partial class XtraForm : Form {
@@ -82,7 +74,6 @@ namespace DevExpress.XtraEditors {
 		public XtraScrollableControl() { AutoScroll = true; }
 		public virtual bool AllowTouchScroll { get; set; }
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		protected override void OnMouseWheel(MouseEventArgs e) { OnMouseWheelCore(e); }
 		protected virtual void OnMouseWheelCore(MouseEventArgs ev) { base.OnMouseWheel(ev); }
 	}
@@ -129,8 +120,6 @@ namespace DevExpress.XtraEditors {
 	public partial class SidePanel : Panel {
 		UserLookAndFeel lookAndFeel;
 		public SidePanel() { }
-		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public virtual bool AllowSnap { get; set; } = true;
 	}
 
@@ -161,7 +150,6 @@ namespace DevExpress.XtraEditors {
 			Arrange();
 		}
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public SplitGroupPanel Panel1 { get; private set; }
 		public SplitGroupPanel Panel2 { get; private set; }
 		public virtual bool Horizontal { get { return horizontal; } set { horizontal = value; Arrange(); } }
@@ -215,7 +203,6 @@ namespace DevExpress.XtraEditors {
 		public virtual bool AllowHtmlString { get; set; }
 		public virtual ImageAlignToText ImageAlignToText { get; set; }
 		public virtual int IndentBetweenImageAndText { get; set; }
-		public virtual LabelControlImageOptions ImageOptions { get; } = new LabelControlImageOptions();
 		public new virtual BorderStyles BorderStyle { get; set; }
 		public virtual LabelAutoSizeMode AutoSizeMode {
 			get { return autoSizeMode; }
@@ -303,10 +290,6 @@ namespace DevExpress.XtraEditors {
 		}
 	}
 
-	public partial class LabelControlImageOptions : EditorImageOptionsBase {
-		public LabelControlImageOptions() { }
-	}
-
 	public enum DropDownArrowStyle { Default, Show, Hide }
 	public enum ImageLocation { Default, MiddleCenter }
 
@@ -337,8 +320,6 @@ namespace DevExpress.XtraEditors {
 		public virtual Image Image { get { return image; } set { image = value; Changed?.Invoke(this, EventArgs.Empty); } }
 		internal event EventHandler Changed;
 		public virtual DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
-		public virtual Size SvgImageSize { get; set; }
-		public virtual object Images { get; set; }
 	}
 
 	public partial class SimpleButtonImageOptions : EditorImageOptionsBase {
@@ -398,7 +379,6 @@ namespace DevExpress.XtraEditors {
 	public partial class SeparatorControl : Control {
 		UserLookAndFeel lookAndFeel;
 		public SeparatorControl() { }
-		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public virtual Color LineColor { get; set; }
 		protected override void OnPaint(PaintEventArgs e) {
 			base.OnPaint(e);

@@ -396,10 +396,6 @@ namespace DevExpress.XtraEditors {
 		public CalcEdit() { }
 		public override string EditorTypeName { get { return "CalcEdit"; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemCalcEdit(); }
-		public virtual decimal Value {
-			get { try { return EditValue == null ? 0m : Convert.ToDecimal(EditValue, CultureInfo.CurrentCulture); } catch(FormatException) { return 0m; } catch(InvalidCastException) { return 0m; } }
-			set { EditValue = value; }
-		}
 		protected override bool TryParseEditValue(string text, out object value) {
 			decimal d;
 			bool ok = decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out d);
@@ -512,7 +508,6 @@ namespace DevExpress.XtraEditors {
 		public MemoEdit() { MaskBox.Multiline = true; MaskBox.ScrollBars = ScrollBars.Vertical; MaskBox.AcceptsReturn = true; Size = new Size(100, 96); }
 		public override string EditorTypeName { get { return "MemoEdit"; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemMemoEdit(); }
-		public virtual string[] Lines { get { return MaskBox.Lines; } set { MaskBox.Lines = value; } }
 	}
 
 	public partial class MemoExEdit : PopupBaseEdit {
@@ -555,6 +550,5 @@ namespace DevExpress.XtraEditors {
 		public BreadCrumbEdit() { }
 		public override string EditorTypeName { get { return "BreadCrumbEdit"; } }
 		protected override RepositoryItem CreateDefaultRepositoryItem() { return new RepositoryItemBreadCrumbEdit(); }
-		public virtual string Path { get { return Text; } set { EditValue = value; } }
 	}
 }

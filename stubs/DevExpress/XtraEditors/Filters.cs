@@ -14,10 +14,7 @@ namespace DevExpress.XtraEditors {
 	}
 
 	public delegate void FilterChangedEventHandler(object sender, FilterChangedEventArgs e);
-	public enum FilterChangedAction { RebuildWholeTree }
 	public partial class FilterChangedEventArgs : EventArgs {
-		public FilterChangedEventArgs(FilterChangedAction action) { Action = action; }
-		public FilterChangedAction Action { get; private set; }
 	}
 
 	/// <summary>How a filter panel shows a criterion.</summary>
@@ -33,7 +30,6 @@ namespace DevExpress.XtraEditors {
 		UserLookAndFeel lookAndFeel;
 		CriteriaOperator filterCriteria;
 		public FilterPanelControl() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true); }
-		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public virtual CriteriaOperator FilterCriteria {
 			get { return filterCriteria; }
 			set { filterCriteria = value; LayoutChangedCore(true); }

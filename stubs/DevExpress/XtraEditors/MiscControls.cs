@@ -27,7 +27,6 @@ namespace DevExpress.XtraEditors {
 		UserLookAndFeel lookAndFeel;
 		RangeControlRange selectedRange = new RangeControlRange();
 		public RangeControl() { Size = new Size(300, 100); }
-		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public virtual IRangeControlClient Client { get; set; }
 		public virtual RangeControlRange SelectedRange {
 			get { return selectedRange; }
@@ -45,7 +44,6 @@ namespace DevExpress.XtraEditors {
 	public partial class CalendarControl : MonthCalendar {
 		UserLookAndFeel lookAndFeel;
 		public CalendarControl() { }
-		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public virtual int RowCount {
 			get { return CalendarDimensions.Height; }
 			set { CalendarDimensions = new Size(CalendarDimensions.Width, Math.Max(1, value)); }
@@ -81,7 +79,6 @@ namespace DevExpress.XtraEditors {
 			if(DisabledDateProvider != null && DisabledDateProvider.IsDisabledDate(drevent.Start)) return;
 			base.OnDateChanged(drevent);
 		}
-		public virtual DateTime EditValue { get { return SelectionStart; } set { SetDate(value); } }
 	}
 
 	/// <summary>Record navigation buttons over a data source: first, previous, next, last.</summary>
@@ -114,7 +111,6 @@ namespace DevExpress.XtraEditors {
 	/// <summary>A step of a step progress bar.</summary>
 	public partial class StepProgressBarItem : Component {
 		public StepProgressBarItem() { }
-		public virtual string Name { get; set; } = string.Empty;
 	}
 
 	public partial class StepProgressBarItemCollection : Collection<StepProgressBarItem> {
@@ -133,7 +129,6 @@ namespace DevExpress.XtraEditors {
 			Items = new StepProgressBarItemCollection(this);
 			SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
 		}
-		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public virtual StepProgressBarItemCollection Items { get; private set; }
 		protected override void OnPaint(PaintEventArgs e) {
 			base.OnPaint(e);
@@ -170,7 +165,6 @@ namespace DevExpress.XtraEditors {
 	public delegate void ClientDataSourceProviderCustomizeSeriesEventHandler(object sender, ClientDataSourceProviderCustomizeSeriesEventArgs e);
 	/// <summary>Lets a handler choose the view of the series made for one series value of the data source.</summary>
 	public partial class ClientDataSourceProviderCustomizeSeriesEventArgs : EventArgs {
-		public ClientDataSourceProviderCustomizeSeriesEventArgs(object dataSourceValue, ChartRangeControlClientView view) { DataSourceValue = dataSourceValue; View = view; }
 		public object DataSourceValue { get; private set; }
 		public ChartRangeControlClientView View { get; set; }
 	}

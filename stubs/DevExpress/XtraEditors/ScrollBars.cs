@@ -10,7 +10,6 @@ namespace DevExpress.XtraEditors {
 	public partial class ScrollBarBase : ScrollBar {
 		UserLookAndFeel lookAndFeel;
 		public ScrollBarBase() { }
-		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public virtual ScrollUIMode ScrollUIMode { get; set; }
 		public virtual ScrollBarDrawMode DrawMode { get { return ScrollUIMode == ScrollUIMode.Touch ? ScrollBarDrawMode.TouchMode : ScrollBarDrawMode.Normal; } }
 		/// <summary>Whether the mouse is over the bar.</summary>

@@ -24,8 +24,6 @@ namespace DevExpress.XtraEditors {
 	public partial class TileItemAppearances {
 		public TileItemAppearances() { }
 		public virtual AppearanceObject Normal { get; } = new AppearanceObject();
-		public virtual AppearanceObject Pressed { get; } = new AppearanceObject();
-		public virtual AppearanceObject Selected { get; } = new AppearanceObject();
 	}
 
 	/// <summary>One tile: a caption and an image, with its data item in Tag.</summary>
@@ -36,15 +34,12 @@ namespace DevExpress.XtraEditors {
 		public virtual TileGroup Group { get; internal set; }
 		public virtual TileControl Control { get { return Group == null ? null : Group.Control; } }
 		public virtual object Tag { get; set; }
-		public virtual string Name { get; set; } = string.Empty;
 		public virtual string Text { get { return text; } set { text = value ?? string.Empty; Invalidate(); } }
 		public virtual Image Image { get { return image; } set { image = value; Invalidate(); } }
 		public virtual TileItemContentAlignment ImageAlignment { get; set; }
 		public virtual TileItemImageScaleMode ImageScaleMode { get; set; }
-		public virtual TileItemContentAlignment TextAlignment { get; set; }
 		public virtual bool Visible { get; set; } = true;
 		public virtual bool Enabled { get; set; } = true;
-		public virtual bool Checked { get; set; }
 		public virtual TileItemAppearances AppearanceItem { get; } = new TileItemAppearances();
 		public event TileItemClickEventHandler ItemClick;
 		protected internal virtual void RaiseItemClick(TileItemEventArgs e) { ItemClick?.Invoke(this, e); }
@@ -94,8 +89,6 @@ namespace DevExpress.XtraEditors {
 		public TileGroup() { Items = new TileItemCollection(this); }
 		public virtual TileControl Control { get; internal set; }
 		public virtual TileItemCollection Items { get; private set; }
-		public virtual string Text { get; set; } = string.Empty;
-		public virtual string Name { get; set; } = string.Empty;
 		public virtual bool Visible { get; set; } = true;
 	}
 
@@ -137,7 +130,6 @@ namespace DevExpress.XtraEditors {
 		}
 		/// <summary>The scroll offset of the tiles (negative, as in scrolled controls).</summary>
 		Point AutoScrollPosition { get { return new Point(0, vScroll.Visible ? -vScroll.Value : 0); } }
-		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public virtual TileGroupCollection Groups { get; private set; }
 		public virtual ContextItemCollection ContextButtons { get; } = new ContextItemCollection();
 		public virtual ContextItemCollectionOptions ContextButtonOptions { get; } = new ContextItemCollectionOptions();

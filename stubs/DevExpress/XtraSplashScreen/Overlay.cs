@@ -61,6 +61,5 @@ namespace DevExpress.XtraSplashScreen
 		protected virtual OverlayLayeredWindow CreateOverlayWindow() { return new OverlayLayeredWindow(Owner == null ? OverlayWindowOptions.Default : Owner.Options, this); }
 		public void Show() { if(window != null) return; window = CreateOverlayWindow(); if(window != null) window.Show(); }
 		public void Close(bool immediate) { if(window != null) { window.Dispose(); window = null; } }
-		public void Close() { Close(false); }
 	}
 }

@@ -10,14 +10,10 @@ namespace DevExpress.XtraSplashScreen
 	{
 		static SplashScreenManager defaultManager;
 		public static SplashScreenManager Default { get { return defaultManager; } }
-		public static void CloseForm() { }
-		public static void CloseForm(bool throwExceptionIfAlreadyClosed) { }
 		public static void CloseDefaultWaitForm() { }
-		public static void ShowImage(Image image) { }
 		public static void HideImage() { }
 		/// <summary>Registers a skin for splash screens; the stand-in's splash screens use no skins.</summary>
 		public static void RegisterUserSkin(DevExpress.Skins.Info.SkinBlobXmlCreator creator) { }
-		public static void RegisterUserSkins(System.Reflection.Assembly assembly) { }
 		public void Dispose() { }
 	}
 

@@ -2,7 +2,7 @@
 using System;
 
 namespace DevExpress.Data.Diagnostics {
-	public enum XtraSerializationSecurityTraceLevel { Default, Trusted, Untrusted }
+	public enum XtraSerializationSecurityTraceLevel { Default }
 	public delegate XtraSerializationSecurityTraceLevel XtraSerializationSecurityTraceLevelResolver(object context);
 
 	/// <summary>Runs a deserialization the caller vouches for and gives its result.</summary>

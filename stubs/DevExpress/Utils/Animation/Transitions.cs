@@ -7,7 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils.Animation {
-	public enum PushEffectOptions { FromLeft, FromRight, FromTop, FromBottom }
+	public enum PushEffectOptions { FromLeft, FromRight }
 
 	/// <summary>A running or finished change of a control's look.</summary>
 	public partial interface ITransition {
@@ -17,26 +17,13 @@ namespace DevExpress.Utils.Animation {
 	public delegate void TransitionEventHandler(ITransition transition, EventArgs e);
 
 	/// <summary>Kind of animation; the stand-in does not animate.</summary>
-	public abstract partial class BaseTransition {
-		public int FrameCount { get; set; }
-		public int FrameInterval { get; set; }
-	}
+	public abstract partial class BaseTransition { }
 	public partial class SlideFadeTransitionParameters {
 		public PushEffectOptions EffectOptions { get; set; }
-		public int FrameCount { get; set; }
-		public int FrameInterval { get; set; }
 	}
 	public partial class SlideFadeTransition : BaseTransition {
 		public SlideFadeTransitionParameters Parameters { get; } = new SlideFadeTransitionParameters();
 	}
-	public partial class PushTransitionParameters {
-		public PushEffectOptions EffectOptions { get; set; }
-	}
-	public partial class PushTransition : BaseTransition {
-		public PushTransitionParameters Parameters { get; } = new PushTransitionParameters();
-	}
-	public partial class FadeTransition : BaseTransition { }
-	public partial class DissolveTransition : BaseTransition { }
 
 	/// <summary>A control and the kind of transition it gets.</summary>
 	public partial class Transition : ITransition {
@@ -46,7 +33,6 @@ namespace DevExpress.Utils.Animation {
 	}
 
 	public partial class TransitionCollection : CollectionBase, IEnumerable<Transition> {
-		public Transition this[int index] { get { return (Transition)List[index]; } }
 		/// <summary>The transition of a control; one with a slide-fade type is added when the control has none.</summary>
 		public Transition this[Control control] {
 			get {
@@ -57,12 +43,6 @@ namespace DevExpress.Utils.Animation {
 			}
 		}
 		public int Add(Transition transition) { return List.Add(transition); }
-		public void AddRange(Transition[] transitions) { if(transitions != null) foreach(Transition t in transitions) Add(t); }
-		public void Remove(Transition transition) { List.Remove(transition); }
-		public bool Contains(Control control) {
-			foreach(Transition t in List) if(t.Control == control) return true;
-			return false;
-		}
 		IEnumerator<Transition> IEnumerable<Transition>.GetEnumerator() {
 			foreach(Transition t in List) yield return t;
 		}

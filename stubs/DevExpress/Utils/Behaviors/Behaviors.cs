@@ -60,12 +60,6 @@ namespace DevExpress.Utils.Behaviors {
 			Add(target, behavior);
 			return behavior;
 		}
-		public void Detach<T>(object target) where T : Behavior {
-			foreach(Behavior b in GetBehaviors(target)) if(b is T) b.Dispose();
-		}
-		public void Detach(object target) {
-			foreach(Behavior b in GetBehaviors(target)) b.Dispose();
-		}
 		void Add(object target, Behavior behavior) {
 			if(behavior == null) return;
 			behavior.Manager = this;

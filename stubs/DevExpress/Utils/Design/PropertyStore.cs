@@ -19,8 +19,6 @@ namespace DevExpress.Utils.Design {
 		public string StorePath { get; private set; }
 		string KeyPath { get { return StorePath.Trim('\\', '/'); } }
 
-		public bool IsEmpty { get { return values.Count == 0; } }
-		public void Clear() { values.Clear(); }
 
 		public void Restore() {
 			values.Clear();

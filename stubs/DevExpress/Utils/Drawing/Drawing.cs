@@ -14,45 +14,22 @@ namespace DevExpress.Utils.Drawing {
 		readonly Dictionary<KeyValuePair<Color, float>, Pen> pens = new Dictionary<KeyValuePair<Color, float>, Pen>();
 		public GraphicsCache(Graphics graphics) { Graphics = graphics; }
 		public GraphicsCache(PaintEventArgs e) : this(e.Graphics) { }
-		public GraphicsCache(Graphics graphics, Rectangle clipRectangle) : this(graphics) { }
 		public Graphics Graphics { get; private set; }
 		public SolidBrush GetSolidBrush(Color color) {
 			SolidBrush brush;
 			if(!brushes.TryGetValue(color, out brush)) brushes[color] = brush = new SolidBrush(color);
 			return brush;
 		}
-		public Pen GetPen(Color color) { return GetPen(color, 1f); }
-		public Pen GetPen(Color color, float width) {
-			Pen pen;
-			var key = new KeyValuePair<Color, float>(color, width);
-			if(!pens.TryGetValue(key, out pen)) pens[key] = pen = new Pen(color, width);
-			return pen;
-		}
-		public Font GetFont(Font font, FontStyle style) { return font == null || font.Style == style ? font : new Font(font, style); }
 		public void FillRectangle(Brush brush, Rectangle rect) { Graphics.FillRectangle(brush, rect); }
 		public void FillRectangle(Color color, Rectangle rect) { Graphics.FillRectangle(GetSolidBrush(color), rect); }
-		public void FillRectangle(Brush brush, RectangleF rect) { Graphics.FillRectangle(brush, rect); }
-		public void FillRectangle(Color color, RectangleF rect) { Graphics.FillRectangle(GetSolidBrush(color), rect); }
-		public void DrawRectangle(Pen pen, Rectangle rect) { Graphics.DrawRectangle(pen, rect); }
-		public void DrawRectangle(Rectangle rect, Color color, int thickness) { Graphics.DrawRectangle(GetPen(color, thickness), rect); }
-		public void DrawLine(Pen pen, Point p1, Point p2) { Graphics.DrawLine(pen, p1, p2); }
 		public void DrawImage(Image image, Rectangle rect) { if(image != null) Graphics.DrawImage(image, rect); }
 		public void DrawImage(Image image, Point location) { if(image != null) Graphics.DrawImage(image, location); }
-		public void DrawImage(Image image, Rectangle destRect, Rectangle srcRect) { if(image != null) Graphics.DrawImage(image, destRect, srcRect, GraphicsUnit.Pixel); }
-		public void DrawImage(Image image, int x, int y) { if(image != null) Graphics.DrawImage(image, x, y); }
-		public void DrawImage(Image image, int x, int y, int width, int height) { if(image != null) Graphics.DrawImage(image, x, y, width, height); }
-		public void DrawString(string text, Font font, Brush brush, Rectangle rect) { Graphics.DrawString(text, font, brush, rect); }
 		public void DrawString(string text, Font font, Brush brush, Rectangle rect, StringFormat format) { Graphics.DrawString(text, font, brush, rect, format); }
-		public void DrawString(string text, Font font, Brush brush, RectangleF rect, StringFormat format) { Graphics.DrawString(text, font, brush, rect, format); }
 		public void DrawString(string text, Font font, Brush brush, Point location) { Graphics.DrawString(text, font, brush, location); }
-		public void DrawString(string text, Font font, Brush brush, PointF location) { Graphics.DrawString(text, font, brush, location); }
-		public void DrawString(string text, Font font, Brush brush, Point location, StringFormat format) { Graphics.DrawString(text, font, brush, location, format); }
-		public void DrawString(string text, Font font, Color color, Rectangle rect, StringFormat format) { Graphics.DrawString(text, font, GetSolidBrush(color), rect, format); }
 		public SizeF CalcTextSize(string text, Font font, StringFormat format, int maxWidth) {
 			if(string.IsNullOrEmpty(text)) return SizeF.Empty;
 			return maxWidth > 0 ? Graphics.MeasureString(text, font, maxWidth, format) : Graphics.MeasureString(text, font, new PointF(0, 0), format);
 		}
-		public SizeF CalcTextSize(string text, Font font) { return string.IsNullOrEmpty(text) ? SizeF.Empty : Graphics.MeasureString(text, font); }
 		public void Dispose() {
 			foreach(SolidBrush b in brushes.Values) b.Dispose();
 			foreach(Pen p in pens.Values) p.Dispose();
@@ -64,19 +41,14 @@ namespace DevExpress.Utils.Drawing {
 	/// <summary>What a painter draws: bounds, state and the cache to draw with.</summary>
 	public partial class ObjectInfoArgs {
 		public ObjectInfoArgs() { }
-		public ObjectInfoArgs(GraphicsCache cache) { Cache = cache; }
-		public ObjectInfoArgs(GraphicsCache cache, Rectangle bounds, ObjectState state) { Cache = cache; Bounds = bounds; State = state; }
 		public virtual Rectangle Bounds { get; set; }
 		public virtual ObjectState State { get; set; }
 		public GraphicsCache Cache { get; set; }
-		public Graphics Graphics { get { return Cache == null ? null : Cache.Graphics; } }
 		public bool RightToLeft { get; set; }
 	}
 
 	public partial class StyleObjectInfoArgs : ObjectInfoArgs {
 		public StyleObjectInfoArgs() { }
-		public StyleObjectInfoArgs(GraphicsCache cache) : base(cache) { }
-		public AppearanceObject Appearance { get; set; }
 	}
 
 	public partial class GroupObjectInfoArgs : StyleObjectInfoArgs {
@@ -92,7 +64,6 @@ namespace DevExpress.Utils.Drawing {
 	public partial class ObjectPainter {
 		public virtual void DrawObject(ObjectInfoArgs e) { }
 		public virtual Rectangle GetObjectClientRectangle(ObjectInfoArgs e) { return e == null ? Rectangle.Empty : e.Bounds; }
-		public virtual Rectangle CalcObjectMinBounds(ObjectInfoArgs e) { return Rectangle.Empty; }
 		public static void DrawObject(GraphicsCache cache, ObjectPainter painter, ObjectInfoArgs info) {
 			if(painter == null || info == null) return;
 			GraphicsCache prev = info.Cache;
@@ -103,10 +74,6 @@ namespace DevExpress.Utils.Drawing {
 		public static Rectangle GetObjectClientRectangle(Graphics g, ObjectPainter painter, ObjectInfoArgs info) {
 			if(painter == null || info == null) return Rectangle.Empty;
 			return painter.GetObjectClientRectangle(info);
-		}
-		public static Rectangle CalcObjectMinBounds(Graphics g, ObjectPainter painter, ObjectInfoArgs info) {
-			if(painter == null || info == null) return Rectangle.Empty;
-			return painter.CalcObjectMinBounds(info);
 		}
 	}
 }

@@ -7,9 +7,9 @@ using System.Reflection;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils.Filtering {
-	public enum ValueSelectionMode { Default, SingleSelection, MultipleSelection }
-	public enum FlagComparisonRule { Default, AllFlagsAreSetInValue, AnyFlagIsSetInValue, Equals }
-	public enum LookupUIEditorType { Default, List, DropDown, TokenBox, RadioGroup }
+	public enum ValueSelectionMode { Default, SingleSelection }
+	public enum FlagComparisonRule { Default, AnyFlagIsSetInValue }
+	public enum LookupUIEditorType { Default, List }
 
 	/// <summary>Marks a model property whose filter is a choice of enum values.</summary>
 	[AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
@@ -18,7 +18,6 @@ namespace DevExpress.Utils.Filtering {
 		public FilterEnumChoiceAttribute(FlagComparisonRule flagComparisonRule) { FlagComparisonRule = flagComparisonRule; }
 		public FlagComparisonRule FlagComparisonRule { get; set; }
 		public ValueSelectionMode SelectionMode { get; set; }
-		public LookupUIEditorType EditorType { get; set; }
 	}
 
 	/// <summary>Marks a model property whose filter is a choice of the values found in the data.</summary>
@@ -27,8 +26,6 @@ namespace DevExpress.Utils.Filtering {
 		public FilterLookupAttribute() { UseBlanks = true; }
 		public bool UseBlanks { get; set; }
 		public ValueSelectionMode SelectionMode { get; set; }
-		public LookupUIEditorType EditorType { get; set; }
-		public int Top { get; set; }
 	}
 
 	/// <summary>

@@ -24,7 +24,6 @@ namespace DevExpress.Utils.Localization {
 				else activeLocalizerProvider.SetActiveLocalizer(value);
 			}
 		}
-		public static ActiveLocalizerProvider<T> GetActiveLocalizerProvider() { return activeLocalizerProvider; }
 		public static void SetActiveLocalizerProvider(ActiveLocalizerProvider<T> value) {
 			activeLocalizerProvider = value;
 		}
@@ -62,7 +61,6 @@ namespace DevExpress.Utils.Localization {
 		protected XtraResXLocalizer(XtraLocalizer<T> embeddedLocalizer) {
 			this.embeddedLocalizer = embeddedLocalizer;
 		}
-		protected XtraLocalizer<T> EmbeddedLocalizer { get { return embeddedLocalizer; } }
 		protected abstract ResourceManager CreateResourceManagerCore();
 		protected ResourceManager Manager {
 			get {
@@ -109,7 +107,6 @@ namespace DevExpress.Utils.Localization.Internal {
 		protected ActiveLocalizerProvider(XtraLocalizer<T> defaultLocalizer) {
 			this.defaultLocalizer = defaultLocalizer;
 		}
-		public XtraLocalizer<T> DefaultLocalizer { get { return defaultLocalizer; } }
 		public XtraLocalizer<T> GetActiveLocalizer() { return GetActiveLocalizerCore() ?? defaultLocalizer; }
 		public void SetActiveLocalizer(XtraLocalizer<T> localizer) { SetActiveLocalizerCore(localizer); }
 		protected abstract XtraLocalizer<T> GetActiveLocalizerCore();

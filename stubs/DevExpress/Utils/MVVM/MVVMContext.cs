@@ -49,7 +49,6 @@ namespace DevExpress.Utils.MVVM {
 		public bool IsDesignMode { get { return false; } }
 		public BindingExpressionCollection BindingExpressions { get; private set; }
 		public RegistrationExpressionCollection RegistrationExpressions { get; private set; }
-		internal ServiceContainer Services { get { return services; } }
 		internal event EventHandler ViewModelChanged;
 
 		public static MVVMContext FromControl(Control control) {
@@ -119,9 +118,6 @@ namespace DevExpress.Utils.MVVM {
 		public void RegisterService(string key, object service, bool yieldToParent) {
 			services.RegisterService(key, service, yieldToParent);
 		}
-		public void UnregisterService(object service) {
-			services.UnregisterService(service);
-		}
 		public TService GetService<TService>() where TService : class {
 			return GetService<TService>(null);
 		}
@@ -189,8 +185,6 @@ namespace DevExpress.Utils.MVVM {
 		internal BindingExpressionCollection(MVVMContext context) {
 			this.context = context;
 		}
-		public int Count { get { return items.Count; } }
-		public BindingExpression this[int index] { get { return items[index]; } }
 		public void Add(BindingExpression expression) {
 			if(expression == null) return;
 			items.Add(expression);
@@ -228,7 +222,6 @@ namespace DevExpress.Utils.MVVM {
 		internal RegistrationExpressionCollection(MVVMContext context) {
 			this.context = context;
 		}
-		public int Count { get { return items.Count; } }
 		public void Add(RegistrationExpression expression) {
 			if(expression == null) return;
 			items.Add(expression);

@@ -35,10 +35,6 @@ namespace DevExpress.Utils.MVVM {
 		public void BindCommand(object target, Expression<Action<TViewModel>> commandSelector) {
 			new CommandBinding(context, target, null, commandSelector, null, null);
 		}
-		public void BindCommand<T>(object target, Expression<Action<TViewModel, T>> commandSelector, Expression<Func<TViewModel, T>> queryCommandParameter) {
-			Func<TViewModel, T> parameter = queryCommandParameter.Compile();
-			new CommandBinding(context, target, null, commandSelector, null, x => parameter(context.GetViewModel<TViewModel>()));
-		}
 		public KeyFluentAPI<TViewModel> WithKey(object target, Keys keys) {
 			return new KeyFluentAPI<TViewModel>(this, target, keys);
 		}
@@ -144,12 +140,6 @@ namespace DevExpress.Utils.MVVM {
 		}
 		public void EventToCommand(Expression<Action<TViewModel>> commandSelector) {
 			new CommandBinding(Owner.Context, Source, null, commandSelector, EventName, null);
-		}
-		public void EventToCommand(Expression<Action<TViewModel>> commandSelector, Func<TEventArgs, bool> eventFilter) {
-			new CommandBinding(Owner.Context, Source, null, commandSelector, EventName, null, e => eventFilter == null || (e is TEventArgs && eventFilter((TEventArgs)e)));
-		}
-		public void EventToCommand(Expression<Action<TViewModel>> commandSelector, Func<TEventArgs, object> eventArgsToParameter) {
-			new CommandBinding(Owner.Context, Source, null, commandSelector, EventName, eventArgsToParameter == null ? (Func<object, object>)null : e => e is TEventArgs ? eventArgsToParameter((TEventArgs)e) : null);
 		}
 	}
 	public partial class EventFluentAPI<TViewModel, TTarget, TEventArgs> : EventFluentAPI<TViewModel, TEventArgs> where TTarget : class {

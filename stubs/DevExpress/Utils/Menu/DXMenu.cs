@@ -21,15 +21,11 @@ namespace DevExpress.Utils.Menu {
 	public partial class DXMenuItem {
 		public DXMenuItem() : this(string.Empty) { }
 		public DXMenuItem(string caption) { Caption = caption; Enabled = true; Visible = true; }
-		public DXMenuItem(string caption, EventHandler click) : this(caption) { if(click != null) Click += click; }
-		public DXMenuItem(string caption, EventHandler click, Image image) : this(caption, click) { Image = image; }
 		public string Caption { get; set; }
 		public bool Enabled { get; set; }
 		public bool Visible { get; set; }
 		public bool BeginGroup { get; set; }
-		public object Tag { get; set; }
 		public Image Image { get; set; }
-		public Keys Shortcut { get; set; }
 		public DXSubMenuItem Collection { get; internal set; }
 		public event EventHandler Click;
 		public void GenerateClickEvent() { OnClick(); }
@@ -41,8 +37,6 @@ namespace DevExpress.Utils.Menu {
 	}
 	public partial class DXMenuCheckItem : DXMenuItem {
 		public DXMenuCheckItem() { }
-		public DXMenuCheckItem(string caption) : base(caption) { }
-		public DXMenuCheckItem(string caption, bool check) : base(caption) { Checked = check; }
 		public bool Checked { get; set; }
 		public event EventHandler CheckedChanged;
 		protected override void OnClick() {
@@ -58,12 +52,7 @@ namespace DevExpress.Utils.Menu {
 		readonly DXSubMenuItem owner;
 		public DXMenuItemCollection() { }
 		public DXMenuItemCollection(DXSubMenuItem owner) { this.owner = owner; }
-		public DXMenuItem this[int index] { get { return (DXMenuItem)List[index]; } }
 		public int Add(DXMenuItem item) { return List.Add(item); }
-		public void Insert(int index, DXMenuItem item) { List.Insert(index, item); }
-		public void Remove(DXMenuItem item) { List.Remove(item); }
-		public bool Contains(DXMenuItem item) { return List.Contains(item); }
-		public int IndexOf(DXMenuItem item) { return List.IndexOf(item); }
 		protected override void OnInsertComplete(int index, object value) { ((DXMenuItem)value).Collection = owner; }
 		protected override void OnRemoveComplete(int index, object value) { ((DXMenuItem)value).Collection = null; }
 		IEnumerator<DXMenuItem> IEnumerable<DXMenuItem>.GetEnumerator() {
@@ -85,7 +74,6 @@ namespace DevExpress.Utils.Menu {
 	public partial class DXPopupMenu : DXSubMenuItem, IDXDropDownControl {
 		ContextMenuStrip strip;
 		public DXPopupMenu() { }
-		public DXPopupMenu(EventHandler beforePopup) { if(beforePopup != null) BeforePopup += beforePopup; }
 		public bool Visible2 { get { return strip != null && strip.Visible; } }
 		bool IDXDropDownControl.Visible { get { return Visible2; } }
 		void IDXDropDownControl.Show(IDXMenuManager manager, Control control, Point pos) {

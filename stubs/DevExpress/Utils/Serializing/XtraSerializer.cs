@@ -9,27 +9,22 @@ using System.Reflection;
 using System.Xml.Linq;
 
 namespace DevExpress.Utils.Serializing {
-	public enum XtraSerializationVisibility { Hidden, Visible, Content, Collection, Reference, SimpleCollection, NameCollection }
-	public enum XtraSerializationFlags { None = 0, DefaultValue = 1, AutoScaleX = 2, AutoScaleY = 4, DeserializeCollectionItemBeforeCallSetIndex = 8, LoadOnly = 16 }
+	public enum XtraSerializationVisibility { Hidden, Visible, Content, Collection, SimpleCollection }
 
 	/// <summary>Marks a property the XtraSerializer writes and reads. For a collection property the
 	/// arguments are (visibility, create items, find items, clear the collection before loading).</summary>
 	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false, Inherited = true)]
 	public partial class XtraSerializablePropertyAttribute : Attribute {
 		public XtraSerializablePropertyAttribute() : this(XtraSerializationVisibility.Visible) { }
-		public XtraSerializablePropertyAttribute(bool serialize) : this(serialize ? XtraSerializationVisibility.Visible : XtraSerializationVisibility.Hidden) { }
 		public XtraSerializablePropertyAttribute(XtraSerializationVisibility visibility) { Visibility = visibility; }
 		public XtraSerializablePropertyAttribute(XtraSerializationVisibility visibility, bool useCreateItem) : this(visibility) { UseCreateItem = useCreateItem; }
 		public XtraSerializablePropertyAttribute(XtraSerializationVisibility visibility, bool useCreateItem, bool useFindItem) : this(visibility, useCreateItem) { UseFindItem = useFindItem; }
 		public XtraSerializablePropertyAttribute(XtraSerializationVisibility visibility, bool useCreateItem, bool useFindItem, bool clearCollection) : this(visibility, useCreateItem, useFindItem) { ClearCollection = clearCollection; }
-		public XtraSerializablePropertyAttribute(int order) : this() { Order = order; }
-		public XtraSerializablePropertyAttribute(XtraSerializationFlags flags) : this() { Flags = flags; }
 		public XtraSerializationVisibility Visibility { get; private set; }
 		public bool UseCreateItem { get; private set; }
 		public bool UseFindItem { get; private set; }
 		public bool ClearCollection { get; private set; }
 		public int Order { get; private set; }
-		public XtraSerializationFlags Flags { get; private set; }
 		public bool Serialize { get { return Visibility != XtraSerializationVisibility.Hidden; } }
 	}
 
@@ -46,7 +41,6 @@ namespace DevExpress.Utils.Serializing {
 		public int Index { get; private set; }
 		/// <summary>The stored simple values of the item, by property name.</summary>
 		public IDictionary<string, string> Values { get; private set; }
-		public object Item { get; set; }
 	}
 
 	/// <summary>Base of the serializers.</summary>

@@ -11,7 +11,7 @@ using System.Linq;
 using System.Xml.Linq;
 
 namespace DevExpress.Utils.Svg {
-	public enum SvgUnitType { None, Pixel, Percentage, Percentile, Point, Em }
+	public enum SvgUnitType { None, Pixel, Percentage, Percentile }
 	public enum SvgCoordinateUnits { ObjectBoundingBox, UserSpaceOnUse }
 	public enum SvgGradientSpreadMethod { Pad, Reflect, Repeat }
 
@@ -298,7 +298,6 @@ namespace DevExpress.Utils.Svg {
 		readonly SvgImage svgImage;
 		List<SvgElementWrapper> elements;
 		public SvgBitmap(SvgImage svgImage) { this.svgImage = svgImage ?? new SvgImage(); }
-		public SvgImage SvgImage { get { return svgImage; } }
 		public double Width { get { return svgImage.Width; } }
 		public double Height { get { return svgImage.Height; } }
 		public List<SvgElementWrapper> Elements {

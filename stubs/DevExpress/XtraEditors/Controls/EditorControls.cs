@@ -16,7 +16,6 @@ namespace DevExpress.XtraEditors.Controls {
 
 	public partial class EditorButtonImageOptions : EditorImageOptionsBase {
 		public EditorButtonImageOptions() { }
-		public virtual ImageLocation Location { get; set; }
 	}
 
 	/// <summary>A button inside a ButtonEdit; clicking it raises the editor's ButtonClick with this button.</summary>
@@ -53,7 +52,6 @@ namespace DevExpress.XtraEditors.Controls {
 		public virtual SuperToolTip SuperTip { get; set; }
 		public virtual KeyShortcut Shortcut { get; set; }
 		public virtual EditorButtonImageOptions ImageOptions { get; set; } = new EditorButtonImageOptions();
-		public virtual int Index { get { return Collection == null ? -1 : Collection.IndexOf(this); } }
 		internal EditorButtonCollection Collection { get; set; }
 		public override string ToString() { return Caption; }
 	}
@@ -110,7 +108,6 @@ namespace DevExpress.XtraEditors.Controls {
 
 	public partial class ImageComboBoxItemCollection : ComboBoxItemCollection {
 		public ImageComboBoxItemCollection() { }
-		public new ImageComboBoxItem this[int index] { get { return (ImageComboBoxItem)List[index]; } set { List[index] = value; } }
 		public virtual int Add(ImageComboBoxItem item) { return List.Add(item); }
 		/// <summary>One item per value of the enum type, shown by name.</summary>
 		public virtual void AddEnum(Type enumType) { foreach(object v in Enum.GetValues(enumType)) List.Add(new ImageComboBoxItem(v.ToString(), v)); }
@@ -128,7 +125,6 @@ namespace DevExpress.XtraEditors.Controls {
 		public virtual object Value { get; set; }
 		public virtual string Description { get; set; }
 		public virtual bool Enabled { get; set; } = true;
-		public virtual object Tag { get; set; }
 		public override string ToString() { return Description ?? string.Empty; }
 	}
 
@@ -152,14 +148,10 @@ namespace DevExpress.XtraEditors.Controls {
 		public LookUpColumnInfo(string fieldName, string caption) { FieldName = fieldName; Caption = caption; }
 		public virtual string FieldName { get; set; }
 		public virtual string Caption { get; set; }
-		public virtual int Width { get; set; } = 20;
-		public virtual bool Visible { get; set; } = true;
 	}
 
 	public partial class LookUpColumnInfoCollection : CollectionBase {
 		public LookUpColumnInfoCollection() { }
-		public LookUpColumnInfo this[int index] { get { return (LookUpColumnInfo)List[index]; } }
-		public LookUpColumnInfo this[string fieldName] { get { foreach(LookUpColumnInfo c in List) if(c.FieldName == fieldName) return c; return null; } }
 		public virtual void AddRange(LookUpColumnInfo[] columns) { foreach(LookUpColumnInfo c in columns) List.Add(c); }
 	}
 
@@ -168,7 +160,6 @@ namespace DevExpress.XtraEditors.Controls {
 		public ImageListBoxItem(object value, string description) { Value = value; Description = description; }
 		public virtual object Value { get; set; }
 		public virtual string Description { get; set; }
-		public virtual object Tag { get; set; }
 		public override string ToString() { return Description ?? (Value == null ? string.Empty : Value.ToString()); }
 	}
 

@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress control library (DevExpress.XtraEditors.Mask), written from this program's calls.
 namespace DevExpress.XtraEditors.Mask {
-	public enum MaskType { None, Numeric, RegEx }
+	public enum MaskType { None, RegEx }
 
 	/// <summary>An input mask: its kind and its mask text.</summary>
 	public partial class MaskProperties {

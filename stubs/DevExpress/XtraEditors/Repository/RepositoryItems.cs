@@ -26,7 +26,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public virtual string EditorTypeName { get { return "BaseEdit"; } }
 		public virtual string Name { get; set; } = string.Empty;
 		public virtual object Tag { get; set; }
-		public virtual BaseEdit OwnerEdit { get { return ownerEdit; } }
 		internal void SetOwnerEdit(BaseEdit edit) { ownerEdit = edit; }
 		public virtual bool ReadOnly { get { return readOnly; } set { readOnly = value; OnPropertiesChanged(); } }
 		public virtual bool AutoHeight { get { return autoHeight; } set { autoHeight = value; OnPropertiesChanged(); } }
@@ -40,16 +39,13 @@ namespace DevExpress.XtraEditors.Repository {
 		public virtual FormatInfo DisplayFormat { get; } = new FormatInfo();
 		public virtual FormatInfo EditFormat { get; } = new FormatInfo();
 		public virtual ExportMode ExportMode { get; set; }
-		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		UserLookAndFeel lookAndFeel;
 		public new bool DesignMode { get { return base.DesignMode; } }
 
 		public event EventHandler EditValueChanged;
 		public event ChangingEventHandler EditValueChanging;
-		public event EventHandler Click;
 		protected internal virtual void RaiseEditValueChanged(object sender, EventArgs e) { EditValueChanged?.Invoke(sender, e); }
 		protected internal virtual void RaiseEditValueChanging(object sender, ChangingEventArgs e) { EditValueChanging?.Invoke(sender, e); }
-		protected internal virtual void RaiseClick(object sender, EventArgs e) { Click?.Invoke(sender, e); }
 
 		public virtual void BeginUpdate() { updateCount++; }
 		public virtual void EndUpdate() { if(updateCount > 0 && --updateCount == 0) OnPropertiesChanged(); }
@@ -103,7 +99,6 @@ namespace DevExpress.XtraEditors.Repository {
 		TextEditStyles textEditStyle;
 		public RepositoryItemTextEdit() { }
 		public override string EditorTypeName { get { return "TextEdit"; } }
-		public new TextEdit OwnerEdit { get { return base.OwnerEdit as TextEdit; } }
 		public virtual int MaxLength { get { return maxLength; } set { maxLength = value; OnPropertiesChanged(); } }
 		public virtual TextEditStyles TextEditStyle { get { return textEditStyle; } set { textEditStyle = value; OnPropertiesChanged(); } }
 		public virtual MaskProperties Mask { get; } = new MaskProperties();
@@ -383,13 +378,11 @@ namespace DevExpress.XtraEditors.Repository {
 	public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit {
 		public RepositoryItemMemoEdit() { }
 		public override string EditorTypeName { get { return "MemoEdit"; } }
-		public virtual bool WordWrap { get; set; } = true;
 	}
 
 	public partial class RepositoryItemMemoExEdit : RepositoryItemPopupBase {
 		public RepositoryItemMemoExEdit() { }
 		public override string EditorTypeName { get { return "MemoExEdit"; } }
-		public virtual bool WordWrap { get; set; } = true;
 	}
 
 	public partial class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit {
@@ -491,7 +484,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public TrackBarLabel() { }
 		public virtual string Label { get { return label; } set { label = value; Raise("Label"); } }
 		public virtual int Value { get { return value; } set { this.value = value; Raise("Value"); } }
-		public virtual bool Visible { get { return visible; } set { visible = value; Raise("Visible"); } }
 		public event PropertyChangedEventHandler PropertyChanged;
 		void Raise(string name) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name)); }
 	}

@@ -8,7 +8,6 @@ namespace DevExpress.XtraEditors.ViewInfo {
 	public partial class BaseEditViewInfo {
 		public BaseEditViewInfo(RepositoryItem item) { Item = item; }
 		public virtual RepositoryItem Item { get; private set; }
-		public virtual object EditValue { get; set; }
 		public virtual bool FillBackground { get; set; } = true;
 		public virtual AppearanceObject PaintAppearance { get; } = new AppearanceObject();
 		public virtual void CalcViewInfo() { }

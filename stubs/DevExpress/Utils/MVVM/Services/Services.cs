@@ -223,7 +223,6 @@ namespace DevExpress.Utils.MVVM.Services {
 				}
 			}
 		}
-		public object Host { get { return host; } }
 		public event EventHandler SelectedPageChanged;
 		object Pages() {
 			foreach(string name in collectionNames) {
@@ -431,7 +430,6 @@ namespace DevExpress.Utils.MVVM.Services {
 			IDocumentHost documentHost = host as IDocumentHost ?? new ControlDocumentHost(host);
 			return new DocumentManagerService(documentHost);
 		}
-		public IDocumentHost Host { get { return host; } }
 		public IDocument CreateDocument(string documentType, object viewModel, object parameter, object parentViewModel) {
 			Control view = ViewHelper.CreateView(documentType);
 			object vm = ViewHelper.InitializeView(view, viewModel, parameter, parentViewModel);
@@ -650,9 +648,6 @@ namespace DevExpress.Utils.MVVM.Services {
 		}
 		public static DispatcherService Create() {
 			return new DispatcherService(null);
-		}
-		public static DispatcherService Create(Control control) {
-			return new DispatcherService(control);
 		}
 		public void BeginInvoke(Action action) {
 			if(action == null) return;
