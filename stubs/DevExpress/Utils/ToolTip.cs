@@ -113,10 +113,9 @@ namespace DevExpress.Utils {
 	}
 	public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
 
-	/// <summary>Shows tooltips for the controls it is attached to. Plain stand-in: it keeps its
-	/// settings and asks handlers of GetActiveObjectInfo, and shows the text with a WinForms tooltip.</summary>
+	/// <summary>Shows tooltips for the controls it is attached to. Plain stand-in: it keeps the
+	/// settings the program gives it and shows no tooltip of its own.</summary>
 	public partial class ToolTipController : Component {
-		readonly ToolTip toolTip = new ToolTip();
 		public ToolTipController() {
 			Appearance = new AppearanceObject();
 			AppearanceTitle = new AppearanceObject();
@@ -132,17 +131,6 @@ namespace DevExpress.Utils {
 		public int AutoPopDelay { get; set; }
 
 		public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
-
-
-		public void ShowHint(string toolTip, Point location) {
-			Form form = Form.ActiveForm;
-			if(form == null || string.IsNullOrEmpty(toolTip)) return;
-			this.toolTip.Show(toolTip, form, form.PointToClient(location), AutoPopDelay);
-		}
-		protected override void Dispose(bool disposing) {
-			if(disposing) toolTip.Dispose();
-			base.Dispose(disposing);
-		}
 	}
 
 	/// <summary>Arguments of a click on a hyperlink inside a label or tooltip.</summary>

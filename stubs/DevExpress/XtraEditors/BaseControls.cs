@@ -118,7 +118,6 @@ namespace DevExpress.XtraEditors {
 
 
 	public partial class SidePanel : Panel {
-		UserLookAndFeel lookAndFeel;
 		public SidePanel() { }
 		public virtual bool AllowSnap { get; set; } = true;
 	}
@@ -377,7 +376,6 @@ namespace DevExpress.XtraEditors {
 
 	/// <summary>A thin separating line.</summary>
 	public partial class SeparatorControl : Control {
-		UserLookAndFeel lookAndFeel;
 		public SeparatorControl() { }
 		public virtual Color LineColor { get; set; }
 		protected override void OnPaint(PaintEventArgs e) {

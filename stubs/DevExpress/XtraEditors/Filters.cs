@@ -27,7 +27,6 @@ namespace DevExpress.XtraEditors {
 
 	/// <summary>A panel showing a filter criterion as text.</summary>
 	public partial class FilterPanelControl : Control {
-		UserLookAndFeel lookAndFeel;
 		CriteriaOperator filterCriteria;
 		public FilterPanelControl() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true); }
 		public virtual CriteriaOperator FilterCriteria {

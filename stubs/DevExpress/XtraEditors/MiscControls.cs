@@ -24,7 +24,6 @@ namespace DevExpress.XtraEditors {
 
 	/// <summary>A range selector over a client; it keeps the client and the selected range.</summary>
 	public partial class RangeControl : Control {
-		UserLookAndFeel lookAndFeel;
 		RangeControlRange selectedRange = new RangeControlRange();
 		public RangeControl() { Size = new Size(300, 100); }
 		public virtual IRangeControlClient Client { get; set; }
@@ -42,7 +41,6 @@ namespace DevExpress.XtraEditors {
 
 	/// <summary>A calendar: the base MonthCalendar with the display settings kept.</summary>
 	public partial class CalendarControl : MonthCalendar {
-		UserLookAndFeel lookAndFeel;
 		public CalendarControl() { }
 		public virtual int RowCount {
 			get { return CalendarDimensions.Height; }
@@ -123,7 +121,6 @@ namespace DevExpress.XtraEditors {
 
 	/// <summary>A row of steps drawn as circles joined by a line; steps up to SelectedItemIndex are filled.</summary>
 	public partial class StepProgressBar : Control {
-		UserLookAndFeel lookAndFeel;
 		int selectedItemIndex = -1;
 		public StepProgressBar() {
 			Items = new StepProgressBarItemCollection(this);

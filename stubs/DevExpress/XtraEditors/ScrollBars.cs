@@ -8,7 +8,6 @@ namespace DevExpress.XtraEditors {
 
 	/// <summary>A scroll bar on the base ScrollBar with a UI mode and a draw mode.</summary>
 	public partial class ScrollBarBase : ScrollBar {
-		UserLookAndFeel lookAndFeel;
 		public ScrollBarBase() { }
 		public virtual ScrollUIMode ScrollUIMode { get; set; }
 		public virtual ScrollBarDrawMode DrawMode { get { return ScrollUIMode == ScrollUIMode.Touch ? ScrollBarDrawMode.TouchMode : ScrollBarDrawMode.Normal; } }

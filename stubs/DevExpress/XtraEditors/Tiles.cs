@@ -119,7 +119,6 @@ namespace DevExpress.XtraEditors {
 	/// a click selects the tile (SelectedItem) and raises ItemClick.
 	/// </summary>
 	public partial class TileControl : Control {
-		UserLookAndFeel lookAndFeel;
 		TileItem selectedItem;
 		readonly System.Windows.Forms.VScrollBar vScroll = new System.Windows.Forms.VScrollBar { Dock = DockStyle.Right, Visible = false };
 		public TileControl() {

@@ -8,8 +8,7 @@ namespace DevExpress.XtraSplashScreen
 	/// <summary>Shows splash screens and wait forms. The stand-in shows none, so showing and closing are harmless.</summary>
 	public partial class SplashScreenManager : IDisposable
 	{
-		static SplashScreenManager defaultManager;
-		public static SplashScreenManager Default { get { return defaultManager; } }
+		public static SplashScreenManager Default { get { return null; } }
 		public static void CloseDefaultWaitForm() { }
 		public static void HideImage() { }
 		/// <summary>Registers a skin for splash screens; the stand-in's splash screens use no skins.</summary>

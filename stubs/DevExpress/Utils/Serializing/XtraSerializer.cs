@@ -15,16 +15,14 @@ namespace DevExpress.Utils.Serializing {
 	/// arguments are (visibility, create items, find items, clear the collection before loading).</summary>
 	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false, Inherited = true)]
 	public partial class XtraSerializablePropertyAttribute : Attribute {
-		public XtraSerializablePropertyAttribute() : this(XtraSerializationVisibility.Visible) { }
-		public XtraSerializablePropertyAttribute(XtraSerializationVisibility visibility) { Visibility = visibility; }
-		public XtraSerializablePropertyAttribute(XtraSerializationVisibility visibility, bool useCreateItem) : this(visibility) { UseCreateItem = useCreateItem; }
-		public XtraSerializablePropertyAttribute(XtraSerializationVisibility visibility, bool useCreateItem, bool useFindItem) : this(visibility, useCreateItem) { UseFindItem = useFindItem; }
-		public XtraSerializablePropertyAttribute(XtraSerializationVisibility visibility, bool useCreateItem, bool useFindItem, bool clearCollection) : this(visibility, useCreateItem, useFindItem) { ClearCollection = clearCollection; }
+		public XtraSerializablePropertyAttribute() { Visibility = XtraSerializationVisibility.Visible; }
+		public XtraSerializablePropertyAttribute(XtraSerializationVisibility visibility, bool useCreateItem, bool useFindItem, bool clearCollection) {
+			Visibility = visibility; UseCreateItem = useCreateItem; UseFindItem = useFindItem; ClearCollection = clearCollection;
+		}
 		public XtraSerializationVisibility Visibility { get; private set; }
 		public bool UseCreateItem { get; private set; }
 		public bool UseFindItem { get; private set; }
 		public bool ClearCollection { get; private set; }
-		public int Order { get; private set; }
 		public bool Serialize { get { return Visibility != XtraSerializationVisibility.Hidden; } }
 	}
 
@@ -90,7 +88,6 @@ namespace DevExpress.Utils.Serializing {
 				if(attribute == null || !attribute.Serialize) continue;
 				result.Add(new KeyValuePair<PropertyInfo, XtraSerializablePropertyAttribute>(property, attribute));
 			}
-			result.Sort((a, b) => a.Value.Order.CompareTo(b.Value.Order));
 			return result;
 		}
 		static bool IsSimple(Type type) {

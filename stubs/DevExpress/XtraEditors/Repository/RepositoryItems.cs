@@ -39,7 +39,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public virtual FormatInfo DisplayFormat { get; } = new FormatInfo();
 		public virtual FormatInfo EditFormat { get; } = new FormatInfo();
 		public virtual ExportMode ExportMode { get; set; }
-		UserLookAndFeel lookAndFeel;
 		public new bool DesignMode { get { return base.DesignMode; } }
 
 		public event EventHandler EditValueChanged;
@@ -480,7 +479,6 @@ namespace DevExpress.XtraEditors.Repository {
 	public partial class TrackBarLabel : INotifyPropertyChanged {
 		string label = string.Empty;
 		int value;
-		bool visible = true;
 		public TrackBarLabel() { }
 		public virtual string Label { get { return label; } set { label = value; Raise("Label"); } }
 		public virtual int Value { get { return value; } set { this.value = value; Raise("Value"); } }
@@ -538,7 +536,7 @@ namespace DevExpress.XtraEditors.Repository {
 	}
 
 	public partial class RepositoryItemProgressBar : RepositoryItem {
-		int minimum, maximum = 100, step = 10;
+		int minimum, maximum = 100;
 		public RepositoryItemProgressBar() { }
 		public override string EditorTypeName { get { return "ProgressBarControl"; } }
 		public virtual int Minimum { get { return minimum; } set { minimum = value; OnPropertiesChanged(); } }
