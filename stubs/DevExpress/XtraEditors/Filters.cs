@@ -14,10 +14,7 @@ namespace DevExpress.XtraEditors {
 	}
 
 	public delegate void FilterChangedEventHandler(object sender, FilterChangedEventArgs e);
-	public enum FilterChangedAction { RebuildWholeTree }
 	public partial class FilterChangedEventArgs : EventArgs {
-		public FilterChangedEventArgs(FilterChangedAction action) { Action = action; }
-		public FilterChangedAction Action { get; private set; }
 	}
 
 	/// <summary>How a filter panel shows a criterion.</summary>
@@ -30,10 +27,8 @@ namespace DevExpress.XtraEditors {
 
 	/// <summary>A panel showing a filter criterion as text.</summary>
 	public partial class FilterPanelControl : Control {
-		UserLookAndFeel lookAndFeel;
 		CriteriaOperator filterCriteria;
 		public FilterPanelControl() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true); }
-		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public virtual CriteriaOperator FilterCriteria {
 			get { return filterCriteria; }
 			set { filterCriteria = value; LayoutChangedCore(true); }
