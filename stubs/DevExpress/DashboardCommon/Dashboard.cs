@@ -37,9 +37,7 @@ namespace DevExpress.DashboardCommon {
 				Items.Add(new DashboardItem((string)el.Attribute("ComponentName"), (string)el.Attribute("Name") ?? string.Empty));
 			Changed?.Invoke(this, EventArgs.Empty);
 		}
-		public void LoadFromXml(string path) { using(var s = File.OpenRead(path)) LoadFromXml(s); }
 		public void SaveToXml(Stream stream) { document.Save(stream); }
-		public void SaveToXml(string path) { document.Save(path); }
 		public void Dispose() { }
 	}
 }

@@ -16,7 +16,6 @@ namespace DevExpress.DashboardWin {
 
 	public partial class DashboardToolbarItemClickEventArgs : EventArgs { }
 	public partial class DashboardToolbarItem {
-		public DashboardToolbarItem() { }
 		public DashboardToolbarItem(bool isChecked, Action<DashboardToolbarItemClickEventArgs> clickAction) { Checked = isChecked; ClickAction = clickAction; }
 		public bool Checked { get; set; }
 		public Action<DashboardToolbarItemClickEventArgs> ClickAction { get; set; }

@@ -19,7 +19,6 @@ namespace DevExpress.Spreadsheet {
 		readonly IWorkbook workbook;
 		internal SheetCollection(IWorkbook workbook) { this.workbook = workbook; }
 		public int Count { get { return workbook.Worksheets.Count; } }
-		public Sheet this[int index] { get { return workbook.Worksheets[index]; } }
 		public Sheet this[string name] { get { foreach(var s in workbook.Worksheets) if(string.Equals(s.Name, name, StringComparison.OrdinalIgnoreCase)) return s; return null; } }
 		public Sheet ActiveSheet { get; set; }
 		public IEnumerator<Sheet> GetEnumerator() { foreach(var w in workbook.Worksheets) yield return w; }

@@ -48,8 +48,6 @@ namespace DevExpress.XtraBars
 		public virtual BarAndDockingController GetController() { return Controller ?? defaultController; }
 		static readonly BarAndDockingController defaultController = new BarAndDockingController();
 		public void ForceInitialize() { BuildBars(); }
-		public void BeginUpdate() { }
-		public void EndUpdate() { }
 		public void BeginInit() { }
 		public void EndInit() { foreach(var bar in Bars) ApplyPersistInfo(bar.ItemLinks, bar.LinksPersistInfo); foreach(var sub in Items.OfType<BarLinkContainerItem>()) ApplyPersistInfo(sub.ItemLinks, sub.LinksPersistInfo); }
 		public void SaveToRegistry(string path) { }
@@ -142,7 +140,6 @@ namespace DevExpress.XtraBars
 	}
 	public partial class LayoutUpgadeEventArgs : LayoutAllowEventArgs
 	{
-		public LayoutUpgadeEventArgs(string previousVersion) { PreviousVersion = previousVersion; }
 		public string PreviousVersion { get; private set; }
 	}
 
@@ -337,15 +334,12 @@ namespace DevExpress.XtraBars
 			menu.Closed += (s, e) => RaiseCloseUp();
 			menu.Show(screenPoint);
 		}
-		public void ShowPopup(BarManager manager, Point screenPoint) { ShowPopup(screenPoint); }
 		public void HidePopup() { if(menu != null) { menu.Close(); menu.Dispose(); menu = null; } }
 		protected override void Dispose(bool disposing) { if(disposing) HidePopup(); base.Dispose(disposing); }
 	}
 
 	public partial class PopupMenu : PopupMenuBase
 	{
-		public PopupMenu() { }
 		public PopupMenu(IContainer container) { if(container != null) container.Add(this); }
-		public PopupMenu(BarManager manager) { Manager = manager; }
 	}
 }

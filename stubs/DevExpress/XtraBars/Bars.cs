@@ -45,7 +45,6 @@ namespace DevExpress.XtraBars
 
 	public partial class BarManagerCategory
 	{
-		public BarManagerCategory() : this(string.Empty, Guid.NewGuid()) { }
 		public BarManagerCategory(string name, Guid guid) { Name = name; Guid = guid; }
 		public string Name { get; set; }
 		public Guid Guid { get; set; }
@@ -77,16 +76,8 @@ namespace DevExpress.XtraBars
 			OnChanged();
 			return link;
 		}
-		public BarItemLink Insert(int index, BarItem item)
-		{
-			var link = new BarItemLink(item);
-			base.Insert(Math.Max(0, Math.Min(index, Count)), link);
-			OnChanged();
-			return link;
-		}
 		public void Remove(BarItem item) { RemoveAll(l => l.Item == item); OnChanged(); }
 		public new void Clear() { base.Clear(); OnChanged(); }
-		public void AddRange(BarItem[] items) { foreach(var i in items) base.Add(new BarItemLink(i)); OnChanged(); }
 		public event EventHandler Changed;
 		internal void OnChanged() { if(Changed != null) Changed(this, EventArgs.Empty); }
 	}
@@ -122,7 +113,6 @@ namespace DevExpress.XtraBars
 		public Image Image { get; set; }
 		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 		public Size SvgImageSize { get; set; }
-		public int ImageIndex { get; set; } = -1;
 		public DevExpress.Utils.DxImageUri ImageUri { get; } = new DevExpress.Utils.DxImageUri();
 	}
 
@@ -147,7 +137,6 @@ namespace DevExpress.XtraBars
 		public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
 		public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
 		public Image Glyph { get { return ImageOptions.Image; } set { ImageOptions.Image = value; OnItemChanged(); } }
-		public int ImageIndex { get { return ImageOptions.ImageIndex; } set { ImageOptions.ImageIndex = value; } }
 		public DevExpress.XtraBars.Ribbon.RibbonItemStyles RibbonStyle { get; set; }
 		public BarItemLinkAlignment Alignment { get; set; }
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
@@ -184,15 +173,12 @@ namespace DevExpress.XtraBars
 		public BarManager Manager { get; internal set; }
 		public new void Add(BarItem item) { if(Contains(item)) return; base.Add(item); if(Manager != null && item.Manager != Manager) item.Manager = Manager; }
 		public void AddRange(BarItem[] items) { foreach(var item in items) Add(item); }
-		public BarItem this[string name] { get { return this.FirstOrDefault(i => i.Name == name); } }
 	}
 
 	public partial class BarButtonItem : BarItem
 	{
 		bool down;
 		public BarButtonItem() { }
-		public BarButtonItem(BarManager manager, string caption) { Caption = caption; Manager = manager; }
-		public BarButtonItem(BarManager manager, string caption, int imageIndex) : this(manager, caption) { ImageIndex = imageIndex; }
 		public BarButtonStyle ButtonStyle { get; set; }
 		public int GroupIndex { get; set; }
 		public bool AllowDrawArrow { get; set; }
@@ -222,7 +208,6 @@ namespace DevExpress.XtraBars
 	{
 		bool isChecked;
 		public BarCheckItem() { }
-		public BarCheckItem(BarManager manager, bool check) { Manager = manager; isChecked = check; }
 		public int GroupIndex { get; set; }
 		public bool BindableChecked { get { return Checked; } set { Checked = value; } }
 		public bool Checked
@@ -266,16 +251,12 @@ namespace DevExpress.XtraBars
 	public partial class BarLinkContainerItem : BarItem
 	{
 		public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
-		public void AddItem(BarItem item) { ItemLinks.Add(item); }
 		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-		public void ClearLinks() { ItemLinks.Clear(); }
 	}
 
 	public partial class BarSubItem : BarLinkContainerItem
 	{
 		public BarSubItem() { }
-		public BarSubItem(BarManager manager, string caption) { Manager = manager; Caption = caption; }
-		public bool AllowDrawArrow { get; set; }
 		public event EventHandler Popup;
 		public event EventHandler CloseUp;
 		internal void RaisePopup() { if(Popup != null) Popup(this, EventArgs.Empty); }
@@ -297,7 +278,6 @@ namespace DevExpress.XtraBars
 	public partial class Bar : Component
 	{
 		public Bar() { }
-		public Bar(BarManager manager, string name) { BarName = name; Text = name; manager.Bars.Add(this); }
 		public string BarName { get; set; }
 		public string Text { get; set; }
 		public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
@@ -310,14 +290,8 @@ namespace DevExpress.XtraBars
 		public BarOptions OptionsBar { get; } = new BarOptions();
 		public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
 		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-		public BarAppearances Appearance { get; } = new BarAppearances();
-		public void AddItem(BarItem item) { ItemLinks.Add(item); }
 		public bool IsMainMenu { get { return Manager != null && Manager.MainMenu == this; } }
 		public bool IsStatusBar { get { return Manager != null && Manager.StatusBar == this; } }
-	}
-	public partial class BarAppearances
-	{
-		public DevExpress.Utils.AppearanceObject Bar { get; } = new DevExpress.Utils.AppearanceObject();
 	}
 	public partial class BarOptions
 	{
@@ -332,7 +306,6 @@ namespace DevExpress.XtraBars
 		public BarManager Manager { get; internal set; }
 		public new void Add(Bar bar) { if(Contains(bar)) return; base.Add(bar); bar.Manager = Manager; }
 		public void AddRange(Bar[] bars) { foreach(var b in bars) Add(b); }
-		public Bar this[string name] { get { return this.FirstOrDefault(b => b.BarName == name); } }
 	}
 
 	/// <summary>One of the four dock areas of a form with bars. Hosts the ToolStrips of its bars.</summary>
@@ -354,7 +327,6 @@ namespace DevExpress.XtraBars
 	{
 		public BarManager Manager { get; internal set; }
 		public new void Add(BarDockControl c) { if(Contains(c)) return; base.Add(c); c.Manager = Manager; }
-		public void AddRange(BarDockControl[] controls) { foreach(var c in controls) Add(c); }
 		public BarDockControl this[BarDockStyle style] { get { return this.FirstOrDefault(c => c.DockStyle == style); } }
 	}
 
@@ -384,7 +356,6 @@ namespace DevExpress.XtraBars
 	public partial class DockingProperties
 	{
 		public DevExpress.XtraBars.Docking2010.Views.DockingViewStyle ViewStyle { get; set; }
-		public bool ShowCloseButton { get; set; } = true;
 	}
 	public partial class RibbonAppearances
 	{

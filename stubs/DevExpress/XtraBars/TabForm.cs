@@ -25,9 +25,6 @@ namespace DevExpress.XtraBars
 		}
 		/// <summary>Creates the painter of the form's border and tab header; a derived form may return its own.</summary>
 		protected virtual DevExpress.Skins.XtraForm.FormPainter CreateFormBorderPainter() { return new TabFormPainter(this, LookAndFeel); }
-		DevExpress.Skins.XtraForm.FormPainter painter;
-		/// <summary>The painter CreateFormBorderPainter made; the stand-in paints nothing with it.</summary>
-		public DevExpress.Skins.XtraForm.FormPainter FormPainter { get { return painter ?? (painter = CreateFormBorderPainter()); } }
 	}
 
 	public delegate void TabFormSelectedPageChangedEventHandler(object sender, TabFormSelectedPageChangedEventArgs e);
@@ -50,7 +47,6 @@ namespace DevExpress.XtraBars
 	{
 		string text = string.Empty;
 		Control contentContainer;
-		public TabFormPage() { }
 		public string Name { get; set; }
 		public string Text { get { return text; } set { text = value ?? string.Empty; if(Owner != null) Owner.UpdateTabs(); } }
 		public object Tag { get; set; }
@@ -72,10 +68,8 @@ namespace DevExpress.XtraBars
 		internal TabFormPageCollection(TabFormControl owner) { this.owner = owner; }
 		public int Count { get { return list.Count; } }
 		public TabFormPage this[int index] { get { return list[index]; } }
-		public int IndexOf(TabFormPage page) { return list.IndexOf(page); }
 		public bool Contains(TabFormPage page) { return list.Contains(page); }
 		public void Add(TabFormPage page) { Insert(list.Count, page); }
-		public void AddRange(TabFormPage[] pages) { foreach(var p in pages) Add(p); }
 		public void Insert(int index, TabFormPage page)
 		{
 			if(page == null || list.Contains(page)) return;

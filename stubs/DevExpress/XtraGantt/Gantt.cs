@@ -30,7 +30,6 @@ namespace DevExpress.XtraGantt {
 		public string InteractionTooltipTextFieldName { get; set; } = string.Empty;
 		public string BaselineStartDateFieldName { get; set; } = string.Empty;
 		public string BaselineFinishDateFieldName { get; set; } = string.Empty;
-		public string StartDateFieldName { get; set; } = "StartDate";
 	}
 	public partial class SplitTaskMappings {
 		public string KeyFieldName { get; set; } = string.Empty;
@@ -43,17 +42,14 @@ namespace DevExpress.XtraGantt {
 	}
 	public delegate void CustomDrawTaskEventHandler(object sender, CustomDrawTaskEventArgs e);
 	public partial class CustomDrawTaskEventArgs : EventArgs {
-		public CustomDrawTaskEventArgs(TreeListNode node) { Node = node; }
 		public TreeListNode Node { get; }
 		public GanttTaskAppearance Appearance { get; } = new GanttTaskAppearance();
 	}
 	public partial class GanttTaskInfo {
-		public GanttTaskInfo(TreeListNode node) { Node = node; }
 		public TreeListNode Node { get; }
 	}
 	public delegate void CustomTaskDisplayTextEventHandler(object sender, CustomTaskDisplayTextEventArgs e);
 	public partial class CustomTaskDisplayTextEventArgs : EventArgs {
-		public CustomTaskDisplayTextEventArgs(GanttTaskInfo taskInfo) { TaskInfo = taskInfo; }
 		public GanttTaskInfo TaskInfo { get; }
 		public string InsideText { get; set; }
 		public string LeftText { get; set; }

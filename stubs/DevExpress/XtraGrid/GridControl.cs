@@ -82,7 +82,6 @@ namespace DevExpress.XtraGrid {
 		public ViewRepositoryCollection ViewCollection { get; }
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 		public InfoCollection AvailableViews { get; } = new InfoCollection();
-		public IDXMenuManager MenuManager { get; set; }
 		public bool IsLoading { get; private set; }
 
 		bool creatingDefaultView;
@@ -145,8 +144,6 @@ namespace DevExpress.XtraGrid {
 			collection.Add(new GridInfoRegistrator());
 			collection.Add(new WinExplorerViewInfoRegistrator());
 		}
-		public void BeginUpdate() { listView.BeginUpdate(); }
-		public void EndUpdate() { listView.EndUpdate(); RefreshView(); }
 		public override void BeginInit() { IsLoading = true; base.BeginInit(); }
 		public override void EndInit() { IsLoading = false; base.EndInit(); RefreshDataSource(); }
 		#endregion

@@ -62,8 +62,6 @@ namespace DevExpress.XtraLayout
 		public LayoutControl Owner { get { for(var g = this as LayoutControlGroup ?? Parent; g != null; g = g.Parent) if(g.OwnerControl != null) return g.OwnerControl; return null; } }
 		public int Width { get { return Size.Width; } set { Size = new Size(value, Size.Height); } }
 		public int Height { get { return Size.Height; } set { Size = new Size(Size.Width, value); } }
-		public int X { get { return Location.X; } }
-		public int Y { get { return Location.Y; } }
 		/// <summary>Whether the item and all its groups are shown.</summary>
 		public bool IsVisibleInLayout
 		{
@@ -90,7 +88,6 @@ namespace DevExpress.XtraLayout
 		Control control;
 		bool contentVisible = true;
 		public LayoutControlItem() { }
-		public LayoutControlItem(LayoutControl layoutControl, Control control) { Control = control; if(layoutControl != null) layoutControl.Root.AddItem(this); }
 		public Control Control
 		{
 			get { return control; }
@@ -99,13 +96,11 @@ namespace DevExpress.XtraLayout
 		public bool ContentVisible { get { return contentVisible; } set { contentVisible = value; OnChanged(); } }
 		public ContentAlignment ControlAlignment { get; set; }
 		public bool TrimClientAreaToControl { get; set; } = true;
-		public TextAlignModeItem TextAlignMode { get; set; }
 		public int TextToControlDistance { get; set; } = 5;
 	}
 	public partial class EmptySpaceItem : BaseLayoutItem
 	{
 		public EmptySpaceItem() { TextVisible = false; }
-		public EmptySpaceItem(LayoutControlGroup parent) : this() { if(parent != null) parent.AddItem(this); }
 	}
 	public partial class SimpleLabelItem : BaseLayoutItem
 	{
@@ -128,9 +123,6 @@ namespace DevExpress.XtraLayout
 		readonly List<BaseLayoutItem> list = new List<BaseLayoutItem>();
 		internal BaseItemCollection(LayoutGroup owner) { this.owner = owner; }
 		public int Count { get { return list.Count; } }
-		public BaseLayoutItem this[int index] { get { return list[index]; } }
-		public int IndexOf(BaseLayoutItem item) { return list.IndexOf(item); }
-		public bool Contains(BaseLayoutItem item) { return list.Contains(item); }
 		public void Add(BaseLayoutItem item) { if(item == null || list.Contains(item)) return; list.Add(item); item.Parent = owner as LayoutControlGroup; owner.ItemsChanged(); }
 		public void AddRange(BaseLayoutItem[] items) { foreach(var i in items) Add(i); }
 		public void Remove(BaseLayoutItem item) { if(list.Remove(item)) { item.Parent = null; owner.ItemsChanged(); } }
@@ -195,8 +187,6 @@ namespace DevExpress.XtraLayout
 			}
 			return new Size(width, height);
 		}
-		public BaseLayoutItem AddItem(BaseLayoutItem item) { Items.Add(item); return item; }
-		public LayoutControlItem AddItem(string text, Control control) { var item = new LayoutControlItem { Text = text }; Items.Add(item); item.Control = control; return item; }
 	}
 	public partial class LayoutControlGroup : LayoutGroup
 	{
@@ -209,7 +199,6 @@ namespace DevExpress.XtraLayout
 		public List<LayoutControlGroup> TabPages { get; } = new List<LayoutControlGroup>();
 		public LayoutControlGroup SelectedTabPage { get; set; }
 		public int SelectedTabPageIndex { get { return SelectedTabPage == null ? -1 : TabPages.IndexOf(SelectedTabPage); } set { SelectedTabPage = value >= 0 && value < TabPages.Count ? TabPages[value] : null; } }
-		public AppearanceTabPages AppearanceTabPage { get; } = new AppearanceTabPages();
 	}
 	public partial class AppearanceTabPages
 	{
@@ -248,7 +237,6 @@ namespace DevExpress.XtraLayout
 		readonly Dictionary<Control, Rectangle> designBounds = new Dictionary<Control, Rectangle>();
 		readonly Dictionary<BaseLayoutItem, Label> captions = new Dictionary<BaseLayoutItem, Label>();
 		public LayoutControl() { Root = new LayoutControlGroup { Name = "Root", GroupBordersVisible = false }; AutoScroll = true; }
-		public LayoutControl(bool createRoot) : this() { }
 		public LayoutControlGroup Root
 		{
 			get { return root; }

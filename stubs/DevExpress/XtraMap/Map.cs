@@ -16,7 +16,6 @@ namespace DevExpress.XtraMap {
 	public enum BingMapKind { Area, Road, Hybrid }
 
 	public partial class GeoPoint : DevExpress.Map.CoordPoint {
-		public GeoPoint() : base(0, 0) { }
 		public GeoPoint(double latitude, double longitude) : base(longitude, latitude) { }
 	}
 	public partial struct MapPoint {
@@ -71,7 +70,6 @@ namespace DevExpress.XtraMap {
 	public partial class MapItemCollection : Collection<MapItem> {
 		public void BeginUpdate() { }
 		public void EndUpdate() { }
-		public void AddRange(IEnumerable<MapItem> items) { foreach(var i in items) Add(i); }
 	}
 
 	public partial class MapDataAdapterBase { }
@@ -93,7 +91,6 @@ namespace DevExpress.XtraMap {
 	}
 
 	public partial class ColorizerColorItem {
-		public ColorizerColorItem() { }
 		public ColorizerColorItem(Color color) { Color = color; }
 		public Color Color { get; set; }
 	}

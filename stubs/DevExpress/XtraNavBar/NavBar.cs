@@ -14,7 +14,6 @@ namespace DevExpress.XtraNavBar
 
 	public partial class NavBarItem : Component
 	{
-		public NavBarItem() { }
 		public NavBarItem(string caption) { Caption = caption; }
 		public string Caption { get; set; }
 		public object Tag { get; set; }
@@ -32,7 +31,6 @@ namespace DevExpress.XtraNavBar
 	public partial class NavBarItemCollection : List<NavBarItem>
 	{
 		public new NavBarItem Add(NavBarItem item) { base.Add(item); return item; }
-		public NavBarItem Add() { return Add(new NavBarItem()); }
 	}
 	public partial class NavBarGroupCollection : List<NavBarGroup>
 	{

@@ -12,9 +12,7 @@ namespace DevExpress.XtraScheduler {
 
 	/// <summary>A span of time.</summary>
 	public partial class TimeInterval {
-		public TimeInterval() { }
 		public TimeInterval(DateTime start, DateTime end) { Start = start; End = end; }
-		public TimeInterval(DateTime start, TimeSpan duration) : this(start, start + duration) { }
 		public DateTime Start { get; set; }
 		public DateTime End { get; set; }
 		public TimeSpan Duration { get { return End - Start; } }
@@ -22,7 +20,6 @@ namespace DevExpress.XtraScheduler {
 
 	public partial class Resource {
 		public Resource() { }
-		public Resource(object id, string caption) { Id = id; Caption = caption; }
 		public object Id { get; internal set; }
 		public string Caption { get; set; } = string.Empty;
 	}
@@ -46,13 +43,11 @@ namespace DevExpress.XtraScheduler {
 		public TimeSpan Duration { get; set; }
 		public string Subject { get; set; } = string.Empty;
 		public string Description { get; set; } = string.Empty;
-		public string Location { get; set; } = string.Empty;
 		public object LabelKey { get; set; }
 		public object StatusKey { get; set; }
 		public object ResourceId { get; set; }
 	}
 	public partial class AppointmentCollection : Collection<Appointment> {
-		public void AddRange(Appointment[] appointments) { foreach(var a in appointments) Add(a); }
 	}
 	public partial class AppointmentStatus {
 		public AppointmentStatus(AppointmentStatusType type, object id, string displayName) { Type = type; Id = id; DisplayName = displayName; }
@@ -87,12 +82,10 @@ namespace DevExpress.XtraScheduler {
 	/// <summary>Holds the resources, appointments and dependencies a scheduler shows.</summary>
 	public partial class SchedulerStorage : Component {
 		public SchedulerStorage() { }
-		public SchedulerStorage(IContainer container) : this() { container?.Add(this); }
 		public ResourceStorage Resources { get; } = new ResourceStorage();
 		public AppointmentStorage Appointments { get; } = new AppointmentStorage();
 		public AppointmentDependencyStorage AppointmentDependencies { get; } = new AppointmentDependencyStorage();
 		public Resource CreateResource(object resourceId) { return new Resource { Id = resourceId }; }
-		public Resource CreateResource(object resourceId, string caption) { return new Resource(resourceId, caption); }
 		public Appointment CreateAppointment(AppointmentType type) { return new Appointment(type); }
 		public void SetAppointmentId(Appointment appointment, object id) { if(appointment != null) appointment.Id = id; }
 	}

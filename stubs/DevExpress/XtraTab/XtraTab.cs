@@ -37,14 +37,6 @@ namespace DevExpress.XtraTab
 		public XtraTabPage(string text) : base(text) { }
 		public bool PageVisible { get; set; } = true;
 		public PageAppearance Appearance { get; } = new PageAppearance();
-		public XtraTabPageImageOptions ImageOptions { get; } = new XtraTabPageImageOptions();
-		public ClosePageButtonShowMode ShowCloseButton { get; set; }
-	}
-	public partial class XtraTabPageImageOptions
-	{
-		public Image Image { get; set; }
-		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
-		public Size SvgImageSize { get; set; }
 	}
 	public partial class XtraTabPageCollection : IEnumerable<XtraTabPage>
 	{
@@ -52,13 +44,9 @@ namespace DevExpress.XtraTab
 		internal XtraTabPageCollection(XtraTabControl owner) { this.owner = owner; }
 		TabControl.TabPageCollection Base { get { return owner.BasePages; } }
 		public int Count { get { return Base.Count; } }
-		public XtraTabPage this[int index] { get { return (XtraTabPage)Base[index]; } }
-		public int IndexOf(XtraTabPage page) { return Base.IndexOf(page); }
-		public bool Contains(XtraTabPage page) { return Base.Contains(page); }
 		public XtraTabPage Add(string text) { var page = new XtraTabPage(text); Base.Add(page); return page; }
 		public void Add(XtraTabPage page) { Base.Add(page); }
 		public void AddRange(XtraTabPage[] pages) { foreach(var p in pages) Base.Add(p); }
-		public void Insert(int index, XtraTabPage page) { Base.Insert(index, page); }
 		public void Remove(XtraTabPage page) { Base.Remove(page); }
 		public void Clear() { Base.Clear(); }
 		public IEnumerator<XtraTabPage> GetEnumerator() { return Base.OfType<XtraTabPage>().GetEnumerator(); }

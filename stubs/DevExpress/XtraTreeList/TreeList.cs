@@ -11,12 +11,9 @@ using DevExpress.XtraTreeList.Nodes;
 namespace DevExpress.XtraTreeList {
 	public partial class TreeListOptionsBehavior {
 		public bool Editable { get; set; } = true;
-		public bool ReadOnly { get; set; }
 	}
 	public partial class TreeListOptionsSelection {
 		public bool EnableAppearanceFocusedCell { get; set; } = true;
-		public bool EnableAppearanceFocusedRow { get; set; } = true;
-		public bool MultiSelect { get; set; }
 	}
 	public partial class TreeListOptionsView {
 		public bool ShowColumns { get; set; } = true;

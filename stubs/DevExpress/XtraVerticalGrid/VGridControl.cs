@@ -35,7 +35,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public HitInfoTypeEnum HitInfoType { get; set; } = HitInfoTypeEnum.None;
 		public Point PtMouse { get; set; }
 		public int RecordIndex { get; set; } = -1;
-		public int CellIndex { get; set; }
 	}
 
 	public partial class VGridAppearanceCollection {
@@ -71,8 +70,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public CategoryLevelIndentStyle CategoryLevelIndentStyle { get; set; }
 		public bool ShowFocusedFrame { get; set; } = true;
 		public bool ShowButtons { get; set; } = true;
-		public bool ShowHorzLines { get; set; } = true;
-		public bool ShowVertLines { get; set; } = true;
 	}
 
 	public partial class VGridOptionsBehavior {
@@ -92,7 +89,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public string FindFilterColumns { get; set; } = "*";
 		public FindPanelVisibility Visibility { get; set; }
 		public FindPanelLocation Location { get; set; }
-		public bool HighlightFindResults { get; set; } = true;
 	}
 
 	public partial class VGridOptionsLayoutColumns {
@@ -107,9 +103,6 @@ namespace DevExpress.XtraVerticalGrid {
 	public partial class VGridOptionsSelectionAndFocus {
 		public bool MultiSelect { get; set; }
 		public MultiSelectMode MultiSelectMode { get; set; }
-		public bool EnableAppearanceFocusedRow { get; set; } = true;
-		public bool EnableAppearanceFocusedCell { get; set; } = true;
-		public bool EnableAppearanceHotTrackedRow { get; set; }
 	}
 
 	/// <summary>
@@ -126,7 +119,6 @@ namespace DevExpress.XtraVerticalGrid {
 		BaseRow focusedRow;
 		BaseViewInfo viewInfo;
 		SelectedManager selectedManager;
-		VGridPainter painter;
 		VGridRowsIterator rowsIterator;
 		Control findPanel;
 		bool hasEditingValue;
@@ -287,7 +279,6 @@ namespace DevExpress.XtraVerticalGrid {
 			return TypeDescriptor.GetProperties(obj, new Attribute[] { BrowsableAttribute.Yes });
 		}
 		/// <summary>Builds the rows anew from the properties of the source object, grouped in category rows.</summary>
-		public virtual void RetrieveFields() { RetrieveFields(true); }
 		public virtual void RetrieveFields(bool forceRetrieve) {
 			CloseEditor();
 			selectedRows.Clear();
@@ -393,7 +384,6 @@ namespace DevExpress.XtraVerticalGrid {
 			if(row == null || row is CategoryRow) return null;
 			return ResolvePath(GetRecordObject(recordIndex), row.Properties.FieldName, out _);
 		}
-		public object GetCellValue(BaseRow row, int recordIndex, int cellIndex) { return GetCellValue(row, recordIndex); }
 		public string GetCellDisplayText(BaseRow row, int recordIndex) {
 			object value = GetCellValue(row, recordIndex);
 			if(value == null) return string.Empty;
@@ -513,7 +503,6 @@ namespace DevExpress.XtraVerticalGrid {
 				LayoutChangedCore();
 			}
 		}
-		public void ApplyFindFilter(string text) { FindFilterText = text; }
 		protected virtual void FilterCriteriaChanged() { }
 		bool MatchesFind(BaseRow row) {
 			if(findText.Length == 0) return true;
@@ -541,7 +530,6 @@ namespace DevExpress.XtraVerticalGrid {
 		protected virtual BaseViewInfo CreateViewInfo(bool isPrinting) { return new BaseViewInfo(this, isPrinting); }
 		public BaseViewInfo ViewInfo { get { return viewInfo ?? (viewInfo = CreateViewInfo(false)); } }
 		protected virtual VGridPainter CreatePainterCore(PaintEventHelper eventHelper) { return new VGridPainter(eventHelper); }
-		public VGridPainter Painter { get { return painter ?? (painter = CreatePainterCore(new PaintEventHelper(this))); } }
 		int DefaultRowHeight { get { return Math.Max(OptionsView.MinRowAutoHeight, Font.Height + 6); } }
 		internal int GetRowHeight(BaseRow row) { return Math.Max(row.Height > 0 ? row.Height : 0, DefaultRowHeight); }
 		internal Rectangle RowsBounds {
@@ -584,7 +572,6 @@ namespace DevExpress.XtraVerticalGrid {
 			if(viewInfo != null) viewInfo.IsReady = false;
 			Invalidate();
 		}
-		public new void LayoutChanged() { LayoutChangedCore(); }
 		public VGridHitInfo CalcHitInfo(Point pt) {
 			if(!ViewInfo.IsReady) CalcViewInfo();
 			var hit = new VGridHitInfo { PtMouse = pt };
@@ -771,7 +758,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public event GetCustomRowCellEditEventHandler CustomRecordCellEdit;
 		public event GetCustomRowCellEditEventHandler CustomRecordCellEditForEditing;
 		public event CellValueChangedEventHandler CellValueChanged;
-		public event CellValueChangedEventHandler CellValueChanging;
 		public event CustomDrawRowValueCellEventHandler CustomDrawRowValueCell;
 		protected virtual void RaiseCellValueChanged(CellValueChangedEventArgs e) { CellValueChanged?.Invoke(this, e); }
 		protected virtual void RaiseCustomDrawRowValueCell(CustomDrawRowValueCellEventArgs e) { CustomDrawRowValueCell?.Invoke(this, e); }

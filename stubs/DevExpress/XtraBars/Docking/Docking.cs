@@ -55,8 +55,6 @@ namespace DevExpress.XtraBars.Docking
 		public bool FloatVertical { get; set; }
 		public bool Tabbed { get; set; }
 		public DockPanel ActiveChild { get; set; }
-		public DockPanelOptions Options { get; } = new DockPanelOptions();
-		public ControlContainer ControlContainer { get { return Controls.OfType<ControlContainer>().FirstOrDefault(); } }
 		public new DockingStyle Dock
 		{
 			get { return dock; }
@@ -85,14 +83,9 @@ namespace DevExpress.XtraBars.Docking
 				if(VisibilityChanged != null) VisibilityChanged(this, new VisibilityChangedEventArgs(this, value));
 			}
 		}
-		public void Show() { Visibility = DockVisibility.Visible; }
 		public new void Hide() { Visibility = DockVisibility.Hidden; }
 		public void Close() { Visibility = DockVisibility.Hidden; }
 		public event VisibilityChangedEventHandler VisibilityChanged;
-	}
-	public partial class DockPanelOptions
-	{
-		public bool ShowCloseButton { get; set; } = true;
 	}
 	/// <summary>The client area of a dock panel.</summary>
 	public partial class ControlContainer : Panel

@@ -35,7 +35,6 @@ namespace DevExpress.XtraBars.Docking2010
 	/// <summary>A push or check button of a WindowsUIButtonPanel or a WindowsUI content container.</summary>
 	public partial class WindowsUIButton : IBaseButton
 	{
-		public WindowsUIButton() { Visible = true; Enabled = true; UseCaption = true; GroupIndex = -1; }
 		public WindowsUIButton(string caption, bool useCaption, WindowsUIButtonImageOptions imageOptions, ButtonStyle style, string toolTip, int width,
 			bool enabled, DevExpress.Utils.SuperToolTip superTip, bool visible, bool isChecked, bool useImage, object tag, int groupIndex, bool isLeft)
 		{

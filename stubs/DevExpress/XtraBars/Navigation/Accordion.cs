@@ -106,7 +106,6 @@ namespace DevExpress.XtraBars.Navigation
 		internal AccordionControlElementCollection(AccordionControlElement ownerElement, AccordionControl owner) { this.ownerElement = ownerElement; this.owner = owner; }
 		public int Count { get { return list.Count; } }
 		public AccordionControlElement this[int index] { get { return list[index]; } }
-		public int IndexOf(AccordionControlElement element) { return list.IndexOf(element); }
 		public bool Contains(AccordionControlElement element) { return list.Contains(element); }
 		public void Add(AccordionControlElement element) { Insert(list.Count, element); }
 		public void AddRange(AccordionControlElement[] elements) { foreach(var e in elements) Insert(list.Count, e); }
@@ -171,7 +170,6 @@ namespace DevExpress.XtraBars.Navigation
 	/// <summary>Layout of one element as custom-draw handlers see it.</summary>
 	public partial class AccordionElementBaseViewInfo
 	{
-		public AccordionElementBaseViewInfo(AccordionControlElement element) { Element = element; Text = element.Text; }
 		public AccordionControlElement Element { get; private set; }
 		public string Text { get; set; }
 		public Rectangle TextBounds { get; set; }
@@ -182,7 +180,6 @@ namespace DevExpress.XtraBars.Navigation
 	/// <summary>Custom painting of an element; the stand-in paints nothing, so the Draw* calls do nothing.</summary>
 	public partial class CustomDrawElementEventArgs : EventArgs
 	{
-		public CustomDrawElementEventArgs(GraphicsCache cache, AccordionElementBaseViewInfo info, AppearanceObject appearance) { Cache = cache; ObjectInfo = info; Appearance = appearance; }
 		public GraphicsCache Cache { get; private set; }
 		public AccordionElementBaseViewInfo ObjectInfo { get; private set; }
 		public AccordionControlElement Element { get { return ObjectInfo.Element; } }

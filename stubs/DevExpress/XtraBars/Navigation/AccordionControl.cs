@@ -132,7 +132,6 @@ namespace DevExpress.XtraBars.Navigation
 			if(expandParents) for(var o = element.OwnerElement; o != null; o = o.OwnerElement) o.Expanded = true;
 			element.Expanded = true;
 		}
-		public void CollapseElement(AccordionControlElement element) { CollapseElement(element, false); }
 		public void CollapseElement(AccordionControlElement element, bool collapseChildren)
 		{
 			if(element == null) return;
@@ -151,7 +150,6 @@ namespace DevExpress.XtraBars.Navigation
 		public void BeginInit() { BeginUpdate(); }
 		public void EndInit() { EndUpdate(); }
 		protected internal void RaiseExpandStateChanged(ExpandStateChangedEventArgs e) { if(ExpandStateChanged != null) ExpandStateChanged(this, e); }
-		protected void RaiseContextButtonClick(ContextItemClickEventArgs e) { if(ContextButtonClick != null) ContextButtonClick(this, e); }
 
 		internal void OnElementsChanged() { if(updateCount > 0) rebuildPending = true; else Rebuild(); }
 		internal void OnElementExpandedChanged(AccordionControlElement element)

@@ -57,11 +57,8 @@ namespace DevExpress.XtraBars.Ribbon
 		}
 		protected virtual RibbonApplicationButtonContainerControl CreateApplicationButtonContentControl() { return new RibbonApplicationButtonContainerControl(this); }
 		protected virtual RibbonViewInfo CreateViewInfo() { return new RibbonViewInfo(this); }
-		RibbonViewInfo viewInfo;
-		public RibbonViewInfo ViewInfo { get { return viewInfo ?? (viewInfo = CreateViewInfo()); } }
 		public void BeginInit() { }
 		public void EndInit() { UpdateItems(); }
-		public void UpdateLookAndFeel() { }
 		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); UpdateItems(); }
 		/// <summary>Rebuilds the tool strip from the selected page's visible groups.</summary>
 		internal void UpdateItems()
@@ -88,7 +85,6 @@ namespace DevExpress.XtraBars.Ribbon
 	{
 		string text = string.Empty;
 		public RibbonPage() { Groups = new RibbonPageGroupCollection(this); }
-		public RibbonPage(string text) : this() { Text = text; }
 		public string Name { get; set; }
 		public string Text { get { return text; } set { text = value; } }
 		public bool Visible { get; set; } = true;
@@ -109,7 +105,6 @@ namespace DevExpress.XtraBars.Ribbon
 	{
 		bool visible = true;
 		public RibbonPageGroup() { ItemLinks.Changed += (s, e) => { if(Page != null) Page.Changed(); }; }
-		public RibbonPageGroup(string text) : this() { Text = text; }
 		public string Name { get; set; }
 		public string Text { get; set; }
 		public bool ShowCaptionButton { get; set; } = true;
@@ -129,7 +124,6 @@ namespace DevExpress.XtraBars.Ribbon
 	public partial class RibbonForm : DevExpress.XtraEditors.XtraForm
 	{
 		public RibbonControl Ribbon { get; set; }
-		public RibbonStatusBar StatusBar { get; set; }
 		/// <summary>The form's border painter; a ribbon form has none, its ribbon paints the caption.</summary>
 		public DevExpress.Skins.XtraForm.FormPainter FormPainter { get { return null; } }
 	}
@@ -157,14 +151,12 @@ namespace DevExpress.XtraBars.Ribbon
 	public partial class GalleryItemImageOptions
 	{
 		public Image Image { get; set; }
-		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 	}
 	public partial class GalleryItemCollection : List<GalleryItem>
 	{
 		readonly GalleryItemGroup group;
 		internal GalleryItemCollection(GalleryItemGroup group) { this.group = group; }
 		public new void Add(GalleryItem item) { base.Add(item); item.Group = group; }
-		public void AddRange(GalleryItem[] items) { foreach(var i in items) Add(i); }
 	}
 	public partial class GalleryItemGroup
 	{
@@ -175,7 +167,6 @@ namespace DevExpress.XtraBars.Ribbon
 	}
 	public partial class GalleryItemGroupCollection : List<GalleryItemGroup>
 	{
-		public void AddRange(GalleryItemGroup[] groups) { base.AddRange(groups); }
 	}
 
 	public partial class GalleryItemClickEventArgs : EventArgs
@@ -187,7 +178,6 @@ namespace DevExpress.XtraBars.Ribbon
 	public delegate void GalleryItemClickEventHandler(object sender, GalleryItemClickEventArgs e);
 	public partial class GalleryItemCustomDrawEventArgs : EventArgs
 	{
-		public GalleryItemCustomDrawEventArgs(DevExpress.Utils.Drawing.GraphicsCache cache, GalleryItem item, object itemInfo) { Cache = cache; Item = item; ItemInfo = itemInfo; }
 		public DevExpress.Utils.Drawing.GraphicsCache Cache { get; private set; }
 		public GalleryItem Item { get; private set; }
 		public object ItemInfo { get; private set; }

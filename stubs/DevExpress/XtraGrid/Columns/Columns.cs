@@ -13,13 +13,8 @@ namespace DevExpress.XtraGrid.Columns {
 	public partial class OptionsColumn {
 		public bool AllowEdit { get; set; } = true;
 		public bool ReadOnly { get; set; }
-		public bool AllowGroup { get; set; } = true;
-		public DefaultBoolean AllowSort { get; set; }
 	}
 
-	public partial class OptionsColumnFilter {
-		public bool AllowFilter { get; set; } = true;
-	}
 
 	public partial class FormatInfo {
 		public string FormatString { get; set; } = string.Empty;
@@ -49,7 +44,6 @@ namespace DevExpress.XtraGrid.Columns {
 			get { return visibleIndex; }
 			set { visibleIndex = value; visible = value >= 0; View?.LayoutChanged(); }
 		}
-		public int AbsoluteIndex { get { return View != null ? View.Columns.IndexOf(this) : -1; } }
 		public int Width { get; set; } = 75;
 		public int MinWidth { get; set; } = 20;
 		public int MaxWidth { get; set; }
@@ -61,9 +55,7 @@ namespace DevExpress.XtraGrid.Columns {
 		public ColumnSortMode SortMode { get; set; }
 		public int GroupIndex { get; set; } = -1;
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
-		public FormatInfo GroupFormat { get; } = new FormatInfo();
 		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
-		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
 		public object Tag { get; set; }
 		public override string ToString() { return Caption; }
 	}
@@ -74,11 +66,8 @@ namespace DevExpress.XtraGrid.Columns {
 		public GridColumnCollection(ColumnView view) { View = view; }
 		public ColumnView View { get; }
 		public int Count { get { return list.Count; } }
-		public GridColumn this[int index] { get { return list[index]; } }
 		public GridColumn this[string fieldName] { get { return ColumnByFieldName(fieldName); } }
 		public GridColumn ColumnByFieldName(string fieldName) { return list.Find(c => c.FieldName == fieldName); }
-		public int IndexOf(GridColumn column) { return list.IndexOf(column); }
-		public bool Contains(GridColumn column) { return list.Contains(column); }
 		internal int NextVisibleIndex() { int max = -1; foreach(var c in list) if(c.VisibleIndex > max) max = c.VisibleIndex; return max + 1; }
 		public GridColumn Add() { var c = new GridColumn(); Add(c); return c; }
 		public void Add(GridColumn column) {
@@ -95,7 +84,6 @@ namespace DevExpress.XtraGrid.Columns {
 	}
 
 	public partial class GridColumnSortInfo {
-		public GridColumnSortInfo() { }
 		public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder) { Column = column; SortOrder = sortOrder; }
 		public GridColumn Column { get; set; }
 		public ColumnSortOrder SortOrder { get; set; }
@@ -107,13 +95,6 @@ namespace DevExpress.XtraGrid.Columns {
 		public ColumnView View { get; }
 		public int GroupCount { get; set; }
 		public void AddRange(GridColumnSortInfo[] sortInfos) { foreach(var s in sortInfos) Add(s); }
-		public void ClearAndAddRange(GridColumnSortInfo[] sortInfos, int groupCount) {
-			Clear();
-			AddRange(sortInfos);
-			for(int i = 0; i < sortInfos.Length && i < groupCount; i++) sortInfos[i].Column.GroupIndex = i;
-			GroupCount = groupCount;
-		}
-		public void ClearAndAddRange(GridColumnSortInfo[] sortInfos) { ClearAndAddRange(sortInfos, 0); }
 		public GridColumnSortInfo FirstOrDefaultFor(GridColumn column) { foreach(var s in this) if(s.Column == column) return s; return null; }
 		protected override void InsertItem(int index, GridColumnSortInfo item) {
 			base.InsertItem(index, item);

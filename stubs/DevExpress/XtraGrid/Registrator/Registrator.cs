@@ -31,8 +31,6 @@ namespace DevExpress.XtraGrid.Registrator {
 	public partial class InfoCollection : IEnumerable<BaseInfoRegistrator>, IEnumerable {
 		readonly List<BaseInfoRegistrator> list = new List<BaseInfoRegistrator>();
 		public int Count { get { return list.Count; } }
-		public BaseInfoRegistrator this[int index] { get { return list[index]; } }
-		public BaseInfoRegistrator this[string viewName] { get { return list.FindLast(r => r.ViewName == viewName); } }
 		public void Add(BaseInfoRegistrator info) {
 			if(info == null) return;
 			list.RemoveAll(r => r.ViewName == info.ViewName);

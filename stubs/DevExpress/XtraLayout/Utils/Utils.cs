@@ -9,7 +9,6 @@ namespace DevExpress.XtraLayout.Utils
 	{
 		public Padding(int all) : this(all, all, all, all) { }
 		public Padding(int left, int right, int top, int bottom) { Left = left; Right = right; Top = top; Bottom = bottom; }
-		public static readonly Padding Empty = new Padding(0);
 		public int Left { get; set; }
 		public int Right { get; set; }
 		public int Top { get; set; }

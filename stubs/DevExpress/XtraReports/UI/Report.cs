@@ -63,16 +63,13 @@ namespace DevExpress.XtraReports.UI {
 	public partial class DetailBand : Band { }
 	public partial class PageHeaderBand : Band { }
 	public partial class DetailReportBand : Band {
-		public int Level { get; set; }
 		public object DataSource { get; set; }
-		public string DataMember { get; set; } = string.Empty;
 	}
 
 	/// <summary>A report: its bands and their controls.</summary>
 	public partial class XtraReport : Band, ISupportInitialize {
 		public XtraReport() { }
 		public object DataSource { get; set; }
-		public string DataMember { get; set; } = string.Empty;
 		public string Version { get; set; } = string.Empty;
 		public void BeginInit() { }
 		public void EndInit() { }

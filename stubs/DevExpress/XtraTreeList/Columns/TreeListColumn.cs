@@ -16,10 +16,8 @@ namespace DevExpress.XtraTreeList.Columns {
 		public string Caption { get; set; } = string.Empty;
 		public string FieldName { get; set; } = string.Empty;
 		public int Width { get; set; } = 75;
-		public int MinWidth { get; set; } = 20;
 		public int VisibleIndex { get { return visibleIndex; } set { visibleIndex = value; Visible = value >= 0; } }
 		public bool Visible { get; set; }
-		public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
 		public int AbsoluteIndex { get; internal set; }
 	}
 
@@ -29,7 +27,6 @@ namespace DevExpress.XtraTreeList.Columns {
 		public TreeList TreeList { get; }
 		public int Count { get { return list.Count; } }
 		public TreeListColumn this[int index] { get { return list[index]; } }
-		public TreeListColumn this[string fieldName] { get { return list.Find(c => c.FieldName == fieldName); } }
 		public void Add(TreeListColumn column) { column.AbsoluteIndex = list.Count; list.Add(column); }
 		public void AddRange(TreeListColumn[] columns) { foreach(var c in columns) Add(c); }
 		public void Clear() { list.Clear(); }

@@ -17,15 +17,11 @@ namespace DevExpress.XtraTreeList.Nodes {
 		public TreeListNodes Nodes { get; }
 		public TreeListNode ParentNode { get; internal set; }
 		public object Tag { get; set; }
-		public bool HasChildren { get { return Nodes.Count > 0; } }
-		public int Level { get { int l = 0; for(var p = ParentNode; p != null; p = p.ParentNode) l++; return l; } }
 		internal System.Windows.Forms.TreeNode TreeNode { get; set; }
 		public bool Expanded { get { return expanded; } set { expanded = value; TreeList.SyncExpanded(this); } }
 		internal void SetExpanded(bool value) { expanded = value; }
 		public object GetValue(TreeListColumn column) { return TreeList.GetNodeValue(this, column); }
-		public object GetValue(string fieldName) { return TreeList.GetNodeValue(this, new TreeListColumn { FieldName = fieldName }); }
 		public string GetDisplayText(TreeListColumn column) { return Convert.ToString(GetValue(column)); }
-		public string GetDisplayText(int columnIndex) { return GetDisplayText(TreeList.Columns[columnIndex]); }
 	}
 
 	public partial class TreeListNodes : IEnumerable<TreeListNode>, IEnumerable {

@@ -45,19 +45,15 @@ namespace DevExpress.XtraVerticalGrid.Events {
 		public GraphicsCache Cache { get; }
 		public Graphics Graphics { get { return Cache != null ? Cache.Graphics : null; } }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		public int RecordIndex { get; set; }
-		public int CellIndex { get; set; }
 		public bool Handled { get; set; }
 	}
 
 	/// <summary>Arguments of the header cell draw; the painter hands them to DrawFocusRect.</summary>
 	public partial class CustomDrawRowHeaderCellEventArgs : RowEventArgs {
-		public CustomDrawRowHeaderCellEventArgs(BaseRow row, Rectangle bounds, GraphicsCache cache) : base(row) { Bounds = bounds; Cache = cache; }
+		public CustomDrawRowHeaderCellEventArgs(BaseRow row, Rectangle bounds) : base(row) { Bounds = bounds; }
 		public Rectangle Bounds { get; }
-		public GraphicsCache Cache { get; }
 		public string Caption { get; set; }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		public bool Handled { get; set; }
 	}
 
 	public delegate void CustomRowCreatedEventHandler(object sender, CustomRowCreatedEventArgs e);
@@ -78,7 +74,6 @@ namespace DevExpress.XtraVerticalGrid.Events {
 		public Rectangle BrickBounds { get; }
 		public GraphicsCache Cache { get; }
 		public RowBrickInfo RowBrickInfo { get; } = new RowBrickInfo();
-		public bool Handled { get; set; }
 	}
 
 	public delegate void DragRowEventHandler(object sender, DragRowEventArgs e);

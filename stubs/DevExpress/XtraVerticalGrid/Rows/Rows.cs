@@ -12,13 +12,11 @@ namespace DevExpress.XtraVerticalGrid.Rows {
 	public partial class RowProperties {
 		string caption;
 		public RowProperties() { }
-		public RowProperties(string fieldName) { FieldName = fieldName; }
 		public BaseRow Row { get; internal set; }
 		public string FieldName { get; set; } = string.Empty;
 		public string Caption { get { return caption ?? LastFieldNamePart(); } set { caption = value; } }
 		public bool? ReadOnly { get; set; }
 		public RepositoryItem RowEdit { get; set; }
-		public int ImageIndex { get; set; } = -1;
 		public PropertyDescriptor Descriptor { get; internal set; }
 		public bool IsSourceReadOnly { get { return Descriptor != null && Descriptor.IsReadOnly; } }
 		public object Value {
@@ -65,7 +63,6 @@ namespace DevExpress.XtraVerticalGrid.Rows {
 				if(Grid != null) Grid.RaiseRowChanged(this, RowChangeTypeEnum.Expanded);
 			}
 		}
-		public virtual bool IsCategory { get { return false; } }
 		protected internal virtual BaseRowViewInfo CreateViewInfo() { return new BaseRowViewInfo(this); }
 		internal bool HasAsParent(BaseRow row) {
 			for(var p = ParentRow; p != null; p = p.ParentRow) if(p == row) return true;
@@ -76,19 +73,16 @@ namespace DevExpress.XtraVerticalGrid.Rows {
 
 	public partial class EditorRow : BaseRow {
 		public EditorRow() { }
-		public EditorRow(string fieldName) : this() { Properties.FieldName = fieldName; }
 	}
 
 	public partial class CategoryRow : BaseRow {
 		public CategoryRow() { }
 		public CategoryRow(string caption) : this() { Properties.Caption = caption; }
-		public override bool IsCategory { get { return true; } }
 	}
 
 	/// <summary>Editor row of a property grid.</summary>
 	public partial class PGridEditorRow : EditorRow {
 		public PGridEditorRow() { }
-		public PGridEditorRow(string fieldName) : base(fieldName) { }
 	}
 
 	public partial class PGridTextEditorRow : PGridEditorRow {
@@ -104,18 +98,15 @@ namespace DevExpress.XtraVerticalGrid.Rows {
 	public partial class VGridRows : IEnumerable<BaseRow>, IEnumerable {
 		readonly List<BaseRow> list = new List<BaseRow>();
 		VGridControlBase grid;
-		public VGridRows() { }
 		public VGridRows(BaseRow parentRow) { ParentRow = parentRow; }
 		public VGridRows(VGridControlBase grid) { this.grid = grid; }
 		public BaseRow ParentRow { get; }
 		public VGridControlBase Grid { get { return grid ?? (ParentRow != null ? ParentRow.Grid : null); } }
 		public int Count { get { return list.Count; } }
 		public BaseRow this[int index] { get { return list[index]; } }
-		public BaseRow this[string name] { get { return list.Find(r => r.Name == name); } }
 		public int IndexOf(BaseRow row) { return list.IndexOf(row); }
 		public bool Contains(BaseRow row) { return list.Contains(row); }
 		public int Add(BaseRow row) { Insert(list.Count, row); return list.Count - 1; }
-		public void AddRange(BaseRow[] rows) { foreach(var r in rows) Add(r); }
 		public void Insert(int index, BaseRow row) {
 			if(row == null) return;
 			if(row.OwnerRows != null) row.OwnerRows.Remove(row);
@@ -130,7 +121,6 @@ namespace DevExpress.XtraVerticalGrid.Rows {
 			row.ParentRow = null;
 			Changed(row, RowChangeTypeEnum.Delete);
 		}
-		public void RemoveAt(int index) { Remove(list[index]); }
 		public void Clear() {
 			foreach(var r in list.ToArray()) { r.OwnerRows = null; r.ParentRow = null; }
 			list.Clear();
@@ -146,7 +136,6 @@ namespace DevExpress.XtraVerticalGrid.Rows {
 
 	/// <summary>The editor a grid uses for every value of a given type.</summary>
 	public partial class DefaultEditor {
-		public DefaultEditor() { }
 		public DefaultEditor(Type editingType, RepositoryItem editor) { EditingType = editingType; Editor = editor; }
 		public Type EditingType { get; set; }
 		public RepositoryItem Editor { get; set; }
@@ -154,7 +143,6 @@ namespace DevExpress.XtraVerticalGrid.Rows {
 
 	public partial class DefaultEditors : Collection<DefaultEditor> {
 		public void AddRange(DefaultEditor[] editors) { foreach(var e in editors) Add(e); }
-		public DefaultEditor this[Type type] { get { foreach(var e in this) if(e.EditingType == type) return e; return null; } }
 		public void Add(Type type, RepositoryItem editor) { Add(new DefaultEditor(type, editor)); }
 	}
 

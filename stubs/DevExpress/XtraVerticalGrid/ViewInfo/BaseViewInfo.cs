@@ -20,7 +20,6 @@ namespace DevExpress.XtraVerticalGrid.ViewInfo {
 		public bool IsReady { get; set; }
 		public List<BaseRowViewInfo> RowsViewInfo { get; } = new List<BaseRowViewInfo>();
 		public ViewRects ViewRects { get; } = new ViewRects();
-		public BaseRowViewInfo this[BaseRow row] { get { return RowsViewInfo.Find(r => r.Row == row); } }
 	}
 
 	/// <summary>The bounds of one row: the whole row, its caption part, its value part and its expand button.</summary>

@@ -21,7 +21,6 @@ namespace DevExpress.XtraBars.Ribbon.Gallery
 			if(exclusive && isChecked) foreach(var other in GetAllItems()) other.Checked = false;
 			if(item != null) item.Checked = isChecked;
 		}
-		public void SetItemCheck(GalleryItem item, bool isChecked) { SetItemCheck(item, isChecked, false); }
 	}
 	/// <summary>Space around an item's image; All sets every side.</summary>
 	public partial class GalleryItemPadding

@@ -18,21 +18,16 @@ namespace DevExpress.XtraBars.Ribbon.ViewInfo
 		public RibbonViewInfo(RibbonControl ribbon) : base(ribbon) { }
 		public Form Form { get { return Ribbon == null ? null : Ribbon.FindForm(); } }
 		protected virtual RibbonCaptionViewInfo CreateCaptionInfo() { return new RibbonCaptionViewInfo(this); }
-		RibbonCaptionViewInfo caption;
-		public RibbonCaptionViewInfo Caption { get { return caption ?? (caption = CreateCaptionInfo()); } }
 	}
 	public partial class RibbonCaptionViewInfo
 	{
 		public RibbonCaptionViewInfo(RibbonViewInfo viewInfo) { ViewInfo = viewInfo; }
 		public RibbonViewInfo ViewInfo { get; private set; }
 		protected virtual RibbonCaptionPainter CreateCaptionPainter() { return new RibbonCaptionPainter(); }
-		RibbonCaptionPainter painter;
-		public RibbonCaptionPainter Painter { get { return painter ?? (painter = CreateCaptionPainter()); } }
 	}
 	/// <summary>Paint arguments of a ribbon part.</summary>
 	public partial class RibbonDrawInfo : ObjectInfoArgs
 	{
-		public RibbonDrawInfo(BaseRibbonViewInfo viewInfo) { ViewInfo = viewInfo; }
 		public BaseRibbonViewInfo ViewInfo { get; private set; }
 	}
 
@@ -80,7 +75,6 @@ namespace DevExpress.XtraBars.Ribbon.ViewInfo
 	/// <summary>Layout of one gallery item.</summary>
 	public partial class GalleryItemViewInfo
 	{
-		public GalleryItemViewInfo(GalleryItem item) { Item = item; }
 		public GalleryItem Item { get; private set; }
 		public Rectangle ImageClientBounds { get; set; }
 	}

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 
 namespace DevExpress.XtraGauges.Win.Base {
 	public partial class LabelComponent : DevExpress.XtraGauges.Core.Base.BaseObject {
-		public LabelComponent() { }
 		public LabelComponent(string name) : base(name) { }
 		public DevExpress.XtraGauges.Core.Drawing.TextSpec AppearanceText { get; } = new DevExpress.XtraGauges.Core.Drawing.TextSpec();
 		public SizeF Size { get; set; }

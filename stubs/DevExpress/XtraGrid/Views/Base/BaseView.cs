@@ -58,14 +58,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
 		public AppearanceObject GroupPanel { get; } = new AppearanceObject();
 		public AppearanceObject SelectedRow { get; } = new AppearanceObject();
-		public AppearanceObject FocusedCell { get; } = new AppearanceObject();
-		public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
 		public AppearanceObject FilterPanel { get; } = new AppearanceObject();
-		public AppearanceObject Empty { get; } = new AppearanceObject();
-		public AppearanceObject EvenRow { get; } = new AppearanceObject();
-		public AppearanceObject OddRow { get; } = new AppearanceObject();
-		public AppearanceObject HorzLine { get; } = new AppearanceObject();
-		public AppearanceObject VertLine { get; } = new AppearanceObject();
 		public AppearanceObject Preview { get; } = new AppearanceObject();
 		public AppearanceObject ItemNormal { get; } = new AppearanceObject();
 		public AppearanceObject ItemHovered { get; } = new AppearanceObject();
@@ -148,7 +141,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			Columns = new GridColumnCollection(this);
 			SortInfo = new GridColumnSortInfoCollection(this);
 		}
-		public ColumnView(GridControl grid) : this() { GridControl = grid; }
 		public GridColumnCollection Columns { get; }
 		public GridColumnSortInfoCollection SortInfo { get; }
 		public ColumnViewOptionsView OptionsView { get { return OptionsViewCore; } }
@@ -359,12 +351,10 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public virtual object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? list[order[rowHandle]] : null; }
 		public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
 		public object GetRowCellValue(int rowHandle, GridColumn column) { return IsValidRowHandle(rowHandle) ? GetListSourceRowCellValue(order[rowHandle], column) : null; }
-		public object GetRowCellValue(int rowHandle, string fieldName) { return GetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
 		public string GetRowCellDisplayText(int rowHandle, GridColumn column) {
 			if(!IsValidRowHandle(rowHandle)) return string.Empty;
 			return GetColumnDisplayText(column, GetRowCellValue(rowHandle, column), order[rowHandle]);
 		}
-		public string GetRowCellDisplayText(int rowHandle, string fieldName) { return GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName)); }
 		internal string GetColumnDisplayText(GridColumn column, object value, int listIndex) {
 			string text;
 			if(value == null || value is DBNull) text = string.Empty;
@@ -396,7 +386,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			RaiseCellValueChanged(new CellValueChangedEventArgs(rowHandle, column, value));
 			RefreshRow(rowHandle);
 		}
-		public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value); }
 		public void RefreshRow(int rowHandle) { LayoutChanged(); }
 		public int FindRow(object row) {
 			EnsureData();
@@ -435,7 +424,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Add, rowHandle));
 			GridControl?.SyncFocus();
 		}
-		public void ClearSelection() { selected.Clear(); RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle)); GridControl?.SyncFocus(); }
 		internal void SetSelectionFromControl(IList<int> handles, int focused) {
 			bool changed = selected.Count != handles.Count || !selected.TrueForAll(handles.Contains);
 			selected.Clear();
@@ -602,7 +590,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 	public delegate void FilterControlEventHandler(object sender, FilterControlEventArgs e);
 	public partial class FilterControlEventArgs : EventArgs {
-		public FilterControlEventArgs(DevExpress.XtraEditors.IFilterControl filterEditor) { FilterEditor = filterEditor; }
 		public DevExpress.XtraEditors.IFilterControl FilterEditor { get; set; }
 	}
 

@@ -12,7 +12,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 	public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
 	public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
 	public enum GroupDrawMode { Default, Standard, Office, Office2003 }
-	public enum NewItemRowPosition { None, Top, Bottom }
 
 	public partial class GridOptionsView : ColumnViewOptionsView {
 		public bool ShowGroupPanel { get; set; } = true;
@@ -25,7 +24,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		public DefaultBoolean ShowHorizontalLines { get; set; }
 		public DefaultBoolean ShowVerticalLines { get; set; }
 		public GroupDrawMode GroupDrawMode { get; set; }
-		public NewItemRowPosition NewItemRowPosition { get; set; }
 	}
 
 	public partial class GridOptionsSelection : ColumnViewOptionsSelection {
@@ -44,7 +42,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		readonly GridOptionsSelection optionsSelection = new GridOptionsSelection();
 		public GridView() { }
 		public GridView(GridControl grid) : this() { GridControl = grid; }
-		protected override string ViewName { get { return "GridView"; } }
 		protected override ColumnViewOptionsSelection OptionsSelectionCore { get { return optionsSelection; } }
 		public new GridOptionsSelection OptionsSelection { get { return optionsSelection; } }
 		readonly GridOptionsView optionsView = new GridOptionsView();
@@ -82,21 +79,17 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			} else hit.HitTest = GridHitTest.EmptyRow;
 			return hit;
 		}
-		public GridHitInfo CalcHitInfo(int x, int y) { return CalcHitInfo(new Point(x, y)); }
 
 		public event RowClickEventHandler RowClick;
 		public event RowCellClickEventHandler RowCellClick;
 		public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
 		public event CalcPreviewTextEventHandler CalcPreviewText;
-		public event FilterPopupExcelEventHandler ShowFilterPopupExcel;
-		public event FilterPopupExcelCustomizeTemplateEventHandler FilterPopupExcelCustomizeTemplate;
 		internal void RaiseRowClick(RowClickEventArgs e) { RowClick?.Invoke(this, e); }
 		internal void RaiseRowCellClick(RowCellClickEventArgs e) { RowCellClick?.Invoke(this, e); }
 		internal void RaiseCustomDrawColumnHeader(ColumnHeaderCustomDrawEventArgs e) { CustomDrawColumnHeader?.Invoke(this, e); }
 	}
 
 	public partial class GridGroupSummaryItem {
-		public GridGroupSummaryItem() { }
 		public GridGroupSummaryItem(DevExpress.Data.SummaryItemType summaryType, string fieldName, GridColumn showInColumn, string displayFormat) {
 			SummaryType = summaryType; FieldName = fieldName; ShowInGroupColumnFooter = showInColumn; DisplayFormat = displayFormat;
 		}
@@ -113,14 +106,12 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			Add(item);
 			return item;
 		}
-		public void AddRange(GridGroupSummaryItem[] items) { foreach(var i in items) Add(i); }
 	}
 
 	public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
 	public partial class RowClickEventArgs : MouseEventArgs {
 		public RowClickEventArgs(MouseEventArgs e, int rowHandle) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { RowHandle = rowHandle; }
 		public int RowHandle { get; }
-		public bool Handled { get; set; }
 	}
 
 	public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
@@ -131,14 +122,12 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		public int RowHandle { get; }
 		public GridColumn Column { get; }
 		public object CellValue { get; }
-		public bool Handled { get; set; }
 	}
 
 	public delegate void ColumnHeaderCustomDrawEventHandler(object sender, ColumnHeaderCustomDrawEventArgs e);
 	public partial class ColumnHeaderCustomDrawEventArgs : EventArgs {
 		readonly Action defaultDraw;
 		readonly System.Windows.Forms.DrawListViewColumnHeaderEventArgs source;
-		public ColumnHeaderCustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, GridColumn column) : this(cache, bounds, column, null, null) { }
 		internal ColumnHeaderCustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, GridColumn column, Action defaultDraw, System.Windows.Forms.DrawListViewColumnHeaderEventArgs source) {
 			Cache = cache; Bounds = bounds; Column = column; this.defaultDraw = defaultDraw; this.source = source;
 		}
@@ -158,10 +147,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 
 	public delegate void CalcPreviewTextEventHandler(object sender, CalcPreviewTextEventArgs e);
 	public partial class CalcPreviewTextEventArgs : EventArgs {
-		public CalcPreviewTextEventArgs(int dataSourceRowIndex, int rowHandle, object row, string previewText) {
-			DataSourceRowIndex = dataSourceRowIndex; RowHandle = rowHandle; Row = row; PreviewText = previewText;
-		}
-		public int DataSourceRowIndex { get; }
 		public int RowHandle { get; }
 		public object Row { get; }
 		public string PreviewText { get; set; }
@@ -169,14 +154,12 @@ namespace DevExpress.XtraGrid.Views.Grid {
 
 	public delegate void FilterPopupExcelEventHandler(object sender, FilterPopupExcelEventArgs e);
 	public partial class FilterPopupExcelEventArgs : EventArgs {
-		public FilterPopupExcelEventArgs(GridColumn column) { Column = column; }
 		public GridColumn Column { get; }
 		public bool IsRadioMode { get; set; }
 	}
 
 	public delegate void FilterPopupExcelCustomizeTemplateEventHandler(object sender, FilterPopupExcelCustomizeTemplateEventArgs e);
 	public partial class FilterPopupExcelCustomizeTemplateEventArgs : EventArgs {
-		public FilterPopupExcelCustomizeTemplateEventArgs(GridColumn column, Control template) { Column = column; Template = template; }
 		public GridColumn Column { get; }
 		public Control Template { get; }
 	}

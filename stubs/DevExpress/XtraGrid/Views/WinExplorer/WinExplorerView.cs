@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid.Views.WinExplorer {
 	public enum SelectionDrawMode { Default, Frame, Fill }
-	public enum WinExplorerViewStyle { Default, ExtraLarge, Large, Medium, Small, Tiles, List, Content }
 
 	public partial class WinExplorerViewColumns {
 		public GridColumn TextColumn { get; set; }
@@ -30,14 +29,11 @@ namespace DevExpress.XtraGrid.Views.WinExplorer {
 
 	public partial class WinExplorerViewStyleOptionsCollection {
 		public WinExplorerViewStyleOptions Medium { get; } = new WinExplorerViewStyleOptions();
-		public WinExplorerViewStyleOptions List { get; } = new WinExplorerViewStyleOptions();
 		public WinExplorerViewStyleOptions Content { get; } = new WinExplorerViewStyleOptions();
 		public WinExplorerViewStyleOptions Default { get; } = new WinExplorerViewStyleOptions();
 	}
 
 	public partial class WinExplorerViewOptionsView : ColumnViewOptionsView {
-		public WinExplorerViewStyle Style { get; set; }
-		public SelectionDrawMode SelectionDrawMode { get; set; }
 		public DevExpress.Utils.Drawing.ImageLayoutMode ImageLayoutMode { get; set; }
 	}
 

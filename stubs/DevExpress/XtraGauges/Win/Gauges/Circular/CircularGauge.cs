@@ -11,11 +11,9 @@ namespace DevExpress.XtraGauges.Win.Gauges.Circular {
 	using DevExpress.XtraGauges.Win.Base;
 
 	public partial class ArcScaleComponent : DevExpress.XtraGauges.Core.Model.ArcScale {
-		public ArcScaleComponent() { }
 		public ArcScaleComponent(string name) : base(name) { }
 	}
 	public partial class ArcScaleRangeBarComponent : DevExpress.XtraGauges.Core.Model.ArcScaleRangeBar {
-		public ArcScaleRangeBarComponent() { }
 		public ArcScaleRangeBarComponent(string name) : base(name) { }
 		public ArcScaleComponent ArcScale { get; set; }
 	}
