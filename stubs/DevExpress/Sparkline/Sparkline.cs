@@ -9,7 +9,6 @@ namespace DevExpress.Sparkline {
 		public bool HighlightMaxPoint { get; set; }
 		public bool HighlightMinPoint { get; set; }
 		public bool HighlightNegativePoints { get; set; }
-		public Color Color { get; set; }
 	}
 	public partial class LineSparklineView : SparklineViewBase {
 		public bool ShowMarkers { get; set; }

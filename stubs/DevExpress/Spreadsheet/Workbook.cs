@@ -32,7 +32,6 @@ namespace DevExpress.Spreadsheet {
 		public Worksheet this[string name] { get { return list.Find(w => string.Equals(w.Name, name, StringComparison.OrdinalIgnoreCase)); } }
 		public Worksheet Add() { return Add(NextName()); }
 		public Worksheet Add(string name) { var w = new Worksheet(name); list.Add(w); return w; }
-		public void Remove(Worksheet sheet) { list.Remove(sheet); }
 		string NextName() {
 			for(int i = list.Count + 1; ; i++) { string n = "Sheet" + i; if(this[n] == null) return n; }
 		}

@@ -309,7 +309,6 @@ namespace DevExpress.XtraBars
 		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
 		public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
 		public void ClearLinks() { ItemLinks.Clear(); }
-		public bool Visible { get { return menu != null && menu.Visible; } }
 		public event CancelEventHandler BeforePopup;
 		public event EventHandler Popup;
 		public event EventHandler CloseUp;

@@ -48,7 +48,6 @@ namespace DevExpress.XtraBars
 		public BarManagerCategory(string name, Guid guid) { Name = name; Guid = guid; }
 		public string Name { get; set; }
 		public Guid Guid { get; set; }
-		public string Caption { get { return Name; } }
 	}
 	public partial class BarManagerCategoryCollection : List<BarManagerCategory>
 	{
@@ -76,7 +75,6 @@ namespace DevExpress.XtraBars
 			OnChanged();
 			return link;
 		}
-		public void Remove(BarItem item) { RemoveAll(l => l.Item == item); OnChanged(); }
 		public new void Clear() { base.Clear(); OnChanged(); }
 		public event EventHandler Changed;
 		internal void OnChanged() { if(Changed != null) Changed(this, EventArgs.Empty); }
@@ -139,7 +137,6 @@ namespace DevExpress.XtraBars
 		public Image Glyph { get { return ImageOptions.Image; } set { ImageOptions.Image = value; OnItemChanged(); } }
 		public DevExpress.XtraBars.Ribbon.RibbonItemStyles RibbonStyle { get; set; }
 		public BarItemLinkAlignment Alignment { get; set; }
-		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 		public BarManager Manager { get { return manager; } set { if(manager == value) return; manager = value; if(manager != null && !manager.Items.Contains(this)) manager.Items.Add(this); } }
 		BarManager manager;
 		public event ItemClickEventHandler ItemClick;
@@ -158,7 +155,6 @@ namespace DevExpress.XtraBars
 			if(Manager != null) Manager.RaiseItemClick(e);
 		}
 		protected virtual void OnClick(BarItemLink link) { }
-		public virtual void Refresh() { OnItemChanged(); }
 		public override string ToString() { return Caption; }
 	}
 	public partial class BarItemAppearances

@@ -47,7 +47,6 @@ namespace DevExpress.XtraBars
 	{
 		string text = string.Empty;
 		Control contentContainer;
-		public string Name { get; set; }
 		public string Text { get { return text; } set { text = value ?? string.Empty; if(Owner != null) Owner.UpdateTabs(); } }
 		public object Tag { get; set; }
 		public Image Image { get; set; }
@@ -86,7 +85,6 @@ namespace DevExpress.XtraBars
 			owner.OnPageRemoved(page, index);
 			page.Owner = null;
 		}
-		public void Clear() { foreach(var p in list.ToList()) Remove(p); }
 		public IEnumerator<TabFormPage> GetEnumerator() { return list.GetEnumerator(); }
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
 	}

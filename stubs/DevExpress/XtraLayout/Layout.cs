@@ -18,7 +18,6 @@ namespace DevExpress.XtraLayout
 
 	public partial interface ILayoutControl
 	{
-		LayoutControlGroup Root { get; }
 		LayoutScrollInfo Scroller { get; }
 	}
 	/// <summary>The scroll bars of a layout control; the stand-in scrolls with the panel's own bars, so both are null.</summary>
@@ -53,15 +52,12 @@ namespace DevExpress.XtraLayout
 		public LayoutPadding Spacing { get; set; }
 		public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
 		public bool AllowHotTrack { get; set; }
-		public object Tag { get; set; }
 		public bool Enabled { get { return enabled; } set { if(enabled == value) return; enabled = value; OnChanged(); } }
 		bool enabled = true;
 		public OptionsTableLayoutItem OptionsTableLayoutItem { get; } = new OptionsTableLayoutItem();
 		public LayoutVisibility Visibility { get { return visibility; } set { if(visibility == value) return; visibility = value; OnChanged(); } }
 		public LayoutControlGroup Parent { get; internal set; }
 		public LayoutControl Owner { get { for(var g = this as LayoutControlGroup ?? Parent; g != null; g = g.Parent) if(g.OwnerControl != null) return g.OwnerControl; return null; } }
-		public int Width { get { return Size.Width; } set { Size = new Size(value, Size.Height); } }
-		public int Height { get { return Size.Height; } set { Size = new Size(Size.Width, value); } }
 		/// <summary>Whether the item and all its groups are shown.</summary>
 		public bool IsVisibleInLayout
 		{
@@ -122,10 +118,8 @@ namespace DevExpress.XtraLayout
 		readonly LayoutGroup owner;
 		readonly List<BaseLayoutItem> list = new List<BaseLayoutItem>();
 		internal BaseItemCollection(LayoutGroup owner) { this.owner = owner; }
-		public int Count { get { return list.Count; } }
 		public void Add(BaseLayoutItem item) { if(item == null || list.Contains(item)) return; list.Add(item); item.Parent = owner as LayoutControlGroup; owner.ItemsChanged(); }
 		public void AddRange(BaseLayoutItem[] items) { foreach(var i in items) Add(i); }
-		public void Remove(BaseLayoutItem item) { if(list.Remove(item)) { item.Parent = null; owner.ItemsChanged(); } }
 		public IEnumerator<BaseLayoutItem> GetEnumerator() { return list.GetEnumerator(); }
 		IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
 	}

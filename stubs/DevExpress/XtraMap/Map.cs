@@ -33,8 +33,6 @@ namespace DevExpress.XtraMap {
 		public Color HighlightedFill { get; set; }
 		public Color SelectedFill { get; set; }
 		public int StrokeWidth { get; set; } = 1;
-		public bool Visible { get; set; } = true;
-		public object Tag { get; set; }
 	}
 	public partial class MapLine : MapItem {
 		public DevExpress.Map.CoordPoint Point1 { get; set; }
@@ -58,7 +56,6 @@ namespace DevExpress.XtraMap {
 	public partial class MapCallout : MapPointer { }
 	public partial class MapCustomElement : MapPointer {
 		public ElementState BackgroundDrawingMode { get; set; } = ElementState.All;
-		public Image Image { get; set; }
 	}
 	public partial class MapPushpin : MapPointer { }
 	public partial class MapDot : MapItem {
@@ -124,7 +121,6 @@ namespace DevExpress.XtraMap {
 
 	public abstract partial class LayerBase {
 		public bool Visible { get; set; } = true;
-		public string Name { get; set; } = string.Empty;
 	}
 	public partial class VectorItemsLayer : LayerBase {
 		public MapDataAdapterBase Data { get; set; }
@@ -139,11 +135,9 @@ namespace DevExpress.XtraMap {
 	public partial class LayerCollection : Collection<LayerBase> { }
 
 	public abstract partial class MapLegendBase {
-		public bool Visible { get; set; } = true;
 	}
 	public partial class ColorScaleLegend : MapLegendBase {
 		public LayerBase Layer { get; set; }
-		public string Header { get; set; } = string.Empty;
 	}
 	public partial class LegendCollection : Collection<MapLegendBase> { }
 

@@ -26,7 +26,6 @@ namespace DevExpress.XtraNavBar
 	{
 		public NavBarItemLink(NavBarItem item) { Item = item; }
 		public NavBarItem Item { get; private set; }
-		public string Caption { get { return Item.Caption; } }
 	}
 	public partial class NavBarItemCollection : List<NavBarItem>
 	{
@@ -36,7 +35,6 @@ namespace DevExpress.XtraNavBar
 	{
 		internal event EventHandler Changed;
 		public new NavBarGroup Add(NavBarGroup group) { base.Add(group); group.ItemLinks.Changed += (s, e) => OnChanged(); OnChanged(); return group; }
-		public NavBarGroup Add() { return Add(new NavBarGroup()); }
 		public void AddRange(NavBarGroup[] groups) { foreach(var g in groups) Add(g); }
 		void OnChanged() { if(Changed != null) Changed(this, EventArgs.Empty); }
 	}

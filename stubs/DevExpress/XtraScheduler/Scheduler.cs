@@ -28,9 +28,7 @@ namespace DevExpress.XtraScheduler {
 	}
 	public partial class ResourceStorage {
 		public ResourceCollection Items { get; } = new ResourceCollection();
-		public void Add(Resource resource) { Items.Add(resource); }
 		public void AddRange(Resource[] resources) { Items.AddRange(resources); }
-		public int Count { get { return Items.Count; } }
 	}
 
 	/// <summary>An appointment: a subject over a span of time, with label, status and resource keys.</summary>
@@ -42,7 +40,6 @@ namespace DevExpress.XtraScheduler {
 		public DateTime End { get { return Start + Duration; } set { Duration = value - Start; } }
 		public TimeSpan Duration { get; set; }
 		public string Subject { get; set; } = string.Empty;
-		public string Description { get; set; } = string.Empty;
 		public object LabelKey { get; set; }
 		public object StatusKey { get; set; }
 		public object ResourceId { get; set; }
@@ -66,7 +63,6 @@ namespace DevExpress.XtraScheduler {
 		public AppointmentCollection Items { get; } = new AppointmentCollection();
 		public AppointmentStatusCollection Statuses { get; } = new AppointmentStatusCollection();
 		public void Add(Appointment appointment) { Items.Add(appointment); }
-		public int Count { get { return Items.Count; } }
 	}
 	public partial class AppointmentDependency {
 		public AppointmentDependency(object parentId, object dependentId) { ParentId = parentId; DependentId = dependentId; }

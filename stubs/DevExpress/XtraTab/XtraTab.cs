@@ -36,14 +36,12 @@ namespace DevExpress.XtraTab
 		public XtraTabPage() { }
 		public XtraTabPage(string text) : base(text) { }
 		public bool PageVisible { get; set; } = true;
-		public PageAppearance Appearance { get; } = new PageAppearance();
 	}
 	public partial class XtraTabPageCollection : IEnumerable<XtraTabPage>
 	{
 		readonly XtraTabControl owner;
 		internal XtraTabPageCollection(XtraTabControl owner) { this.owner = owner; }
 		TabControl.TabPageCollection Base { get { return owner.BasePages; } }
-		public int Count { get { return Base.Count; } }
 		public XtraTabPage Add(string text) { var page = new XtraTabPage(text); Base.Add(page); return page; }
 		public void Add(XtraTabPage page) { Base.Add(page); }
 		public void AddRange(XtraTabPage[] pages) { foreach(var p in pages) Base.Add(p); }
@@ -73,7 +71,6 @@ namespace DevExpress.XtraTab
 		public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { SelectedTab = value; } }
 		public int SelectedTabPageIndex { get { return SelectedIndex; } set { if(value >= 0 && value < TabCount) SelectedIndex = value; } }
 		public PageAppearance AppearancePage { get; } = new PageAppearance();
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); } }
 		DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
 		public TabHeaderLocation HeaderLocation { get; set; }

@@ -21,7 +21,6 @@ namespace DevExpress.XtraTreeList {
 		public bool ShowHorzLines { get; set; } = true;
 		public bool ShowVertLines { get; set; } = true;
 		public bool ShowIndicator { get; set; } = true;
-		public bool AutoWidth { get; set; } = true;
 	}
 
 	public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);

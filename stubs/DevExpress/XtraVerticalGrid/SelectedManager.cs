@@ -17,7 +17,6 @@ namespace DevExpress.XtraVerticalGrid {
 	public partial interface ISelectedManager {
 		bool IsElementSelected(int recordIndex, BaseRow row, int cellIndex);
 		void AddElement(int recordIndex, BaseRow row, int cellIndex);
-		void RemoveElement(int recordIndex, BaseRow row, int cellIndex);
 		void InvertSelected(RowSelectInfo info);
 		void ClearElements();
 	}
@@ -28,7 +27,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public VGridControlBase Grid { get; }
 		public virtual bool IsElementSelected(int recordIndex, BaseRow row, int cellIndex) { return row != null && Grid.IsRowSelected(row); }
 		public virtual void AddElement(int recordIndex, BaseRow row, int cellIndex) { Grid.AddSelectedRow(row); }
-		public virtual void RemoveElement(int recordIndex, BaseRow row, int cellIndex) { Grid.RemoveSelectedRow(row); }
 		public virtual void InvertSelected(RowSelectInfo info) {
 			if(info == null || info.Row == null) return;
 			if(Grid.IsRowSelected(info.Row)) Grid.RemoveSelectedRow(info.Row); else Grid.AddSelectedRow(info.Row);

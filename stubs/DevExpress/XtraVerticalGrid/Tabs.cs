@@ -8,7 +8,6 @@ using DevExpress.XtraVerticalGrid.Rows;
 
 namespace DevExpress.XtraVerticalGrid {
 	public partial class TabImageOptions {
-		public Image Image { get; set; }
 		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
 		public Size SvgImageSize { get; set; }
 	}
@@ -22,7 +21,6 @@ namespace DevExpress.XtraVerticalGrid {
 		public bool FieldNamesVisible { get; set; }
 		public bool TagVisible { get; set; }
 		public bool UseCaption { get; set; } = true;
-		public bool Visible { get; set; } = true;
 		public TabImageOptions ImageOptions { get; } = new TabImageOptions();
 	}
 

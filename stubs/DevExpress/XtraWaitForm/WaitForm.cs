@@ -19,7 +19,6 @@ namespace DevExpress.XtraWaitForm
 	/// <summary>A panel showing a wait caption and description.</summary>
 	public partial class ProgressPanel : System.Windows.Forms.Panel
 	{
-		public string Caption { get; set; }
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); } }
 		DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
 	}

@@ -83,8 +83,6 @@ namespace DevExpress.XtraBars.Docking
 				if(VisibilityChanged != null) VisibilityChanged(this, new VisibilityChangedEventArgs(this, value));
 			}
 		}
-		public new void Hide() { Visibility = DockVisibility.Hidden; }
-		public void Close() { Visibility = DockVisibility.Hidden; }
 		public event VisibilityChangedEventHandler VisibilityChanged;
 	}
 	/// <summary>The client area of a dock panel.</summary>

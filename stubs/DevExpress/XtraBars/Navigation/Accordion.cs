@@ -120,7 +120,6 @@ namespace DevExpress.XtraBars.Navigation
 			Changed();
 		}
 		public void Remove(AccordionControlElement element) { if(Detach(element)) Changed(); }
-		public void Clear() { foreach(var e in list) { e.OwnerElement = null; e.Owner = null; } list.Clear(); Changed(); }
 		bool Detach(AccordionControlElement element)
 		{
 			if(!list.Remove(element)) return false;

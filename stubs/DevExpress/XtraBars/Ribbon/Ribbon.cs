@@ -123,7 +123,6 @@ namespace DevExpress.XtraBars.Ribbon
 	/// <summary>A form that holds a ribbon.</summary>
 	public partial class RibbonForm : DevExpress.XtraEditors.XtraForm
 	{
-		public RibbonControl Ribbon { get; set; }
 		/// <summary>The form's border painter; a ribbon form has none, its ribbon paints the caption.</summary>
 		public DevExpress.Skins.XtraForm.FormPainter FormPainter { get { return null; } }
 	}
@@ -162,7 +161,6 @@ namespace DevExpress.XtraBars.Ribbon
 	{
 		public GalleryItemGroup() { Items = new GalleryItemCollection(this); }
 		public string Caption { get; set; }
-		public bool Visible { get; set; } = true;
 		public GalleryItemCollection Items { get; private set; }
 	}
 	public partial class GalleryItemGroupCollection : List<GalleryItemGroup>
@@ -233,7 +231,6 @@ namespace DevExpress.XtraBars.Ribbon
 	public partial class BackstageViewControl : Control, ISupportInitialize
 	{
 		public BackstageViewControl() { }
-		public RibbonControl Ribbon { get; set; }
 		protected virtual BackstageViewInfo CreateViewInfo() { return new BackstageViewInfo(this); }
 		protected bool ShouldUseOffice2013Style() { return false; }
 		protected virtual bool ShouldUseDefferedStyleChanging { get { return true; } }

@@ -56,7 +56,6 @@ namespace DevExpress.XtraGrid.Columns {
 		public int GroupIndex { get; set; } = -1;
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
 		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
-		public object Tag { get; set; }
 		public override string ToString() { return Caption; }
 	}
 
@@ -69,7 +68,6 @@ namespace DevExpress.XtraGrid.Columns {
 		public GridColumn this[string fieldName] { get { return ColumnByFieldName(fieldName); } }
 		public GridColumn ColumnByFieldName(string fieldName) { return list.Find(c => c.FieldName == fieldName); }
 		internal int NextVisibleIndex() { int max = -1; foreach(var c in list) if(c.VisibleIndex > max) max = c.VisibleIndex; return max + 1; }
-		public GridColumn Add() { var c = new GridColumn(); Add(c); return c; }
 		public void Add(GridColumn column) {
 			if(column == null || list.Contains(column)) return;
 			column.View = View;
@@ -77,7 +75,6 @@ namespace DevExpress.XtraGrid.Columns {
 			View?.LayoutChanged();
 		}
 		public void AddRange(GridColumn[] columns) { foreach(var c in columns) Add(c); }
-		public void Remove(GridColumn column) { if(list.Remove(column)) { column.View = null; View?.LayoutChanged(); } }
 		public void Clear() { list.Clear(); View?.LayoutChanged(); }
 		public IEnumerator<GridColumn> GetEnumerator() { return new List<GridColumn>(list).GetEnumerator(); }
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }

@@ -30,13 +30,11 @@ namespace DevExpress.XtraGrid.Registrator {
 	/// <summary>The kinds of view a grid control can make.</summary>
 	public partial class InfoCollection : IEnumerable<BaseInfoRegistrator>, IEnumerable {
 		readonly List<BaseInfoRegistrator> list = new List<BaseInfoRegistrator>();
-		public int Count { get { return list.Count; } }
 		public void Add(BaseInfoRegistrator info) {
 			if(info == null) return;
 			list.RemoveAll(r => r.ViewName == info.ViewName);
 			list.Add(info);
 		}
-		public void Clear() { list.Clear(); }
 		public IEnumerator<BaseInfoRegistrator> GetEnumerator() { return new List<BaseInfoRegistrator>(list).GetEnumerator(); }
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 	}

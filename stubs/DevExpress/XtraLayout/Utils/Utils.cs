@@ -13,13 +13,6 @@ namespace DevExpress.XtraLayout.Utils
 		public int Right { get; set; }
 		public int Top { get; set; }
 		public int Bottom { get; set; }
-		public int All
-		{
-			get { return Left == Right && Left == Top && Left == Bottom ? Left : -1; }
-			set { Left = Right = Top = Bottom = value; }
-		}
-		public int Width { get { return Left + Right; } }
-		public int Height { get { return Top + Bottom; } }
 		public override string ToString() { return "{Left=" + Left + ",Right=" + Right + ",Top=" + Top + ",Bottom=" + Bottom + "}"; }
 	}
 }

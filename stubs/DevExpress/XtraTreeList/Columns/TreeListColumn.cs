@@ -29,7 +29,6 @@ namespace DevExpress.XtraTreeList.Columns {
 		public TreeListColumn this[int index] { get { return list[index]; } }
 		public void Add(TreeListColumn column) { column.AbsoluteIndex = list.Count; list.Add(column); }
 		public void AddRange(TreeListColumn[] columns) { foreach(var c in columns) Add(c); }
-		public void Clear() { list.Clear(); }
 		public IEnumerator<TreeListColumn> GetEnumerator() { return list.GetEnumerator(); }
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 	}

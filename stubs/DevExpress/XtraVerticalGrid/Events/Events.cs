@@ -43,17 +43,12 @@ namespace DevExpress.XtraVerticalGrid.Events {
 		public string CellText { get; set; }
 		public Rectangle Bounds { get; }
 		public GraphicsCache Cache { get; }
-		public Graphics Graphics { get { return Cache != null ? Cache.Graphics : null; } }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public bool Handled { get; set; }
 	}
 
 	/// <summary>Arguments of the header cell draw; the painter hands them to DrawFocusRect.</summary>
 	public partial class CustomDrawRowHeaderCellEventArgs : RowEventArgs {
-		public CustomDrawRowHeaderCellEventArgs(BaseRow row, Rectangle bounds) : base(row) { Bounds = bounds; }
-		public Rectangle Bounds { get; }
-		public string Caption { get; set; }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public CustomDrawRowHeaderCellEventArgs(BaseRow row) : base(row) { }
 	}
 
 	public delegate void CustomRowCreatedEventHandler(object sender, CustomRowCreatedEventArgs e);

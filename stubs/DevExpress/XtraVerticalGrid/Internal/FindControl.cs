@@ -33,7 +33,6 @@ namespace DevExpress.XtraVerticalGrid.Internal {
 			FindEdit.TextChanged += (s, e) => grid.FindFilterText = FindEdit.Text;
 			ClearButton.Click += (s, e) => FindEdit.Text = string.Empty;
 		}
-		public VGridControlBase Grid { get { return grid; } }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public FindEdit FindEdit { get; }
 		public SimpleButton ClearButton { get; }

@@ -12,7 +12,6 @@ namespace DevExpress.XtraVerticalGrid.Painters {
 
 	/// <summary>What the painter is drawing now: the grid and the cell in hand.</summary>
 	public partial class PaintEventHelper {
-		public VGridControlBase Grid { get; }
 		public DrawnCellInfo DrawnCell { get; } = new DrawnCellInfo();
 	}
 

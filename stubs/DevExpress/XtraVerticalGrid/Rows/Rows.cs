@@ -143,7 +143,6 @@ namespace DevExpress.XtraVerticalGrid.Rows {
 
 	public partial class DefaultEditors : Collection<DefaultEditor> {
 		public void AddRange(DefaultEditor[] editors) { foreach(var e in editors) Add(e); }
-		public void Add(Type type, RepositoryItem editor) { Add(new DefaultEditor(type, editor)); }
 	}
 
 	/// <summary>Something done to every row in turn by <see cref="VGridRowsIterator"/>.</summary>

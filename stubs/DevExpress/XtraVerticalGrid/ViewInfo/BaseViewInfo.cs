@@ -9,7 +9,6 @@ using DevExpress.XtraVerticalGrid.Rows;
 namespace DevExpress.XtraVerticalGrid.ViewInfo {
 	public partial class ViewRects {
 		public Rectangle Client { get; set; }
-		public Rectangle Window { get; set; }
 	}
 
 	/// <summary>Where the rows of a grid are laid out; rebuilt when <see cref="IsReady"/> is false.</summary>

@@ -13,7 +13,6 @@ namespace DevExpress.XtraBars.Docking2010.Views
 	{
 		public string Caption { get; set; }
 		public Control Control { get; set; }
-		public object Tag { get; set; }
 	}
 	public delegate void QueryControlEventHandler(object sender, QueryControlEventArgs e);
 	public partial class QueryControlEventArgs : EventArgs

@@ -75,7 +75,6 @@ namespace DevExpress.XtraBars.Ribbon.ViewInfo
 	/// <summary>Layout of one gallery item.</summary>
 	public partial class GalleryItemViewInfo
 	{
-		public GalleryItem Item { get; private set; }
 		public Rectangle ImageClientBounds { get; set; }
 	}
 }

@@ -59,7 +59,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public AppearanceObject GroupPanel { get; } = new AppearanceObject();
 		public AppearanceObject SelectedRow { get; } = new AppearanceObject();
 		public AppearanceObject FilterPanel { get; } = new AppearanceObject();
-		public AppearanceObject Preview { get; } = new AppearanceObject();
 		public AppearanceObject ItemNormal { get; } = new AppearanceObject();
 		public AppearanceObject ItemHovered { get; } = new AppearanceObject();
 		public AppearanceObject ItemPressed { get; } = new AppearanceObject();
@@ -86,7 +85,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		protected virtual void OnGridControlChanged() { DataChanged(); }
 		protected virtual string ViewName { get { return "BaseView"; } }
 		public string Name { get; set; } = string.Empty;
-		public object Tag { get; set; }
 		public virtual object DataSource { get { return GridControl != null ? GridControl.DataSource : null; } }
 		public ColumnViewAppearances Appearance { get; } = new ColumnViewAppearances();
 		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
@@ -599,7 +597,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			Cache = cache; Bounds = bounds; Appearance = appearance; RowHandle = rowHandle; Column = column; CellValue = cellValue; DisplayText = displayText;
 		}
 		public DevExpress.Utils.Drawing.GraphicsCache Cache { get; }
-		public Graphics Graphics { get { return Cache != null ? Cache.Graphics : null; } }
 		public Rectangle Bounds { get; }
 		public AppearanceObject Appearance { get; }
 		public int RowHandle { get; }

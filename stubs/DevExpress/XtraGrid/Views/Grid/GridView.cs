@@ -100,7 +100,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 	}
 	public partial class GridGroupSummaryItemCollection : System.Collections.ObjectModel.Collection<GridGroupSummaryItem> {
 		public GridGroupSummaryItem Add(DevExpress.Data.SummaryItemType summaryType, string fieldName) { return Add(summaryType, fieldName, null, string.Empty); }
-		public GridGroupSummaryItem Add(DevExpress.Data.SummaryItemType summaryType, string fieldName, GridColumn showInColumn) { return Add(summaryType, fieldName, showInColumn, string.Empty); }
 		public GridGroupSummaryItem Add(DevExpress.Data.SummaryItemType summaryType, string fieldName, GridColumn showInColumn, string displayFormat) {
 			var item = new GridGroupSummaryItem(summaryType, fieldName, showInColumn, displayFormat);
 			Add(item);
@@ -135,7 +134,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		public Graphics Graphics { get { return Cache != null ? Cache.Graphics : null; } }
 		public Rectangle Bounds { get; }
 		public GridColumn Column { get; }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public bool Handled { get; set; }
 		/// <summary>Draws the header the usual way now, so a handler can draw over it.</summary>
 		public void DefaultDraw() {
@@ -148,7 +146,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 	public delegate void CalcPreviewTextEventHandler(object sender, CalcPreviewTextEventArgs e);
 	public partial class CalcPreviewTextEventArgs : EventArgs {
 		public int RowHandle { get; }
-		public object Row { get; }
 		public string PreviewText { get; set; }
 	}
 

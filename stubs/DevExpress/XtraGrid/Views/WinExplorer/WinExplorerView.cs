@@ -23,14 +23,11 @@ namespace DevExpress.XtraGrid.Views.WinExplorer {
 	public partial class WinExplorerViewStyleOptions {
 		public int HorizontalIndent { get; set; }
 		public int VerticalIndent { get; set; }
-		public Padding ContentMargins { get; set; }
 		public SelectionDrawMode SelectionDrawMode { get; set; }
 	}
 
 	public partial class WinExplorerViewStyleOptionsCollection {
 		public WinExplorerViewStyleOptions Medium { get; } = new WinExplorerViewStyleOptions();
-		public WinExplorerViewStyleOptions Content { get; } = new WinExplorerViewStyleOptions();
-		public WinExplorerViewStyleOptions Default { get; } = new WinExplorerViewStyleOptions();
 	}
 
 	public partial class WinExplorerViewOptionsView : ColumnViewOptionsView {

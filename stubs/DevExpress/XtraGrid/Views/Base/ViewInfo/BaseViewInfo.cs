@@ -16,7 +16,6 @@ namespace DevExpress.XtraGrid.Views.Base.ViewInfo {
 		public BaseViewInfo(DevExpress.XtraGrid.Views.Base.BaseView view) { View = view; }
 		public DevExpress.XtraGrid.Views.Base.BaseView View { get; }
 		public bool IsReady { get; set; }
-		public Rectangle Bounds { get; set; }
 		public void SetPaintAppearanceDirty() { IsReady = false; View?.Invalidate(); }
 	}
 }
