@@ -62,15 +62,11 @@ namespace DevExpress.XtraReports.UI {
 	}
 	public partial class DetailBand : Band { }
 	public partial class PageHeaderBand : Band { }
-	public partial class DetailReportBand : Band {
-		public object DataSource { get; set; }
-	}
+	public partial class DetailReportBand : Band { }
 
 	/// <summary>A report: its bands and their controls.</summary>
 	public partial class XtraReport : Band, ISupportInitialize {
 		public XtraReport() { }
-		public object DataSource { get; set; }
-		public string Version { get; set; } = string.Empty;
 		public void BeginInit() { }
 		public void EndInit() { }
 	}

@@ -72,7 +72,6 @@ namespace DevExpress.XtraBars.Docking2010.Views.WindowsUI
 	}
 	public partial class Page : ContentContainer
 	{
-		public Page() { }
 		public Page(ContentContainerProperties properties) : base(properties) { }
 		public Document Document { get; set; }
 		internal override IEnumerable<Document> GetDocuments() { return Document == null ? Enumerable.Empty<Document>() : new[] { Document }; }
@@ -80,7 +79,6 @@ namespace DevExpress.XtraBars.Docking2010.Views.WindowsUI
 	public partial class TileContainer : ContentContainer
 	{
 		public TileContainer() { }
-		public TileContainer(ContentContainerProperties properties) : base(properties) { }
 		internal override IEnumerable<Document> GetDocuments() { return Enumerable.Empty<Document>(); }
 	}
 	public abstract partial class DocumentGroup : ContentContainer
