@@ -19,7 +19,6 @@ namespace DevExpress.Spreadsheet {
 		readonly IWorkbook workbook;
 		internal SheetCollection(IWorkbook workbook) { this.workbook = workbook; }
 		public int Count { get { return workbook.Worksheets.Count; } }
-		public Sheet this[int index] { get { return workbook.Worksheets[index]; } }
 		public Sheet this[string name] { get { foreach(var s in workbook.Worksheets) if(string.Equals(s.Name, name, StringComparison.OrdinalIgnoreCase)) return s; return null; } }
 		public Sheet ActiveSheet { get; set; }
 		public IEnumerator<Sheet> GetEnumerator() { foreach(var w in workbook.Worksheets) yield return w; }
@@ -33,7 +32,6 @@ namespace DevExpress.Spreadsheet {
 		public Worksheet this[string name] { get { return list.Find(w => string.Equals(w.Name, name, StringComparison.OrdinalIgnoreCase)); } }
 		public Worksheet Add() { return Add(NextName()); }
 		public Worksheet Add(string name) { var w = new Worksheet(name); list.Add(w); return w; }
-		public void Remove(Worksheet sheet) { list.Remove(sheet); }
 		string NextName() {
 			for(int i = list.Count + 1; ; i++) { string n = "Sheet" + i; if(this[n] == null) return n; }
 		}

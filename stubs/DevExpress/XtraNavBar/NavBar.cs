@@ -14,7 +14,6 @@ namespace DevExpress.XtraNavBar
 
 	public partial class NavBarItem : Component
 	{
-		public NavBarItem() { }
 		public NavBarItem(string caption) { Caption = caption; }
 		public string Caption { get; set; }
 		public object Tag { get; set; }
@@ -27,18 +26,15 @@ namespace DevExpress.XtraNavBar
 	{
 		public NavBarItemLink(NavBarItem item) { Item = item; }
 		public NavBarItem Item { get; private set; }
-		public string Caption { get { return Item.Caption; } }
 	}
 	public partial class NavBarItemCollection : List<NavBarItem>
 	{
 		public new NavBarItem Add(NavBarItem item) { base.Add(item); return item; }
-		public NavBarItem Add() { return Add(new NavBarItem()); }
 	}
 	public partial class NavBarGroupCollection : List<NavBarGroup>
 	{
 		internal event EventHandler Changed;
 		public new NavBarGroup Add(NavBarGroup group) { base.Add(group); group.ItemLinks.Changed += (s, e) => OnChanged(); OnChanged(); return group; }
-		public NavBarGroup Add() { return Add(new NavBarGroup()); }
 		public void AddRange(NavBarGroup[] groups) { foreach(var g in groups) Add(g); }
 		void OnChanged() { if(Changed != null) Changed(this, EventArgs.Empty); }
 	}

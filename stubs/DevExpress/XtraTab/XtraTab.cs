@@ -36,29 +36,15 @@ namespace DevExpress.XtraTab
 		public XtraTabPage() { }
 		public XtraTabPage(string text) : base(text) { }
 		public bool PageVisible { get; set; } = true;
-		public PageAppearance Appearance { get; } = new PageAppearance();
-		public XtraTabPageImageOptions ImageOptions { get; } = new XtraTabPageImageOptions();
-		public ClosePageButtonShowMode ShowCloseButton { get; set; }
-	}
-	public partial class XtraTabPageImageOptions
-	{
-		public Image Image { get; set; }
-		public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
-		public Size SvgImageSize { get; set; }
 	}
 	public partial class XtraTabPageCollection : IEnumerable<XtraTabPage>
 	{
 		readonly XtraTabControl owner;
 		internal XtraTabPageCollection(XtraTabControl owner) { this.owner = owner; }
 		TabControl.TabPageCollection Base { get { return owner.BasePages; } }
-		public int Count { get { return Base.Count; } }
-		public XtraTabPage this[int index] { get { return (XtraTabPage)Base[index]; } }
-		public int IndexOf(XtraTabPage page) { return Base.IndexOf(page); }
-		public bool Contains(XtraTabPage page) { return Base.Contains(page); }
 		public XtraTabPage Add(string text) { var page = new XtraTabPage(text); Base.Add(page); return page; }
 		public void Add(XtraTabPage page) { Base.Add(page); }
 		public void AddRange(XtraTabPage[] pages) { foreach(var p in pages) Base.Add(p); }
-		public void Insert(int index, XtraTabPage page) { Base.Insert(index, page); }
 		public void Remove(XtraTabPage page) { Base.Remove(page); }
 		public void Clear() { Base.Clear(); }
 		public IEnumerator<XtraTabPage> GetEnumerator() { return Base.OfType<XtraTabPage>().GetEnumerator(); }
@@ -85,7 +71,6 @@ namespace DevExpress.XtraTab
 		public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { SelectedTab = value; } }
 		public int SelectedTabPageIndex { get { return SelectedIndex; } set { if(value >= 0 && value < TabCount) SelectedIndex = value; } }
 		public PageAppearance AppearancePage { get; } = new PageAppearance();
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(this)); } }
 		DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel;
 		public TabHeaderLocation HeaderLocation { get; set; }

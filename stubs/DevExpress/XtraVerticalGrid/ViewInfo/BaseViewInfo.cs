@@ -9,7 +9,6 @@ using DevExpress.XtraVerticalGrid.Rows;
 namespace DevExpress.XtraVerticalGrid.ViewInfo {
 	public partial class ViewRects {
 		public Rectangle Client { get; set; }
-		public Rectangle Window { get; set; }
 	}
 
 	/// <summary>Where the rows of a grid are laid out; rebuilt when <see cref="IsReady"/> is false.</summary>
@@ -20,7 +19,6 @@ namespace DevExpress.XtraVerticalGrid.ViewInfo {
 		public bool IsReady { get; set; }
 		public List<BaseRowViewInfo> RowsViewInfo { get; } = new List<BaseRowViewInfo>();
 		public ViewRects ViewRects { get; } = new ViewRects();
-		public BaseRowViewInfo this[BaseRow row] { get { return RowsViewInfo.Find(r => r.Row == row); } }
 	}
 
 	/// <summary>The bounds of one row: the whole row, its caption part, its value part and its expand button.</summary>

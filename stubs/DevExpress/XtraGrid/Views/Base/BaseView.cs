@@ -58,15 +58,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
 		public AppearanceObject GroupPanel { get; } = new AppearanceObject();
 		public AppearanceObject SelectedRow { get; } = new AppearanceObject();
-		public AppearanceObject FocusedCell { get; } = new AppearanceObject();
-		public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
 		public AppearanceObject FilterPanel { get; } = new AppearanceObject();
-		public AppearanceObject Empty { get; } = new AppearanceObject();
-		public AppearanceObject EvenRow { get; } = new AppearanceObject();
-		public AppearanceObject OddRow { get; } = new AppearanceObject();
-		public AppearanceObject HorzLine { get; } = new AppearanceObject();
-		public AppearanceObject VertLine { get; } = new AppearanceObject();
-		public AppearanceObject Preview { get; } = new AppearanceObject();
 		public AppearanceObject ItemNormal { get; } = new AppearanceObject();
 		public AppearanceObject ItemHovered { get; } = new AppearanceObject();
 		public AppearanceObject ItemPressed { get; } = new AppearanceObject();
@@ -93,7 +85,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		protected virtual void OnGridControlChanged() { DataChanged(); }
 		protected virtual string ViewName { get { return "BaseView"; } }
 		public string Name { get; set; } = string.Empty;
-		public object Tag { get; set; }
 		public virtual object DataSource { get { return GridControl != null ? GridControl.DataSource : null; } }
 		public ColumnViewAppearances Appearance { get; } = new ColumnViewAppearances();
 		public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
@@ -148,7 +139,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			Columns = new GridColumnCollection(this);
 			SortInfo = new GridColumnSortInfoCollection(this);
 		}
-		public ColumnView(GridControl grid) : this() { GridControl = grid; }
 		public GridColumnCollection Columns { get; }
 		public GridColumnSortInfoCollection SortInfo { get; }
 		public ColumnViewOptionsView OptionsView { get { return OptionsViewCore; } }
@@ -359,12 +349,10 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public virtual object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? list[order[rowHandle]] : null; }
 		public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
 		public object GetRowCellValue(int rowHandle, GridColumn column) { return IsValidRowHandle(rowHandle) ? GetListSourceRowCellValue(order[rowHandle], column) : null; }
-		public object GetRowCellValue(int rowHandle, string fieldName) { return GetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
 		public string GetRowCellDisplayText(int rowHandle, GridColumn column) {
 			if(!IsValidRowHandle(rowHandle)) return string.Empty;
 			return GetColumnDisplayText(column, GetRowCellValue(rowHandle, column), order[rowHandle]);
 		}
-		public string GetRowCellDisplayText(int rowHandle, string fieldName) { return GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName)); }
 		internal string GetColumnDisplayText(GridColumn column, object value, int listIndex) {
 			string text;
 			if(value == null || value is DBNull) text = string.Empty;
@@ -396,7 +384,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			RaiseCellValueChanged(new CellValueChangedEventArgs(rowHandle, column, value));
 			RefreshRow(rowHandle);
 		}
-		public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value); }
 		public void RefreshRow(int rowHandle) { LayoutChanged(); }
 		public int FindRow(object row) {
 			EnsureData();
@@ -435,7 +422,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Add, rowHandle));
 			GridControl?.SyncFocus();
 		}
-		public void ClearSelection() { selected.Clear(); RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle)); GridControl?.SyncFocus(); }
 		internal void SetSelectionFromControl(IList<int> handles, int focused) {
 			bool changed = selected.Count != handles.Count || !selected.TrueForAll(handles.Contains);
 			selected.Clear();
@@ -602,7 +588,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 	public delegate void FilterControlEventHandler(object sender, FilterControlEventArgs e);
 	public partial class FilterControlEventArgs : EventArgs {
-		public FilterControlEventArgs(DevExpress.XtraEditors.IFilterControl filterEditor) { FilterEditor = filterEditor; }
 		public DevExpress.XtraEditors.IFilterControl FilterEditor { get; set; }
 	}
 
@@ -612,7 +597,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			Cache = cache; Bounds = bounds; Appearance = appearance; RowHandle = rowHandle; Column = column; CellValue = cellValue; DisplayText = displayText;
 		}
 		public DevExpress.Utils.Drawing.GraphicsCache Cache { get; }
-		public Graphics Graphics { get { return Cache != null ? Cache.Graphics : null; } }
 		public Rectangle Bounds { get; }
 		public AppearanceObject Appearance { get; }
 		public int RowHandle { get; }
