@@ -100,10 +100,25 @@ namespace SkinEditor.View {
             }
             base.Dispose(disposing);
         }
-        SkinSimpleButton AddCommandButton(FlowLayoutPanel panel, string text) {
+        internal static SkinSimpleButton AddCommandButton(FlowLayoutPanel panel, string text) {
             var button = new SkinSimpleButton() { Text = text, Size = SkinSimpleButton.DefaultMinSize, MinimumSize = SkinSimpleButton.DefaultMinSize, AutoSize = true };
             panel.Controls.Add(button);
             return button;
+        }
+        /// <summary>
+        /// Adds the grid (the rest of the body's height) with the columns in this order; colorColumn is
+        /// edited with a colour picker and colours are shown as #RRGGBB.
+        /// </summary>
+        internal static GridControl AddColorGrid(TableLayoutPanel body, SkinGridView gridView, GridColumn colorColumn, params GridColumn[] columns) {
+            var gridControl = DialogLayout.AddFill(body, null, new GridControl());
+            gridControl.MainView = gridView;
+            var colorEdit = new RepositoryItemSkinColorPickEdit();
+            gridControl.RepositoryItems.Add(colorEdit);
+            colorColumn.ColumnEdit = colorEdit;
+            gridView.Columns.AddRange(columns);
+            gridView.OptionsView.ShowGroupPanel = false;
+            gridView.CustomColumnDisplayText += (s, e) => { if(e.Value is Color) e.DisplayText = ColorTranslator.ToHtml((Color)e.Value); };
+            return gridControl;
         }
         void InitializeComponent() {
             this.components = new Container();
@@ -125,16 +140,10 @@ namespace SkinEditor.View {
             this.btnMoveUp = AddCommandButton(colorBar, "UP");
             this.btnMoveDown = AddCommandButton(colorBar, "DOWN");
             this.btnEditGradient = AddCommandButton(colorBar, "EDIT GRADIENT");
-            this.gridControl = DialogLayout.AddFill(body, null, new GridControl());
             this.gridView = new SkinGridView();
-            this.gridControl.MainView = this.gridView;
-            var colorEdit = new RepositoryItemSkinColorPickEdit();
-            this.gridControl.RepositoryItems.Add(colorEdit);
             var colName = new GridColumn() { FieldName = "Name", Caption = "Name", Visible = true, VisibleIndex = 0, Width = 200 };
-            var colValue = new GridColumn() { FieldName = "Value", Caption = "Color", Visible = true, VisibleIndex = 1, ColumnEdit = colorEdit, Width = 200 };
-            this.gridView.Columns.AddRange(new GridColumn[] { colName, colValue });
-            this.gridView.OptionsView.ShowGroupPanel = false;
-            this.gridView.CustomColumnDisplayText += (s, e) => { if(e.Value is Color) e.DisplayText = ColorTranslator.ToHtml((Color)e.Value); };
+            var colValue = new GridColumn() { FieldName = "Value", Caption = "Color", Visible = true, VisibleIndex = 1, Width = 200 };
+            this.gridControl = AddColorGrid(body, this.gridView, colValue, colName, colValue);
             this.btnClose = DialogLayout.AddButton(bar, "OK", DialogResult.None);
             this.btnSave = DialogLayout.AddButton(bar, "SAVE", DialogResult.None);
             SkinAppearance.ApplyFont(Appearance);
@@ -192,11 +201,6 @@ namespace SkinEditor.View {
             }
             base.Dispose(disposing);
         }
-        SkinSimpleButton AddCommandButton(FlowLayoutPanel panel, string text) {
-            var button = new SkinSimpleButton() { Text = text, Size = SkinSimpleButton.DefaultMinSize, MinimumSize = SkinSimpleButton.DefaultMinSize, AutoSize = true };
-            panel.Controls.Add(button);
-            return button;
-        }
         void InitializeComponent() {
             this.components = new Container();
             this.mvvmContext1 = new MVVMContext(this.components);
@@ -205,20 +209,14 @@ namespace SkinEditor.View {
             var body = DialogLayout.CreateBody(this);
             var bar = DialogLayout.CreateButtonBar(this);
             var stopBar = DialogLayout.AddField(body, "STOPS", new FlowLayoutPanel() { Height = 40 });
-            this.btnAddStop = AddCommandButton(stopBar, "ADD");
-            this.btnRemoveStop = AddCommandButton(stopBar, "REMOVE");
-            this.btnMoveUp = AddCommandButton(stopBar, "UP");
-            this.btnMoveDown = AddCommandButton(stopBar, "DOWN");
-            this.gridControl = DialogLayout.AddFill(body, null, new GridControl());
+            this.btnAddStop = CommonSkinPaletteEditor.AddCommandButton(stopBar, "ADD");
+            this.btnRemoveStop = CommonSkinPaletteEditor.AddCommandButton(stopBar, "REMOVE");
+            this.btnMoveUp = CommonSkinPaletteEditor.AddCommandButton(stopBar, "UP");
+            this.btnMoveDown = CommonSkinPaletteEditor.AddCommandButton(stopBar, "DOWN");
             this.gridView = new SkinGridView();
-            this.gridControl.MainView = this.gridView;
-            var colorEdit = new RepositoryItemSkinColorPickEdit();
-            this.gridControl.RepositoryItems.Add(colorEdit);
-            var colColor = new GridColumn() { FieldName = "Color", Caption = "Color", Visible = true, VisibleIndex = 0, ColumnEdit = colorEdit, Width = 200 };
+            var colColor = new GridColumn() { FieldName = "Color", Caption = "Color", Visible = true, VisibleIndex = 0, Width = 200 };
             var colOffset = new GridColumn() { FieldName = "Offset", Caption = "Offset (%)", Visible = true, VisibleIndex = 1, Width = 100 };
-            this.gridView.Columns.AddRange(new GridColumn[] { colColor, colOffset });
-            this.gridView.OptionsView.ShowGroupPanel = false;
-            this.gridView.CustomColumnDisplayText += (s, e) => { if(e.Value is Color) e.DisplayText = ColorTranslator.ToHtml((Color)e.Value); };
+            this.gridControl = CommonSkinPaletteEditor.AddColorGrid(body, this.gridView, colColor, colColor, colOffset);
             this.btnClose = DialogLayout.AddButton(bar, "OK", DialogResult.None);
             this.btnSave = DialogLayout.AddButton(bar, "SAVE", DialogResult.None);
             SkinAppearance.ApplyFont(Appearance);

@@ -10,7 +10,6 @@ using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraEditors;
 using SkinEditor.Common;
-using SkinEditor.View.Common;
 using SkinEditor.ViewModel;
 
 namespace SkinEditor.View {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -26,15 +25,12 @@ namespace SkinEditor.View {
         IContainer components;
         public MVVMContext mvvmContext;
         public SkinSimpleButton btnApply;
-        SkinSimpleButton btnCancel;
         SkinLabelDescription lblDescription;
         ComboBoxEdit cbSourceSkin;
         LabelControl lblSourceSkin;
         SkinCheckEdit ceUseTargetAsSource;
         GridControl gridControl;
         SkinGridView gridView;
-        GridColumn colSelected;
-        GridColumn colName;
         LabelControl linkSelectAll;
         LabelControl linkClearSelection;
         bool isInitialized;
@@ -100,12 +96,32 @@ namespace SkinEditor.View {
             }
             return base.ProcessDialogKey(keyData);
         }
-        void OnGridRowClick(object sender, DevExpress.XtraGrid.Views.Grid.RowClickEventArgs e) {
-            if(gridView.IsGroupRow(e.RowHandle)) return;
-            var wrapper = gridView.GetRow(e.RowHandle) as Model.FilterSkinItemWrapper;
-            if(wrapper == null) return;
-            wrapper.Selected = !wrapper.Selected;
-            gridView.RefreshRow(e.RowHandle);
+        /// <summary>
+        /// Adds the Select All / Clear Selection links and the check list (the rest of the body's
+        /// height): a click on a row toggles the wrapper's Selected.
+        /// </summary>
+        internal static GridControl AddCheckList(TableLayoutPanel body, SkinGridView gridView, string nameCaption, out LabelControl linkSelectAll, out LabelControl linkClearSelection) {
+            var links = DialogLayout.AddField(body, null, new FlowLayoutPanel() { Height = 24 });
+            linkSelectAll = new LabelControl() { Text = "Select All", Cursor = Cursors.Hand };
+            linkClearSelection = new LabelControl() { Text = "Clear Selection", Cursor = Cursors.Hand };
+            links.Controls.Add(linkSelectAll);
+            links.Controls.Add(linkClearSelection);
+            var gridControl = DialogLayout.AddFill(body, null, new GridControl());
+            gridControl.MainView = gridView;
+            var colSelected = new GridColumn() { FieldName = "Selected", Caption = " ", Visible = true, VisibleIndex = 0, Width = 30 };
+            var colName = new GridColumn() { FieldName = "Name", Caption = nameCaption, Visible = true, VisibleIndex = 1 };
+            colSelected.OptionsColumn.AllowEdit = false;
+            colName.OptionsColumn.AllowEdit = false;
+            gridView.Columns.AddRange(new GridColumn[] { colSelected, colName });
+            gridView.OptionsView.ShowGroupPanel = false;
+            gridView.RowClick += (s, e) => {
+                if(gridView.IsGroupRow(e.RowHandle)) return;
+                var wrapper = gridView.GetRow(e.RowHandle) as Model.FilterSkinItemWrapper;
+                if(wrapper == null) return;
+                wrapper.Selected = !wrapper.Selected;
+                gridView.RefreshRow(e.RowHandle);
+            };
+            return gridControl;
         }
         protected override void Dispose(bool disposing) {
             if(disposing && components != null) {
@@ -126,23 +142,10 @@ namespace SkinEditor.View {
             this.cbSourceSkin.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.ceUseTargetAsSource = DialogLayout.AddField(body, null, new SkinCheckEdit());
             this.ceUseTargetAsSource.Properties.Caption = "Use target skin as color source";
-            var links = DialogLayout.AddField(body, null, new FlowLayoutPanel() { Height = 24 });
-            this.linkSelectAll = new LabelControl() { Text = "Select All", Cursor = Cursors.Hand };
-            this.linkClearSelection = new LabelControl() { Text = "Clear Selection", Cursor = Cursors.Hand };
-            links.Controls.Add(this.linkSelectAll);
-            links.Controls.Add(this.linkClearSelection);
-            this.gridControl = DialogLayout.AddFill(body, null, new GridControl());
             this.gridView = new SkinGridView();
-            this.gridControl.MainView = this.gridView;
-            this.colSelected = new GridColumn() { FieldName = "Selected", Caption = " ", Visible = true, VisibleIndex = 0, Width = 30 };
-            this.colName = new GridColumn() { FieldName = "Name", Caption = "Skin", Visible = true, VisibleIndex = 1 };
-            this.colSelected.OptionsColumn.AllowEdit = false;
-            this.colName.OptionsColumn.AllowEdit = false;
-            this.gridView.Columns.AddRange(new GridColumn[] { this.colSelected, this.colName });
-            this.gridView.OptionsView.ShowGroupPanel = false;
-            this.gridView.RowClick += OnGridRowClick;
+            this.gridControl = AddCheckList(body, this.gridView, "Skin", out this.linkSelectAll, out this.linkClearSelection);
             this.btnApply = DialogLayout.AddButton(bar, "OPEN", DialogResult.OK);
-            this.btnCancel = DialogLayout.AddButton(bar, "CANCEL", DialogResult.Cancel);
+            DialogLayout.AddButton(bar, "CANCEL", DialogResult.Cancel);
             SkinAppearance.ApplyFont(Appearance);
             this.Name = "FilterSkinItemCollectionView";
             this.Size = new Size(500, 500);

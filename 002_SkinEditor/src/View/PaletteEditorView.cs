@@ -12,30 +12,28 @@ using SkinEditor.ViewModel;
 
 namespace SkinEditor.View {
     /// <summary>
-    /// SVG palette editor of an element's image and glyph: one page (ImageStateView) per state in
-    /// tabPane1, which serves the view model's "TabPane" document service.
+    /// Palette editor with one page per state in tabPane1, which serves the view model's "TabPane"
+    /// document service; OK and CANCEL close the form.
     /// </summary>
-    [ViewType("PaletteEditorView")]
-    public class PaletteEditorView : XtraUserControl, ISupportDialogParameters {
+    public abstract class StatesPaletteEditorBase : XtraUserControl, ISupportDialogParameters {
         IContainer components;
-        MVVMContext mvvmContext1;
-        TabPane tabPane1;
-        SkinSimpleButton applyForAllStateSimpleButton;
-        SkinSimpleButton saveSimpleButton;
-        SkinSimpleButton okSimpleButton;
+        protected MVVMContext mvvmContext1;
+        protected TabPane tabPane1;
+        protected SkinSimpleButton applyForAllStateSimpleButton;
+        protected SkinSimpleButton saveSimpleButton;
+        protected SkinSimpleButton okSimpleButton;
         SkinSimpleButton cancelSimpleButton;
         bool isInitialized;
 
-        public PaletteEditorView() {
-            InitializeComponent();
-            this.MinimumSize = new Size(900, 600);
+        protected StatesPaletteEditorBase(Type viewModelType, string name, Size size) {
+            InitializeComponent(viewModelType, name, size);
+            this.MinimumSize = size;
         }
         #region ISupportDialogParameters
         bool ISupportDialogParameters.AllowFormResize { get { return true; } }
         Image ISupportDialogParameters.CaptionImage { get { return null; } }
         Size ISupportDialogParameters.FormSize { get { return DefaultDialogParameters.DefaultSizableFormSize; } }
         #endregion
-        public override string Text { get => "EDIT SVG PALETTE"; }
 
         protected override void OnLoad(EventArgs e) {
             base.OnLoad(e);
@@ -43,112 +41,76 @@ namespace SkinEditor.View {
             isInitialized = true;
             mvvmContext1.RegistrationExpressions.AddRange(new[] {
                 RegistrationExpression.RegisterDocumentManagerService("TabPane", false, tabPane1) });
+            BindViewModel();
+            okSimpleButton.Click += CloseForm;
+            cancelSimpleButton.Click += CloseForm;
+        }
+        /// <summary>Loads the view model and binds the buttons to its commands.</summary>
+        protected abstract void BindViewModel();
+        void CloseForm(object sender, EventArgs e) {
+            var form = FindForm();
+            if(form != null) form.Close();
+        }
+        protected override void Dispose(bool disposing) {
+            if(disposing && components != null) {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        void InitializeComponent(Type viewModelType, string name, Size size) {
+            this.components = new Container();
+            this.mvvmContext1 = new MVVMContext(this.components);
+            this.mvvmContext1.ContainerControl = this;
+            this.mvvmContext1.ViewModelType = viewModelType;
+            this.tabPane1 = new TabPane();
+            this.tabPane1.Dock = DockStyle.Fill;
+            this.tabPane1.Name = "tabPane1";
+            this.Controls.Add(this.tabPane1);
+            var bar = DialogLayout.CreateButtonBar(this);
+            this.okSimpleButton = DialogLayout.AddButton(bar, "OK", DialogResult.OK);
+            this.cancelSimpleButton = DialogLayout.AddButton(bar, "CANCEL", DialogResult.Cancel);
+            this.saveSimpleButton = DialogLayout.AddButton(bar, "SAVE", DialogResult.None);
+            this.applyForAllStateSimpleButton = DialogLayout.AddButton(bar, "APPLY FOR ALL STATES", DialogResult.None);
+            SkinAppearance.ApplyFont(Appearance);
+            this.Name = name;
+            this.Size = size;
+        }
+    }
+
+    /// <summary>
+    /// SVG palette editor of an element's image and glyph: one page (ImageStateView) per state.
+    /// </summary>
+    [ViewType("PaletteEditorView")]
+    public class PaletteEditorView : StatesPaletteEditorBase {
+        public PaletteEditorView() : base(typeof(PaletteEditorViewModel), "PaletteEditorView", new Size(900, 600)) {
+        }
+        public override string Text { get => "EDIT SVG PALETTE"; }
+
+        protected override void BindViewModel() {
             var fluent = mvvmContext1.OfType<PaletteEditorViewModel>();
             fluent.ViewModel.Load();
             fluent.BindCommand(okSimpleButton, x => x.Save());
             fluent.BindCommand(saveSimpleButton, x => x.Save());
             fluent.BindCommand(applyForAllStateSimpleButton, x => x.ApplyForAllStates());
             tabPane1.SelectedPageIndex = fluent.ViewModel.SelectedStatesIndex;
-            okSimpleButton.Click += CloseForm;
-            cancelSimpleButton.Click += CloseForm;
-        }
-        void CloseForm(object sender, EventArgs e) {
-            var form = FindForm();
-            if(form != null) form.Close();
-        }
-        protected override void Dispose(bool disposing) {
-            if(disposing && components != null) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-        void InitializeComponent() {
-            this.components = new Container();
-            this.mvvmContext1 = new MVVMContext(this.components);
-            this.mvvmContext1.ContainerControl = this;
-            this.mvvmContext1.ViewModelType = typeof(PaletteEditorViewModel);
-            this.tabPane1 = new TabPane();
-            this.tabPane1.Dock = DockStyle.Fill;
-            this.tabPane1.Name = "tabPane1";
-            this.Controls.Add(this.tabPane1);
-            var bar = DialogLayout.CreateButtonBar(this);
-            this.okSimpleButton = DialogLayout.AddButton(bar, "OK", DialogResult.OK);
-            this.cancelSimpleButton = DialogLayout.AddButton(bar, "CANCEL", DialogResult.Cancel);
-            this.saveSimpleButton = DialogLayout.AddButton(bar, "SAVE", DialogResult.None);
-            this.applyForAllStateSimpleButton = DialogLayout.AddButton(bar, "APPLY FOR ALL STATES", DialogResult.None);
-            SkinAppearance.ApplyFont(Appearance);
-            this.Name = "PaletteEditorView";
-            this.Size = new Size(900, 600);
         }
     }
 
     /// <summary>
-    /// SVG icon palette editor: one page (IconStateView) per object state in tabPane1, which serves
-    /// the view model's "TabPane" document service.
+    /// SVG icon palette editor: one page (IconStateView) per object state.
     /// </summary>
     [ViewType("IconPaletteEditor")]
-    public class IconPaletteEditor : XtraUserControl, ISupportDialogParameters {
-        IContainer components;
-        MVVMContext mvvmContext1;
-        TabPane tabPane1;
-        SkinSimpleButton applyForAllStateSimpleButton;
-        SkinSimpleButton saveSimpleButton;
-        SkinSimpleButton okSimpleButton;
-        SkinSimpleButton cancelSimpleButton;
-        bool isInitialized;
-
-        public IconPaletteEditor() {
-            InitializeComponent();
-            this.MinimumSize = new Size(800, 550);
+    public class IconPaletteEditor : StatesPaletteEditorBase {
+        public IconPaletteEditor() : base(typeof(IconPaletteEditorViewModel), "IconPaletteEditor", new Size(800, 550)) {
         }
-        #region ISupportDialogParameters
-        bool ISupportDialogParameters.AllowFormResize { get { return true; } }
-        Image ISupportDialogParameters.CaptionImage { get { return null; } }
-        Size ISupportDialogParameters.FormSize { get { return DefaultDialogParameters.DefaultSizableFormSize; } }
-        #endregion
         public override string Text { get => "SVG ICONS"; }
 
-        protected override void OnLoad(EventArgs e) {
-            base.OnLoad(e);
-            if(isInitialized || mvvmContext1.IsDesignMode) return;
-            isInitialized = true;
-            mvvmContext1.RegistrationExpressions.AddRange(new[] {
-                RegistrationExpression.RegisterDocumentManagerService("TabPane", false, tabPane1) });
+        protected override void BindViewModel() {
             var fluent = mvvmContext1.OfType<IconPaletteEditorViewModel>();
             fluent.ViewModel.Load();
             fluent.BindCommand(okSimpleButton, x => x.Save());
             fluent.BindCommand(saveSimpleButton, x => x.Save());
             fluent.BindCommand(applyForAllStateSimpleButton, x => x.ApplyForAllStates());
-            okSimpleButton.Click += CloseForm;
-            cancelSimpleButton.Click += CloseForm;
-        }
-        void CloseForm(object sender, EventArgs e) {
-            var form = FindForm();
-            if(form != null) form.Close();
-        }
-        protected override void Dispose(bool disposing) {
-            if(disposing && components != null) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-        void InitializeComponent() {
-            this.components = new Container();
-            this.mvvmContext1 = new MVVMContext(this.components);
-            this.mvvmContext1.ContainerControl = this;
-            this.mvvmContext1.ViewModelType = typeof(IconPaletteEditorViewModel);
-            this.tabPane1 = new TabPane();
-            this.tabPane1.Dock = DockStyle.Fill;
-            this.tabPane1.Name = "tabPane1";
-            this.Controls.Add(this.tabPane1);
-            var bar = DialogLayout.CreateButtonBar(this);
-            this.okSimpleButton = DialogLayout.AddButton(bar, "OK", DialogResult.OK);
-            this.cancelSimpleButton = DialogLayout.AddButton(bar, "CANCEL", DialogResult.Cancel);
-            this.saveSimpleButton = DialogLayout.AddButton(bar, "SAVE", DialogResult.None);
-            this.applyForAllStateSimpleButton = DialogLayout.AddButton(bar, "APPLY FOR ALL STATES", DialogResult.None);
-            SkinAppearance.ApplyFont(Appearance);
-            this.Name = "IconPaletteEditor";
-            this.Size = new Size(800, 550);
         }
     }
 

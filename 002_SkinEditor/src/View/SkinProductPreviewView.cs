@@ -24,7 +24,6 @@ namespace SkinEditor.View {
         public SkinProductPreviewView() {
             InitializeComponent();
         }
-        public SkinProductPreviewViewModel ViewModel { get { return mvvmContext1.GetViewModel<SkinProductPreviewViewModel>(); } }
 
         protected override void OnLoad(EventArgs e) {
             base.OnLoad(e);
