@@ -25,7 +25,6 @@ namespace SkinEditor.View {
         ComboBoxEdit cbShowValues;
         DataGridView gridCompare;
         bool isInitialized;
-        bool isUpdatingSkins;
 
         public CompareSkinItemView() {
             InitializeComponent();
@@ -51,17 +50,15 @@ namespace SkinEditor.View {
             clbSkins.ItemCheck += (s, args) => BeginInvoke(new Action(UpdateSelectedSkins));
         }
         void FillSkins(BindingList<SkinContainer> skins) {
-            isUpdatingSkins = true;
             clbSkins.Items.Clear();
             if(skins != null) {
                 foreach(var skin in skins)
                     clbSkins.Items.Add(skin.SkinName);
             }
-            isUpdatingSkins = false;
         }
         void UpdateSelectedSkins() {
             var vm = ViewModel;
-            if(isUpdatingSkins || vm == null || vm.CompareSkinList == null) return;
+            if(vm == null || vm.CompareSkinList == null) return;
             var selected = new List<SkinContainer>();
             for(int i = 0; i < clbSkins.ItemCount && i < vm.CompareSkinList.Count; i++) {
                 if(clbSkins.GetItemChecked(i))
