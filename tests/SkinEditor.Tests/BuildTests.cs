@@ -11,16 +11,7 @@ using SkinEditor.ViewModel;
 using Xunit;
 
 namespace SkinEditor.Tests {
-	public class BuildTests : IDisposable {
-		readonly string location = ProgramSetup.NewLocation();
-
-		public BuildTests() {
-			ProgramSetup.RegisterServices();
-		}
-		public void Dispose() {
-			if(Directory.Exists(location)) Directory.Delete(location, true);
-		}
-
+	public class BuildTests : ProgramTest {
 		static int RunProgram(params string[] args) {
 			return (int)typeof(MainForm).Assembly.EntryPoint.Invoke(null, new object[] { args });
 		}
@@ -52,9 +43,8 @@ namespace SkinEditor.Tests {
 		[Fact]
 		public void ExportCreatesTheAssemblySnippetAndResourceFiles() {
 			string file = ProgramSetup.CreateProject(location, "Exported", "Exported One", "Exported Two");
-			var main = ViewModelSource.Create<MainViewModel>();
+			var main = ProgramSetup.CreateMainViewModel();
 			var services = ((ISupportServices)main).ServiceContainer;
-			services.RegisterService(DocumentManagerService.Create(new TabControl()));
 			string resources = Path.Combine(location, "Resources");
 			services.RegisterService(new TestFolderService(resources));
 			ProjectManagerViewModel export = null;

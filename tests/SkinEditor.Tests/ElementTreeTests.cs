@@ -15,14 +15,10 @@ using Xunit;
 
 namespace SkinEditor.Tests {
 	// The element tree of a skin tab, driven through the tab's own SkinItemNavigationViewModel in a started MainForm.
-	public class ElementTreeTests : IDisposable {
-		readonly string location = ProgramSetup.NewLocation();
+	public class ElementTreeTests : ProgramTest {
 		MainForm form;
 
-		public ElementTreeTests() {
-			ProgramSetup.RegisterServices();
-		}
-		public void Dispose() {
+		public override void Dispose() {
 			if(form != null) {
 				var main = form.mvvmContext1.GetViewModel<MainViewModel>();
 				// Saved first, so closing asks nothing.
@@ -30,7 +26,7 @@ namespace SkinEditor.Tests {
 				main.CloseAll();
 				form.Dispose();
 			}
-			if(Directory.Exists(location)) Directory.Delete(location, true);
+			base.Dispose();
 		}
 
 		// Answers the dialogs the commands open: the name dialog gets a name, the skin chooser the given skin items.
@@ -51,32 +47,16 @@ namespace SkinEditor.Tests {
 			}
 		}
 
-		// Answers every question with Yes.
-		class Yes : ISkinMessageBoxService {
-			public DialogResult Show(string text) => DialogResult.Yes;
-			public DialogResult Show(string text, IWin32Window owner) => DialogResult.Yes;
-			public DialogResult Show(string text, IWin32Window owner, string yes) => DialogResult.Yes;
-			public DialogResult Show(string text, IWin32Window owner, string yes, string no) => DialogResult.Yes;
-			public DialogResult Show(string text, IWin32Window owner, string yes, string no, string cancel) => DialogResult.Yes;
-			public DialogResult Show(string text, IWin32Window owner, string yes, string no, string cancel, bool cancelVisible) => DialogResult.Yes;
-			public DialogResult Show(string text, IWin32Window owner, string yes, string no, string cancel, bool cancelVisible, bool noVisible) => DialogResult.Yes;
-		}
-
 		SkinItemNavigationViewModel OpenTree(Dialogs dialogs, params string[] itemNames) {
-			form = new MainForm(new[] { ProgramSetup.CreateProject(location, "Tree", itemNames) });
-			form.Show();
-			for(int i = 0; i < 20; i++) Application.DoEvents();
+			form = ProgramSetup.StartMainForm(ProgramSetup.CreateProject(location, "Tree", itemNames));
 			return Tree(itemNames[0], dialogs);
 		}
 		SkinItemNavigationViewModel Tree(string itemName, Dialogs dialogs) {
-			var views = All(form).OfType<SkinItemNavigationView>().Select(v => MVVMContext.FromControl(v).GetViewModel<SkinItemNavigationViewModel>());
+			var views = ProgramSetup.All(form).OfType<SkinItemNavigationView>().Select(v => MVVMContext.FromControl(v).GetViewModel<SkinItemNavigationViewModel>());
 			var tree = views.Single(vm => vm.Items.Any(x => x.SkinItem.SkinItemName == itemName));
 			((ISupportServices)tree).ServiceContainer.RegisterService("SkinDialogService", dialogs);
-			((ISupportServices)tree).ServiceContainer.RegisterService(new Yes());
+			((ISupportServices)tree).ServiceContainer.RegisterService(new TestMessageBoxService(DialogResult.Yes));
 			return tree;
-		}
-		static System.Collections.Generic.IEnumerable<Control> All(Control root) {
-			return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 		}
 		static SkinElement Focus(SkinItemNavigationViewModel tree, string elementName) {
 			return Focus(tree, CommonSkin(tree)[elementName]);
@@ -202,10 +182,10 @@ namespace SkinEditor.Tests {
 				MVVMContext.FromControl(view).SetViewModel(typeof(FindEverythingViewModel), find);
 				view.Show();
 				for(int i = 0; i < 10; i++) Application.DoEvents();
-				var grid = All(view).OfType<DevExpress.XtraGrid.GridControl>().Single();
+				var grid = ProgramSetup.All(view).OfType<DevExpress.XtraGrid.GridControl>().Single();
 				Assert.False(grid.Visible);
 				string name = FirstElementName(tree);
-				All(view).OfType<DevExpress.XtraEditors.SearchControl>().Single().Text = name;
+				ProgramSetup.All(view).OfType<DevExpress.XtraEditors.SearchControl>().Single().Text = name;
 				for(int i = 0; i < 10; i++) Application.DoEvents();
 				var rows = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
 				var found = Enumerable.Range(0, rows.RowCount).Select(i => ((SkinEditorSetting)rows.GetRow(i)).Value).ToArray();

@@ -14,52 +14,26 @@ using Xunit;
 
 namespace SkinEditor.Tests {
 	// The image panel of a skin tab, driven through the view models MainForm joins.
-	public class ImagePanelTests : IDisposable {
-		readonly string location = ProgramSetup.NewLocation();
+	public class ImagePanelTests : ProgramTest {
 		MainForm form;
 
-		public ImagePanelTests() {
-			ProgramSetup.RegisterServices();
-		}
-		public void Dispose() {
-			Close(form);
-			if(Directory.Exists(location)) Directory.Delete(location, true);
-		}
-		// Closing with changes asks through the application-wide message box: answered Yes for the time of the close.
-		internal static void Close(MainForm form) {
-			if(form == null) return;
-			var messageBox = ServiceContainer.Default.GetService<SkinEditor.Services.ISkinMessageBoxService>();
-			var yes = new YesMessageBoxService();
-			ServiceContainer.Default.UnregisterService(messageBox);
-			ServiceContainer.Default.RegisterService(yes, false);
-			form.mvvmContext1.GetViewModel<MainViewModel>().CloseAll();
-			form.Dispose();
-			ServiceContainer.Default.UnregisterService(yes);
-			ServiceContainer.Default.RegisterService(messageBox, false);
+		public override void Dispose() {
+			ProgramSetup.Close(form);
+			base.Dispose();
 		}
 
 		// Opens a one-item project in the main window and focuses the Common skin's Button in the tree.
-		internal static T OpenAndFocus<T>(string location, ref MainForm form, string elementName = "Button") where T : class {
-			string file = ProgramSetup.CreateProject(location, "Images", "Images One");
-			form = new MainForm(new[] { file });
-			form.Show();
-			((ISupportServices)form.mvvmContext1.GetViewModel<MainViewModel>()).ServiceContainer.RegisterService(new YesMessageBoxService());
-			for(int i = 0; i < 20; i++) Application.DoEvents();
-			var navigation = Find<SkinItemNavigationView>(form);
+		internal static T OpenAndFocus<T>(string location, ref MainForm form, string elementName = "Button") where T : Control {
+			form = ProgramSetup.StartMainForm(ProgramSetup.CreateProject(location, "Images", "Images One"));
+			((ISupportServices)form.mvvmContext1.GetViewModel<MainViewModel>()).ServiceContainer.RegisterService(new TestMessageBoxService(DialogResult.Yes));
+			var navigation = ProgramSetup.Find<SkinItemNavigationView>(form);
 			var navigationViewModel = MVVMContext.FromControl(navigation).GetViewModel<SkinItemNavigationViewModel>();
 			var wrapper = navigationViewModel.Items.First(x => x.Item is SkinElement e && e.ElementName == elementName && x.ProductID == SkinProductId.Common.ToString());
 			// The tree's focus, and the focused element sent to the panels by the item's token as the image panel
 			// itself re-sends it (the tree's own broadcast also builds the product preview, which fails in ListBoxAnnotations for now).
 			navigationViewModel.Selection.FocusedItem = wrapper;
 			Messenger.Default.Send(wrapper, wrapper.SkinItem);
-			return Find<T>(form);
-		}
-		internal static T Find<T>(Control root) where T : class {
-			foreach(Control child in root.Controls) {
-				var found = child as T ?? Find<T>(child);
-				if(found != null) return found;
-			}
-			return null;
+			return ProgramSetup.Find<T>(form);
 		}
 		SkinElementImageViewModel ImageViewModel() {
 			var view = OpenAndFocus<SkinElementImageView>(location, ref form);
@@ -130,7 +104,7 @@ namespace SkinEditor.Tests {
 		[Fact]
 		public void AFileDroppedOnTheImageViewBecomesTheElementImage() {
 			var vm = ImageViewModel();
-			var imageView = Find<SkinEditor.Modules.ImageView>(form);
+			var imageView = ProgramSetup.Find<SkinEditor.Modules.ImageView>(form);
 			var data = new DataObject();
 			data.SetFileDropList(new System.Collections.Specialized.StringCollection { FiveStatePng(Path.Combine(location, "in"), Color.Yellow) });
 			var onDragDrop = typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
@@ -146,16 +120,5 @@ namespace SkinEditor.Tests {
 			Assert.Contains(vm.Images, p => p.SvgName == "Image B1 R0_NoBorder" && p.Image.Width > 0);
 			Assert.Contains(vm.Glyphs, p => p.SvgName == "Glyph_States-Stars 10");
 		}
-	}
-
-	// Answers every question of the program with Yes, so no test waits on a message box.
-	class YesMessageBoxService : SkinEditor.Services.ISkinMessageBoxService {
-		public DialogResult Show(string messageBoxText) { return DialogResult.Yes; }
-		public DialogResult Show(string messageBoxText, IWin32Window owner) { return DialogResult.Yes; }
-		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText) { return DialogResult.Yes; }
-		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText) { return DialogResult.Yes; }
-		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText) { return DialogResult.Yes; }
-		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText, bool cancelButtonVisible) { return DialogResult.Yes; }
-		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText, bool cancelButtonVisible, bool noButtonVisible) { return DialogResult.Yes; }
 	}
 }

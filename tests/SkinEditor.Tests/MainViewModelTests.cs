@@ -11,28 +11,11 @@ using SkinEditor.ViewModel;
 using Xunit;
 
 namespace SkinEditor.Tests {
-	public class MainViewModelTests : IDisposable {
-		readonly string location = ProgramSetup.NewLocation();
-		readonly TabControl tabs = new TabControl();
-
-		public MainViewModelTests() {
-			ProgramSetup.RegisterServices();
-		}
-		public void Dispose() {
-			tabs.Dispose();
-			if(Directory.Exists(location)) Directory.Delete(location, true);
-		}
-
-		MainViewModel CreateMainViewModel() {
-			var main = ViewModelSource.Create<MainViewModel>();
-			((ISupportServices)main).ServiceContainer.RegisterService(DocumentManagerService.Create(tabs));
-			return main;
-		}
-
+	public class MainViewModelTests : ProgramTest {
 		[Fact]
 		public void OpeningAProjectMakesADocumentPerSkinItem() {
 			string file = ProgramSetup.CreateProject(location, "Pair", "Pair One", "Pair Two");
-			var main = CreateMainViewModel();
+			var main = ProgramSetup.CreateMainViewModel();
 			main.OpenProjectCore(file);
 
 			var documents = main.GetService<IDocumentManagerService>().Documents.ToList();
@@ -44,7 +27,7 @@ namespace SkinEditor.Tests {
 		[Fact]
 		public void AnUndoableElementChangeIsSavedBySave() {
 			string file = ProgramSetup.CreateProject(location, "Single", "Single One");
-			var main = CreateMainViewModel();
+			var main = ProgramSetup.CreateMainViewModel();
 			main.OpenProjectCore(file);
 			var itemViewModel = (SkinItemViewModel)main.GetService<IDocumentManagerService>().Documents.Single().Content;
 			Assert.False(itemViewModel.CanSave());

@@ -14,16 +14,12 @@ using Xunit;
 
 namespace SkinEditor.Tests {
 	// The palette editors and colour flags of a skin tab, driven through the view models MainForm joins.
-	public class PaletteTests : IDisposable {
-		readonly string location = ProgramSetup.NewLocation();
+	public class PaletteTests : ProgramTest {
 		MainForm form;
 
-		public PaletteTests() {
-			ProgramSetup.RegisterServices();
-		}
-		public void Dispose() {
-			ImagePanelTests.Close(form);
-			if(Directory.Exists(location)) Directory.Delete(location, true);
+		public override void Dispose() {
+			ProgramSetup.Close(form);
+			base.Dispose();
 		}
 		SkinElementImageViewModel ImageViewModel() {
 			var view = ImagePanelTests.OpenAndFocus<SkinElementImageView>(location, ref form);
@@ -91,8 +87,8 @@ namespace SkinEditor.Tests {
 			for(int i = 0; i < 10; i++) System.Windows.Forms.Application.DoEvents();
 			var states = ((ISupportServices)editor).ServiceContainer.GetService<IDocumentManagerService>("TabPane").Documents.Select(d => d.Content).Cast<IconStatePaletteEditorViewModel>().ToList();
 			var hot = states.First(s => s.StateName == "Hot");
-			var view = ImagePanelTests.Find<IconStateView>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last());
-			var grid = ImagePanelTests.Find<System.Windows.Forms.PropertyGrid>(view);
+			var view = ProgramSetup.Find<IconStateView>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last());
+			var grid = ProgramSetup.Find<System.Windows.Forms.PropertyGrid>(view);
 			Assert.NotNull(grid.SelectedObject);
 			hot.RedColor.Value = Color.Blue;
 			editor.Save();
@@ -109,7 +105,7 @@ namespace SkinEditor.Tests {
 			string svg = Path.Combine(location, "glyph.svg");
 			File.WriteAllText(svg, "<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"16\" height=\"16\" viewBox=\"0 0 16 16\"><rect class=\"Blue\" x=\"0\" y=\"0\" width=\"16\" height=\"16\" fill=\"#1177D7\" /></svg>");
 			vm.LoadGlyphFromFile(svg);
-			MVVMContext.FromControl(ImagePanelTests.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().EditSvgImageAndGlyphStates();
+			MVVMContext.FromControl(ProgramSetup.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().EditSvgImageAndGlyphStates();
 			var editor = LastWindow<PaletteEditorViewModel>(item);
 			for(int i = 0; i < 10; i++) System.Windows.Forms.Application.DoEvents();
 			var hot = ((ISupportServices)editor).ServiceContainer.GetService<IDocumentManagerService>("TabPane").Documents.Select(d => d.Content).Cast<ItemStatePaletteViewModel>().First(s => s.Index == 1);
@@ -126,7 +122,7 @@ namespace SkinEditor.Tests {
 			var vm = ImageViewModel();
 			var item = vm.GetParentViewModel<SkinItemViewModel>();
 			// The tree tells the skin tab which element is focused.
-			Messenger.Default.Send(MVVMContext.FromControl(ImagePanelTests.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().Selection.FocusedItem, item);
+			Messenger.Default.Send(MVVMContext.FromControl(ProgramSetup.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().Selection.FocusedItem, item);
 			item.ColorizationModeSelectedItem = SkinEditor.Common.ColorizationMode.Color2;
 			item.ColorizationModeSelectedItem = SkinEditor.Common.ColorizationMode.Color1;
 			Assert.True(vm.Element.Properties.GetBoolean(Skin.OptUseColor));

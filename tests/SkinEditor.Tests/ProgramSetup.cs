@@ -1,12 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Mvvm;
+using DevExpress.Mvvm.POCO;
 using DevExpress.Skins;
 using DevExpress.Skins.Info;
 using DevExpress.UserSkins;
+using DevExpress.Utils.MVVM.Services;
 using SkinEditor.Services;
+using SkinEditor.ViewModel;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -43,5 +49,73 @@ namespace SkinEditor.Tests {
 		public static string NewLocation() {
 			return Path.Combine(Path.GetTempPath(), "SkinEditorTests", Guid.NewGuid().ToString("N"));
 		}
+		// The main window started with the project file, as from the command line; its Shown step, the project's opening,
+		// arrives through the message queue.
+		public static MainForm StartMainForm(string file) {
+			var form = new MainForm(new[] { file });
+			form.Show();
+			Pump();
+			return form;
+		}
+		// The main view model with its documents in a plain tab control, as a test drives it without a window.
+		public static MainViewModel CreateMainViewModel() {
+			var main = ViewModelSource.Create<MainViewModel>();
+			((ISupportServices)main).ServiceContainer.RegisterService(DocumentManagerService.Create(new TabControl()));
+			return main;
+		}
+		public static void Pump() {
+			for(int i = 0; i < 20; i++) Application.DoEvents();
+		}
+		// The controls under root, each before its own children.
+		public static IEnumerable<Control> All(Control root) {
+			return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+		}
+		public static T Find<T>(Control root, Func<T, bool> match = null) where T : Control {
+			return All(root).OfType<T>().FirstOrDefault(c => match == null || match(c));
+		}
+		// Runs the action while the application-wide message box answers every question with the given button.
+		public static void Answering(DialogResult answer, Action action) {
+			var messageBox = ServiceContainer.Default.GetService<ISkinMessageBoxService>();
+			var answering = new TestMessageBoxService(answer);
+			ServiceContainer.Default.UnregisterService(messageBox);
+			ServiceContainer.Default.RegisterService(answering, false);
+			try {
+				action();
+			} finally {
+				ServiceContainer.Default.UnregisterService(answering);
+				ServiceContainer.Default.RegisterService(messageBox, false);
+			}
+		}
+		// Closes the main window; closing with changes asks whether to save them, answered Yes.
+		public static void Close(MainForm form) {
+			if(form == null) return;
+			Answering(DialogResult.Yes, () => form.mvvmContext1.GetViewModel<MainViewModel>().CloseAll());
+			form.Dispose();
+		}
+	}
+
+	// A test of the program: the services Program.Main registers, and a folder of its own for projects, removed afterwards.
+	public abstract class ProgramTest : IDisposable {
+		protected readonly string location = ProgramSetup.NewLocation();
+
+		protected ProgramTest() {
+			ProgramSetup.RegisterServices();
+		}
+		public virtual void Dispose() {
+			if(Directory.Exists(location)) Directory.Delete(location, true);
+		}
+	}
+
+	// The message box answered with a fixed button.
+	class TestMessageBoxService : ISkinMessageBoxService {
+		readonly DialogResult answer;
+		public TestMessageBoxService(DialogResult answer) { this.answer = answer; }
+		public DialogResult Show(string messageBoxText) { return answer; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner) { return answer; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText) { return answer; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText) { return answer; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText) { return answer; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText, bool cancelButtonVisible) { return answer; }
+		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText, bool cancelButtonVisible, bool noButtonVisible) { return answer; }
 	}
 }

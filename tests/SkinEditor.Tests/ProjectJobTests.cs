@@ -13,28 +13,23 @@ using SkinEditor.ViewModel;
 using Xunit;
 
 namespace SkinEditor.Tests {
-	public class ProjectJobTests : IDisposable {
-		readonly string location = ProgramSetup.NewLocation();
+	public class ProjectJobTests : ProgramTest {
 		readonly MainForm form;
 
 		public ProjectJobTests() {
-			ProgramSetup.RegisterServices();
 			Directory.CreateDirectory(location);
 			form = new MainForm(new string[0]);
 			form.Show();
-			Pump();
+			ProgramSetup.Pump();
 		}
-		public void Dispose() {
+		public override void Dispose() {
 			Main.CloseAll();
 			form.Dispose();
-			if(Directory.Exists(location)) Directory.Delete(location, true);
+			base.Dispose();
 		}
 
 		MainViewModel Main { get { return form.mvvmContext1.GetViewModel<MainViewModel>(); } }
 		IDocumentManagerService Documents { get { return form.mvvmContext1.GetService<IDocumentManagerService>(); } }
-		static void Pump() {
-			for(int i = 0; i < 20; i++) Application.DoEvents();
-		}
 		// Answers the view model's dialog (as the user would) by running the action on its view model.
 		void OnDialog(Action<object> onShow) {
 			form.mvvmContext1.RegisterService("SkinDialogService", new TestDialogService(onShow));
@@ -43,20 +38,12 @@ namespace SkinEditor.Tests {
 		static void WhenDialogShown<T>(Action<T> action) where T : Control {
 			var timer = new Timer { Interval = 100 };
 			timer.Tick += (s, e) => {
-				T view = Application.OpenForms.Cast<Form>().Select(f => FindControl<T>(f)).FirstOrDefault(v => v != null);
+				T view = Application.OpenForms.Cast<Form>().Select(f => ProgramSetup.Find<T>(f)).FirstOrDefault(v => v != null);
 				if(view == null) return;
 				timer.Dispose();
 				action(view);
 			};
 			timer.Start();
-		}
-		static T FindControl<T>(Control root, Func<T, bool> match = null) where T : Control {
-			if(root is T found && (match == null || match(found))) return found;
-			foreach(Control child in root.Controls) {
-				T result = FindControl<T>(child, match);
-				if(result != null) return result;
-			}
-			return null;
 		}
 
 		[Fact]
@@ -92,7 +79,7 @@ namespace SkinEditor.Tests {
 				view.btnApply.PerformClick();
 			});
 			Main.OpenProjectCore(file);
-			Pump();
+			ProgramSetup.Pump();
 
 			Assert.Equal(new[] { "Big 2", "Big 4" }, Documents.Documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName).OrderBy(n => n));
 		}
@@ -109,7 +96,7 @@ namespace SkinEditor.Tests {
 			try {
 				// On the recent page the user opens the big project, then ticks two skins in the filter that replaces the list.
 				WhenDialogShown<RecentProjectView>(view => {
-					FindControl<SkinSimpleButton>(view, b => b.Text == "OPEN OTHER PROJECT...").PerformClick();
+					ProgramSetup.Find<SkinSimpleButton>(view, b => b.Text == "OPEN OTHER PROJECT...").PerformClick();
 					int shown = 0, ticks = 0;
 					var timer = new Timer { Interval = 100 };
 					timer.Tick += (s, e) => {
@@ -166,7 +153,7 @@ namespace SkinEditor.Tests {
 			AutoSaveService.Timer.Start();
 			string autoSave = Path.Combine(location, "Kept", "AutoSave");
 			for(int i = 0; i < 100 && !(Directory.Exists(autoSave) && Directory.GetFiles(autoSave, "Kept_*.skin", SearchOption.AllDirectories).Any()); i++) {
-				Pump();
+				ProgramSetup.Pump();
 				System.Threading.Thread.Sleep(50);
 			}
 			AutoSaveService.Timer.Stop();
@@ -184,31 +171,13 @@ namespace SkinEditor.Tests {
 			FileSaveHelper.CreateBakFile(image);
 			File.Delete(image);
 			Main.GetService<IUndoManager>().AddToUndoStack(item.Item.Container.CommonSkin, "Image", (owner, value, parameters) => value, null);
-			for(int i = 0; i < 10; i++) { Pump(); System.Threading.Thread.Sleep(50); }
+			for(int i = 0; i < 10; i++) { ProgramSetup.Pump(); System.Threading.Thread.Sleep(50); }
 			// The close prompt is asked through the application-wide message box service.
-			var messageBox = ServiceContainer.Default.GetService<ISkinMessageBoxService>();
-			ServiceContainer.Default.RegisterService(new TestMessageBoxService(DialogResult.No), false);
-			try {
-				Main.Close();
-			} finally {
-				ServiceContainer.Default.RegisterService(messageBox, false);
-			}
+			ProgramSetup.Answering(DialogResult.No, () => Main.Close());
 
 			Assert.True(File.Exists(image));
 			Assert.Empty(Documents.Documents);
 		}
-	}
-	// The message box answered with a fixed button.
-	class TestMessageBoxService : ISkinMessageBoxService {
-		readonly DialogResult answer;
-		public TestMessageBoxService(DialogResult answer) { this.answer = answer; }
-		public DialogResult Show(string messageBoxText) { return answer; }
-		public DialogResult Show(string messageBoxText, IWin32Window owner) { return answer; }
-		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText) { return answer; }
-		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText) { return answer; }
-		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText) { return answer; }
-		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText, bool cancelButtonVisible) { return answer; }
-		public DialogResult Show(string messageBoxText, IWin32Window owner, string yesButtonText, string noButtonText, string cancelButtonText, bool cancelButtonVisible, bool noButtonVisible) { return answer; }
 	}
 	// The open dialog in which the user picks the given file.
 	class TestOpenProjectService : IOpenSkinProjectDialogService {

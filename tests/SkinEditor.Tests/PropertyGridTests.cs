@@ -13,40 +13,30 @@ using Xunit;
 namespace SkinEditor.Tests {
 	// The properties panel of a skin tab, driven the way the tab joins it: the main form opens the project,
 	// the navigation's focused element reaches the panel's view model, and edits go through the grid.
-	public class PropertyGridTests : IDisposable {
-		readonly string location = ProgramSetup.NewLocation();
+	public class PropertyGridTests : ProgramTest {
 		MainForm form;
 
-		public PropertyGridTests() {
-			ProgramSetup.RegisterServices();
-		}
-		public void Dispose() {
+		public override void Dispose() {
 			// Disposed without closing: closing asks whether to save the changes the test left.
 			form?.Dispose();
-			if(Directory.Exists(location)) Directory.Delete(location, true);
+			base.Dispose();
 		}
 
 		// Opens the project and shows the Common skin's Button element of the given item in its properties panel.
 		(SkinPropertiesViewModel, SkinPropertyGridControl, SkinElement) OpenButton(string file, string itemName) {
-			if(form == null) {
-				form = new MainForm(new[] { file });
-				form.Show();
-				DoEvents();
-			}
+			if(form == null)
+				form = ProgramSetup.StartMainForm(file);
 			form.mvvmContext1.GetService<IDocumentManagerService>().Documents.Single(d => ((SkinItemViewModel)d.Content).Item.SkinItemName == itemName).Show();
-			DoEvents();
-			var itemView = FindAll<SkinItemView>(form).Single(v => v.ViewModel.Item.SkinItemName == itemName);
-			var navigation = MVVMContext.FromControl(Find<SkinItemNavigationView>(itemView)).GetViewModel<SkinItemNavigationViewModel>();
+			ProgramSetup.Pump();
+			var itemView = ProgramSetup.All(form).OfType<SkinItemView>().Single(v => v.ViewModel.Item.SkinItemName == itemName);
+			var navigation = MVVMContext.FromControl(ProgramSetup.Find<SkinItemNavigationView>(itemView)).GetViewModel<SkinItemNavigationViewModel>();
 			var button = navigation.Items.First(w => w.Item is SkinElement && w.Name == "Button");
-			var view = Find<SkinPropertiesView>(itemView);
+			var view = ProgramSetup.Find<SkinPropertiesView>(itemView);
 			var viewModel = MVVMContext.FromControl(view).GetViewModel<SkinPropertiesViewModel>();
 			// Selected in the tree: the navigation's messenger hands the focused element to the panel.
 			navigation.Selection = new Selection(button, new[] { button }, false);
-			DoEvents();
-			return (viewModel, Find<SkinPropertyGridControl>(view), (SkinElement)button.Item);
-		}
-		static void DoEvents() {
-			for(int i = 0; i < 20; i++) Application.DoEvents();
+			ProgramSetup.Pump();
+			return (viewModel, ProgramSetup.Find<SkinPropertyGridControl>(view), (SkinElement)button.Item);
 		}
 
 		// Edits a row as a user does: focus it, open its editor, type, post.
@@ -111,16 +101,6 @@ namespace SkinEditor.Tests {
 			public MessageResult ShowDialog(MessageButton dialogButtons, string title, string documentType, object viewModel, object parameter, object parentViewModel) {
 				((FilterSkinItemCollectionViewModel)viewModel).SelectAll();
 				return MessageResult.OK;
-			}
-		}
-
-		static T Find<T>(Control root) where T : Control {
-			return FindAll<T>(root).FirstOrDefault();
-		}
-		static System.Collections.Generic.IEnumerable<T> FindAll<T>(Control root) where T : Control {
-			foreach(Control child in root.Controls) {
-				if(child is T found) yield return found;
-				foreach(var inner in FindAll<T>(child)) yield return inner;
 			}
 		}
 	}

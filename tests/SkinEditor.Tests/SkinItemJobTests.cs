@@ -11,19 +11,15 @@ using SkinEditor.ViewModel;
 using Xunit;
 
 namespace SkinEditor.Tests {
-	public class SkinItemJobTests : IDisposable {
-		readonly string location = ProgramSetup.NewLocation();
-		readonly MainViewModel main;
+	public class SkinItemJobTests : ProgramTest {
+		readonly MainViewModel main = ProgramSetup.CreateMainViewModel();
 
 		public SkinItemJobTests() {
-			ProgramSetup.RegisterServices();
-			main = ViewModelSource.Create<MainViewModel>();
-			Services.RegisterService(DocumentManagerService.Create(new TabControl()));
 			Services.RegisterService(new TestMessageBoxService(DialogResult.Yes));
 		}
-		public void Dispose() {
+		public override void Dispose() {
 			main.CloseAll();
-			if(Directory.Exists(location)) Directory.Delete(location, true);
+			base.Dispose();
 		}
 
 		ServiceContainer Services { get { return ((ISupportServices)main).ServiceContainer; } }
@@ -121,12 +117,10 @@ namespace SkinEditor.Tests {
 		[Fact]
 		public void AnActivatedElementIsInTheSkinXmlAfterSaveAll() {
 			string file = ProgramSetup.CreateProject(location, "Activating", "Activating One");
-			var form = new MainForm(new[] { file });
+			var form = ProgramSetup.StartMainForm(file);
 			try {
-				form.Show();
 				var window = form.mvvmContext1.GetViewModel<MainViewModel>();
 				((ISupportServices)window).ServiceContainer.RegisterService(new TestMessageBoxService(DialogResult.Yes));
-				for(int i = 0; i < 20; i++) Application.DoEvents();
 				// The skin lacks an element its template has (as a skin made before the template gained it).
 				Skin own = SkinManager.Default.Skins["Activating One"].CommonSkin;
 				SkinElement missing = own.GetElements().Cast<SkinElement>().Last();
@@ -147,7 +141,7 @@ namespace SkinEditor.Tests {
 				Assert.Contains(element, SkinXml(file));
 			}
 			finally {
-				ImagePanelTests.Close(form);
+				ProgramSetup.Close(form);
 			}
 		}
 		static string SkinXml(string projectFile) {

@@ -7,13 +7,7 @@ using SkinEditor;
 using Xunit;
 
 namespace SkinEditor.Tests {
-	public class SkinProjectTests : IDisposable {
-		readonly string location = Path.Combine(Path.GetTempPath(), "SkinEditorTests", Guid.NewGuid().ToString("N"));
-
-		public void Dispose() {
-			if(Directory.Exists(location)) Directory.Delete(location, true);
-		}
-
+	public class SkinProjectTests : ProgramTest {
 		string WriteProjectFile(string name, string xml) {
 			string folder = Path.Combine(location, name);
 			Directory.CreateDirectory(folder);
