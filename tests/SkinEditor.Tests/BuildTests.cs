@@ -2,11 +2,8 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Mvvm;
-using DevExpress.Mvvm.POCO;
 using DevExpress.Skins;
-using DevExpress.Utils.MVVM.Services;
 using SkinEditor.ViewModel;
 using Xunit;
 

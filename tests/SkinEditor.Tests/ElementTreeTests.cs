@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -6,7 +5,6 @@ using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using DevExpress.Skins;
 using DevExpress.Utils.MVVM;
-using SkinEditor.Model;
 using SkinEditor.Services;
 using SkinEditor.View;
 using SkinEditor.View.Dialogs;

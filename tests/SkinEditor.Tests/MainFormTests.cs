@@ -1,7 +1,5 @@
-using System;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Mvvm;
 using SkinEditor.View;
 using SkinEditor.ViewModel;

@@ -1,11 +1,8 @@
-using System;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using DevExpress.Skins;
-using DevExpress.Utils.MVVM.Services;
 using SkinEditor.Services;
 using SkinEditor.ViewModel;
 using Xunit;
@@ -43,7 +40,7 @@ namespace SkinEditor.Tests {
 			}, oldColor);
 			Assert.True(itemViewModel.CanSave());
 
-			string skinFile = Directory.GetFiles(Path.GetDirectoryName(file), "skin.xml", SearchOption.AllDirectories).Single();
+			string skinFile = ProgramSetup.SkinXmlFile(file);
 			string before = File.ReadAllText(skinFile);
 			itemViewModel.Save();
 			Assert.NotEqual(before, File.ReadAllText(skinFile));

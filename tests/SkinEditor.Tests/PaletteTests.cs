@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -7,7 +6,6 @@ using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using DevExpress.Skins;
 using DevExpress.Utils.MVVM;
-using DevExpress.Utils.Svg;
 using SkinEditor.View;
 using SkinEditor.ViewModel;
 using Xunit;

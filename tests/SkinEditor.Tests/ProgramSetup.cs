@@ -46,6 +46,10 @@ namespace SkinEditor.Tests {
 			project.Save();
 			return project.FileName;
 		}
+		// The skin.xml of a project with one item.
+		public static string SkinXmlFile(string projectFile) {
+			return Directory.GetFiles(Path.GetDirectoryName(projectFile), "skin.xml", SearchOption.AllDirectories).Single();
+		}
 		public static string NewLocation() {
 			return Path.Combine(Path.GetTempPath(), "SkinEditorTests", Guid.NewGuid().ToString("N"));
 		}

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -59,7 +58,7 @@ namespace SkinEditor.Tests {
 
 			var item = ((SkinItemViewModel)viewModel.ParentViewModel);
 			item.Save();
-			string skinFile = Directory.GetFiles(Path.GetDirectoryName(file), "skin.xml", SearchOption.AllDirectories).Single();
+			string skinFile = ProgramSetup.SkinXmlFile(file);
 			Assert.Contains("<ContentMargins>4, 4, 4, 4</ContentMargins>", File.ReadAllText(skinFile));
 
 			form.mvvmContext1.GetService<IUndoManager>().Undo(button);

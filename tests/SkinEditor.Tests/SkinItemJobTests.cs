@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using DevExpress.Skins;
-using DevExpress.Utils.MVVM.Services;
 using SkinEditor.ViewModel;
 using Xunit;
 
@@ -51,7 +50,7 @@ namespace SkinEditor.Tests {
 		public void ImportRegistersTheSkinOfASkinXml() {
 			string file = ProgramSetup.CreateProject(location, "Source", "Imported One");
 			SkinManager.Default.Skins.Remove(SkinManager.Default.Skins["Imported One"]);
-			string skinXml = Directory.GetFiles(Path.GetDirectoryName(file), "skin.xml", SearchOption.AllDirectories).Single();
+			string skinXml = ProgramSetup.SkinXmlFile(file);
 			Services.RegisterService(new TestOpenFileService(skinXml));
 			main.Import();
 
@@ -145,7 +144,7 @@ namespace SkinEditor.Tests {
 			}
 		}
 		static string SkinXml(string projectFile) {
-			return File.ReadAllText(Directory.GetFiles(Path.GetDirectoryName(projectFile), "skin.xml", SearchOption.AllDirectories).Single());
+			return File.ReadAllText(ProgramSetup.SkinXmlFile(projectFile));
 		}
 	}
 	class TestOpenFileService : IOpenFileDialogService, IFileInfo {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using DevExpress.Skins;
-using SkinEditor;
 using Xunit;
 
 namespace SkinEditor.Tests {

@@ -1,5 +1,4 @@
 using DevExpress.Skins;
-using DevExpress.Skins.Info;
 
 namespace SkinEditor.Common {
     /// <summary>

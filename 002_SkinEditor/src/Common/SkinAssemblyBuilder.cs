@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Reflection.Emit;
 using System.Text;
 using DevExpress.Skins;
-using DevExpress.Skins.Info;
 
 namespace SkinEditor {
     /// <summary>

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using DevExpress.Skins;
-using DevExpress.Skins.Info;
 
 namespace SkinEditor.Common {
     /// <summary>
