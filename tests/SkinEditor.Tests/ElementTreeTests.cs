@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Mvvm;
@@ -179,12 +178,12 @@ namespace SkinEditor.Tests {
 			using(var view = new FindEverythingView()) {
 				MVVMContext.FromControl(view).SetViewModel(typeof(FindEverythingViewModel), find);
 				view.Show();
-				for(int i = 0; i < 10; i++) Application.DoEvents();
+				ProgramSetup.Pump();
 				var grid = ProgramSetup.All(view).OfType<DevExpress.XtraGrid.GridControl>().Single();
 				Assert.False(grid.Visible);
 				string name = FirstElementName(tree);
 				ProgramSetup.All(view).OfType<DevExpress.XtraEditors.SearchControl>().Single().Text = name;
-				for(int i = 0; i < 10; i++) Application.DoEvents();
+				ProgramSetup.Pump();
 				var rows = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
 				var found = Enumerable.Range(0, rows.RowCount).Select(i => ((SkinEditorSetting)rows.GetRow(i)).Value).ToArray();
 				Assert.True(grid.Visible);

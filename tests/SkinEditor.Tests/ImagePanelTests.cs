@@ -1,11 +1,8 @@
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
-using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
-using DevExpress.Skins;
 using DevExpress.Utils.MVVM;
 using SkinEditor.View;
 using SkinEditor.ViewModel;
@@ -13,31 +10,7 @@ using Xunit;
 
 namespace SkinEditor.Tests {
 	// The image panel of a skin tab, driven through the view models MainForm joins.
-	public class ImagePanelTests : ProgramTest {
-		MainForm form;
-
-		public override void Dispose() {
-			ProgramSetup.Close(form);
-			base.Dispose();
-		}
-
-		// Opens a one-item project in the main window and focuses the Common skin's Button in the tree.
-		internal static T OpenAndFocus<T>(string location, ref MainForm form, string elementName = "Button") where T : Control {
-			form = ProgramSetup.StartMainForm(ProgramSetup.CreateProject(location, "Images", "Images One"));
-			((ISupportServices)form.mvvmContext1.GetViewModel<MainViewModel>()).ServiceContainer.RegisterService(new TestMessageBoxService(DialogResult.Yes));
-			var navigation = ProgramSetup.Find<SkinItemNavigationView>(form);
-			var navigationViewModel = MVVMContext.FromControl(navigation).GetViewModel<SkinItemNavigationViewModel>();
-			var wrapper = navigationViewModel.Items.First(x => x.Item is SkinElement e && e.ElementName == elementName && x.ProductID == SkinProductId.Common.ToString());
-			// The tree's focus, and the focused element sent to the panels by the item's token as the image panel
-			// itself re-sends it (the tree's own broadcast also builds the product preview, which fails in ListBoxAnnotations for now).
-			navigationViewModel.Selection.FocusedItem = wrapper;
-			Messenger.Default.Send(wrapper, wrapper.SkinItem);
-			return ProgramSetup.Find<T>(form);
-		}
-		SkinElementImageViewModel ImageViewModel() {
-			var view = OpenAndFocus<SkinElementImageView>(location, ref form);
-			return MVVMContext.FromControl(view).GetViewModel<SkinElementImageViewModel>();
-		}
+	public class ImagePanelTests : ImagePanelTest {
 		static string FiveStatePng(string folder, Color color) {
 			Directory.CreateDirectory(folder);
 			string path = Path.Combine(folder, color.Name + ".png");

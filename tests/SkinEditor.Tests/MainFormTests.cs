@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using DevExpress.Mvvm;
 using SkinEditor.View;

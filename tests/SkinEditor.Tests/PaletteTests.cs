@@ -12,17 +12,7 @@ using Xunit;
 
 namespace SkinEditor.Tests {
 	// The palette editors and colour flags of a skin tab, driven through the view models MainForm joins.
-	public class PaletteTests : ProgramTest {
-		MainForm form;
-
-		public override void Dispose() {
-			ProgramSetup.Close(form);
-			base.Dispose();
-		}
-		SkinElementImageViewModel ImageViewModel() {
-			var view = ImagePanelTests.OpenAndFocus<SkinElementImageView>(location, ref form);
-			return MVVMContext.FromControl(view).GetViewModel<SkinElementImageViewModel>();
-		}
+	public class PaletteTests : ImagePanelTest {
 		// The view model of the last window the item's windowed-dialog service opened.
 		static T LastWindow<T>(object owner) {
 			return (T)((ISupportServices)owner).ServiceContainer.GetService<IDocumentManagerService>("WindowedDialogFormService").Documents.Last().Content;
@@ -82,7 +72,7 @@ namespace SkinEditor.Tests {
 			var item = vm.GetParentViewModel<SkinItemViewModel>();
 			item.ShowIconSvgPaletteForSelectedItem();
 			var editor = LastWindow<IconPaletteEditorViewModel>(item);
-			for(int i = 0; i < 10; i++) System.Windows.Forms.Application.DoEvents();
+			ProgramSetup.Pump();
 			var states = ((ISupportServices)editor).ServiceContainer.GetService<IDocumentManagerService>("TabPane").Documents.Select(d => d.Content).Cast<IconStatePaletteEditorViewModel>().ToList();
 			var hot = states.First(s => s.StateName == "Hot");
 			var view = ProgramSetup.Find<IconStateView>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last());
@@ -105,7 +95,7 @@ namespace SkinEditor.Tests {
 			vm.LoadGlyphFromFile(svg);
 			MVVMContext.FromControl(ProgramSetup.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().EditSvgImageAndGlyphStates();
 			var editor = LastWindow<PaletteEditorViewModel>(item);
-			for(int i = 0; i < 10; i++) System.Windows.Forms.Application.DoEvents();
+			ProgramSetup.Pump();
 			var hot = ((ISupportServices)editor).ServiceContainer.GetService<IDocumentManagerService>("TabPane").Documents.Select(d => d.Content).Cast<ItemStatePaletteViewModel>().First(s => s.Index == 1);
 			hot.SelectedElement = hot.Elements.First(e => e.IsGlyph).Element;
 			hot.CustomColor = Color.Red;

@@ -11,7 +11,9 @@ using DevExpress.Skins;
 using DevExpress.Skins.Info;
 using DevExpress.UserSkins;
 using DevExpress.Utils.MVVM.Services;
+using DevExpress.Utils.MVVM;
 using SkinEditor.Services;
+using SkinEditor.View;
 using SkinEditor.ViewModel;
 using Xunit;
 
@@ -107,6 +109,28 @@ namespace SkinEditor.Tests {
 		}
 		public virtual void Dispose() {
 			if(Directory.Exists(location)) Directory.Delete(location, true);
+		}
+	}
+
+	// A test of the image panel of a skin tab in the started main window, closed afterwards.
+	public abstract class ImagePanelTest : ProgramTest {
+		protected MainForm form;
+
+		public override void Dispose() {
+			ProgramSetup.Close(form);
+			base.Dispose();
+		}
+		// Opens a one-item project in the main window, focuses the Common skin's Button in the tree and gives the image panel's view model.
+		protected SkinElementImageViewModel ImageViewModel() {
+			form = ProgramSetup.StartMainForm(ProgramSetup.CreateProject(location, "Images", "Images One"));
+			((ISupportServices)form.mvvmContext1.GetViewModel<MainViewModel>()).ServiceContainer.RegisterService(new TestMessageBoxService(DialogResult.Yes));
+			var navigationViewModel = MVVMContext.FromControl(ProgramSetup.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>();
+			var wrapper = navigationViewModel.Items.First(x => x.Item is SkinElement e && e.ElementName == "Button" && x.ProductID == SkinProductId.Common.ToString());
+			// The tree's focus, and the focused element sent to the panels by the item's token as the image panel
+			// itself re-sends it (the tree's own broadcast also builds the product preview, which fails in ListBoxAnnotations for now).
+			navigationViewModel.Selection.FocusedItem = wrapper;
+			Messenger.Default.Send(wrapper, wrapper.SkinItem);
+			return MVVMContext.FromControl(ProgramSetup.Find<SkinElementImageView>(form)).GetViewModel<SkinElementImageViewModel>();
 		}
 	}
 

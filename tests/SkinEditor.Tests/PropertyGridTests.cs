@@ -73,7 +73,7 @@ namespace SkinEditor.Tests {
 			Edit(grid, "AllowTouchSkin:Common;SkinElement:Button", "False");
 			grid.NavigateTo("→AllowTouch");
 			viewModel.CopyValue();
-			((ISupportServices)viewModel).ServiceContainer.RegisterService("SkinDialogService", new ChooseAllDialogService());
+			((ISupportServices)viewModel).ServiceContainer.RegisterService("SkinDialogService", new TestDialogService(vm => ((FilterSkinItemCollectionViewModel)vm).SelectAll()));
 			viewModel.PasteValueToSkins();
 			Assert.Equal(false, targetButton.Properties.GetHash()["AllowTouch"]);
 		}
@@ -94,13 +94,6 @@ namespace SkinEditor.Tests {
 			}
 			Assert.Equal("SkinMessageBox", shown);
 			Assert.Equal(count, button.Properties.GetHash().Count);
-		}
-
-		class ChooseAllDialogService : IDialogService {
-			public MessageResult ShowDialog(MessageButton dialogButtons, string title, string documentType, object viewModel, object parameter, object parentViewModel) {
-				((FilterSkinItemCollectionViewModel)viewModel).SelectAll();
-				return MessageResult.OK;
-			}
 		}
 	}
 }
