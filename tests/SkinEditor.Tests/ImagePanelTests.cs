@@ -3,7 +3,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.Mvvm.POCO;
-using DevExpress.Utils.MVVM;
 using SkinEditor.View;
 using SkinEditor.ViewModel;
 using Xunit;

@@ -16,7 +16,7 @@ namespace SkinEditor.Tests {
 			main.OpenProjectCore(file);
 
 			var documents = main.GetService<IDocumentManagerService>().Documents.ToList();
-			Assert.Equal(new[] { "Pair One", "Pair Two" }, documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName).OrderBy(n => n));
+			Assert.Equal(new[] { "Pair One", "Pair Two" }, ProgramSetup.ItemNames(documents));
 			Assert.All(documents, d => Assert.Same(((SkinItemViewModel)d.Content).Item, d.Id));
 			main.CloseAll();
 		}

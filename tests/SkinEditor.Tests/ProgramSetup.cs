@@ -55,10 +55,10 @@ namespace SkinEditor.Tests {
 		public static string NewLocation() {
 			return Path.Combine(Path.GetTempPath(), "SkinEditorTests", Guid.NewGuid().ToString("N"));
 		}
-		// The main window started with the project file, as from the command line; its Shown step, the project's opening,
+		// The main window started with the command line's arguments (a project file); its Shown step, the project's opening,
 		// arrives through the message queue.
-		public static MainForm StartMainForm(string file) {
-			var form = new MainForm(new[] { file });
+		public static MainForm StartMainForm(params string[] args) {
+			var form = new MainForm(args);
 			form.Show();
 			Pump();
 			return form;
@@ -68,6 +68,10 @@ namespace SkinEditor.Tests {
 			var main = ViewModelSource.Create<MainViewModel>();
 			((ISupportServices)main).ServiceContainer.RegisterService(DocumentManagerService.Create(new TabControl()));
 			return main;
+		}
+		// The names of the skin items the documents show, in order.
+		public static IEnumerable<string> ItemNames(IEnumerable<IDocument> documents) {
+			return documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName).OrderBy(n => n);
 		}
 		public static void Pump() {
 			for(int i = 0; i < 20; i++) Application.DoEvents();

@@ -18,9 +18,7 @@ namespace SkinEditor.Tests {
 
 		public ProjectJobTests() {
 			Directory.CreateDirectory(location);
-			form = new MainForm(new string[0]);
-			form.Show();
-			ProgramSetup.Pump();
+			form = ProgramSetup.StartMainForm();
 		}
 		public override void Dispose() {
 			Main.CloseAll();
@@ -81,7 +79,7 @@ namespace SkinEditor.Tests {
 			Main.OpenProjectCore(file);
 			ProgramSetup.Pump();
 
-			Assert.Equal(new[] { "Big 2", "Big 4" }, Documents.Documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName).OrderBy(n => n));
+			Assert.Equal(new[] { "Big 2", "Big 4" }, ProgramSetup.ItemNames(Documents.Documents));
 		}
 
 		[Fact]
@@ -115,7 +113,7 @@ namespace SkinEditor.Tests {
 				Assert.Equal(DialogResult.OK, startForm.ShowDialog());
 				opened = startForm.mainForm;
 				var documents = opened.mvvmContext1.GetService<IDocumentManagerService>().Documents;
-				Assert.Equal(new[] { "Wide 2", "Wide 4" }, documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName).OrderBy(n => n));
+				Assert.Equal(new[] { "Wide 2", "Wide 4" }, ProgramSetup.ItemNames(documents));
 			} finally {
 				ServiceContainer.Default.RegisterService(openService, true);
 				if(opened != null) {

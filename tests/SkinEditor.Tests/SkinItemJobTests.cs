@@ -22,7 +22,7 @@ namespace SkinEditor.Tests {
 		}
 
 		ServiceContainer Services { get { return ((ISupportServices)main).ServiceContainer; } }
-		IEnumerable<string> OpenItems { get { return main.GetService<IDocumentManagerService>().Documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName); } }
+		IEnumerable<string> OpenItems { get { return ProgramSetup.ItemNames(main.GetService<IDocumentManagerService>().Documents); } }
 		void OnDialog(Action<object, object> onShow, MessageResult result = MessageResult.OK) {
 			Services.RegisterService("SkinDialogService", new TestDialogService(onShow, result));
 		}
