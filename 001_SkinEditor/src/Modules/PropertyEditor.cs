@@ -5,6 +5,7 @@ namespace SkinEditor.Modules
 	using System.ComponentModel;
 	using System.Linq;
 	using System.Windows.Forms;
+	using SkinEditor.Common;
 
 	/// <summary>
 	/// Property grid over a skin's or element's custom properties (the live Hashtable of a
@@ -34,19 +35,14 @@ namespace SkinEditor.Modules
 			get { return properties; }
 			set {
 				properties = value;
-				grid.SelectedObject = value == null ? null : new HashtableDescriptor(value);
+				if(value == null) {
+					grid.SelectedObject = null;
+					return;
+				}
+				var rows = new VirtualObject();
+				rows.Properties.AddRange(value.Keys.Cast<object>().OrderBy(k => k.ToString()).Select(k => (PropertyDescriptor)new EntryDescriptor(value, k)));
+				grid.SelectedObject = rows;
 			}
-		}
-
-		class HashtableDescriptor : CustomTypeDescriptor {
-			readonly Hashtable table;
-			public HashtableDescriptor(Hashtable table) { this.table = table; }
-			public override PropertyDescriptorCollection GetProperties() {
-				return new PropertyDescriptorCollection(table.Keys.Cast<object>().OrderBy(k => k.ToString())
-					.Select(k => (PropertyDescriptor)new EntryDescriptor(table, k)).ToArray());
-			}
-			public override PropertyDescriptorCollection GetProperties(Attribute[] attributes) { return GetProperties(); }
-			public override object GetPropertyOwner(PropertyDescriptor pd) { return this; }
 		}
 
 		class EntryDescriptor : PropertyDescriptor {
@@ -58,7 +54,7 @@ namespace SkinEditor.Modules
 				this.key = key;
 				this.type = table[key] != null ? table[key].GetType() : typeof(string);
 			}
-			public override Type ComponentType { get { return typeof(HashtableDescriptor); } }
+			public override Type ComponentType { get { return typeof(VirtualObject); } }
 			public override bool IsReadOnly { get { return false; } }
 			public override Type PropertyType { get { return type; } }
 			public override bool CanResetValue(object component) { return false; }
