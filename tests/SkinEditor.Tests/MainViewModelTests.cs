@@ -1,42 +1,22 @@
-using System;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using DevExpress.Skins;
-using DevExpress.Utils.MVVM.Services;
 using SkinEditor.Services;
 using SkinEditor.ViewModel;
 using Xunit;
 
 namespace SkinEditor.Tests {
-	public class MainViewModelTests : IDisposable {
-		readonly string location = ProgramSetup.NewLocation();
-		readonly TabControl tabs = new TabControl();
-
-		public MainViewModelTests() {
-			ProgramSetup.RegisterServices();
-		}
-		public void Dispose() {
-			tabs.Dispose();
-			if(Directory.Exists(location)) Directory.Delete(location, true);
-		}
-
-		MainViewModel CreateMainViewModel() {
-			var main = ViewModelSource.Create<MainViewModel>();
-			((ISupportServices)main).ServiceContainer.RegisterService(DocumentManagerService.Create(tabs));
-			return main;
-		}
-
+	public class MainViewModelTests : ProgramTest {
 		[Fact]
 		public void OpeningAProjectMakesADocumentPerSkinItem() {
 			string file = ProgramSetup.CreateProject(location, "Pair", "Pair One", "Pair Two");
-			var main = CreateMainViewModel();
+			var main = ProgramSetup.CreateMainViewModel();
 			main.OpenProjectCore(file);
 
 			var documents = main.GetService<IDocumentManagerService>().Documents.ToList();
-			Assert.Equal(new[] { "Pair One", "Pair Two" }, documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName).OrderBy(n => n));
+			Assert.Equal(new[] { "Pair One", "Pair Two" }, ProgramSetup.ItemNames(documents));
 			Assert.All(documents, d => Assert.Same(((SkinItemViewModel)d.Content).Item, d.Id));
 			main.CloseAll();
 		}
@@ -44,7 +24,7 @@ namespace SkinEditor.Tests {
 		[Fact]
 		public void AnUndoableElementChangeIsSavedBySave() {
 			string file = ProgramSetup.CreateProject(location, "Single", "Single One");
-			var main = CreateMainViewModel();
+			var main = ProgramSetup.CreateMainViewModel();
 			main.OpenProjectCore(file);
 			var itemViewModel = (SkinItemViewModel)main.GetService<IDocumentManagerService>().Documents.Single().Content;
 			Assert.False(itemViewModel.CanSave());
@@ -60,7 +40,7 @@ namespace SkinEditor.Tests {
 			}, oldColor);
 			Assert.True(itemViewModel.CanSave());
 
-			string skinFile = Directory.GetFiles(Path.GetDirectoryName(file), "skin.xml", SearchOption.AllDirectories).Single();
+			string skinFile = ProgramSetup.SkinXmlFile(file);
 			string before = File.ReadAllText(skinFile);
 			itemViewModel.Save();
 			Assert.NotEqual(before, File.ReadAllText(skinFile));

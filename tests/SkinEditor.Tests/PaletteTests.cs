@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -7,28 +6,13 @@ using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using DevExpress.Skins;
 using DevExpress.Utils.MVVM;
-using DevExpress.Utils.Svg;
 using SkinEditor.View;
 using SkinEditor.ViewModel;
 using Xunit;
 
 namespace SkinEditor.Tests {
 	// The palette editors and colour flags of a skin tab, driven through the view models MainForm joins.
-	public class PaletteTests : IDisposable {
-		readonly string location = ProgramSetup.NewLocation();
-		MainForm form;
-
-		public PaletteTests() {
-			ProgramSetup.RegisterServices();
-		}
-		public void Dispose() {
-			ImagePanelTests.Close(form);
-			if(Directory.Exists(location)) Directory.Delete(location, true);
-		}
-		SkinElementImageViewModel ImageViewModel() {
-			var view = ImagePanelTests.OpenAndFocus<SkinElementImageView>(location, ref form);
-			return MVVMContext.FromControl(view).GetViewModel<SkinElementImageViewModel>();
-		}
+	public class PaletteTests : ImagePanelTest {
 		// The view model of the last window the item's windowed-dialog service opened.
 		static T LastWindow<T>(object owner) {
 			return (T)((ISupportServices)owner).ServiceContainer.GetService<IDocumentManagerService>("WindowedDialogFormService").Documents.Last().Content;
@@ -88,11 +72,11 @@ namespace SkinEditor.Tests {
 			var item = vm.GetParentViewModel<SkinItemViewModel>();
 			item.ShowIconSvgPaletteForSelectedItem();
 			var editor = LastWindow<IconPaletteEditorViewModel>(item);
-			for(int i = 0; i < 10; i++) System.Windows.Forms.Application.DoEvents();
+			ProgramSetup.Pump();
 			var states = ((ISupportServices)editor).ServiceContainer.GetService<IDocumentManagerService>("TabPane").Documents.Select(d => d.Content).Cast<IconStatePaletteEditorViewModel>().ToList();
 			var hot = states.First(s => s.StateName == "Hot");
-			var view = ImagePanelTests.Find<IconStateView>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last());
-			var grid = ImagePanelTests.Find<System.Windows.Forms.PropertyGrid>(view);
+			var view = ProgramSetup.Find<IconStateView>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last());
+			var grid = ProgramSetup.Find<System.Windows.Forms.PropertyGrid>(view);
 			Assert.NotNull(grid.SelectedObject);
 			hot.RedColor.Value = Color.Blue;
 			editor.Save();
@@ -109,9 +93,9 @@ namespace SkinEditor.Tests {
 			string svg = Path.Combine(location, "glyph.svg");
 			File.WriteAllText(svg, "<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"16\" height=\"16\" viewBox=\"0 0 16 16\"><rect class=\"Blue\" x=\"0\" y=\"0\" width=\"16\" height=\"16\" fill=\"#1177D7\" /></svg>");
 			vm.LoadGlyphFromFile(svg);
-			MVVMContext.FromControl(ImagePanelTests.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().EditSvgImageAndGlyphStates();
+			MVVMContext.FromControl(ProgramSetup.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().EditSvgImageAndGlyphStates();
 			var editor = LastWindow<PaletteEditorViewModel>(item);
-			for(int i = 0; i < 10; i++) System.Windows.Forms.Application.DoEvents();
+			ProgramSetup.Pump();
 			var hot = ((ISupportServices)editor).ServiceContainer.GetService<IDocumentManagerService>("TabPane").Documents.Select(d => d.Content).Cast<ItemStatePaletteViewModel>().First(s => s.Index == 1);
 			hot.SelectedElement = hot.Elements.First(e => e.IsGlyph).Element;
 			hot.CustomColor = Color.Red;
@@ -126,7 +110,7 @@ namespace SkinEditor.Tests {
 			var vm = ImageViewModel();
 			var item = vm.GetParentViewModel<SkinItemViewModel>();
 			// The tree tells the skin tab which element is focused.
-			Messenger.Default.Send(MVVMContext.FromControl(ImagePanelTests.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().Selection.FocusedItem, item);
+			Messenger.Default.Send(MVVMContext.FromControl(ProgramSetup.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().Selection.FocusedItem, item);
 			item.ColorizationModeSelectedItem = SkinEditor.Common.ColorizationMode.Color2;
 			item.ColorizationModeSelectedItem = SkinEditor.Common.ColorizationMode.Color1;
 			Assert.True(vm.Element.Properties.GetBoolean(Skin.OptUseColor));

@@ -6,28 +6,23 @@ using System.Windows.Forms;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using DevExpress.Skins;
-using DevExpress.Utils.MVVM.Services;
 using SkinEditor.ViewModel;
 using Xunit;
 
 namespace SkinEditor.Tests {
-	public class SkinItemJobTests : IDisposable {
-		readonly string location = ProgramSetup.NewLocation();
-		readonly MainViewModel main;
+	public class SkinItemJobTests : ProgramTest {
+		readonly MainViewModel main = ProgramSetup.CreateMainViewModel();
 
 		public SkinItemJobTests() {
-			ProgramSetup.RegisterServices();
-			main = ViewModelSource.Create<MainViewModel>();
-			Services.RegisterService(DocumentManagerService.Create(new TabControl()));
 			Services.RegisterService(new TestMessageBoxService(DialogResult.Yes));
 		}
-		public void Dispose() {
+		public override void Dispose() {
 			main.CloseAll();
-			if(Directory.Exists(location)) Directory.Delete(location, true);
+			base.Dispose();
 		}
 
 		ServiceContainer Services { get { return ((ISupportServices)main).ServiceContainer; } }
-		IEnumerable<string> OpenItems { get { return main.GetService<IDocumentManagerService>().Documents.Select(d => ((SkinItemViewModel)d.Content).Item.SkinItemName); } }
+		IEnumerable<string> OpenItems { get { return ProgramSetup.ItemNames(main.GetService<IDocumentManagerService>().Documents); } }
 		void OnDialog(Action<object, object> onShow, MessageResult result = MessageResult.OK) {
 			Services.RegisterService("SkinDialogService", new TestDialogService(onShow, result));
 		}
@@ -55,7 +50,7 @@ namespace SkinEditor.Tests {
 		public void ImportRegistersTheSkinOfASkinXml() {
 			string file = ProgramSetup.CreateProject(location, "Source", "Imported One");
 			SkinManager.Default.Skins.Remove(SkinManager.Default.Skins["Imported One"]);
-			string skinXml = Directory.GetFiles(Path.GetDirectoryName(file), "skin.xml", SearchOption.AllDirectories).Single();
+			string skinXml = ProgramSetup.SkinXmlFile(file);
 			Services.RegisterService(new TestOpenFileService(skinXml));
 			main.Import();
 
@@ -121,12 +116,10 @@ namespace SkinEditor.Tests {
 		[Fact]
 		public void AnActivatedElementIsInTheSkinXmlAfterSaveAll() {
 			string file = ProgramSetup.CreateProject(location, "Activating", "Activating One");
-			var form = new MainForm(new[] { file });
+			var form = ProgramSetup.StartMainForm(file);
 			try {
-				form.Show();
 				var window = form.mvvmContext1.GetViewModel<MainViewModel>();
 				((ISupportServices)window).ServiceContainer.RegisterService(new TestMessageBoxService(DialogResult.Yes));
-				for(int i = 0; i < 20; i++) Application.DoEvents();
 				// The skin lacks an element its template has (as a skin made before the template gained it).
 				Skin own = SkinManager.Default.Skins["Activating One"].CommonSkin;
 				SkinElement missing = own.GetElements().Cast<SkinElement>().Last();
@@ -147,11 +140,11 @@ namespace SkinEditor.Tests {
 				Assert.Contains(element, SkinXml(file));
 			}
 			finally {
-				ImagePanelTests.Close(form);
+				ProgramSetup.Close(form);
 			}
 		}
 		static string SkinXml(string projectFile) {
-			return File.ReadAllText(Directory.GetFiles(Path.GetDirectoryName(projectFile), "skin.xml", SearchOption.AllDirectories).Single());
+			return File.ReadAllText(ProgramSetup.SkinXmlFile(projectFile));
 		}
 	}
 	class TestOpenFileService : IOpenFileDialogService, IFileInfo {

@@ -3,17 +3,10 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using DevExpress.Skins;
-using SkinEditor;
 using Xunit;
 
 namespace SkinEditor.Tests {
-	public class SkinProjectTests : IDisposable {
-		readonly string location = Path.Combine(Path.GetTempPath(), "SkinEditorTests", Guid.NewGuid().ToString("N"));
-
-		public void Dispose() {
-			if(Directory.Exists(location)) Directory.Delete(location, true);
-		}
-
+	public class SkinProjectTests : ProgramTest {
 		string WriteProjectFile(string name, string xml) {
 			string folder = Path.Combine(location, name);
 			Directory.CreateDirectory(folder);
