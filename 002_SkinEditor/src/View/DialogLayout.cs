@@ -44,7 +44,8 @@ namespace SkinEditor.View {
             var button = new SkinSimpleButton();
             button.Text = text;
             button.DialogResult = result;
-            button.Size = SkinSimpleButton.DefaultMinSize;
+            button.Size = button.MinimumSize = SkinSimpleButton.DefaultMinSize;
+            button.AutoSize = true;
             bar.Controls.Add(button);
             return button;
         }
