@@ -11,9 +11,11 @@ using Xunit;
 
 namespace SkinEditor.Tests {
 	public class SkinItemJobTests : ProgramTest {
-		readonly MainViewModel main = ProgramSetup.CreateMainViewModel();
+		// Made in the constructor, after the base class has registered the program's services.
+		readonly MainViewModel main;
 
 		public SkinItemJobTests() {
+			main = ProgramSetup.CreateMainViewModel();
 			Services.RegisterService(new TestMessageBoxService(DialogResult.Yes));
 		}
 		public override void Dispose() {
