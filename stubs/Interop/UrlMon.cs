@@ -1,3 +1,5 @@
+// Stand-in declarations of the Windows URL moniker library's (urlmon) COM interfaces, which no file of the program declares,
+// written from this program's calls (001_SkinEditor/src/HelpInfo.cs); compiled into the program.
 using System;
 using System.Runtime.InteropServices;
 
