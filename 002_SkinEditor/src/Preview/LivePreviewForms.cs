@@ -96,6 +96,8 @@ namespace SkinEditor.Preview {
             var left = new DockPanel() { Dock = DockingStyle.Left, Text = "Panel 1", Width = 200 };
             var bottom = new DockPanel() { Dock = DockingStyle.Bottom, Text = "Panel 2", Height = 150 };
             dockManager.RootPanels.AddRange(new DockPanel[] { left, bottom });
+            foreach(DockPanel panel in dockManager.RootPanels)
+                panel.Controls.Add(new GroupControl() { Text = panel.Text, Dock = DockStyle.Fill });
             Controls.Add(new PanelControl() { Dock = DockStyle.Fill });
             Controls.AddRange(new Control[] { left, bottom });
         }

@@ -5,6 +5,7 @@ using DevExpress.LookAndFeel;
 using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
+using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraScheduler;
@@ -22,6 +23,13 @@ namespace SkinEditor.Preview {
             base.UpdateLookAndFeel(skinLookAndFeel);
             UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel1);
         }
+        /// <summary>Adds a framed box with a caption at the given place (shapes, nodes and tiles of the previews below).</summary>
+        protected PanelControl AddBox(string text, Rectangle bounds, Color backColor) {
+            var box = new PanelControl() { BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple, Bounds = bounds, BackColor = backColor };
+            box.Controls.Add(new LabelControl() { Text = text, Location = new Point(6, 6) });
+            skinRootPanel1.Controls.Add(box);
+            return box;
+        }
     }
 
     /// <summary>Preview of bars: a main menu, a tool bar and a status bar.</summary>
@@ -31,6 +39,11 @@ namespace SkinEditor.Preview {
 
         public PreviewBars() {
             barManager1 = new BarManager();
+            var top = new BarDockControl() { Dock = DockStyle.Top };
+            var bottom = new BarDockControl() { Dock = DockStyle.Bottom };
+            barManager1.DockControls.Add(top);
+            barManager1.DockControls.Add(bottom);
+            skinRootPanel1.Controls.AddRange(new Control[] { top, bottom });
             barManager1.Form = skinRootPanel1;
             var mainMenu = new Bar() { BarName = "Main Menu", DockStyle = BarDockStyle.Top, Text = "Main Menu" };
             var tools = new Bar() { BarName = "Tools", DockStyle = BarDockStyle.Top, Text = "Tools" };
@@ -72,6 +85,8 @@ namespace SkinEditor.Preview {
             var right = new DockPanel() { Dock = DockingStyle.Right, Text = "Panel 2", Width = 180 };
             var bottom = new DockPanel() { Dock = DockingStyle.Bottom, Text = "Panel 3", Height = 120 };
             dockManager1.RootPanels.AddRange(new DockPanel[] { left, right, bottom });
+            foreach(DockPanel panel in dockManager1.RootPanels)
+                panel.Controls.Add(new GroupControl() { Text = panel.Text, Dock = DockStyle.Fill });
             skinRootPanel1.Controls.AddRange(new Control[] { left, right, bottom });
         }
         public override void UpdateLookAndFeel(UserLookAndFeel skinLookAndFeel) {
@@ -148,6 +163,119 @@ namespace SkinEditor.Preview {
             }
             schedulerControl1.Start = today;
             skinRootPanel1.Controls.Add(schedulerControl1);
+        }
+    }
+
+    /// <summary>Preview of the accordion control: two groups, the first with a few items.</summary>
+    [ViewType("AccordionControl")]
+    public class PreviewAccordionControl : RootPanelPreview {
+        protected readonly AccordionControl accordionControl1;
+
+        public PreviewAccordionControl() {
+            accordionControl1 = new AccordionControl() { Dock = DockStyle.Left, Width = 220 };
+            var group1 = new AccordionControlElement() { Text = "Group 1", Style = ElementStyle.Group, Expanded = true };
+            var group2 = new AccordionControlElement() { Text = "Group 2", Style = ElementStyle.Group };
+            for(int i = 1; i <= 3; i++)
+                group1.Elements.Add(new AccordionControlElement() { Text = "Item " + i, Style = ElementStyle.Item });
+            accordionControl1.Elements.AddRange(new AccordionControlElement[] { group1, group2 });
+            skinRootPanel1.Controls.Add(accordionControl1);
+        }
+    }
+
+    /// <summary>Preview of the hamburger menu (the accordion control in hamburger view).</summary>
+    [ViewType("HamburgerMenu")]
+    public class PreviewHamburgerMenu : PreviewAccordionControl {
+        public PreviewHamburgerMenu() {
+            accordionControl1.ViewType = AccordionControlViewType.HamburgerMenu;
+        }
+    }
+
+    /// <summary>Preview of the navigation pane: pages with their buttons.</summary>
+    [ViewType("NavigationPane")]
+    public class PreviewNavigationPane : RootPanelPreview {
+        public PreviewNavigationPane() {
+            var tabPane1 = new TabPane() { Dock = DockStyle.Fill };
+            for(int i = 1; i <= 3; i++) {
+                var page = new TabNavigationPage() { Caption = "Page " + i };
+                page.Controls.Add(new LabelControl() { Text = "Page " + i, Location = new Point(12, 12) });
+                tabPane1.Pages.Add(page);
+            }
+            tabPane1.SelectedPage = tabPane1.Pages[0];
+            skinRootPanel1.Controls.Add(tabPane1);
+        }
+    }
+
+    /// <summary>Preview of a chart: a bar series with its arguments.</summary>
+    [ViewType("Chart")]
+    public class PreviewChart : RootPanelPreview {
+        public PreviewChart() {
+            int[] values = { 120, 200, 150, 80, 170 };
+            for(int i = 0; i < values.Length; i++)
+                AddBox("Q" + (i + 1), new Rectangle(20 + i * 60, 230 - values[i], 50, values[i]), Color.SteelBlue);
+        }
+    }
+
+    /// <summary>Preview of a diagram: a few shapes of a flow chart.</summary>
+    [ViewType("Diagram")]
+    public class PreviewDiagram : RootPanelPreview {
+        public PreviewDiagram() {
+            string[] shapes = { "Start", "Process", "Decision", "End" };
+            for(int i = 0; i < shapes.Length; i++)
+                AddBox(shapes[i], new Rectangle(20 + i % 2 * 160, 20 + i * 70, 120, 50), Color.White);
+        }
+    }
+
+    /// <summary>Preview of the PDF viewer: a document page.</summary>
+    [ViewType("PdfViewer")]
+    public class PreviewPdfViewer : RootPanelPreview {
+        public PreviewPdfViewer() {
+            AddBox("Document.pdf - Page 1", new Rectangle(20, 20, 300, 400), Color.White);
+        }
+    }
+
+    /// <summary>Preview of the rich text editor: an editable document.</summary>
+    [ViewType("RichEdit")]
+    public class PreviewRichEdit : RootPanelPreview {
+        public PreviewRichEdit() {
+            skinRootPanel1.Controls.Add(new MemoEdit() { Dock = DockStyle.Fill, Text = "Document" + Environment.NewLine + Environment.NewLine + "The first paragraph of the document." });
+        }
+    }
+
+    /// <summary>Preview of a Sankey diagram: source nodes on the left, target nodes on the right.</summary>
+    [ViewType("Sankey")]
+    public class PreviewSankey : RootPanelPreview {
+        public PreviewSankey() {
+            AddBox("Source 1", new Rectangle(20, 20, 100, 160), Color.SteelBlue);
+            AddBox("Source 2", new Rectangle(20, 200, 100, 100), Color.SeaGreen);
+            AddBox("Target 1", new Rectangle(260, 20, 100, 120), Color.Orange);
+            AddBox("Target 2", new Rectangle(260, 160, 100, 140), Color.IndianRed);
+        }
+    }
+
+    /// <summary>Preview of the SVG icons: buttons with the editor's own icons.</summary>
+    [ViewType("SvgIcons")]
+    public class PreviewSvgIcons : RootPanelPreview {
+        public PreviewSvgIcons() {
+            var flow = new FlowLayoutPanel() { Dock = DockStyle.Fill };
+            var icons = new[] { Properties.Resources.AddColor, Properties.Resources.AddProperty, Properties.Resources.Clear, Properties.Resources.Activate };
+            for(int i = 0; i < icons.Length; i++) {
+                var button = new SimpleButton() { Text = "Icon " + (i + 1) };
+                button.ImageOptions.SvgImage = icons[i];
+                flow.Controls.Add(button);
+            }
+            skinRootPanel1.Controls.Add(flow);
+        }
+    }
+
+    /// <summary>Preview of a tree map: tiles sized by their values.</summary>
+    [ViewType("TreeMap")]
+    public class PreviewTreeMap : RootPanelPreview {
+        public PreviewTreeMap() {
+            AddBox("A", new Rectangle(20, 20, 200, 180), Color.SteelBlue);
+            AddBox("B", new Rectangle(220, 20, 140, 110), Color.SeaGreen);
+            AddBox("C", new Rectangle(220, 130, 140, 70), Color.Orange);
+            AddBox("D", new Rectangle(20, 200, 130, 100), Color.IndianRed);
+            AddBox("E", new Rectangle(150, 200, 210, 100), Color.Goldenrod);
         }
     }
 }

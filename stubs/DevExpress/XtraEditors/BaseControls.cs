@@ -132,7 +132,7 @@ namespace DevExpress.XtraEditors {
 
 	/// <summary>
 	/// Two panels and a splitter between them. Horizontal puts them side by side; the fixed panel keeps its size
-	/// when the control is resized, and SplitterPosition is the size of Panel1.
+	/// when the control is resized, and SplitterPosition is the size of the fixed panel.
 	/// </summary>
 	public partial class SplitContainerControl : ScrollableControl, ISupportInitialize {
 		UserLookAndFeel lookAndFeel;
@@ -144,7 +144,7 @@ namespace DevExpress.XtraEditors {
 		public SplitContainerControl() {
 			Panel1 = new SplitGroupPanel { Text = "Panel1" };
 			Panel2 = new SplitGroupPanel { Text = "Panel2" };
-			splitter.SplitterMoved += (s, e) => { splitterPosition = fixedPanel == SplitFixedPanel.Panel2 ? Math.Max(0, PanelsExtent - splitter.Width - SizeOf(Panel2)) : SizeOf(Panel1); };
+			splitter.SplitterMoved += (s, e) => { splitterPosition = SizeOf(fixedPanel == SplitFixedPanel.Panel2 ? Panel2 : Panel1); };
 			Size = new Size(400, 200);
 			Arrange();
 		}
@@ -157,7 +157,6 @@ namespace DevExpress.XtraEditors {
 		public virtual int SplitterPosition { get { return splitterPosition; } set { splitterPosition = Math.Max(0, value); Arrange(); } }
 		public virtual void BeginInit() { SuspendLayout(); }
 		public virtual void EndInit() { Arrange(); ResumeLayout(true); }
-		int PanelsExtent { get { return horizontal ? ClientSize.Width : ClientSize.Height; } }
 		int SizeOf(Control c) { return horizontal ? c.Width : c.Height; }
 		/// <summary>Docks the fixed panel to its side at its size, the splitter next to it and the other panel over the rest.</summary>
 		void Arrange() {
@@ -169,7 +168,7 @@ namespace DevExpress.XtraEditors {
 			docked.Dock = horizontal ? (fixSecond ? DockStyle.Right : DockStyle.Left) : (fixSecond ? DockStyle.Bottom : DockStyle.Top);
 			splitter.Dock = docked.Dock;
 			filled.Dock = DockStyle.Fill;
-			int size = fixSecond ? Math.Max(0, PanelsExtent - splitter.Width - splitterPosition) : splitterPosition;
+			int size = splitterPosition;
 			if(horizontal) docked.Width = size; else docked.Height = size;
 			Panel1.Visible = panelVisibility != SplitPanelVisibility.Panel2;
 			Panel2.Visible = panelVisibility != SplitPanelVisibility.Panel1;
