@@ -161,7 +161,7 @@ namespace SkinEditor.Preview {
             ribbonControl1.StatusBar = ribbonStatusBar1;
             ribbonStatusBar1.Ribbon = ribbonControl1;
             cbUseRibbonForm.Properties.Caption = "Use ribbon form";
-            cbUseRibbonForm.Location = new Point(12, 12);
+            cbUseRibbonForm.Bounds = new Rectangle(12, ribbonControl1.Height + 12, 150, cbUseRibbonForm.Height);
             Controls.Add(cbUseRibbonForm);
             Controls.Add(ribbonStatusBar1);
             Controls.Add(ribbonControl1);

@@ -22,8 +22,6 @@ using System.Drawing.Drawing2D;
 
 namespace SkinEditor.Preview {
 	[ViewType("VGrid")]
-	// A VerticalGrid skin (SkinProductId.VerticalGrid, which frmMain maps to this preview) opens it by that product id.
-	[ViewType("VerticalGrid")]
 	public class PreviewVGrid : PreviewObjectBase {
 		private DevExpress.XtraVerticalGrid.VGridControl vGridControl1;
 		private SkinXtraTabControl xtraTabControl1;

@@ -135,6 +135,7 @@ namespace SkinEditor.Preview {
             table.Columns.Add("Value", typeof(int));
             for(int i = 1; i <= 10; i++) table.Rows.Add("Row " + i, i * 10);
             var grid = new DevExpress.XtraGrid.GridControl() { Location = new Point(20, 50), Size = new Size(380, 300), DataSource = table };
+            grid.MainView = grid.CreateView("GridView");
             page.Controls.Add(title);
             page.Controls.Add(grid);
             skinRootPanel1.Controls.Add(page);

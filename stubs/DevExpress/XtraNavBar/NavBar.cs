@@ -26,6 +26,7 @@ namespace DevExpress.XtraNavBar
 	{
 		public NavBarItemLink(NavBarItem item) { Item = item; }
 		public NavBarItem Item { get; private set; }
+		public override string ToString() { return Item.Caption; }
 	}
 	public partial class NavBarItemCollection : List<NavBarItem>
 	{

@@ -96,6 +96,16 @@ namespace DevExpress.XtraScheduler {
 		public SchedulerStorage Storage { get; set; }
 		public DateTime Start { get; set; } = DateTime.Today;
 		public SchedulerOptionsRangeControl OptionsRangeControl { get; } = new SchedulerOptionsRangeControl();
+		/// <summary>Lists the storage's appointments, one a line: start time and subject.</summary>
+		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e) {
+			base.OnPaint(e);
+			if(Storage == null) return;
+			int y = 4;
+			foreach(Appointment appointment in Storage.Appointments.Items) {
+				System.Windows.Forms.TextRenderer.DrawText(e.Graphics, appointment.Start.ToShortTimeString() + "  " + appointment.Subject, Font, new System.Drawing.Point(4, y), ForeColor);
+				y += Font.Height + 4;
+			}
+		}
 	}
 
 	public partial class SchedulerStorageRangeControlClientOptions {

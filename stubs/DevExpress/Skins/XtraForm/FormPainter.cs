@@ -22,7 +22,16 @@ namespace DevExpress.Skins.XtraForm {
 		public virtual bool IsToolWindow { get { Form f = Owner as Form; return f != null && (f.FormBorderStyle == FormBorderStyle.FixedToolWindow || f.FormBorderStyle == FormBorderStyle.SizableToolWindow); } }
 		protected virtual FormCaptionButtonKind GetVisibleButtons() { return FormCaptionButtonKind.CloseMaximizeMinimize; }
 		protected virtual void OnClick(MouseEventArgs e, FormCaptionButtonAction kind) { }
-		protected virtual void DrawFrameNC(Message msg, bool forceDraw) { }
+		/// <summary>A form keeps the system frame; on another owner a plain frame is drawn: a border and a caption bar with the owner's text.</summary>
+		protected virtual void DrawFrameNC(Message msg, bool forceDraw) {
+			if(Owner == null || Owner is Form || !Owner.IsHandleCreated) return;
+			using(System.Drawing.Graphics g = Owner.CreateGraphics()) {
+				System.Drawing.Rectangle caption = new System.Drawing.Rectangle(0, 0, Owner.Width, IsWindowMinimized ? Owner.Height : IsToolWindow ? 18 : 24);
+				g.FillRectangle(IsWindowActive ? System.Drawing.SystemBrushes.ActiveCaption : System.Drawing.SystemBrushes.InactiveCaption, caption);
+				TextRenderer.DrawText(g, Owner.Text, Owner.Font, caption, IsWindowActive ? System.Drawing.SystemColors.ActiveCaptionText : System.Drawing.SystemColors.InactiveCaptionText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+				g.DrawRectangle(System.Drawing.SystemPens.ControlDark, 0, 0, Owner.Width - 1, Owner.Height - 1);
+			}
+		}
 		/// <summary>False: the message is not handled here, so the owner processes it.</summary>
 		public virtual bool DoWndProc(ref Message msg) { return false; }
 		public virtual void SetDirty() { }
