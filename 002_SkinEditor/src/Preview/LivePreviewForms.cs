@@ -96,6 +96,8 @@ namespace SkinEditor.Preview {
             var left = new DockPanel() { Dock = DockingStyle.Left, Text = "Panel 1", Width = 200 };
             var bottom = new DockPanel() { Dock = DockingStyle.Bottom, Text = "Panel 2", Height = 150 };
             dockManager.RootPanels.AddRange(new DockPanel[] { left, bottom });
+            foreach(DockPanel panel in dockManager.RootPanels)
+                panel.Controls.Add(new GroupControl() { Text = panel.Text, Dock = DockStyle.Fill });
             Controls.Add(new PanelControl() { Dock = DockStyle.Fill });
             Controls.AddRange(new Control[] { left, bottom });
         }
@@ -159,7 +161,7 @@ namespace SkinEditor.Preview {
             ribbonControl1.StatusBar = ribbonStatusBar1;
             ribbonStatusBar1.Ribbon = ribbonControl1;
             cbUseRibbonForm.Properties.Caption = "Use ribbon form";
-            cbUseRibbonForm.Location = new Point(12, 12);
+            cbUseRibbonForm.Bounds = new Rectangle(12, ribbonControl1.Height + 12, 150, cbUseRibbonForm.Height);
             Controls.Add(cbUseRibbonForm);
             Controls.Add(ribbonStatusBar1);
             Controls.Add(ribbonControl1);
