@@ -1479,7 +1479,7 @@ namespace SkinEditor {
                 case SkinProductId.Grid: obj = new SkinEditor.Preview.PreviewGrid(); break;
                 case SkinProductId.Bars: obj = new SkinEditor.Preview.PreviewBars(); break;
                 case SkinProductId.Tab: obj = new SkinEditor.Preview.PreviewTab(); break;
-                case SkinProductId.VerticalGrid: obj = new SkinEditor.Preview.PreviewVGrid(); break;
+                case SkinProductId.VGrid: obj = new SkinEditor.Preview.PreviewVGrid(); break;
                 case SkinProductId.Scheduler: obj = new SkinEditor.Preview.PreviewScheduler(); break;
                 case SkinProductId.Ribbon: obj = new SkinEditor.Preview.PreviewRibbonsWithForm(); break;
                 case SkinProductId.Form: obj = new SkinEditor.Preview.PreviewForm(); break;

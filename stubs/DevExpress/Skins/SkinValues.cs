@@ -5,7 +5,9 @@ using System.Drawing;
 using System.Globalization;
 
 namespace DevExpress.Skins {
-	public enum SkinProductId { Common, Editors, Bars, Ribbon, Grid, VerticalGrid, Docking, Tab, Scheduler, NavBar, NavPane, Reports, Printing, Form, UnknownProduct }
+	// The products after UnknownProduct are those the program's navigation and previews name; a skin.xml may hold them.
+	public enum SkinProductId { Common, Editors, Bars, Ribbon, Grid, VGrid, Docking, Tab, Scheduler, NavBar, NavPane, Reports, Printing, Form, UnknownProduct,
+		AccordionControl, Chart, Dashboard, Diagram, GanttControl, Gauges, HamburgerMenu, Map, MetroUI, NavigationPane, PdfViewer, RichEdit, Sankey, Sparkline, Spreadsheet, TreeMap }
 	public enum SkinImageLayout { Horizontal, Vertical }
 	public enum SkinImageStretch { None, Stretch, Tile }
 	public enum SkinImageColorizationMode { Original, Color1, Color2, Color3 }
