@@ -206,6 +206,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 				if(!OptionsSelection.MultiSelect) { selected.Clear(); if(IsValidRowHandle(focusedRowHandle)) selected.Add(focusedRowHandle); }
 				RaiseFocusedRowChanged(new FocusedRowChangedEventArgs(oldFocused, focusedRowHandle));
 			}
+			else if(oldRow != null && GetRow(focusedRowHandle) != oldRow) FocusedRowObjectChanged?.Invoke(this, new FocusedRowObjectChangedEventArgs(focusedRowHandle, GetRow(focusedRowHandle)));
 		}
 		void EnsureData() {
 			if(dataReady) return;
