@@ -284,6 +284,7 @@ namespace DevExpress.XtraLayout
 				else if(item is SimpleLabelItem)
 					UpdateCaption(item, item.IsVisibleInLayout && GroupsExpanded(item));
 			}
+			foreach(var hidden in HiddenItems.OfType<LayoutControlItem>()) if(hidden.Control != null) hidden.Control.Visible = false;
 			DoLayout();
 		}
 		static bool GroupsExpanded(BaseLayoutItem item)
@@ -318,6 +319,14 @@ namespace DevExpress.XtraLayout
 		{
 			base.OnHandleCreated(e);
 			UpdateItems();
+		}
+		/// <summary>The design bounds follow the form's automatic scaling, as the controls' own sizes do.</summary>
+		protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+		{
+			base.ScaleControl(factor, specified);
+			Func<int, float, int> scale = (v, f) => (int)Math.Round(v * f);
+			if(!designSize.IsEmpty) designSize = new Size(scale(designSize.Width, factor.Width), scale(designSize.Height, factor.Height));
+			foreach(var c in designBounds.Keys.ToList()) { var b = designBounds[c]; designBounds[c] = new Rectangle(scale(b.X, factor.Width), scale(b.Y, factor.Height), scale(b.Width, factor.Width), scale(b.Height, factor.Height)); }
 		}
 		protected override void OnLayout(LayoutEventArgs levent)
 		{
