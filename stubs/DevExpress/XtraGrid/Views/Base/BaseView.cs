@@ -134,6 +134,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 		IList list;
 		bool dataReady;
 		int focusedRowHandle = GridControl.InvalidRowHandle;
+		object focusedRow; // the focused row's object as last seen: a list changed in place no longer holds it at its old place
 		string activeFilterString = string.Empty;
 		public ColumnView() {
 			Columns = new GridColumnCollection(this);
@@ -192,7 +193,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 		}
 		protected internal override void DataChanged() {
 			int oldFocused = focusedRowHandle;
-			object oldRow = dataReady && list != null && oldFocused >= 0 && oldFocused < order.Count && order[oldFocused] < list.Count ? list[order[oldFocused]] : null;
+			object oldRow = focusedRow ?? (dataReady && list != null && oldFocused >= 0 && oldFocused < order.Count && order[oldFocused] < list.Count ? list[order[oldFocused]] : null);
 			dataReady = false;
 			if(Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns) PopulateColumnsCore(false);
 			EnsureData();
@@ -202,6 +203,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 				if(h >= 0) focusedRowHandle = h;
 			}
 			base.DataChanged();
+			focusedRow = GetRow(focusedRowHandle);
 			if(oldFocused != focusedRowHandle) {
 				if(!OptionsSelection.MultiSelect) { selected.Clear(); if(IsValidRowHandle(focusedRowHandle)) selected.Add(focusedRowHandle); }
 				RaiseFocusedRowChanged(new FocusedRowChangedEventArgs(oldFocused, focusedRowHandle));
@@ -509,6 +511,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 		public event RowCellCustomDrawEventHandler CustomDrawCell;
 		public event FocusedRowObjectChangedEventHandler FocusedRowObjectChanged;
 		protected virtual void RaiseFocusedRowChanged(FocusedRowChangedEventArgs e) {
+			focusedRow = GetRow(e.FocusedRowHandle);
 			FocusedRowChanged?.Invoke(this, e);
 			FocusedRowObjectChanged?.Invoke(this, new FocusedRowObjectChangedEventArgs(e.FocusedRowHandle, GetRow(e.FocusedRowHandle)));
 		}
