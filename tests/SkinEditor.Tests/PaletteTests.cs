@@ -109,8 +109,6 @@ namespace SkinEditor.Tests {
 		public void AnElementColorizationChosenInTheRibbonIsUndone() {
 			var vm = ImageViewModel();
 			var item = vm.GetParentViewModel<SkinItemViewModel>();
-			// The tree tells the skin tab which element is focused.
-			Messenger.Default.Send(MVVMContext.FromControl(ProgramSetup.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().Selection.FocusedItem, item);
 			item.ColorizationModeSelectedItem = SkinEditor.Common.ColorizationMode.Color2;
 			item.ColorizationModeSelectedItem = SkinEditor.Common.ColorizationMode.Color1;
 			Assert.True(vm.Element.Properties.GetBoolean(Skin.OptUseColor));

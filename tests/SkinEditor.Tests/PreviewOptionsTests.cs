@@ -35,7 +35,7 @@ namespace SkinEditor.Tests {
 		static string FocusedName(SkinItemNavigationViewModel tree) {
 			return ((SkinElement)tree.Selection.FocusedItem.Item).ElementName;
 		}
-		// The arguments from the project file on of the process started with it, read from its command line; the process is then ended.
+		// The arguments of the process started with the project file, from that file on, read from its command line; the process is then ended.
 		static string[] StartedArguments(string file) {
 			for(var watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < 5000; Thread.Sleep(10))
 				foreach(string folder in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit))) {
@@ -84,12 +84,20 @@ namespace SkinEditor.Tests {
 			public void Close(IDocumentContent documentContent, bool force) { }
 		}
 
+		// A Common element under the mouse, as the control library's hit-test filter fills it in.
+		static SkinHitTestInfo Hit(string elementName) {
+			var hit = new SkinHitTestInfo();
+			typeof(SkinHitTestInfo).GetProperty(nameof(hit.ElementName)).SetValue(hit, elementName);
+			typeof(SkinHitTestInfo).GetProperty(nameof(hit.ProductId)).SetValue(hit, SkinProductId.Common);
+			return hit;
+		}
+
 		[Fact]
 		public void APickedHitTestElementIsFocusedInTheTree() {
 			var item = Start(ProgramSetup.CreateProject(location, "Hit", "Hit One"));
 			((ISupportServices)form.mvvmContext1.GetViewModel<MainViewModel>()).ServiceContainer.RegisterService("SkinDialogService", new HitTestDialog("Form"));
 			// The elements under the mouse, as the hit-test filter reports them.
-			item.ProjectModel.UpdateHitTestElements(new List<SkinHitTestInfo> { new SkinHitTestInfo("Button", SkinProductId.Common), new SkinHitTestInfo("Form", SkinProductId.Common) });
+			item.ProjectModel.UpdateHitTestElements(new List<SkinHitTestInfo> { Hit("Button"), Hit("Form") });
 			ProgramSetup.Pump();
 
 			Assert.Equal("Form", FocusedName(Tree()));

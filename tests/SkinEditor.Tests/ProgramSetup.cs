@@ -130,10 +130,8 @@ namespace SkinEditor.Tests {
 			((ISupportServices)form.mvvmContext1.GetViewModel<MainViewModel>()).ServiceContainer.RegisterService(new TestMessageBoxService(DialogResult.Yes));
 			var navigationViewModel = MVVMContext.FromControl(ProgramSetup.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>();
 			var wrapper = navigationViewModel.Items.First(x => x.Item is SkinElement e && e.ElementName == "Button" && x.ProductID == SkinProductId.Common.ToString());
-			// The tree's focus, and the focused element sent to the panels by the item's token as the image panel
-			// itself re-sends it (the tree's own broadcast also builds the product preview, which fails in ListBoxAnnotations for now).
-			navigationViewModel.Selection.FocusedItem = wrapper;
-			Messenger.Default.Send(wrapper, wrapper.SkinItem);
+			navigationViewModel.Selection = new Selection(wrapper, new[] { wrapper }, false);
+			ProgramSetup.Pump();
 			return MVVMContext.FromControl(ProgramSetup.Find<SkinElementImageView>(form)).GetViewModel<SkinElementImageViewModel>();
 		}
 	}

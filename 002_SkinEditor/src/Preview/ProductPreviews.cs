@@ -253,21 +253,6 @@ namespace SkinEditor.Preview {
         }
     }
 
-    /// <summary>Preview of the SVG icons: buttons with the editor's own icons.</summary>
-    [ViewType("SvgIcons")]
-    public class PreviewSvgIcons : RootPanelPreview {
-        public PreviewSvgIcons() {
-            var flow = new FlowLayoutPanel() { Dock = DockStyle.Fill };
-            var icons = new[] { Properties.Resources.AddColor, Properties.Resources.AddProperty, Properties.Resources.Clear, Properties.Resources.Activate };
-            for(int i = 0; i < icons.Length; i++) {
-                var button = new SimpleButton() { Text = "Icon " + (i + 1) };
-                button.ImageOptions.SvgImage = icons[i];
-                flow.Controls.Add(button);
-            }
-            skinRootPanel1.Controls.Add(flow);
-        }
-    }
-
     /// <summary>Preview of a tree map: tiles sized by their values.</summary>
     [ViewType("TreeMap")]
     public class PreviewTreeMap : RootPanelPreview {

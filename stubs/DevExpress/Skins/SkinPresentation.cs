@@ -164,7 +164,6 @@ namespace DevExpress.Skins {
 
 	/// <summary>An element under the mouse.</summary>
 	public partial class SkinHitTestInfo {
-		public SkinHitTestInfo(string elementName, SkinProductId productId) { ElementName = elementName; ProductId = productId; }
 		public string ElementName { get; private set; }
 		public SkinProductId ProductId { get; private set; }
 		public override string ToString() { return string.Format("{0} ({1})", ElementName, ProductId); }
