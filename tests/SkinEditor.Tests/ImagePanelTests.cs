@@ -48,10 +48,12 @@ namespace SkinEditor.Tests {
 		[Fact]
 		public void AFileChangedOnDiskIsReloadedByTheWatcher() {
 			var vm = ImageViewModel();
-			vm.GetParentViewModel<SkinItemViewModel>().Save();
-			string file = SkinElementImageViewModel.GetImageFileNameBySkinElement(vm.Element, vm.GetParentViewModel<SkinItemViewModel>(), 0);
+			var item = vm.GetParentViewModel<SkinItemViewModel>();
+			item.Save();
+			string file = SkinElementImageViewModel.GetImageFileNameBySkinElement(vm.Element, item, 0);
 			File.Copy(FiveStatePng(Path.Combine(location, "in"), Color.Blue), file, true);
-			for(int i = 0; i < 200 && ((Bitmap)vm.Element.Image.Image).GetPixel(5, 90).ToArgb() != Color.Blue.ToArgb(); i++) {
+			// Waits for the image and for the end of the project's reload, which the program marks on a timer after the watcher's last event.
+			for(int i = 0; i < 200 && (i < 10 || item.ProjectModel.IsLoadingFiles || ((Bitmap)vm.Element.Image.Image).GetPixel(5, 90).ToArgb() != Color.Blue.ToArgb()); i++) {
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(50);
 			}
