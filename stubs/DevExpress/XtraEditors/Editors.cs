@@ -490,8 +490,8 @@ namespace DevExpress.XtraEditors {
 		}
 	}
 
-	/// <summary>A time span editor: EditValue is a TimeSpan, typed as text.</summary>
-	public partial class TimeSpanEdit : ButtonEdit {
+	/// <summary>A time span editor: EditValue is a TimeSpan, typed as text or set in the popup.</summary>
+	public partial class TimeSpanEdit : PopupBaseEdit {
 		public TimeSpanEdit() { }
 		public override string EditorTypeName { get { return "TimeSpanEdit"; } }
 		public new RepositoryItemTimeSpanEdit Properties { get { return base.Properties as RepositoryItemTimeSpanEdit; } }
@@ -501,6 +501,38 @@ namespace DevExpress.XtraEditors {
 			bool ok = TimeSpan.TryParse(text, CultureInfo.CurrentCulture, out t);
 			value = ok ? (object)t : null;
 			return ok;
+		}
+		/// <summary>One number box per part the properties allow (minutes always); the first part holds the whole span above the next.</summary>
+		protected override void DoShowPopup() {
+			long[] units = { TimeSpan.TicksPerDay, TimeSpan.TicksPerHour, TimeSpan.TicksPerMinute, TimeSpan.TicksPerSecond };
+			bool[] allowed = { Properties.AllowEditDays, Properties.AllowEditHours, true, Properties.AllowEditSeconds };
+			string[] names = { "days", "hours", "minutes", "seconds" };
+			long rest = EditValue is TimeSpan ? ((TimeSpan)EditValue).Ticks : 0, upper = 0;
+			bool accepted = false;
+			using(Form f = new Form { FormBorderStyle = FormBorderStyle.FixedToolWindow, StartPosition = FormStartPosition.Manual, ShowInTaskbar = false }) {
+				FlowLayoutPanel panel = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
+				var boxes = new System.Collections.Generic.List<Tuple<NumericUpDown, long>>();
+				for(int i = 0; i < units.Length; i++) {
+					if(!allowed[i]) continue;
+					NumericUpDown box = new NumericUpDown { Width = 60, Maximum = upper == 0 ? int.MaxValue : upper / units[i] - 1, Value = Math.Max(0, rest / units[i]) };
+					rest %= units[i];
+					upper = units[i];
+					panel.Controls.Add(box);
+					panel.Controls.Add(new Label { Text = names[i], AutoSize = true, Anchor = AnchorStyles.Left });
+					boxes.Add(Tuple.Create(box, units[i]));
+				}
+				Button ok = new Button { Text = "OK" };
+				ok.Click += (s, e) => { accepted = true; f.Close(); };
+				panel.Controls.Add(ok);
+				f.AcceptButton = ok;
+				f.Controls.Add(panel);
+				f.ClientSize = panel.PreferredSize;
+				f.Location = PointToScreen(new Point(0, Height));
+				f.ShowDialog(FindForm());
+				long ticks = 0;
+				foreach(var b in boxes) ticks += (long)b.Item1.Value * b.Item2;
+				ClosePopup(accepted, new TimeSpan(ticks));
+			}
 		}
 	}
 

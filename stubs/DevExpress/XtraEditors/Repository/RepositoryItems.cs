@@ -366,7 +366,7 @@ namespace DevExpress.XtraEditors.Repository {
 		}
 	}
 
-	public partial class RepositoryItemTimeSpanEdit : RepositoryItemButtonEdit {
+	public partial class RepositoryItemTimeSpanEdit : RepositoryItemPopupBase {
 		public RepositoryItemTimeSpanEdit() { }
 		public override string EditorTypeName { get { return "TimeSpanEdit"; } }
 		public virtual bool AllowEditDays { get; set; } = true;
