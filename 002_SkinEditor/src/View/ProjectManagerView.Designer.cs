@@ -161,6 +161,11 @@ namespace SkinEditor.View {
             this.seMinor.Properties.IsFloatValue = false;
             this.seBuild.Properties.IsFloatValue = false;
             this.seRevision.Properties.IsFloatValue = false;
+            // A version part is 0..65534 (System.Version throws below 0).
+            this.seMajor.Properties.MaxValue = 65534;
+            this.seMinor.Properties.MaxValue = 65534;
+            this.seBuild.Properties.MaxValue = 65534;
+            this.seRevision.Properties.MaxValue = 65534;
             this.btnCreateAssembly.Text = "CREATE ASSEMBLY";
             this.btnCreateResources.Text = "CREATE RESOURCES";
             PlaceItems(this.assemblyInfoLC, this.layoutControlGroup1,
@@ -232,7 +237,7 @@ namespace SkinEditor.View {
             this.gvLoadedSkins.CustomColumnSort += new DevExpress.XtraGrid.Views.Base.CustomColumnSortEventHandler(this.gvLoadedSkins_CustomColumnSort);
             this.gvLoadedSkins.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.gvLoadedSkins_CustomUnboundColumnData);
             this.searchControl1.Client = this.gcLoadedSkins;
-            this.gcLoadedSkins.Height = 400;
+            this.gcLoadedSkins.Height = 340;
             PlaceItems(this.layoutControl2, this.layoutControlGroup4,
                 Item(this.layoutControlItem4, this.searchControl1, null),
                 Item(this.layoutControlItem24, this.gcLoadedSkins, null));
@@ -244,7 +249,7 @@ namespace SkinEditor.View {
             this.btnOKDialog.DialogResult = DialogResult.OK;
             this.btnCancelDialog.Text = "CANCEL";
             this.btnCancelDialog.DialogResult = DialogResult.Cancel;
-            this.tabPane1.Height = 480;
+            this.tabPane1.Height = 420;
             PlaceItems(this.layoutControl4, this.layoutControlGroup3,
                 Item(this.layoutControlItem6, this.tabPane1, null),
                 Item(this.layoutControlItem5, this.btnCancelDialog, null),
