@@ -45,10 +45,10 @@ namespace SkinEditor.View {
 		bool ISupportDialogParameters.AllowFormResize { get { return false; } }
 		System.Drawing.Image ISupportDialogParameters.CaptionImage { get { return null; } }
 		/// <summary>
-		/// Width is fixed at 450. Height follows the layout's minimum plus 40 for the form chrome,
-		/// so a 121-pixel minimum gives 161.
+		/// Width is fixed at 450. Height follows the layout's minimum plus 100 for the form chrome
+		/// (frame and title band) and larger fonts, so a 141-pixel minimum gives 241.
 		/// </summary>
-		Size ISupportDialogParameters.FormSize { get { return new Size(450, skinLayoutControl1.Root.MinSize.Height + 40); } }
+		Size ISupportDialogParameters.FormSize { get { return new Size(450, skinLayoutControl1.Root.MinSize.Height + 100); } }
 		#endregion
 		protected override void OnLoad(EventArgs e) {
 			base.OnLoad(e);

@@ -27,14 +27,14 @@ namespace SkinEditor.View {
         #region ISupportDialogParameters
 
         /// <summary>
-        /// The dialog has a fixed size and cannot be resized, so the layout depends on the default
-        /// size for dialogs that cannot be resized.
+        /// The dialog has a fixed size and cannot be resized: the default width, and a height that
+        /// holds the whole layout (681 high as designed) below the title, so ADD and CANCEL show.
         /// </summary>
         Size SkinEditor.Common.ISupportDialogParameters.FormSize
         {
             get
             {
-                return SkinEditor.Common.DefaultDialogParameters.DefaultNotSizableFormSize;
+                return new Size(SkinEditor.Common.DefaultDialogParameters.DefaultNotSizableFormSize.Width, 820);
             }
         }
 
