@@ -2,8 +2,12 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using DevExpress.Mvvm;
+using DevExpress.Utils.MVVM;
+using DevExpress.XtraEditors;
 using DevExpress.Skins;
+using SkinEditor.View;
 using SkinEditor.ViewModel;
 using Xunit;
 
@@ -63,6 +67,34 @@ namespace SkinEditor.Tests {
 			Assert.True(File.Exists(Path.Combine(resources, "Exported One.blob")));
 			Assert.True(File.Exists(Path.Combine(resources, "Exported Two.skin.xml")));
 			Assert.True(File.Exists(Path.Combine(resources, "Exported Two.blob")));
+			main.CloseAll();
+		}
+
+		[Fact]
+		public void ExportVersionPartsStayAtZeroWhenLowered() {
+			string file = ProgramSetup.CreateProject(location, "Zero", "Zero One");
+			var main = ProgramSetup.CreateMainViewModel();
+			((ISupportServices)main).ServiceContainer.RegisterService("SkinDialogService", new TestDialogService(vm => {
+				var export = (ProjectManagerViewModel)vm;
+				using(var form = new System.Windows.Forms.Form()) {
+					var view = new ProjectManagerView();
+					MVVMContext.FromControl(view).SetViewModel(typeof(ProjectManagerViewModel), export);
+					form.Controls.Add(view);
+					form.Show();
+					ProgramSetup.Pump();
+					// Each version part set to 0, then lowered by a step as its "-" button does.
+					foreach(var part in ProgramSetup.All(view).OfType<SpinEdit>()) {
+						part.Value = 0;
+						part.Value -= part.Properties.Increment;
+					}
+					export.SelectedProject = export.Projects.Single();
+					export.CreateAssembly();
+				}
+			}));
+			main.OpenProjectCore(file);
+			main.Export();
+
+			Assert.Equal(new Version(0, 0, 0, 0), AssemblyName.GetAssemblyName(Path.Combine(Path.GetDirectoryName(file), "Zero.dll")).Version);
 			main.CloseAll();
 		}
 	}
