@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Mvvm;
+using DevExpress.Mvvm.POCO;
 using DevExpress.Skins;
 using DevExpress.Utils.MVVM;
 using SkinEditor.Services;
@@ -76,6 +77,26 @@ namespace SkinEditor.Tests {
 			((ISupportServices)viewModel).ServiceContainer.RegisterService("SkinDialogService", new TestDialogService(vm => ((FilterSkinItemCollectionViewModel)vm).SelectAll()));
 			viewModel.PasteValueToSkins();
 			Assert.Equal(false, targetButton.Properties.GetHash()["AllowTouch"]);
+		}
+
+		[Fact]
+		public void APropertyPickedInFindEverythingIsFocusedInItsRow() {
+			string file = ProgramSetup.CreateProject(location, "Find", "Find One");
+			var (viewModel, grid, button) = OpenButton(file, "Find One");
+			// Renamed as the grid's Rename stores it: the alias under the property's key, which Find Everything lists.
+			var settings = ServiceContainer.Default.GetService<ISkinEditorSettingService>();
+			string key = button.GetPropertyKey("ContentMargins" + button.GetPropertyKey());
+			settings.AddProperty(key, SkinEditorSettingType.PropertyDisplayNameAttribute, "Answer Margins");
+			try {
+				var find = ViewModelSource.Create<FindEverythingViewModel>();
+				find.SetParentViewModel(viewModel.ParentViewModel);
+				find.SelectedElement = find.AliasElements.Single(s => s.Key == key);
+				find.Navigate();
+				ProgramSetup.Pump();
+				Assert.Equal(ContentMargins, grid.FocusedRow?.Properties.FieldName);
+			} finally {
+				settings.RemoveProperty(key, SkinEditorSettingType.PropertyDisplayNameAttribute);
+			}
 		}
 
 		[Fact]

@@ -1,9 +1,11 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Linq;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraVerticalGrid.ViewInfo;
+using SkinEditor.Services;
 
 namespace SkinEditor.View {
     /// <summary>
@@ -49,8 +51,9 @@ namespace SkinEditor.View {
 
     /// <summary>
     /// Finds the row a navigation name points to: "&lt;owner key&gt;→&lt;property name&gt;"
-    /// (SkinPropertiesViewModel.NavigateToRow); the property name is matched against the row's field
-    /// name or caption.
+    /// (SkinPropertiesViewModel.NavigateToRow); the property name is matched against the row's
+    /// original name (the last part of its field name before the owner key, as the setting keys
+    /// take it) or caption.
     /// </summary>
     public class FindRowByNavigationNameOperation : FindRowOperationBase {
         readonly string propertyName;
@@ -61,7 +64,9 @@ namespace SkinEditor.View {
         }
         protected override bool IsMatch(BaseRow row) {
             if(row.Properties == null || row is CategoryRow || string.IsNullOrEmpty(propertyName)) return false;
-            return row.Properties.FieldName == propertyName || row.Properties.Caption == propertyName;
+            string name = row.Properties.FieldName.Split('→').Last();
+            int ownerKey = name.IndexOf(SkinEditorSettingExtension.SkinParameter);
+            return (ownerKey < 0 ? name : name.Substring(0, ownerKey)) == propertyName || row.Properties.Caption == propertyName;
         }
     }
 
