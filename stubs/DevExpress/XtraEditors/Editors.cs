@@ -541,7 +541,7 @@ namespace DevExpress.XtraEditors {
 			if(client != null) client.ApplyFindFilter(Text);
 		}
 		protected override void OnClickButton(EditorButton button) {
-			if(button is ClearButton) { EditValue = null; return; }
+			if(button is ClearButton) { Text = string.Empty; return; }
 			base.OnClickButton(button);
 		}
 	}
