@@ -11,7 +11,9 @@ using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.Utils.MVVM;
 using DevExpress.XtraEditors;
+using SkinEditor.Model;
 using SkinEditor.View;
+using SkinEditor.View.Common;
 using SkinEditor.ViewModel;
 using Xunit;
 
@@ -57,6 +59,8 @@ namespace SkinEditor.Tests {
 			var tree = Tree();
 			var button = tree.Items.First(x => x.Item is SkinElement e && e.ElementName == "Button" && x.ProductID == SkinProductId.Common.ToString());
 			tree.Selection = new Selection(button, new[] { button }, false);
+			// Three groups expanded, as the tree reports a user's expansion.
+			tree.ExpandedItems = tree.Items.Where(x => x.IsRootGroupWrapper && new[] { "Common", "Editors", "Bars" }.Contains(x.Name)).ToList();
 			// The test runner's copy of the program has the library in another folder, where the started one looks too.
 			Environment.SetEnvironmentVariable("MONO_PATH", Path.GetDirectoryName(typeof(SkinManager).Assembly.Location));
 			// Reopen asks first, and ends this editor (closing the form).
@@ -68,6 +72,10 @@ namespace SkinEditor.Tests {
 			Start(args);
 			Assert.Equal("Button", FocusedName(Tree()));
 			Assert.Equal(SkinProductId.Common.ToString(), Tree().Selection.FocusedItem.ProductID);
+			// Every group of the expansion argument is expanded in the tree, not only the focused element's path.
+			var expanded = ProgramSetup.Find<SkinAccordionControl>(form).ExpandedElements.Select(x => ((ItemNavigationWrapper)x.Tag).GetItemPath());
+			Assert.Equal(3, args[3].Split('|').Length);
+			Assert.All(args[3].Split('|'), path => Assert.Contains(path, expanded));
 		}
 
 		// The hit-test dialog answered as a user who clicks the element of the given name.

@@ -160,7 +160,6 @@ namespace DevExpress.XtraBars.Navigation
 				rebuilding = true;
 				try { if(element.Expanded) node.Expand(); else node.Collapse(); } finally { rebuilding = false; }
 			}
-			RaiseExpandStateChanged(new ExpandStateChangedEventArgs(element));
 		}
 		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); UpdateFilterControl(); Rebuild(); }
 
@@ -284,7 +283,10 @@ namespace DevExpress.XtraBars.Navigation
 		{
 			if(rebuilding) return;
 			var element = node.Tag as AccordionControlElement;
-			if(element != null) element.Expanded = expanded;
+			if(element == null) return;
+			element.Expanded = expanded;
+			// Only a user's expansion is reported; one the program makes from code is not.
+			RaiseExpandStateChanged(new ExpandStateChangedEventArgs(element));
 		}
 		void OnTreeNodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
 		{
