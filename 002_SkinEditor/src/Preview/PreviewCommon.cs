@@ -80,7 +80,7 @@ namespace SkinEditor.Preview {
             // GetParentViewModel can yield null, so both branches must tolerate a missing
             // SkinProjectViewModel. The else branch covers that case along with SkinnedColors
             // being off.
-            SkinProjectViewModel viewModel = this.mvvmContext1.OfType<PreviewObjectBaseViewModel>().ViewModel.GetParentViewModel<SkinProjectViewModel>();
+            SkinProjectViewModel viewModel = this.mvvmContext1.OfType<PreviewObjectBaseViewModel>().ViewModel.GetParentViewModel<SkinProjectViewModel>(true);
 
             // Every unboxing cast below needs the selected item to be a Color, as the five
             // FillColors appended in the constructor are. Any other item type, or no selection,

@@ -11,7 +11,13 @@ namespace DevExpress.XtraEditors {
 	/// <summary>Carries the font and colours an appearance object uses over to the plain control.</summary>
 	static class AppearanceApplier {
 		public static void Bind(Control control, AppearanceObject appearance) {
-			appearance.Changed += (s, e) => Apply(control, appearance);
+			// A back colour the appearance gave is taken back when the appearance's is cleared.
+			bool backColorGiven = false;
+			appearance.Changed += (s, e) => {
+				if(backColorGiven && appearance.BackColor.IsEmpty) control.ResetBackColor();
+				backColorGiven = appearance.Options.UseBackColor && !appearance.BackColor.IsEmpty;
+				Apply(control, appearance);
+			};
 		}
 		public static void Apply(Control control, AppearanceObject appearance) {
 			if(appearance.Options.UseFont && appearance.Font != null && !Equals(control.Font, appearance.Font)) control.Font = appearance.Font;

@@ -12,7 +12,12 @@ namespace DevExpress.XtraEditors {
 	/// <summary>A ListBox with appearance, style source and context buttons. Items, DataSource and selection are the base ListBox's.</summary>
 	public partial class ListBoxControl : ListBox, ISupportInitialize {
 		UserLookAndFeel lookAndFeel;
-		public ListBoxControl() { IntegralHeight = false; AppearanceApplier.Bind(this, Appearance); }
+		public ListBoxControl() { IntegralHeight = false; FormattingEnabled = true; AppearanceApplier.Bind(this, Appearance); }
+		/// <summary>An item shows as its type converter writes it (a colour by name or value, not its debug text).</summary>
+		protected override void OnFormat(ListControlConvertEventArgs e) {
+			base.OnFormat(e);
+			if(e.Value != null) e.Value = TypeDescriptor.GetConverter(e.Value).ConvertToString(e.Value);
+		}
 		public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public virtual IStyleController StyleController { get; set; }
