@@ -106,6 +106,22 @@ namespace SkinEditor.Tests {
 		}
 
 		[Fact]
+		public void AShapeClickedInTheStatePreviewIsTheStatesSelectedShape() {
+			var vm = ImageViewModel();
+			string svg = Path.Combine(location, "glyph.svg");
+			File.WriteAllText(svg, "<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"32\" height=\"32\" viewBox=\"0 0 32 32\"><rect class=\"Blue\" x=\"0\" y=\"0\" width=\"16\" height=\"32\" fill=\"#1177D7\" /><rect class=\"Black\" x=\"16\" y=\"0\" width=\"16\" height=\"32\" fill=\"#727272\" /></svg>");
+			vm.LoadGlyphFromFile(svg);
+			MVVMContext.FromControl(ProgramSetup.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>().EditSvgImageAndGlyphStates();
+			ProgramSetup.Pump();
+			var page = ProgramSetup.Find<ItemStatePaletteView>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last(), p => p.Visible);
+			var viewer = ProgramSetup.Find<DevExpress.Utils.Svg.SvgImageViewer>(page);
+			// A click just right of the middle of the centred glyph, on its right shape.
+			typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(viewer, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, viewer.Width / 2 + 4, viewer.Height / 2, 0) });
+			Assert.Equal("Black", MVVMContext.FromControl(page).GetViewModel<ItemStatePaletteViewModel>().SelectedElement?.StyleName);
+		}
+
+		[Fact]
 		public void AnElementColorizationChosenInTheRibbonIsUndone() {
 			var vm = ImageViewModel();
 			var item = vm.GetParentViewModel<SkinItemViewModel>();

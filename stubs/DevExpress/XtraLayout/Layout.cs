@@ -313,6 +313,7 @@ namespace DevExpress.XtraLayout
 			label.Enabled = IsEnabled(item);
 			if(item.AppearanceItemCaption.Font != null && item.AppearanceItemCaption.Options.UseFont) label.Font = item.AppearanceItemCaption.Font;
 			if(!item.AppearanceItemCaption.ForeColor.IsEmpty && item.AppearanceItemCaption.Options.UseForeColor) label.ForeColor = item.AppearanceItemCaption.ForeColor;
+			if(item is SimpleLabelItem && item.AppearanceItemCaption.Options.UseTextOptions && item.AppearanceItemCaption.TextOptions.HAlignment == HorzAlignment.Far) label.TextAlign = ContentAlignment.TopRight;
 			label.Visible = true;
 		}
 		protected override void OnHandleCreated(EventArgs e)
@@ -362,12 +363,12 @@ namespace DevExpress.XtraLayout
 			return result;
 		}
 		/// <summary>Moves or resizes a design rectangle by the change of the control's size: wide items reaching the right edge
-		/// stretch, items in the right half move; when the control is taller than designed, tall items reaching the bottom
-		/// stretch and items near the bottom move down.</summary>
+		/// or wider than half of it stretch, items in the right half move; when the control is taller than designed, tall items
+		/// reaching the bottom stretch and items near the bottom move down.</summary>
 		Rectangle Stretch(Rectangle b, int dx, int dy)
 		{
 			var r = b;
-			if(designSize.Width > 0 && b.Right >= designSize.Width * 3 / 4 && b.Left < designSize.Width / 2) r.Width = Math.Max(10, r.Width + dx);
+			if(designSize.Width > 0 && (b.Right >= designSize.Width * 3 / 4 || b.Width > designSize.Width / 2) && b.Left < designSize.Width / 2) r.Width = Math.Max(10, r.Width + dx);
 			else if(designSize.Width > 0 && b.Left >= designSize.Width / 2) r.X = Math.Max(0, r.X + dx);
 			if(designSize.Height > 0 && b.Height > 40 && b.Bottom >= designSize.Height * 3 / 4 && b.Top < designSize.Height / 2) r.Height = Math.Max(10, r.Height + dy);
 			else if(designSize.Height > 0 && b.Top >= designSize.Height * 3 / 4) r.Y = Math.Max(0, r.Y + dy);
@@ -418,6 +419,8 @@ namespace DevExpress.XtraLayout
 						var b = new Rectangle(o.X + item.Location.X + 2, o.Y + item.Location.Y + 2, Math.Max(1, item.Size.Width - 4), Math.Max(1, item.Size.Height - 4));
 						var r = Stretch(b, dx, dy);
 						r.Offset(AutoScrollPosition);
+						// The caption's text is kept whole where the item is smaller than the font draws it.
+						r.Size = new Size(Math.Max(r.Width, label.PreferredWidth), Math.Max(r.Height, label.PreferredHeight));
 						label.Bounds = r;
 					}
 				}

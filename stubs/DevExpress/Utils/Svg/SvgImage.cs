@@ -332,6 +332,8 @@ namespace DevExpress.Utils.Svg {
 			}
 			return res;
 		}
+		/// <summary>The topmost styled shape at the point of the image drawn at the scales.</summary>
+		internal SvgElement HitTest(PointF point, double scaleX, double scaleY) { return SvgRenderer.HitTest(svgImage, (float)scaleX, (float)scaleY, point); }
 		public void Save(string fileName) { svgImage.Save(fileName); }
 		public void Save(Stream stream) { svgImage.Save(stream); }
 		public SvgBitmap Clone() { return new SvgBitmap(svgImage.Clone()); }

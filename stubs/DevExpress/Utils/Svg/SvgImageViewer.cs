@@ -29,6 +29,7 @@ namespace DevExpress.Utils.Svg {
 		public SvgPalette ImageStatePalette { get; set; }
 		public SvgPalette GlyphStatePalette { get; set; }
 		public SvgPalette SkinPalette { get; set; }
+		public event EventHandler SelectionUpdateChanged;
 		[Browsable(false)]
 		public Skin CommonSkin { get; set; }
 		[Browsable(false)]
@@ -59,10 +60,28 @@ namespace DevExpress.Utils.Svg {
 			if(!imageBounds.IsEmpty) {
 				foreach(SvgBitmap bitmap in new SvgBitmap[] { imageSvgBitmap, glyphSvgBitmap }) {
 					if(bitmap == null) continue;
-					using(Image img = bitmap.Render(null, Zoom)) e.Graphics.DrawImage(img, imageBounds);
+					using(Image img = bitmap.Render(bitmap == imageSvgBitmap ? ImageStatePalette : GlyphStatePalette, Zoom)) e.Graphics.DrawImage(img, imageBounds);
 				}
 			}
 			base.OnPaint(e);
+		}
+		/// <summary>A click selects the shape under it (the glyph's before the image's), or clears the selection; the
+		/// selection maps the shape's wrapper to whether it is an image shape.</summary>
+		protected override void OnMouseDown(MouseEventArgs e) {
+			base.OnMouseDown(e);
+			if(e.Button != MouseButtons.Left || !AllowElementSelection || imageBounds.IsEmpty) return;
+			Selection.Clear();
+			foreach(SvgBitmap bitmap in new SvgBitmap[] { glyphSvgBitmap, imageSvgBitmap }) {
+				if(bitmap == null) continue;
+				SvgElement hit = bitmap.HitTest(new PointF(e.X - imageBounds.X, e.Y - imageBounds.Y), imageBounds.Width / bitmap.Width, imageBounds.Height / bitmap.Height);
+				SvgElementWrapper wrapper = hit == null ? null : bitmap.Elements.Find(w => w.Element == hit);
+				if(wrapper == null) continue;
+				Selection[wrapper] = bitmap == imageSvgBitmap;
+				break;
+			}
+			SelectionUpdate = !SelectionUpdate;
+			SelectionUpdateChanged?.Invoke(this, EventArgs.Empty);
+			Invalidate();
 		}
 	}
 

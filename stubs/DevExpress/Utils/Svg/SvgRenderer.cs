@@ -30,6 +30,24 @@ namespace DevExpress.Utils.Svg {
 			g.TranslateTransform(-vx, -vy);
 			foreach(SvgElement child in root.Elements) DrawElement(g, child, palette, 1f);
 		}
+		[ThreadStatic]
+		static PointF? hitPoint;
+		[ThreadStatic]
+		static SvgElement hitElement;
+		/// <summary>The topmost styled shape under the point, in the coordinates Draw paints at.</summary>
+		public static SvgElement HitTest(SvgImage image, float scaleX, float scaleY, PointF point) {
+			using(Bitmap bitmap = new Bitmap(1, 1))
+			using(Graphics g = Graphics.FromImage(bitmap)) {
+				hitPoint = point;
+				hitElement = null;
+				try {
+					Draw(g, image, null, scaleX, scaleY);
+				} finally {
+					hitPoint = null;
+				}
+				return hitElement;
+			}
+		}
 		static void DrawElement(Graphics g, SvgElement e, SvgPalette palette, float opacity) {
 			string tag = e.TagName;
 			if(tag == "defs" || tag == "linearGradient" || tag == "radialGradient" || tag == "style" || tag == "title" || tag == "metadata") return;
@@ -44,6 +62,11 @@ namespace DevExpress.Utils.Svg {
 				}
 				using(GraphicsPath path = CreatePath(e)) {
 					if(path == null) return;
+					if(hitPoint.HasValue) {
+						using(Matrix m = g.Transform) path.Transform(m);
+						if((!string.IsNullOrEmpty(e.StyleName) || e.Tag != null) && path.IsVisible(hitPoint.Value)) hitElement = e;
+						return;
+					}
 					Color fill = GetColor(e, "fill", palette, tag == "line" || tag == "polyline" ? Color.Empty : Color.Black);
 					if(!fill.IsEmpty && tag != "line") {
 						fill = Color.FromArgb(Clamp(fill.A * o * Opacity(e, "fill-opacity")), fill);
