@@ -165,10 +165,10 @@ namespace SkinEditor.ViewModel {
             {
                 skinElement.GenerateAndReplaceOwnScaledInfo(factor, true);
             }
-            Messenger.Default.Send("UpdateUndoRedo", this.GetParentViewModel<SkinItemViewModel>());
+            Messenger.Default.Send("UpdateUndoRedo", this.GetParentViewModel<SkinItemViewModel>(true));
             if(SettingService.InstantPreviewRefresh)
-                Messenger.Default.Send("RefreshPreview", this.GetParentViewModel<SkinItemViewModel>());
-            Messenger.Default.Send("RefreshPreviewImages", this.GetParentViewModel<SkinItemViewModel>());
+                Messenger.Default.Send("RefreshPreview", this.GetParentViewModel<SkinItemViewModel>(true));
+            Messenger.Default.Send("RefreshPreviewImages", this.GetParentViewModel<SkinItemViewModel>(true));
             // Cleared last so a save triggered from OnClose does not prompt again.
             isPalettesChanged = false;
         }

@@ -667,7 +667,7 @@ namespace DevExpress.Skins {
 				SvgGradient gradient = null;
 				XElement g = c.Element("Gradient");
 				if(g != null && g.Elements().Any()) gradient = SvgLoader.Read(g.Elements().First()) as SvgGradient;
-				palette.Colors.Add(new SvgColor((string)c.Attribute("name"), AttrColor(c, "value"), (string)c.Attribute("skinColorId"),
+				palette.Colors.Add(new SvgColor((string)c.Attribute("name"), AttrColor(c, "value"), (string)c.Attribute("skinColorId") ?? string.Empty,
 					SkinValueText.ParseDouble((string)c.Attribute("opacity"), 1d), SkinValueText.ParseDouble((string)c.Attribute("toneDelta"), 0),
 					SkinValueText.ParseBool((string)c.Attribute("useToneDelta")), SkinValueText.ParseInt((string)c.Attribute("rotationAngle"), 0), gradient));
 			}
