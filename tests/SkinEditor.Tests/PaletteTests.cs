@@ -115,10 +115,11 @@ namespace SkinEditor.Tests {
 			ProgramSetup.Pump();
 			var page = ProgramSetup.Find<ItemStatePaletteView>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last(), p => p.Visible);
 			var viewer = ProgramSetup.Find<DevExpress.Utils.Svg.SvgImageViewer>(page);
-			// A click just right of the middle of the centred glyph, on its right shape.
-			typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-				.Invoke(viewer, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, viewer.Width / 2 + 4, viewer.Height / 2, 0) });
-			Assert.Equal("Black", MVVMContext.FromControl(page).GetViewModel<ItemStatePaletteViewModel>().SelectedElement?.StyleName);
+			// A click just right of the middle of the centred glyph (its right shape), then one just left of it (its left shape).
+			foreach(int dx in new[] { 4, -4 })
+				typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(viewer, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, viewer.Width / 2 + dx, viewer.Height / 2, 0) });
+			Assert.Equal("Blue", MVVMContext.FromControl(page).GetViewModel<ItemStatePaletteViewModel>().SelectedElement?.StyleName);
 		}
 
 		[Fact]

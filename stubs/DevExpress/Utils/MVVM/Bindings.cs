@@ -371,6 +371,8 @@ namespace DevExpress.Utils.MVVM {
 			finally {
 				updating = false;
 			}
+			// A value the view model changed while taking this one reaches the view too.
+			if(!object.Equals(source.GetValue(), BindingHelper.ConvertValue(value, source.ValueType))) UpdateTarget();
 		}
 		public override void Dispose() {
 			base.Dispose();

@@ -319,13 +319,15 @@ namespace DevExpress.Utils.Svg {
 			return Render(palette, scaleFactor, DefaultBoolean.Default, DefaultBoolean.Default);
 		}
 		public Image Render(ISvgPaletteProvider palette) { return Render(palette, 1d); }
-		public Image Render(ISvgPaletteProvider palette, double scaleFactor, DefaultBoolean highQuality, DefaultBoolean antialias) {
+		public Image Render(ISvgPaletteProvider palette, double scaleFactor, DefaultBoolean highQuality, DefaultBoolean antialias) { return Render(palette, scaleFactor, null); }
+		/// <summary>The image drawn at a scale; palette colours with a skin colour id take their colour from the skin palette.</summary>
+		internal Image Render(ISvgPaletteProvider palette, double scaleFactor, SvgPalette skinPalette) {
 			if(scaleFactor <= 0) scaleFactor = 1;
 			int w = Math.Max(1, (int)Math.Round(Width * scaleFactor)), h = Math.Max(1, (int)Math.Round(Height * scaleFactor));
 			Bitmap res = new Bitmap(w, h, PixelFormat.Format32bppArgb);
 			using(Graphics g = Graphics.FromImage(res)) {
 				try {
-					SvgRenderer.Draw(g, svgImage, palette as SvgPalette, (float)scaleFactor, (float)scaleFactor);
+					SvgRenderer.Draw(g, svgImage, palette as SvgPalette, (float)scaleFactor, (float)scaleFactor, skinPalette);
 				} catch(ArgumentException) {
 				} catch(OutOfMemoryException) {
 				}

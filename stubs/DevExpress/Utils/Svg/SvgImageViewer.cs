@@ -60,7 +60,7 @@ namespace DevExpress.Utils.Svg {
 			if(!imageBounds.IsEmpty) {
 				foreach(SvgBitmap bitmap in new SvgBitmap[] { imageSvgBitmap, glyphSvgBitmap }) {
 					if(bitmap == null) continue;
-					using(Image img = bitmap.Render(bitmap == imageSvgBitmap ? ImageStatePalette : GlyphStatePalette, Zoom)) e.Graphics.DrawImage(img, imageBounds);
+					using(Image img = bitmap.Render(bitmap == imageSvgBitmap ? ImageStatePalette : GlyphStatePalette, Zoom, SkinPalette)) e.Graphics.DrawImage(img, imageBounds);
 				}
 			}
 			base.OnPaint(e);

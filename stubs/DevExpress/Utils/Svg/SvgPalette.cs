@@ -22,7 +22,7 @@ namespace DevExpress.Utils.Svg {
 	public partial class SvgColor : INotifyPropertyChanged {
 		string name;
 		Color value;
-		string skinColorId;
+		string skinColorId = string.Empty;
 		double opacity = 1d;
 		double toneDelta;
 		bool useToneDelta;
@@ -30,7 +30,7 @@ namespace DevExpress.Utils.Svg {
 		SvgGradient gradient;
 		public SvgColor(string name, Color value) { this.name = name; this.value = value; }
 		public SvgColor(string name, SvgGradient gradient) { this.name = name; this.gradient = gradient; }
-		public SvgColor(string name, Color value, string skinColorId) : this(name, value) { this.skinColorId = skinColorId; }
+		public SvgColor(string name, Color value, string skinColorId) : this(name, value) { this.skinColorId = skinColorId ?? string.Empty; }
 		public SvgColor(string name, Color value, string skinColorId, double opacity) : this(name, value, skinColorId) { this.opacity = opacity; }
 		public SvgColor(string name, Color value, string skinColorId, double opacity, double toneDelta, bool useToneDelta = false, int rotationAngle = 0, SvgGradient gradient = null)
 			: this(name, value, skinColorId, opacity) {
@@ -59,7 +59,7 @@ namespace DevExpress.Utils.Svg {
 		public SvgGradient Gradient { get { return gradient; } set { Set(ref gradient, value, "Gradient"); } }
 		public void Reset() {
 			Value = Color.Empty;
-			SkinColorId = null;
+			SkinColorId = string.Empty;
 			Opacity = 1d;
 			ToneDelta = 0;
 			UseToneDelta = false;

@@ -7,14 +7,18 @@ using System.Globalization;
 
 namespace DevExpress.Utils.Svg {
 	/// <summary>Draws the plain shapes of an SVG image (paths, rectangles, circles, ellipses, polygons, lines) with their fill and stroke;
-	/// a shape whose style (class) names a palette colour is drawn in that colour.</summary>
+	/// a shape is drawn in the palette colour named by its tag (its style name plus a number, where the program sets one) or by its style (class).</summary>
 	internal static class SvgRenderer {
 		static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 		[ThreadStatic]
 		static Dictionary<string, string> classStyles;
-		public static void Draw(Graphics g, SvgImage image, SvgPalette palette, float scaleX, float scaleY) {
+		[ThreadStatic]
+		static SvgPalette skinPalette;
+		/// <summary>Draws the image; a palette colour with a skin colour id takes the colour of that name from the skin palette, where one is given.</summary>
+		public static void Draw(Graphics g, SvgImage image, SvgPalette palette, float scaleX, float scaleY, SvgPalette skinPalette = null) {
 			SvgRoot root = image.Root;
 			classStyles = ReadClassStyles(root);
+			SvgRenderer.skinPalette = skinPalette;
 			string[] vb = (root.GetAttribute("viewBox") ?? string.Empty).Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
 			float vx = 0, vy = 0;
 			if(vb.Length == 4) {
@@ -116,8 +120,10 @@ namespace DevExpress.Utils.Svg {
 		}
 		static Color GetColor(SvgElement e, string name, SvgPalette palette, Color defaultColor) {
 			string value = Style(e, name);
-			if(name == "fill" && palette != null && !string.IsNullOrEmpty(e.StyleName) && value != "none") {
-				SvgColor color = palette.GetSvgColor(e.StyleName, e.StyleName);
+			string colorName = e.Tag != null ? e.Tag.ToString() : e.StyleName;
+			if(name == "fill" && palette != null && !string.IsNullOrEmpty(colorName) && value != "none") {
+				SvgColor color = palette.GetSvgColor(e.StyleName, colorName);
+				if(color != null && skinPalette != null) color = skinPalette[color.SkinColorId] ?? color;
 				if(color != null && !color.Value.IsEmpty) return palette.CustomColor.IsEmpty ? color.Value : palette.CustomColor;
 			}
 			if(value == null) {
