@@ -1,9 +1,17 @@
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Mvvm.POCO;
+using DevExpress.XtraBars.Navigation;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Filtering;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
+using SkinEditor.Model;
 using SkinEditor.View;
+using SkinEditor.View.Dialogs;
 using SkinEditor.ViewModel;
 using Xunit;
 
@@ -92,6 +100,24 @@ namespace SkinEditor.Tests {
 			var vm = ViewModelSource.Create<SvgPrimitiveCollectionViewModel>();
 			Assert.Contains(vm.Images, p => p.SvgName == "Image B1 R0_NoBorder" && p.Image.Width > 0);
 			Assert.Contains(vm.Glyphs, p => p.SvgName == "Glyph_States-Stars 10");
+		}
+
+		[Fact]
+		public void ACategoryTickedInTheWorkshopLeavesOnlyItsGlyphs() {
+			if(SvgPrimitiveCollectionViewModel.FillImagesTask.Status == System.Threading.Tasks.TaskStatus.Created) SvgPrimitiveCollectionViewModel.FillImagesTask.Start();
+			var workshop = SvgPrimitiveCollectionView.DefaultCollection;
+			try {
+				workshop.Show();
+				ProgramSetup.Find<TabPane>(workshop).SelectedPageIndex = 1;
+				ProgramSetup.Pump();
+				var category = ProgramSetup.Find<CheckedListBoxControl>(ProgramSetup.Find<FilterUIEditorContainerEdit>(workshop, e => e.Name == "CategoryFilterUIEditorContainerEdit"));
+				category.SetItemChecked(category.Items.Cast<object>().ToList().FindIndex(i => category.GetItemText(i) == "States"), true);
+				var glyphs = (ColumnView)ProgramSetup.Find<GridControl>(workshop, g => g.Name == "glyphGridControl").MainView;
+				Assert.Equal(new[] { "Glyph_States-Stars 10" }, Enumerable.Range(0, glyphs.RowCount).Select(h => ((SvgPrimitive)glyphs.GetRow(h)).SvgName));
+			} finally {
+				workshop.Dispose();
+				SvgPrimitiveCollectionView.defaultCollection = null;
+			}
 		}
 	}
 }

@@ -148,8 +148,10 @@ namespace DevExpress.XtraEditors {
 			base.OnDataSourceChanged(e);
 			OnResetItemsCheck();
 		}
+		/// <summary>The height of an item before MeasureItem handlers change it.</summary>
+		internal int RowHeight { get { return Math.Max(Font.Height, 16) + 2; } }
 		protected override void OnMeasureItem(MeasureItemEventArgs e) {
-			e.ItemHeight = Math.Max(Font.Height, 16) + 2;
+			e.ItemHeight = RowHeight;
 			base.OnMeasureItem(e);
 		}
 		protected override void OnDrawItem(DrawItemEventArgs e) {

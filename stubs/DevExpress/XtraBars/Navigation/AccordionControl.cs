@@ -232,7 +232,7 @@ namespace DevExpress.XtraBars.Navigation
 			foreach(var element in GetElements().Where(e => e.Visible))
 			{
 				if(element.HeaderVisible && !(element is AccordionControlSeparator))
-					contentPanel.Controls.Add(new Label { Text = element.Text, Dock = DockStyle.Top, AutoSize = true, Font = new Font(Font, FontStyle.Bold) });
+					contentPanel.Controls.Add(new ElementHeader(element) { Text = element.Text, Dock = DockStyle.Top, Font = new Font(Font, FontStyle.Bold) });
 				if(element.ContentContainer != null && element.Expanded)
 				{
 					element.ContentContainer.Dock = DockStyle.Top;
@@ -244,6 +244,45 @@ namespace DevExpress.XtraBars.Navigation
 			var list = contentPanel.Controls.Cast<Control>().ToList();
 			for(int i = 0; i < list.Count; i++) contentPanel.Controls.SetChildIndex(list[i], list.Count - 1 - i);
 			contentPanel.ResumeLayout();
+		}
+		/// <summary>
+		/// An element's header in the content stack: its text, with its context buttons shown as their captions before the text
+		/// (Position BeforeText) or at the right end; a click on a caption clicks that button.
+		/// </summary>
+		sealed class ElementHeader : Label
+		{
+			readonly AccordionControlElement element;
+			public ElementHeader(AccordionControlElement element) { this.element = element; }
+			protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Height = PreferredHeight; }
+			List<KeyValuePair<ContextItem, Rectangle>> GetButtons(out int textLeft)
+			{
+				var result = new List<KeyValuePair<ContextItem, Rectangle>>();
+				int left = 0, right = ClientSize.Width;
+				foreach(ContextItem item in element.ContextButtons)
+				{
+					if(item.Visibility == ContextItemVisibility.Hidden) continue;
+					int width = TextRenderer.MeasureText(item.Caption ?? string.Empty, Font).Width;
+					bool before = item.AlignmentOptions.Position == ContextItemPosition.BeforeText;
+					result.Add(new KeyValuePair<ContextItem, Rectangle>(item, new Rectangle(before ? left : right - width, 0, width, ClientSize.Height)));
+					if(before) left += width + item.Padding.Right; else right -= width + item.Padding.Left;
+				}
+				textLeft = left;
+				return result;
+			}
+			protected override void OnPaint(PaintEventArgs e)
+			{
+				int textLeft;
+				foreach(var button in GetButtons(out textLeft))
+					TextRenderer.DrawText(e.Graphics, button.Key.Caption, Font, button.Value, SystemColors.HotTrack, TextFormatFlags.VerticalCenter);
+				TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(textLeft, 0, Math.Max(1, ClientSize.Width - textLeft), ClientSize.Height), ForeColor, TextFormatFlags.VerticalCenter);
+			}
+			protected override void OnMouseClick(MouseEventArgs e)
+			{
+				base.OnMouseClick(e);
+				int textLeft;
+				var hit = GetButtons(out textLeft).FirstOrDefault(b => b.Value.Contains(e.Location));
+				if(hit.Key != null) hit.Key.RaiseClick();
+			}
 		}
 		TreeNode FindNode(AccordionControlElement element)
 		{

@@ -151,12 +151,14 @@ namespace DevExpress.XtraGrid.Views.Grid {
 
 	public delegate void FilterPopupExcelEventHandler(object sender, FilterPopupExcelEventArgs e);
 	public partial class FilterPopupExcelEventArgs : EventArgs {
+		public FilterPopupExcelEventArgs(GridColumn column, bool isRadioMode) { Column = column; IsRadioMode = isRadioMode; }
 		public GridColumn Column { get; }
 		public bool IsRadioMode { get; set; }
 	}
 
 	public delegate void FilterPopupExcelCustomizeTemplateEventHandler(object sender, FilterPopupExcelCustomizeTemplateEventArgs e);
 	public partial class FilterPopupExcelCustomizeTemplateEventArgs : EventArgs {
+		public FilterPopupExcelCustomizeTemplateEventArgs(GridColumn column, Control template) { Column = column; Template = template; }
 		public GridColumn Column { get; }
 		public Control Template { get; }
 	}

@@ -54,6 +54,8 @@ namespace DevExpress.XtraGrid.Views.WinExplorer {
 		public event WinExplorerViewDragEventHandler ItemDrag;
 		public event FilterPopupExcelEventHandler ShowFilterPopupExcel;
 		public event FilterPopupExcelCustomizeTemplateEventHandler FilterPopupExcelCustomizeTemplate;
+		internal void RaiseShowFilterPopupExcel(FilterPopupExcelEventArgs e) { ShowFilterPopupExcel?.Invoke(this, e); }
+		internal void RaiseFilterPopupExcelCustomizeTemplate(FilterPopupExcelCustomizeTemplateEventArgs e) { FilterPopupExcelCustomizeTemplate?.Invoke(this, e); }
 		internal void RaiseItemDrag(MouseButtons button, List<int> items) {
 			if(items.Count == 0) return;
 			ItemDrag?.Invoke(this, new WinExplorerViewDragEventArgs(button, items.ToArray()));
