@@ -70,6 +70,7 @@ namespace DevExpress.XtraGrid {
 			listView.ItemDrag += (s, e) => (mainView as WinExplorerView)?.RaiseItemDrag(e.Button, GetSelectedHandles());
 			listView.GotFocus += (s, e) => mainView?.RaiseGotFocus();
 			listView.LostFocus += (s, e) => mainView?.RaiseLostFocus();
+			listView.ClientSizeChanged += (s, e) => FitColumns();
 			Controls.Add(listView);
 			RegisterAvailableViewsCore(AvailableViews);
 		}
@@ -215,6 +216,15 @@ namespace DevExpress.XtraGrid {
 				listView.EndUpdate();
 				syncing = false;
 			}
+			FitColumns();
+		}
+		static readonly int DefaultColumnWidth = new GridColumn().Width;
+		/// <summary>Columns the designer gave no width share the list's width, as the grid's automatic column width does.</summary>
+		void FitColumns() {
+			int count = listView.Columns.Count, width = listView.ClientSize.Width;
+			if(listView.View != System.Windows.Forms.View.Details || count == 0 || shownColumns.Exists(c => c.Width != DefaultColumnWidth)) return;
+			if(listView.Items.Count > 0 && listView.Items[listView.Items.Count - 1].Bounds.Bottom > listView.ClientSize.Height) width -= SystemInformation.VerticalScrollBarWidth;
+			for(int i = 0; i < count; i++) listView.Columns[i].Width = width * (i + 1) / count - width * i / count;
 		}
 		void FillExplorer(WinExplorerView view) {
 			listView.View = System.Windows.Forms.View.LargeIcon;
@@ -412,7 +422,7 @@ namespace DevExpress.XtraGrid {
 				return;
 			}
 			var appearance = new AppearanceObject();
-			bool selected = e.Item.Selected;
+			bool selected = Array.IndexOf(view.GetSelectedRows(), h) >= 0;
 			appearance.BackColor = selected ? SystemColors.Highlight : listView.BackColor;
 			appearance.ForeColor = selected ? SystemColors.HighlightText : listView.ForeColor;
 			var args = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.Bounds, appearance, h, column, view.GetRowCellValue(h, column), e.SubItem.Text);
@@ -420,7 +430,10 @@ namespace DevExpress.XtraGrid {
 			view.RaiseCustomDrawCell(args);
 			if(args.Handled) return;
 			using(var b = new SolidBrush(appearance.BackColor.IsEmpty ? listView.BackColor : appearance.BackColor)) e.Graphics.FillRectangle(b, e.Bounds);
-			TextRenderer.DrawText(e.Graphics, args.DisplayText ?? string.Empty, appearance.Font ?? listView.Font, e.Bounds, appearance.ForeColor.IsEmpty ? listView.ForeColor : appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+			string text = args.DisplayText ?? string.Empty;
+			// A cell whose editor draws HTML shows its text without the tags.
+			if(column.ColumnEdit != null && column.ColumnEdit.AllowHtmlDraw == DefaultBoolean.True) text = System.Text.RegularExpressions.Regex.Replace(text, "<[^>]*>", string.Empty);
+			TextRenderer.DrawText(e.Graphics, text, appearance.Font ?? listView.Font, e.Bounds, appearance.ForeColor.IsEmpty ? listView.ForeColor : appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
 		}
 		#endregion
 

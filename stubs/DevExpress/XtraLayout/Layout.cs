@@ -252,10 +252,12 @@ namespace DevExpress.XtraLayout
 		void CaptureDesign()
 		{
 			if(root == null || !designSize.IsEmpty) return;
-			designSize = Size;
+			designSize = DesignedSize;
 			foreach(var item in Items.OfType<LayoutControlItem>())
 				if(item.Control != null && !designBounds.ContainsKey(item.Control)) designBounds[item.Control] = item.Control.Bounds;
 		}
+		/// <summary>The control's size, grown to its root group's: items the control is too small for are scrolled to.</summary>
+		Size DesignedSize { get { return new Size(Math.Max(Width, root.Size.Width), Math.Max(Height, root.Size.Height)); } }
 		public List<BaseLayoutItem> Items { get { var r = new List<BaseLayoutItem>(); if(root != null) Collect(root, r); return r; } }
 		static void Collect(LayoutGroup g, List<BaseLayoutItem> result)
 		{
@@ -374,31 +376,89 @@ namespace DevExpress.XtraLayout
 			else if(designSize.Height > 0 && b.Top >= designSize.Height * 3 / 4) r.Y = Math.Max(0, r.Y + dy);
 			return r;
 		}
+		/// <summary>The narrowest width at which a control still shows its content, for a layout narrower than designed:
+		/// one tile of a tile control; a label its text wrapped in the room the layout leaves right of it (a label designed
+		/// one line high up to the layout's edge, a taller one within the margin it has on its left), or on one line where
+		/// that room can't hold a word; else the control's minimum width.</summary>
+		int ContentWidth(Control control, Rectangle design)
+		{
+			var tiles = control as DevExpress.XtraEditors.TileControl;
+			if(tiles != null) return tiles.Padding.Horizontal + 2 * tiles.IndentBetweenItems + tiles.OptionsAdaptiveLayout.ItemMinSize.Width + SystemInformation.VerticalScrollBarWidth;
+			var label = control as Label;
+			if(label == null || label.AutoSize) return control.MinimumSize.Width;
+			Func<string, int> width = text => TextRenderer.MeasureText(text, label.Font).Width + label.Padding.Horizontal;
+			int line = width(label.Text), word = label.Text.Split(' ', '\r', '\n').Max(width);
+			int room = design.Height < 2 * label.Font.Height ? Math.Min(line, ClientSize.Width - design.X) : ClientSize.Width - 2 * design.X;
+			return room < word ? line : room;
+		}
+		/// <summary>Where a design y goes when the layout is shorter than its shown items: the bands between their rows
+		/// (captions above controls counted in) give up the shortfall alike, each kept half a text line high.</summary>
+		Func<int, int> SqueezeRows(Dictionary<BaseLayoutItem, Rectangle> placed)
+		{
+			var rows = new List<Rectangle>();
+			foreach(var pair in placed)
+			{
+				var item = pair.Key as LayoutControlItem;
+				if(item != null && !(item.IsVisibleInLayout && item.ContentVisible && GroupsExpanded(item))) continue;
+				Label label;
+				int caption = item != null && item.TextLocation == Locations.Top && captions.TryGetValue(item, out label) && label.Visible ? label.PreferredHeight + 2 : 0;
+				rows.Add(Rectangle.FromLTRB(pair.Value.Left, pair.Value.Top - caption, pair.Value.Right, pair.Value.Bottom));
+			}
+			var bands = new List<Point>();	// where a band ends, and what it can give up
+			int bottom = 0, spare = 0;
+			foreach(var row in rows.OrderBy(r => r.Top))
+			{
+				int give = row.Top - bottom - Font.Height / 2;
+				if(give > 0) { bands.Add(new Point(row.Top, give)); spare += give; }
+				bottom = Math.Max(bottom, row.Bottom);
+			}
+			int shortfall = Math.Min(spare, bottom - ClientSize.Height);
+			return y => shortfall <= 0 ? y : y - bands.Where(b => b.X <= y).Sum(b => b.Y) * shortfall / spare;
+		}
 		bool inLayout;
-		/// <summary>Keeps each control at its design bounds, stretched by the growth of the control beyond its design size.</summary>
+		/// <summary>Keeps each control at its design bounds, stretched by the growth of the control beyond its design size;
+		/// narrower than designed, no control gets narrower than its content, and shorter, the empty rows give way first.</summary>
 		void DoLayout()
 		{
 			if(inLayout || initCount > 0 || root == null || !IsHandleCreated) return;
 			inLayout = true;
 			try
 			{
-				if(designSize.IsEmpty) designSize = Size;
+				if(designSize.IsEmpty) designSize = DesignedSize;
 				int dx = ClientSize.Width - designSize.Width;
 				int dy = Math.Max(0, ClientSize.Height - designSize.Height);
 				var extent = Rectangle.Empty;
 				var items = Items;
 				foreach(var item in items.OfType<LayoutControlItem>())
 					if(item.Control != null && !designBounds.ContainsKey(item.Control)) designBounds[item.Control] = item.Control.Bounds;
+				// The design bounds of what the layout places: the controls of its items and the captions of its label items.
 				var origins = new Dictionary<LayoutControlGroup, Point>();
+				var placed = new Dictionary<BaseLayoutItem, Rectangle>();
 				foreach(var item in items)
 				{
 					Label label;
 					captions.TryGetValue(item, out label);
 					var controlItem = item as LayoutControlItem;
-					if(controlItem != null && controlItem.Control != null)
+					if(controlItem != null && controlItem.Control != null) placed[item] = designBounds[controlItem.Control];
+					else if(item is SimpleLabelItem && label != null && label.Visible && item.Parent != null)
 					{
-						var design = designBounds[controlItem.Control];
-						var r = Stretch(design, dx, dy);
+						var o = GroupOrigin(item.Parent, origins);
+						placed[item] = new Rectangle(o.X + item.Location.X + 2, o.Y + item.Location.Y + 2, Math.Max(1, item.Size.Width - 4), Math.Max(1, item.Size.Height - 4));
+					}
+				}
+				var rowY = SqueezeRows(placed);
+				foreach(var pair in placed)
+				{
+					var item = pair.Key;
+					var design = pair.Value;
+					var r = Stretch(design, dx, dy);
+					r.Y = rowY(r.Y);
+					Label label;
+					captions.TryGetValue(item, out label);
+					var controlItem = item as LayoutControlItem;
+					if(controlItem != null)
+					{
+						if(r.Width < design.Width) r.Width = Math.Min(design.Width, Math.Max(r.Width, ContentWidth(controlItem.Control, design)));
 						// A size the layout does not change stays as the control set it (auto-sized labels).
 						if(r.Width == design.Width) r.Width = controlItem.Control.Width;
 						if(r.Height == design.Height) r.Height = controlItem.Control.Height;
@@ -413,19 +473,19 @@ namespace DevExpress.XtraLayout
 							else label.Location = new Point(Math.Max(0, r.X - size.Width - 4), r.Y + Math.Max(0, (Math.Min(r.Height, 24) - size.Height) / 2));
 						}
 					}
-					else if(item is SimpleLabelItem && label != null && label.Visible && item.Parent != null)
+					else
 					{
-						var o = GroupOrigin(item.Parent, origins);
-						var b = new Rectangle(o.X + item.Location.X + 2, o.Y + item.Location.Y + 2, Math.Max(1, item.Size.Width - 4), Math.Max(1, item.Size.Height - 4));
-						var r = Stretch(b, dx, dy);
 						r.Offset(AutoScrollPosition);
 						// The caption's text is kept whole where the item is smaller than the font draws it.
 						r.Size = new Size(Math.Max(r.Width, label.PreferredWidth), Math.Max(r.Height, label.PreferredHeight));
 						label.Bounds = r;
 					}
 				}
-				// Scroll only when the placed controls do not fit.
-				AutoScrollMinSize = extent.Right > ClientSize.Width || extent.Bottom > ClientSize.Height ? new Size(extent.Right, extent.Bottom) : Size.Empty;
+				// Scroll only when the placed controls do not fit; the scroll bar along one side covers as much of the other.
+				int barWidth = SystemInformation.VerticalScrollBarWidth, barHeight = SystemInformation.HorizontalScrollBarHeight;
+				bool wide = extent.Right > ClientSize.Width, tall = extent.Bottom > ClientSize.Height - (wide ? barHeight : 0);
+				wide |= tall && extent.Right > ClientSize.Width - barWidth;
+				AutoScrollMinSize = wide || tall ? new Size(extent.Right + (tall ? barWidth : 0), extent.Bottom + (wide ? barHeight : 0)) : Size.Empty;
 			}
 			finally { inLayout = false; }
 		}
