@@ -31,6 +31,9 @@ namespace DevExpress.Skins {
 		public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value) {
 			string s = value as string;
 			if(s != null && context != null && context.PropertyDescriptor != null) {
+				// Typed text is refused unless every part is a number; skin.xml is read leniently by SkinValueParser.
+				foreach(string part in s.Split(',', ';'))
+					if(!int.TryParse(part.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int number)) throw new FormatException(string.Format("'{0}' is not a list of numbers.", s));
 				object res = SkinValueParser.Parse(context.PropertyDescriptor.PropertyType, s);
 				if(res != null) return res;
 			}

@@ -72,6 +72,8 @@ namespace DevExpress.XtraBars
 		{
 			var link = new BarItemLink(item) { BeginGroup = beginGroup };
 			base.Add(link);
+			// A disposed item leaves every link that shows it.
+			if(item != null) item.Disposed += (s, e) => { if(Remove(link)) OnChanged(); };
 			OnChanged();
 			return link;
 		}

@@ -202,12 +202,11 @@ namespace DevExpress.XtraGrid.Views.Base {
 				int h = i >= 0 ? order.IndexOf(i) : -1;
 				if(h >= 0) focusedRowHandle = h;
 			}
+			// Handles name other rows now: a single selection is the focused row again before the rows are shown.
+			if(!OptionsSelection.MultiSelect) { selected.Clear(); if(IsValidRowHandle(focusedRowHandle)) selected.Add(focusedRowHandle); }
 			base.DataChanged();
 			focusedRow = GetRow(focusedRowHandle);
-			if(oldFocused != focusedRowHandle) {
-				if(!OptionsSelection.MultiSelect) { selected.Clear(); if(IsValidRowHandle(focusedRowHandle)) selected.Add(focusedRowHandle); }
-				RaiseFocusedRowChanged(new FocusedRowChangedEventArgs(oldFocused, focusedRowHandle));
-			}
+			if(oldFocused != focusedRowHandle) RaiseFocusedRowChanged(new FocusedRowChangedEventArgs(oldFocused, focusedRowHandle));
 			else if(oldRow != null && GetRow(focusedRowHandle) != oldRow) FocusedRowObjectChanged?.Invoke(this, new FocusedRowObjectChangedEventArgs(focusedRowHandle, GetRow(focusedRowHandle)));
 		}
 		void EnsureData() {
