@@ -116,10 +116,11 @@ namespace SkinEditor.Tests {
 			var page = ProgramSetup.Find<ItemStatePaletteView>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last(), p => p.Visible);
 			var viewer = ProgramSetup.Find<DevExpress.Utils.Svg.SvgImageViewer>(page);
 			// A click just right of the middle of the centred glyph (its right shape), then one just left of it (its left shape).
-			foreach(int dx in new[] { 4, -4 })
+			foreach(var click in new[] { new { dx = 4, shape = "Black" }, new { dx = -4, shape = "Blue" } }) {
 				typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-					.Invoke(viewer, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, viewer.Width / 2 + dx, viewer.Height / 2, 0) });
-			Assert.Equal("Blue", MVVMContext.FromControl(page).GetViewModel<ItemStatePaletteViewModel>().SelectedElement?.StyleName);
+					.Invoke(viewer, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, viewer.Width / 2 + click.dx, viewer.Height / 2, 0) });
+				Assert.Equal(click.shape, MVVMContext.FromControl(page).GetViewModel<ItemStatePaletteViewModel>().SelectedElement?.StyleName);
+			}
 		}
 
 		[Fact]
