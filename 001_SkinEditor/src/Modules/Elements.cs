@@ -76,6 +76,7 @@ namespace SkinEditor.Modules {
     public class Elements : CollectionBase, IBindingList {
         public void Add(Element record) {
             this.List.Add(record);
+            record.EndEdit();
         }
         public Element this[int idx] {
             get { return (Element)this.List[idx]; }
@@ -99,6 +100,7 @@ namespace SkinEditor.Modules {
         public object AddNew(string id, string parentID, string name, object obj) {
             Element element = new Element(this, id, parentID, name, obj);
             this.List.Add(element);
+            element.EndEdit();
             return element;
         }
 
@@ -107,7 +109,7 @@ namespace SkinEditor.Modules {
         }
 
         public bool AllowNew {
-            get { return true; }
+            get { return false; }
         }
 
         public bool AllowRemove {
