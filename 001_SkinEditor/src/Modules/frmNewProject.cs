@@ -281,7 +281,7 @@ namespace SkinEditor.Modules {
 			get { return teSkin.Text; }
 		}
 		public void UpdateProject(){
-			Project.Location = beLocation.Text;
+			if(this.isNewProject) Project.Location = beLocation.Text;
 			Project.Name = teName.Text;
 			if(this.isNewProject){
 				// The assembly name follows the project name only for a new project; adding a skin
