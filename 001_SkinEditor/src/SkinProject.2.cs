@@ -312,7 +312,7 @@ namespace SkinEditor {
 		}
 		/// <summary>
 		/// Records a pending rename. Renaming back to the old name cancels it; a second rename
-		/// before Assign moves the old name to the interim name.
+		/// before Assign keeps the original old name.
 		/// </summary>
 		public void Rename(string newName) {
 			if(newName == SkinItemName) return;
@@ -320,7 +320,7 @@ namespace SkinEditor {
 				SkinItemName = newName;
 				return;
 			}
-			oldItemName = SkinItemName;
+			if(!IsRenamed) oldItemName = SkinItemName;
 			skinItemName = newName;
 		}
 		public string TemplateSkinName {
