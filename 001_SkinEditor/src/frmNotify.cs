@@ -29,13 +29,13 @@ namespace SkinEditor {
 		/// </summary>
 		private string templateText = @"{\rtf1\ansi\deff0\deflang1049{\fonttbl{\f0\fnil\fprq1\fcharset204{\*\fname Courier New;}}{\f1\fnil\fprq1\fcharset0 Courier New;}{\f2\fswiss\fcharset204{\*\fname Arial;}}}
 {\colortbl ;\red0\green128\blue0;\red0\green0\blue255;}
-{\viewkind4\uc1\pard\f0\fs20 Assembly generated\f0 !\par
-{File: <Asm>\par\par
-{\cf1 //Recommended code for skin initialization\par
-{\cf0 [STAThread]\par
-{\cf2 static\cf0  \cf2 void\cf0  Main(\cf2 string\cf0 [] args) \{\par
-{\tab <Class>.Register(); \cf1//Register!\cf0\par
-{\tab Application.Run(\cf2 new\cf0  Form1(args));\par
+\viewkind4\uc1\pard\f0\fs20 Assembly generated\f0 !\par
+File: <Asm>\par\par
+\cf1 //Recommended code for skin initialization\par
+\cf0 [STAThread]\par
+\cf2 static\cf0  \cf2 void\cf0  Main(\cf2 string\cf0 [] args) \{\par
+\tab <Class>.Register(); \cf1//Register!\cf0\par
+\tab Application.Run(\cf2 new\cf0  Form1(args));\par
 \}\par\f2\par}";
 		public frmNotify() {
 			//
