@@ -92,6 +92,8 @@ namespace SkinEditor.Common {
                     SvgPalettes.Clear();
                     SvgPalettes.Clone(skinImage.SvgPalettes);
                 } else {
+                    SvgImages.Do(x => x.Clear());
+                    SvgPalettes.Clear();
                     // Bitmap is cloned when there is an image and set to null when there is none.
                     Bitmap = (Bitmap)skinImage.Image.Get(x => x.Clone(), null);
                 }
