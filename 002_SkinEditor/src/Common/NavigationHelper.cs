@@ -181,6 +181,8 @@ namespace SkinEditor.Common {
                 return originalElement;
             if(originalElement.Owner != null && originalElement.Owner.Name != templateSkinName) {
                 Skin templateSkin = SkinManager.Default.GetSkin(originalElement.Owner.ProductId, templateSkinName);
+                if(templateSkin == null)
+                    return originalElement;
                 return templateSkin[originalElement.ElementName] ?? originalElement;
             }
             return originalElement;
