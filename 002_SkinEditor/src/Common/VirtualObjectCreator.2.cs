@@ -132,12 +132,12 @@ namespace SkinEditor.Common {
         /// </summary>
         static void AddHiddenPropertyCore(Skin skin, SkinElement skinElement, ISkinEditorSettingService settingService, Hashtable originalProperties, List<string> hiddenAdditionalKeys, Dictionary<string, Tuple<string, string, object, bool>> resultDifferenceProperties, SkinContainer baseSkinContainer, SkinContainer cnt, DictionaryEntry otherPropertyPair) {
             string propertyName = (string)otherPropertyPair.Key;
-            if(hiddenAdditionalKeys.Contains(propertyName)) {
+            if(otherPropertyPair.Value == null || hiddenAdditionalKeys.Contains(propertyName)) {
                 return;
             }
             if(!originalProperties.ContainsKey(propertyName) && !resultDifferenceProperties.ContainsKey(propertyName)) {
-                // The value is assumed non-null here; a null entry in another theme's hash would
-                // throw.
+                // Null entries in another theme's hash were skipped above, so the value is
+                // non-null here.
                 Type type = otherPropertyPair.Value.GetType();
                 string categoryName = GetOtherPropertyCategory(skin, skinElement, settingService, propertyName, type == typeof(System.Drawing.Color));
                 string displayName = GetOtherPropertyDisplayName(skin, skinElement, settingService, propertyName, type == typeof(Color));
@@ -372,7 +372,7 @@ namespace SkinEditor.Common {
                 // Values are read from the actual glyph info, while browsability is judged against
                 // the element's own image.
                 var simplePropertyDescriptor = new ImageOrGlyphSimplePropertyDescriptor(skinElement.ActualInfo.GlyphCore, pr, info.DefaultCategory, info.DefaultDisplayName, skin, skinElement, settingService);
-                if(!SkipProperty(skin, skinElement, pr.Name, settingService, false)) {
+                if(!SkipProperty(skin, skinElement, simplePropertyDescriptor.Name, settingService, false)) {
                     vo.Properties.Add(simplePropertyDescriptor);
                 }
             }
