@@ -221,8 +221,8 @@ namespace SkinEditor.Preview {
         GroupControl options;
         /// <summary>
         /// Assigning a new controller rebuilds everything through Load; assigning the same one
-        /// again does nothing. Load does not remove controls from an earlier call, so each new
-        /// controller adds another full set.
+        /// again does nothing. Load disposes the controls from an earlier call before building a
+        /// new set.
         /// </summary>
         public DevExpress.XtraBars.BarAndDockingController Controller {
             get { return controllerCore; }
@@ -234,6 +234,13 @@ namespace SkinEditor.Preview {
             }
         }
         void Load() {
+            if(options != null) {
+                for (int i = 0; i < managers.Length; i++) {
+                    managers[i].Dispose();
+                    containers[i].Dispose();
+                }
+                options.Dispose();
+            }
             options = new GroupControl() { Text = "Container" };
             radioGroup1 = new RadioGroup();
             views = new WindowsUIPreviewClient[] { new WindowsUIPreviewClient_SlideGroup(), new WindowsUIPreviewClient_PageGroup(),
@@ -268,6 +275,7 @@ namespace SkinEditor.Preview {
             options.AutoSize = true;
             options.Parent = this;
             radioGroup1.EditValue = 0;
+            OnResize(EventArgs.Empty);
         }
         void radio_EditValueChanged(object sender, EventArgs e) {
             // EditValue holds the item value, which equals the view index; the options box is then
@@ -280,6 +288,8 @@ namespace SkinEditor.Preview {
         /// </summary>
         protected override void OnResize(EventArgs e) {
             base.OnResize(e);
+            if(views == null)
+                return;
             for (int i = 0; i < views.Length; i++) {
                 // Every container gets the same bounds: a 10 pixel margin for the rect and 10 more
                 // inside it, so a 400x300 panel gives rect (10,10,380,280) and container
@@ -294,6 +304,8 @@ namespace SkinEditor.Preview {
         }
         protected override void OnPaint(PaintEventArgs e) {
             base.OnPaint(e);
+            if(views == null)
+                return;
             for (int i = 0; i < views.Length; i++) {
                 // Recomputes the container bounds from rects and draws a gray frame one pixel
                 // outside it, around the visible container.
