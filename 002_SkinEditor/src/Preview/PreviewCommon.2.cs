@@ -208,7 +208,7 @@ namespace SkinEditor.Preview {
 
             UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel1);
             UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel2);
-            UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel2);
+            UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel3);
             UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel4);
             UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel5);
             xtraTabControl1.LookAndFeel.ParentLookAndFeel = skinLookAndFeel;
