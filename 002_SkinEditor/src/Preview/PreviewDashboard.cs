@@ -212,7 +212,7 @@ namespace SkinEditor.Preview {
                                 using(Stream updatedDashboardStream = new MemoryStream()) {
                                     modalDesigner.Dashboard.SaveToXml(updatedDashboardStream);
                                     updatedDashboardStream.Seek(0, SeekOrigin.Begin);
-                                    designer.LoadDashboard(updatedDashboardStream);
+                                    designer.Dashboard.LoadFromXml(updatedDashboardStream);
                                 }
                             }
                         };
