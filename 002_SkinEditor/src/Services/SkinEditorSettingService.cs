@@ -135,8 +135,7 @@ namespace SkinEditor.Services {
         }
         /// <summary>
         /// Loads settings from disk, seeding the file from the embedded resource first if it did
-        /// not exist. Loaded items are appended to SettingList, so callers that reload must clear
-        /// it first.
+        /// not exist. Loaded items replace the current contents of SettingList.
         /// </summary>
         static void InitializeSettingService() {
             bool exists;
@@ -162,6 +161,7 @@ namespace SkinEditor.Services {
             // Events are suppressed during the bulk add, and ResetBindings then raises a single
             // reset so bound UI refreshes once instead of per item.
             SettingList.RaiseListChangedEvents = false;
+            SettingList.Clear();
             foreach(SkinEditorSetting listSetting in storage.SettingList) {
                 SettingList.Add(listSetting);
             }
@@ -257,6 +257,7 @@ namespace SkinEditor.Services {
                 AddCore(setting.Key, setting.SettingType, setting.Value);
             }
             SettingList.RaiseListChangedEvents = true;
+            SettingList.ResetBindings();
             serializer.SerializeObject(CreateSaveObject(), FileSaveHelper.SettingsFullPath, "SkinEditor");
         }
         public void AddProperty(string propertyKey, SkinEditorSettingType propertyType, string value) {
@@ -350,6 +351,7 @@ namespace SkinEditor.Services {
                 RemoveCore(setting.Key, setting.SettingType);
             }
             SettingList.RaiseListChangedEvents = true;
+            SettingList.ResetBindings();
             serializer.SerializeObject(CreateSaveObject(), FileSaveHelper.SettingsFullPath, "SkinEditor");
         }
         public void RemoveProperty(string propertyKey, SkinEditorSettingType propertyType) {
@@ -358,8 +360,7 @@ namespace SkinEditor.Services {
         }
         /// <summary>
         /// The file is deleted so InitializeSettingService reseeds it from the embedded defaults
-        /// and takes the Default values. The list is cleared first because initialization appends
-        /// to it.
+        /// and takes the Default values. The list is cleared first.
         /// </summary>
         public void ResetToDefault() {
             File.Delete(FileSaveHelper.SettingsFullPath);
