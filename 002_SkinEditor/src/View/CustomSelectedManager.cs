@@ -107,11 +107,13 @@ namespace SkinEditor.View {
 		}
 
 		internal void InvertSelected() {
+			previousCapturedRange.Clear();
 			if (Grid.FocusedRow != null)
 				Manager.InvertSelected(new RowSelectInfo(-1, Grid.FocusedRow, -1));
 		}
 
 		internal void InvertSelected(Point location) {
+			previousCapturedRange.Clear();
 			var hitInfo = Grid.CalcHitInfo(location);
 			if (hitInfo.Row != null)
 				Manager.InvertSelected(new RowSelectInfo(-1, hitInfo.Row, -1));
