@@ -208,7 +208,7 @@ namespace SkinEditor.View.Dialogs
             // The subclasser is created when the image page's visibility changes, which first
             // happens through the page switch at the end of the constructor.
             CreateSubclasser(this);
-            imageTabNavigationPage.HandleCreated -= ImageTabNavigationPage_VisibleChanged;
+            imageTabNavigationPage.VisibleChanged -= ImageTabNavigationPage_VisibleChanged;
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
