@@ -73,10 +73,10 @@ namespace SkinEditor.View {
 			mvvmContext.SetBinding(skinSvgImageViewer1, x => x.SelectedElement, x => x.SelectedElement);
 			mvvmContext.SetBinding(skinSvgImageViewer1, x => x.Selection, x => x.Selection);
 			// The slider holds whole numbers while ToneDelta is a fraction, so the value is scaled
-			// by 100 both ways. For example, 0.25 shows as 25 and 25 goes back as 0.25. The int
-			// cast truncates, so 0.257 shows as 25.
+			// by 100 both ways. For example, 0.25 shows as 25 and 25 goes back as 0.25. The value
+			// is rounded, so 0.257 shows as 26.
 			mvvmContext.SetBinding(tbLightness, x => x.EditValue, x => x.ToneDelta,
-				x => (int)(x * 100), 
+				x => (int)Math.Round(x * 100), 
 				x => Convert.ToDouble(x) / 100);
 			mvvmContext.SetTrigger(x => x.UseToneDelta, (bool useToneDelta) => {
 				// The slider is enabled only when the toggle item is enabled and the toggle is on.
@@ -84,7 +84,7 @@ namespace SkinEditor.View {
 				lciTbLightness.Enabled = lciTsUseLightness.Enabled && useToneDelta;
 			});
 			mvvmContext.SetTrigger(x => x.Editable, (bool  editable) => {
-				lciTbLightness.Enabled = editable && tsUseLightness.IsOn;
+				lciTbLightness.Enabled = editable && mvvmContext.ViewModel.UseToneDelta;
 			});
 			mvvmContext.SetBinding(slLightnessPrecent, x => x.Text, x => x.ToneDelta,
 				x => string.Format("{0:P0}", x), 
