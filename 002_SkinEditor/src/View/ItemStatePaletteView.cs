@@ -207,10 +207,11 @@ namespace SkinEditor.View
             viewModelFluentApi.SetObjectDataSourceBinding(svgColorWrapperBindingSource, x => x.SkinPaletteColors);
             var itemViewModel = mvvmContext1.GetViewModel<ItemStatePaletteViewModel>()
                                 .GetParentViewModel<SkinItemViewModel>(true);
-            // CommonSkin stays null when there is no parent item view model; the next line
-            // dereferences itemViewModel without that check.
+            // CommonSkin stays null when there is no parent item view model; the palette list's
+            // skin item is left unset in that case too.
             skinSvgImageViewer1.CommonSkin = MayBe.Get(itemViewModel, x => x.Item.Container.GetSkin(SkinProductId.Editors), null);
-            ilColors.skinItem = itemViewModel.Item;
+            if (itemViewModel != null)
+                ilColors.skinItem = itemViewModel.Item;
             // Every property that affects the rendered colors or opacity gets its own trigger,
             // each only queueing a repaint; a new such property needs a trigger here or the
             // preview will lag until the next unrelated change.
