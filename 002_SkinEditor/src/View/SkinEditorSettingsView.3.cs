@@ -166,9 +166,8 @@ namespace SkinEditor.View {
         }
         private void resetToDefaultButton_Click(object sender, EventArgs e) {
             var viewModel = mvvmContext1.OfType<SkinEditorSettingsViewModel>();
-            // A No answer aborts before the wait image is shown, so the settings stay untouched.
-            // Any other result, including a dialog closed without choosing, proceeds with the
-            // reset.
+            // Any answer other than Yes aborts before the wait image is shown, so the settings
+            // stay untouched, including when the dialog is closed without choosing.
             if (ServiceContainer.Default.GetService<ISkinMessageBoxService>()
                     .Show(SkinEditorLocalizer
                         .GetString(SkinEditorStringId.MessageBoxResetToDefaultSettingConfirmation),
@@ -176,8 +175,8 @@ namespace SkinEditor.View {
                         SkinEditorLocalizer.GetString(SkinEditorStringId.Yes),
                         SkinEditorLocalizer.GetString(SkinEditorStringId.No),
                         null,
-                        false) ==
-                DialogResult.No) return;
+                        false) !=
+                DialogResult.Yes) return;
             // The wait image brackets the reset; it is closed only after both grids collapse, so
             // an exception in ResetToDefault leaves it open.
             SkinSplashScreenManager.ShowSkinWaitImage("LOADING");
