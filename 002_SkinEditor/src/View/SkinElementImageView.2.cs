@@ -15,8 +15,8 @@ namespace SkinEditor.View {
 
         public void ProceedMouseDragOverImage(Point offset) {
             // Dragging right moves content right, so the scroll position moves the opposite way.
-            imageContainer.HorizontalScroll.Value -= offset.X;
-            imageContainer.VerticalScroll.Value -= offset.Y;
+            imageContainer.HorizontalScroll.Value = Math.Max(imageContainer.HorizontalScroll.Minimum, Math.Min(imageContainer.HorizontalScroll.Maximum, imageContainer.HorizontalScroll.Value - offset.X));
+            imageContainer.VerticalScroll.Value = Math.Max(imageContainer.VerticalScroll.Minimum, Math.Min(imageContainer.VerticalScroll.Maximum, imageContainer.VerticalScroll.Value - offset.Y));
         }
 
         public void ProceedMouseWheelOverImage(MouseEventArgs e) {
