@@ -463,6 +463,7 @@ namespace SkinEditor.View {
                 }
             } else {
                 var selectedRows = from path in selectionInfo.SelectedInfoPath let row = this.GetRowByFullPath(path) where row != null select row;
+                this.ClearSelection();
                 this.FocusedRow = selectedRows.FirstOrDefault();
                 foreach (var row in selectedRows) {
                     this.SelectRow(row);
