@@ -371,9 +371,10 @@ namespace SkinEditor.ViewModel {
             if(DialogService.ShowDialog(MessageButton.OKCancel, SkinEditorLocalizer.GetString(SkinEditorStringId.DialogDuplicatePaletteColor), "DuplicatePaletteColorView", viewModel) == MessageResult.OK) {
                 if(viewModel.UseTargetAsSource) {
                     string sourceColorName = SelectedColor.Name;
+                    SvgColor sourceColor = SelectedColor;
                     // Each palette copies its own color of the same name, so the duplicate keeps
                     // per-palette values.
-                    foreach(var pallete in Palettes) AddColorToPalette(pallete, pallete.Value.Colors.FirstOrDefault(color => color.Name == sourceColorName).Clone(viewModel.ColorName));
+                    foreach(var pallete in Palettes) AddColorToPalette(pallete, (pallete.Value.Colors.FirstOrDefault(color => color.Name == sourceColorName) ?? sourceColor).Clone(viewModel.ColorName));
                 } else
                     foreach(var pallete in Palettes) AddColorToPalette(pallete, SelectedColor.Clone(viewModel.ColorName));
             }
