@@ -137,9 +137,9 @@ namespace SkinEditor.ViewModel {
             }
         }
         protected bool CanMoveDown() {
-            // False when Stops is null or nothing is selected. IndexOf returns -1 for no
-            // selection, which still passes this check.
-            return MayBe.Get(Stops, x => x.IndexOf(SelectedStop) < MayBe.Get(Stops, y => y.Count - 1, 0), false);
+            // False when Stops is null or the selected stop is not in it: nothing is selected, or
+            // the stop was just removed.
+            return MayBe.Get(Stops, x => x.Contains(SelectedStop) && x.IndexOf(SelectedStop) < MayBe.Get(Stops, y => y.Count - 1, 0), false);
         }
         protected bool CanMoveUp() {
             return MayBe.Get(Stops, x => x.IndexOf(SelectedStop) > 0, false);
@@ -231,7 +231,8 @@ namespace SkinEditor.ViewModel {
                     AddNextColor(ea);
                     break;
                 case Keys.Delete:
-                    RemoveStop();
+                    if(CanRemoveStop())
+                        RemoveStop();
                     break;
                 case Keys.Return:
                     // Two Return presses in a row save the gradient and end editing, because
