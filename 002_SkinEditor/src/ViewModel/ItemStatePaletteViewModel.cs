@@ -177,7 +177,8 @@ namespace SkinEditor.ViewModel {
         protected virtual void OnSelectedSkinPaletteSvgColorChanged() {
             if(SelectedSkinPaletteSvgColor != null) {
                 CustomColor = Color.Empty;
-                // Assumes Colors has been set by a prior selection update; it is null until then.
+                // Colors is null until a prior selection update; no colour is changed then.
+                if(Colors == null) return;
                 foreach(SvgColor color in Colors) {
                     color.SkinColorId = string.IsNullOrEmpty(SelectedSkinPaletteSvgColor.SkinColorId) ? SelectedSkinPaletteSvgColor.Name : SelectedSkinPaletteSvgColor.SkinColorId;
                     Opacity = 1;
@@ -214,6 +215,7 @@ namespace SkinEditor.ViewModel {
         protected virtual void OnCustomColorChanged() {
             if(CustomColor != Color.Empty) {
                 SelectedSkinPaletteSvgColor = null;
+                if(Colors == null) return;
                 foreach(SvgColor color in Colors) {
                     color.Value = CustomColor;
                     color.SkinColorId = string.Empty;
@@ -268,12 +270,13 @@ namespace SkinEditor.ViewModel {
                 SkinSvgColor color = StatePalette.Colors.FirstOrDefault(x => x.Name == elementColorName && (x as SkinSvgColor).IsImageColor != item.IsGlyph) as SkinSvgColor;
                 if(color == null || color.IsImageColor == item.IsGlyph) {
                     // Elements without a match get a fresh colour from their fill, added to the
-                    // image or glyph palette; ElementsColor.Add throws if the same element is
+                    // image or glyph palette and to the state palette; ElementsColor.Add throws if the same element is
                     // paired twice, so this runs once per instance.
                     color = new SkinSvgColor(GetColorName(item.Element), GetColor(item.Element.Fill), item.Element.StyleName, 1, 0, true, !item.IsGlyph);
                     if(!item.IsGlyph) ImagePalette.Colors.Add(color);
                     else
                         GlyphPalette.Colors.Add(color);
+                    StatePalette.Colors.Add(color);
                 }
                 ElementsColor.Add(item.Element, color);
             }
