@@ -135,10 +135,12 @@ namespace SkinEditor.ViewModel {
                     if (propertyDescriptor != null) {
                         object key = propertyDescriptor.Entry.Key;
                         if (hash2.Contains(key)) {
-                            wrapper.ShouldUpdateProperties = true;
+                            if (wrapper != null)
+                                wrapper.ShouldUpdateProperties = true;
                             hash2.Remove(key);
                         } else if (hash1.Contains(key)) {
-                            wrapper.ShouldUpdateProperties = true;
+                            if (wrapper != null)
+                                wrapper.ShouldUpdateProperties = true;
                             hash1.Remove(key);
                         }
                     }
@@ -167,7 +169,8 @@ namespace SkinEditor.ViewModel {
                         object key = propertyDescriptor.Entry.Key;
                         if (hash.Contains(key)) {
                             hash.Remove(key);
-                            wrapper.ShouldUpdateProperties = true;
+                            if (wrapper != null)
+                                wrapper.ShouldUpdateProperties = true;
                         }
                     }
                 }
