@@ -81,7 +81,7 @@ namespace SkinEditor.ViewModel {
         #region GetSourceElement
         /// <summary>
         /// Resolves the clipboard reference through the open projects by file name, skin name and
-        /// product id. Null is returned only when the main view model or the project is not found.
+        /// product id. Null is returned when the main view model, the project, the skin item or the skin is not found.
         /// </summary>
         SkinElement GetSourceElement(ClipboardSkinElement clipboardElement) {
             var mainVM = MayBe.Get(MayBe.Get(MayBe.Get(this, x => x.GetParentViewModel<SkinItemViewModel>(), null), x => x.GetParentViewModel<SkinProjectViewModel>(), null), x => x.GetParentViewModel<MainViewModel>(), null);
@@ -89,7 +89,9 @@ namespace SkinEditor.ViewModel {
             var project = mainVM.Projects.Where(x => string.Compare(x.Key.FileName, clipboardElement.FileName) == 0).FirstOrDefault().Key;
             if(project == null) return null;
             var skinItem = project.Items.Where(x => string.Compare(x.SkinItemName, clipboardElement.SkinName, false) == 0).FirstOrDefault();
+            if(skinItem == null) return null;
             var skin = skinItem.Container.GetSkins().Where(x => string.Compare(x.ProductId.ToString(), clipboardElement.ProductId.ToString()) == 0).FirstOrDefault();
+            if(skin == null) return null;
             return skin.Elements[clipboardElement.ElementName];
         }
         #endregion
@@ -143,6 +145,7 @@ namespace SkinEditor.ViewModel {
 			string[] formats = data.GetFormats();
 			var ce = isGlyph ? data.GetData("CF_GlyphFormat") as ClipboardSkinElement : data.GetData("CF_ImageFormat") as ClipboardSkinElement;
 			var element = GetSourceElement(ce);
+			if(element == null) return;
 			var container = ImageAndGlyphHelper.GetDataImageContainer(element, ce.ScaleFactor, isGlyph);
             container.Index = ce.ImageIndex;
 			if(isGlyph)
