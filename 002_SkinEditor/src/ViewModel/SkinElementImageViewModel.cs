@@ -200,9 +200,10 @@ namespace SkinEditor.ViewModel {
         #endregion
         #region UpdateColorizationMode
         protected internal virtual void UpdateColorizationMode(SkinItemStateImageViewModel item) {
-            // Writes only to the image's colorization array, even when the row came from the
-            // glyph. Cached colored images are then cleared so the new mode is drawn.
-            MayBe.Do(Element.ImageCore, x => x.ImageColorizationModes[item.Index] = item.ColorizationMode);
+            // Writes to the image's colorization array for image rows and to the glyph's for
+            // rows past the image count. Cached colored images are then cleared so the new mode is drawn.
+            var target = item.Index < MayBe.Get(Element.ImageCore, x => x.ImageCount, 0) ? Element.ImageCore : Element.GlyphCore;
+            MayBe.Do(target, x => x.ImageColorizationModes[item.Index] = item.ColorizationMode);
             Element.ClearColoredImages();
             if(SettingService.InstantPreviewRefresh)
                 Messenger.Default.Send<string>("RefreshPreview", this.GetParentViewModel<SkinItemViewModel>(true));
@@ -456,7 +457,7 @@ namespace SkinEditor.ViewModel {
             var index = (int)parameters[0];
             var element = ownerKey as SkinElement;
             
-            var svgImages = isGlyph ? MayBe.Get(MayBe.Get(Element, x => x.Glyph, null), x => x.SvgImages, null) : MayBe.Get(MayBe.Get(Element, x => x.Image, null), x => x.SvgImages, null);
+            var svgImages = isGlyph ? MayBe.Get(MayBe.Get(element, x => x.Glyph, null), x => x.SvgImages, null) : MayBe.Get(MayBe.Get(element, x => x.Image, null), x => x.SvgImages, null);
             object returnValue = null;
             if(undoRedoValue == null) {
                 var key = svgImages.Keys.FirstOrDefault(x => x.Index == index);
