@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using SkinEditor.Services;
 using System.Windows.Forms;
 using DevExpress.Mvvm.DataAnnotations;
@@ -274,11 +275,11 @@ namespace SkinEditor.ViewModel {
         void UpdateDataImageContainer(DataImageContainer container, SkinElement sourceElement, SkinElement targetElement) {
             string sourceName = sourceElement.ElementName.ToLowerInvariant();
             string targetName = targetElement.ElementName.ToLowerInvariant();
-            // Every occurrence of the source name is replaced with the target name, ignoring case,
-            // because both names are lowercased. For example, "button" to "checkbutton" turns
+            // Every occurrence of the source name is replaced with the lowercased target name,
+            // ignoring case. For example, "button" to "checkbutton" turns
             // "button_glyph" into "checkbutton_glyph". A substring match elsewhere in the name is
             // renamed too.
-            container.Name = container.Name.Replace(sourceName, targetName);
+            container.Name = ReplaceIgnoreCase(container.Name, sourceName, targetName);
             if(container.IsSVG) {
                 // Keys and values are copied into arrays before Clear so the dictionary is not
                 // changed while it is being enumerated. Index positions pair each renamed key with
@@ -290,8 +291,12 @@ namespace SkinEditor.ViewModel {
 
                 container.SvgImages.Clear();
                 for(int i = 0; i < keys.Length; i++)
-                    container.SvgImages.Add(new SvgImageNameKey(keys[i].Name.Replace(sourceName, targetName), keys[i].Index), items[i]);
+                    container.SvgImages.Add(new SvgImageNameKey(ReplaceIgnoreCase(keys[i].Name, sourceName, targetName), keys[i].Index), items[i]);
             }
+        }
+
+        static string ReplaceIgnoreCase(string text, string oldValue, string newValue) {
+            return Regex.Replace(text, Regex.Escape(oldValue), m => newValue, RegexOptions.IgnoreCase);
         }
 
         public void PasteItemGraphicsToSkins() {
