@@ -102,8 +102,13 @@ namespace SkinEditor.ViewModel {
                 // The group setting is a '→' separated path walked from the product node downward,
                 // e.g. "A→B" finds child A of the product node, then B under A.
                 var splitPath = groupName.Split('→').ToArray();
+                var productGroup = group;
                 for(int i = 0; i < splitPath.Length && group != null; i++)
                     group = Items.FirstOrDefault(x => x.ParentID == group.ID && x.Name == splitPath[i]);
+                // A group of the path missing from this tree is made, as the tree does when it is
+                // filled.
+                if(group == null)
+                    group = NavigationHelper.GetGroupWrapper(Item, Items, element, productGroup, SettingService);
             }
             ItemNavigationWrapper wrapper = new ItemNavigationWrapper(Item, hidden, displayName, item.ProductID, Items);
             // The group lookup must find the product node here; a missing node leaves group null
