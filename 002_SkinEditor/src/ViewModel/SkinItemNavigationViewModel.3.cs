@@ -32,8 +32,8 @@ namespace SkinEditor.ViewModel {
                     selector.DescriptionText = SkinEditorLocalizer.GetString(SkinEditorStringId.ActivateSkinElementDescriptionText);
                     foreach(var wrapper in selector.Collection.ToArray()) {
                         Skin skin = wrapper.SkinItem.Container.GetSkin(Enum.Parse(typeof(SkinProductId), this.FocusedItemWrapper.ProductID, true));
-                        // A target stays in the list only if it already declares every element
-                        // being activated; if any element is missing from its skin, the target is
+                        // A target stays in the list only if some element being activated is
+                        // missing from its skin; a target that already declares every element is
                         // removed. Elements are looked up by name in the focused product's skin.
                         bool lack = collection.All(sourceElement =>
                             skin.Elements.Get(elements => elements.Elements, null)
@@ -118,7 +118,7 @@ namespace SkinEditor.ViewModel {
             // Activation applies either to a selection made only of hidden elements, or to skins
             // and root nodes whose hidden elements are gathered from the template skin.
             if((this.SelectedItems.Count > 0 && this.SelectedItems.All(selected => selected.Item is HiddenSkinElement)) ||
-               this.SelectedItems.All(selected => selected.Item is Skin || selected.Item == null)) {
+               (this.SelectedItems.Count > 0 && this.SelectedItems.All(selected => selected.Item is Skin || selected.Item == null))) {
                 var allSourceElements = new List<ItemNavigationWrapper>();
                 var allDestElements = new List<ItemNavigationWrapper>();
                 foreach(var item in SelectedItems) {
