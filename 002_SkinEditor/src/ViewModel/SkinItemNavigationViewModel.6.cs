@@ -329,7 +329,7 @@ namespace SkinEditor.ViewModel {
                 // Iterates a copy because entries are removed from the collection inside the loop.
                 foreach(var collectionItem in info.Collection.ToArray()) {
                     var skin = collectionItem.SkinItem.Container.GetSkin((SkinProductId)Enum.Parse(typeof(SkinProductId), FocusedItemWrapper.ProductID, true));
-                    if(!CanClearPaletteForSelectedItems(skin)) {
+                    if(skin == null || !CanClearPaletteForSelectedItems(skin)) {
                         info.Collection.Remove(collectionItem);
                     }
                 }
