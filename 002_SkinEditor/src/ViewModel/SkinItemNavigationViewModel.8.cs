@@ -110,10 +110,10 @@ namespace SkinEditor.ViewModel {
             else {
                 Items.Clear();
             }
-            // Returning here leaves the UI lock taken by LockUIUpdate in place, since
-            // UnlockUIUpdate below is skipped; the list has already been cleared, so the navigator
-            // shows nothing.
+            // Returning here releases the UI lock taken by LockUIUpdate first; the list has
+            // already been cleared, so the navigator shows nothing.
             if(skins == null) {
+                UnlockUIUpdate();
                 return;
             }
             NavigationHelper.PopulateNavigationItems(Item, skins, Items, SettingService);
