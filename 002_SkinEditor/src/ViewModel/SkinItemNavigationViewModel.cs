@@ -161,6 +161,7 @@ namespace SkinEditor.ViewModel {
             // Matching is by skin item name and then product id compared as text; a clipboard
             // element from a project that no longer has that skin item makes item null here.
             var item = project.Items.FirstOrDefault(x => string.Compare(x.SkinItemName, element.SkinName) == 0);
+            if(item == null) return null;
             var skinToCopy = item.Container.GetSkins().FirstOrDefault(x => string.Compare(x.ProductId.ToString(), element.ProductId.ToString()) == 0);
 
             // A product missing from the copied skin item yields null rather than an exception.
