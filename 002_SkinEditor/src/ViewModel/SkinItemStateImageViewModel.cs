@@ -58,7 +58,7 @@ namespace SkinEditor.ViewModel {
                 return;
             // Nothing can be drawn without an element or with a zero size; the previous
             // ResultImage is kept in that case.
-            if (Element == null || ImageSize == Size.Empty)
+            if (Element == null || ImageSize.Width <= 0 || ImageSize.Height <= 0)
                 return;
             // Selection highlight is turned off while rendering so it never gets baked into the
             // bitmap, then restored to its prior value.
