@@ -98,8 +98,10 @@ namespace SkinEditor.ViewModel {
                 var oldBlobPath = Path.Combine(skinLocation, "SkinData", oldSkinName.ToLowerInvariant() + ".skin.xml");
                 var oldDataPath = Path.Combine(skinLocation, "SkinData", oldSkinName.ToLowerInvariant() + ".blob");
 
-                File.Delete(oldBlobPath);
-                File.Delete(oldDataPath);
+                if(oldSkinName.ToLowerInvariant() != Item.SkinItemName.ToLowerInvariant()) {
+                    File.Delete(oldBlobPath);
+                    File.Delete(oldDataPath);
+                }
             } else {
                 string oldPath = SkinElementImageViewModel.GetDestinationPath(oldSkinName, Item.Project.SkinLocation, directoryName);
                 Directory.Delete(oldPath, true);
@@ -377,7 +379,12 @@ namespace SkinEditor.ViewModel {
                 // The attached assembly is generated at a scale factor of 1, whatever DPI the
                 // editor is currently using.
                 SkinEditorDpiProvider.Default.DpiScaleFactor = 1;
-                success = builder.Generate(ProjectModel.Project);
+                try {
+                    success = builder.Generate(ProjectModel.Project);
+                }
+                finally {
+                    SkinEditorDpiProvider.Default.DpiScaleFactor = dpiScaleFactor;
+                }
             }
             catch(Exception ex) {
                 // If generation throws but an assembly from an earlier build is already on disk,
