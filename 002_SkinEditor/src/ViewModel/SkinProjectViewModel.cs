@@ -256,8 +256,8 @@ namespace SkinEditor.ViewModel
         protected virtual void OnFileLoadEndTriggerChanged()
         {
             IsLoadingFiles = false;
-            // ActiveDocument is dereferenced directly, so this requires an active document.
-            var docContent = MayBe.Get(DocumentManagerService, x => x.ActiveDocument.Content as SkinItemViewModel);
+            // With no active document there is nothing to refresh.
+            var docContent = MayBe.Get(MayBe.Get(DocumentManagerService, x => x.ActiveDocument), x => x.Content as SkinItemViewModel);
             MayBe.Do(docContent, x =>
             {
                 DispatcherService.BeginInvoke(() => Messenger.Default.Send("RefreshPreview", x));
@@ -387,9 +387,9 @@ namespace SkinEditor.ViewModel
             var name = Path.GetFileNameWithoutExtension(e.FullPath);
             var svgImageIndex = 0;
             // Vector file names carry an index in brackets, e.g. "Button[2].svg" gives index 2 and
-            // name "Button". A name with no brackets makes Substring fail, and unparsable index
+            // name "Button". A name with no bracketed index is used as is, and unparsable index
             // text leaves the index at 0.
-            if (String.Compare(extension, ".svg", true) == 0)
+            if (String.Compare(extension, ".svg", true) == 0 && name.IndexOf('[') >= 0 && name.IndexOf(']') > name.IndexOf('['))
             {
                 var start = name.IndexOf('[') + 1;
                 var end = name.IndexOf(']');
