@@ -352,7 +352,7 @@ namespace SkinEditor.ViewModel {
         }
         void RemovePalette(ClickInfo info) {
             if(MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemovePaletteCommonPaletteConfirmation), Form.ActiveForm,
-                SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) == DialogResult.No) return;
+                SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) != DialogResult.Yes) return;
             BeginAskSaveLocker();
             Palettes.Remove(info.Key);
             // The selection moves off the removed key before it leaves the key list; the removed
@@ -453,7 +453,7 @@ namespace SkinEditor.ViewModel {
         }
         public virtual void RemoveColor() {
             if(MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemoveColorCommonPaletteConfirmation),
-                null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) == DialogResult.No) return;
+                null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) != DialogResult.Yes) return;
             RemoveColorCore();
         }
         public virtual void Save() {

@@ -253,7 +253,7 @@ namespace SkinEditor.ViewModel {
             // Removal happens only after the user confirms.
             if(MessageBoxService.Show(
                 SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemoveGradientStopConfirmation), null,
-                SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No), null, false) == DialogResult.No) {
+                SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No), null, false) != DialogResult.Yes) {
                 return;
             }
             RemoveStopCore();

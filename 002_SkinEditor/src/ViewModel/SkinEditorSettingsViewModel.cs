@@ -189,8 +189,8 @@ namespace SkinEditor.ViewModel
         }
         [Command]
         public void RemoveSelectedElementSettings() {
-            // Only an explicit No cancels; any other dialog result goes on with the removal.
-            if (this.MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemoveSettingConfirmation), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) == DialogResult.No) {
+            // Any answer other than Yes cancels, also a dialog closed without choosing.
+            if (this.MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemoveSettingConfirmation), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) != DialogResult.Yes) {
                 return;
             }
             // Removal applies to the service at once and cannot be undone by closing without Save;
@@ -202,7 +202,7 @@ namespace SkinEditor.ViewModel
         //////Skin Item Settings
         [Command]
         public void RemoveSelectedPropertiesSettings() {
-            if (this.MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemoveSettingConfirmation), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) == DialogResult.No) {
+            if (this.MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemoveSettingConfirmation), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) != DialogResult.Yes) {
                 return;
             }
             SkinEditorSettingService.RemoveProperties(SelectedPropertiesSettingItems);

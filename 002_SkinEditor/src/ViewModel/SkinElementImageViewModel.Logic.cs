@@ -156,12 +156,12 @@ namespace SkinEditor.ViewModel {
 		}
         #region RemoveImageGlyph
 		/// <summary>
-		/// A "No" answer cancels. Otherwise the file is backed up and deleted from disk before the
+		/// Any answer other than Yes cancels. Otherwise the file is backed up and deleted from disk before the
 		/// image or glyph is removed from the element for the selected state.
 		/// </summary>
 		void RemoveImageCore(bool isGlyph = false) {
             var localizationId = isGlyph ? SkinEditorStringId.MessageBoxRemoveGlyphConfirmation : SkinEditorStringId.MessageBoxRemoveImageConfirmation;
-			if(MessageBoxService.Show(SkinEditorLocalizer.GetString(localizationId), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No), null) == DialogResult.No) {
+			if(MessageBoxService.Show(SkinEditorLocalizer.GetString(localizationId), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No), null) != DialogResult.Yes) {
 				return;
 			}
 			string fileName = isGlyph ? GetGlyphFileNameBySkinElement(Element, this.GetParentViewModel<SkinItemViewModel>(), MayBe.Get(SelectedStateImage, x => x.Index, 0)) : GetImageFileNameBySkinElement(Element, this.GetParentViewModel<SkinItemViewModel>(), MayBe.Get(SelectedStateImage, x => x.Index, 0));

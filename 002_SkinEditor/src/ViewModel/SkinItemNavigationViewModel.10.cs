@@ -44,7 +44,7 @@ namespace SkinEditor.ViewModel {
             // answering No cancels the whole paste.
             if(SelectedItems.Any(x => x.Item is Skin && string.Compare("Common", ((Skin)x.Item).ProductId.ToString(), true) == 0)
                 && MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPasteToCommonPalette), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes),
-                SkinEditorLocalizer.GetString(SkinEditorStringId.No), string.Empty, false, true) == DialogResult.No) {
+                SkinEditorLocalizer.GetString(SkinEditorStringId.No), string.Empty, false, true) != DialogResult.Yes) {
                 return;
             }
 

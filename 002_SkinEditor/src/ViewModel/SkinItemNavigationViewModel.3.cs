@@ -271,7 +271,7 @@ namespace SkinEditor.ViewModel {
             // Shift is read before the confirmation box, because the user may release it while the
             // box is open.
             bool shiftKeyDown = Control.ModifierKeys.HasFlag(Keys.Shift);
-            if(MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemoveElementConfirmation), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) == System.Windows.Forms.DialogResult.No) {
+            if(MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemoveElementConfirmation), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) != System.Windows.Forms.DialogResult.Yes) {
                 return;
             }
             var info = new DeactivateInfo();

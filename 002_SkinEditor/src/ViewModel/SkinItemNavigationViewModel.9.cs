@@ -142,7 +142,7 @@ namespace SkinEditor.ViewModel
             // Pasting into the "Common" product, compared case-insensitively, needs explicit
             // confirmation; answering No aborts the whole paste for every target.
             if (SelectedItems.Any(x => x.Item is Skin && string.Compare("Common", ((Skin)x.Item).ProductId.ToString(), true) == 0))
-                if (MessageBoxService.Show(SkinEditorLocalizer.GetString(MessageBoxPasteToCommonPalette), null, SkinEditorLocalizer.GetString(Yes), SkinEditorLocalizer.GetString(No), string.Empty, false, true) == DialogResult.No)
+                if (MessageBoxService.Show(SkinEditorLocalizer.GetString(MessageBoxPasteToCommonPalette), null, SkinEditorLocalizer.GetString(Yes), SkinEditorLocalizer.GetString(No), string.Empty, false, true) != DialogResult.Yes)
                     return;
             var svgGararyDict = clipBord.ToSvgPaletteDictionary();
             var documentManagerService = this.GetService<IDocumentManagerService>();

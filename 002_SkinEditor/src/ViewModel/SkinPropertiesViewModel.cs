@@ -1054,7 +1054,7 @@ namespace SkinEditor.ViewModel {
         public virtual void DeactivateProperties()
         {
             var shiftPressed = Control.ModifierKeys.HasFlag(Keys.Shift);
-            if (MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemovePropertyConfirmation), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) == DialogResult.No)
+            if (MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemovePropertyConfirmation), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) != DialogResult.Yes)
                 return;
             var isSkin = Wrapper.Item is Skin;
             var productID = Enum.Parse(typeof(SkinProductId), Wrapper.ProductID);
