@@ -122,7 +122,7 @@ namespace SkinEditor.Model {
                         // Keeps only hidden elements that also exist in the template skin of the
                         // same product.
                         var sourceSkin = SkinManager.Default.GetSkin(hiddenSkinElement.SourceElement.Owner.ProductId, templateSkinName);
-                        return sourceSkin[hiddenSkinElement.SourceElement.ElementName] != null;
+                        return sourceSkin != null && sourceSkin[hiddenSkinElement.SourceElement.ElementName] != null;
                     }
                 }
 
