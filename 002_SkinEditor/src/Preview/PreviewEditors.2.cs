@@ -64,6 +64,7 @@ namespace SkinEditor.Preview {
 			UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel3);
 			UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel4);
 			UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel5);
+			UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel6);
 			UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel7);
 			UpdateRootPanelAndChildsLookAndFeel(skinLookAndFeel, skinRootPanel8);
 			inplaceEditorsPreview1.SetLookAndFeel(skinLookAndFeel);
