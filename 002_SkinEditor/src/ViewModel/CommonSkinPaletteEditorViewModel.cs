@@ -147,8 +147,9 @@ namespace SkinEditor.ViewModel {
             return SelectedColor != null;
         }
         protected bool CanMoveDown() {
-            // False when nothing is bound, and false for the last item, e.g. index 4 of 5 colors.
-            return PaletteColors.Get(x => x.IndexOf(SelectedColor) < PaletteColors.Get(y => y.Count - 1, 0), false);
+            // False when nothing is bound or the selected color is not in the list, and false for
+            // the last item, e.g. index 4 of 5 colors.
+            return PaletteColors.Get(x => x.Contains(SelectedColor) && x.IndexOf(SelectedColor) < PaletteColors.Get(y => y.Count - 1, 0), false);
         }
         protected bool CanMoveUp() {
             return PaletteColors.Get(x => x.IndexOf(SelectedColor) > 0, false);
