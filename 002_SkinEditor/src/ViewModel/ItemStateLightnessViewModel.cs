@@ -248,7 +248,8 @@ namespace SkinEditor.ViewModel {
                 string elementColorName = GetColorName(item.Element);
                 // Colours are matched by name and by image/glyph side, so a glyph and an image may
                 // use the same name without sharing one colour. An element with no match gets a
-                // new colour with tone delta 0, and it is added to its own side's palette.
+                // new colour with tone delta 0, and it is added to its own side's palette and to
+                // the state palette.
                 SkinSvgColor color = StatePalette.Colors.FirstOrDefault(x => x.Name == elementColorName && (x as SkinSvgColor).IsImageColor == !item.IsGlyph) as SkinSvgColor;
                 if(color == null || color.IsImageColor != !item.IsGlyph) {
                     color = new SkinSvgColor(GetColorName(item.Element), GetColor(item.Element.Fill), item.Element.StyleName, 1, 0, true, !item.IsGlyph);
@@ -257,6 +258,7 @@ namespace SkinEditor.ViewModel {
                     } else {
                         ImagePalette.Colors.Add(color);
                     }
+                    StatePalette.Colors.Add(color);
                 }
                 // Dictionary.Add throws if the same element is added twice, so calling this again
                 // on the same ElementsColor fails for elements already present.
