@@ -240,7 +240,9 @@ namespace SkinEditor.ViewModel {
             // The source element is looked up again from its project, skin name and product. This
             // way the live element is used, not the clipboard copy.
             var skinItem = skinProject.Items.Where(x => string.Compare(x.SkinItemName, element.SkinName, false) == 0).FirstOrDefault();
+            if(skinItem == null) return;
             var skin = skinItem.Container.GetSkins().Where(x => string.Compare(x.ProductId.ToString(), element.ProductId.ToString()) == 0).FirstOrDefault();
+            if(skin == null) return;
             var clipboardElement = skin.Elements[element.ElementName];
 
             foreach(var item in SelectedItems.Where(x => x.Item is SkinElement)) {
