@@ -104,7 +104,8 @@ namespace SkinEditor.ViewModel {
                 }
             } else {
                 string oldPath = SkinElementImageViewModel.GetDestinationPath(oldSkinName, Item.Project.SkinLocation, directoryName);
-                Directory.Delete(oldPath, true);
+                if(oldPath != SkinElementImageViewModel.GetDestinationPath(Item.SkinItemName, Item.Project.SkinLocation, Item.GetDirectoryName()))
+                    Directory.Delete(oldPath, true);
             }
             Messenger.Default.Send("UnLockFileSystemWatcher", this.GetParentViewModel<SkinProjectViewModel>());
 
