@@ -127,6 +127,26 @@ namespace SkinEditor.Tests {
 		}
 
 		[Fact]
+		public void ANewElementWithAStoredGroupShowsInThatGroupOfTheOtherOpenSkin() {
+			var dialogs = new Dialogs { Name = "Grouped" };
+			var tree = OpenTree(dialogs, "Tree One", "Tree Two");
+			var other = Tree("Tree Two", dialogs);
+			// A group kept in the settings for this element name, e.g. from an element of that name grouped earlier.
+			var settings = ServiceContainer.Default.GetService<ISkinEditorSettingService>();
+			string key = SkinEditorSettingExtension.GetPropertyKey(SkinProductId.Common, "Grouped");
+			settings.AddProperty(key, SkinEditorSettingType.SkinElementGroupName, "Stored");
+			try {
+				Focus(tree, FirstElementName(tree));
+				tree.CreateNewElement();
+				var hidden = other.Items.Single(x => x.Item is SkinEditor.Common.HiddenSkinElement && ((SkinEditor.Common.HiddenSkinElement)x.Item).SourceElement.ElementName == "Grouped");
+				var group = other.Items.Single(x => x.ID == hidden.ParentID);
+				Assert.Equal("Stored", group.Name);
+			} finally {
+				settings.RemoveProperty(key, SkinEditorSettingType.SkinElementGroupName);
+			}
+		}
+
+		[Fact]
 		public void HideIsStoredInTheSettings() {
 			var tree = OpenTree(new Dialogs(), "Tree One");
 			var element = Focus(tree, FirstElementName(tree));
@@ -144,6 +164,32 @@ namespace SkinEditor.Tests {
 			Focus(tree, name);
 			tree.DeactivateSelectedItems();
 			Assert.DoesNotContain(name, Names(tree));
+		}
+
+		[Fact]
+		public void TreeOpensWhenTheTemplateSkinIsNotRegistered() {
+			// Two items; the second has an element the first lacks, so the first tab's tree lists it as a hidden element.
+			var project = new SkinProject { Location = location, Name = "Tree" };
+			project.LoadAndAddSkinItemItem(project.CreateSkinItem("Tree One", SkinManager.DefaultSkinName, System.Drawing.Color.Empty, System.Drawing.Color.Empty, false));
+			var two = project.CreateSkinItem("Tree Two", SkinManager.DefaultSkinName, System.Drawing.Color.Empty, System.Drawing.Color.Empty, false);
+			project.LoadAndAddSkinItemItem(two);
+			var twoCommon = two.Container.CommonSkin;
+			twoCommon.AddElement(new SkinElement(twoCommon, "ExtraPanel", new SkinBuilderElementInfo()));
+			project.Save();
+			string file = project.FileName;
+			project.Dispose();
+			// The first item was made from a template skin this session has not registered (e.g. one imported in an earlier session).
+			string text = System.IO.File.ReadAllText(file);
+			int at = text.IndexOf("<TemplateName>" + SkinManager.DefaultSkinName + "<");
+			System.IO.File.WriteAllText(file, text.Substring(0, at) + "<TemplateName>Retired Template<" + text.Substring(at + ("<TemplateName>" + SkinManager.DefaultSkinName + "<").Length));
+			form = ProgramSetup.StartMainForm(file);
+			var tree = Tree("Tree One", new Dialogs());
+			Assert.Contains(tree.Items, x => x.Item is SkinEditor.Common.HiddenSkinElement && ((SkinEditor.Common.HiddenSkinElement)x.Item).SourceElement.ElementName == "ExtraPanel");
+			// Choosing the product node and Activate: the template skin is unknown, so no hidden element counts as a template element.
+			var product = tree.Items.First(x => x.Item == CommonSkin(tree));
+			tree.Selection = new Selection(product, new[] { product }, false);
+			tree.ActivateSelectedItems();
+			Assert.DoesNotContain("ExtraPanel", Names(tree));
 		}
 
 		[Fact]

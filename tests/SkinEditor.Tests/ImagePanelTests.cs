@@ -43,6 +43,16 @@ namespace SkinEditor.Tests {
 		}
 
 		[Fact]
+		public void AnImageCopiedBeforeItsSkinWasRenamedDoesNotClearTheTarget() {
+			var vm = ImageViewModel();
+			var item = vm.GetParentViewModel<SkinItemViewModel>();
+			vm.CopyImage();
+			item.Item.Rename("Images Two");
+			vm.PasteImage();
+			Assert.NotNull(vm.Element.Image.Image);
+		}
+
+		[Fact]
 		public void RemoveClearsTheImageAndDeletesItsFile() {
 			var vm = ImageViewModel();
 			vm.GetParentViewModel<SkinItemViewModel>().Save();
@@ -66,6 +76,22 @@ namespace SkinEditor.Tests {
 				System.Threading.Thread.Sleep(50);
 			}
 			Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)vm.Element.Image.Image).GetPixel(5, 90).ToArgb());
+		}
+
+		[Fact]
+		public void AnSvgFileWithoutAnIndexChangedOnDiskIsReloadedByTheWatcher() {
+			var vm = ImageViewModel();
+			var item = vm.GetParentViewModel<SkinItemViewModel>();
+			item.Save();
+			string png = SkinElementImageViewModel.GetImageFileNameBySkinElement(vm.Element, item, 0);
+			// An SVG named after the element with no "[index]", as an external editor may save it.
+			File.WriteAllText(Path.Combine(Path.GetDirectoryName(png), "button.svg"), "<svg xmlns=\"http://www.w3.org/2000/svg\" viewBox=\"0 0 32 32\" width=\"32\" height=\"32\"><rect x=\"2\" y=\"2\" width=\"28\" height=\"28\" fill=\"#3399FF\" /></svg>");
+			for(int i = 0; i < 200 && (i < 10 || item.ProjectModel.IsLoadingFiles || !vm.Element.Image.HasSvgImage); i++) {
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+			Assert.True(vm.Element.Image.HasSvgImage);
+			Assert.Equal(0, item.ProjectModel.UpdateFileCounter);
 		}
 
 		[Fact]

@@ -58,6 +58,73 @@ namespace SkinEditor.Tests {
 		}
 
 		[Fact]
+		public void AColourDuplicatedFromEachPaletteIsAddedToAPaletteThatLacksIt() {
+			var item = ImageViewModel().GetParentViewModel<SkinItemViewModel>();
+			item.Item.Container.CommonSkin.CustomSvgPalettes.Add(new DevExpress.Utils.Svg.SvgPaletteKey(1, "Dark"), new DevExpress.Utils.Svg.SvgPalette());
+			item.EditCommonPalette();
+			var editor = LastWindow<CommonSkinPaletteEditorViewModel>(item);
+			editor.AddColor();
+			editor.SelectedColor.Name = "Accent";
+			editor.SelectedColor.Value = Color.Red;
+			((ISupportServices)editor).ServiceContainer.RegisterService("SkinDialogService", new TestDialogService(vm => {
+				var duplicate = (DuplicatePaletteColorViewModel)vm;
+				duplicate.ColorName = "Accent Copy";
+				duplicate.UseTargetAsSource = true;
+			}));
+			editor.Duplicate();
+			editor.Save();
+			Assert.Equal(Color.Red.ToArgb(), item.Item.Container.CommonSkin.CustomSvgPalettes.Values.Single()["Accent Copy"].Value.ToArgb());
+		}
+
+		[Fact]
+		public void AColourSetForOneOfTwoShapesOfAClassIsSavedForBoth() {
+			var vm = ImageViewModel();
+			var item = vm.GetParentViewModel<SkinItemViewModel>();
+			string svg = Path.Combine(location, "glyph.svg");
+			File.WriteAllText(svg, "<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"32\" height=\"32\" viewBox=\"0 0 32 32\"><rect class=\"Blue\" x=\"0\" y=\"0\" width=\"16\" height=\"32\" fill=\"#1177D7\" /><rect class=\"Blue\" x=\"16\" y=\"0\" width=\"16\" height=\"32\" fill=\"#1177D7\" /></svg>");
+			vm.LoadGlyphFromFile(svg);
+			item.Save();
+			// The glyph as the saved skin gives it back: the project opened again, Button focused.
+			string projectFile = item.Item.Project.FileName;
+			ProgramSetup.Close(form);
+			form = ProgramSetup.StartMainForm(projectFile);
+			var navigation = MVVMContext.FromControl(ProgramSetup.Find<SkinItemNavigationView>(form)).GetViewModel<SkinItemNavigationViewModel>();
+			var button = navigation.Items.First(x => x.Item is SkinElement e && e.ElementName == "Button" && x.ProductID == SkinProductId.Common.ToString());
+			navigation.Selection = new Selection(button, new[] { button }, false);
+			ProgramSetup.Pump();
+			vm = MVVMContext.FromControl(ProgramSetup.Find<SkinElementImageView>(form)).GetViewModel<SkinElementImageViewModel>();
+			item = vm.GetParentViewModel<SkinItemViewModel>();
+			navigation.EditSvgImageAndGlyphStates();
+			var editor = LastWindow<PaletteEditorViewModel>(item);
+			ProgramSetup.Pump();
+			var hot = ((ISupportServices)editor).ServiceContainer.GetService<IDocumentManagerService>("TabPane").Documents.Select(d => d.Content).Cast<ItemStatePaletteViewModel>().First(s => s.Index == 1);
+			var shapes = hot.Elements.Where(e => e.IsGlyph).ToList();
+			Assert.Equal(2, shapes.Count);
+			hot.SelectedElement = shapes[0].Element;
+			hot.CustomColor = Color.Red;
+			hot.SelectedElement = shapes[1].Element;
+			hot.CustomColor = Color.Lime;
+			editor.Save();
+			Assert.All(vm.Element.Glyph.SvgPalettes[hot.Index].Colors.Where(c => c.Name == "Blue"), c => Assert.Equal(Color.Lime.ToArgb(), c.Value.ToArgb()));
+		}
+
+		[Fact]
+		public void AColorizationSetOnAGlyphOnlyStateIsTheGlyphsAfterSave() {
+			var vm = ImageViewModel();
+			string png = Path.Combine(location, "glyph.png");
+			using(var bitmap = new Bitmap(20, 100)) bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+			// A five-state glyph on an image cut down to two states: rows 2 to 4 are the glyph's.
+			vm.LoadGlyphFromFile(png);
+			vm.Element.Image.ImageCount = 2;
+			vm.LoadGlyphFromFile(png);
+			Assert.Equal(5, vm.StateImages.Count);
+			vm.StateImages[3].ColorizationMode = SkinImageColorizationMode.Color1;
+			vm.GetParentViewModel<SkinItemViewModel>().Save();
+			var glyph = XDocument.Parse("<r>" + SavedSkinXml().Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "") + "</r>").Descendants("Glyph").First(g => ((string)g.Attribute("colorizationModes") ?? "").Contains("Color1"));
+			Assert.Equal("Color1", ((string)glyph.Attribute("colorizationModes")).Split(',')[3]);
+		}
+
+		[Fact]
 		public void AStateColorizationSetToColor1IsUndone() {
 			var vm = ImageViewModel();
 			vm.StateImages[1].ColorizationMode = SkinImageColorizationMode.Color1;

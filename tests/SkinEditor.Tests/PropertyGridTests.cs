@@ -80,6 +80,25 @@ namespace SkinEditor.Tests {
 		}
 
 		[Fact]
+		public void APropertyRemovedFromSkinsLeavesAnUnshownItemAndIsUndone() {
+			string file = ProgramSetup.CreateProject(location, "Remove", "Remove One", "Remove Two");
+			var (viewModel, grid, button) = OpenButton(file, "Remove One");
+			Edit(grid, "AllowTouchSkin:Common;SkinElement:Button", "False");
+			grid.NavigateTo("→AllowTouch");
+			viewModel.CopyValue();
+			((ISupportServices)viewModel).ServiceContainer.RegisterService("SkinDialogService", new TestDialogService(vm => ((FilterSkinItemCollectionViewModel)vm).SelectAll()));
+			viewModel.PasteValueToSkins();
+			var two = ((SkinItemViewModel)viewModel.ParentViewModel).Item.Project.Items.Single(i => i.SkinItemName == "Remove Two");
+			var targetButton = two.Container.GetSkin(SkinProductId.Common)["Button"];
+			Assert.True(targetButton.Properties.GetHash().Contains("AllowTouch"));
+			// What Remove with Shift sends to each chosen skin (SkinPropertiesViewModel.DeactivateProperties); "Remove Two" was never shown, so its panel has no element.
+			Messenger.Default.Send(new DeactivatePropertyInfo(two, false, SkinProductId.Common, "Button", viewModel.SelectedRows), two);
+			Assert.False(targetButton.Properties.GetHash().Contains("AllowTouch"));
+			form.mvvmContext1.GetService<IUndoManager>().Undo(targetButton);
+			Assert.True(targetButton.Properties.GetHash().Contains("AllowTouch"));
+		}
+
+		[Fact]
 		public void APropertyPickedInFindEverythingIsFocusedInItsRow() {
 			string file = ProgramSetup.CreateProject(location, "Find", "Find One");
 			var (viewModel, grid, button) = OpenButton(file, "Find One");

@@ -80,5 +80,23 @@ namespace SkinEditor.Tests {
 			var names = XDocument.Load(FileSaveHelper.ExternalPreviewFileLocation).Descendants("Property").Where(p => (string)p.Attribute("Name") == "PreviewName").Select(p => p.Value);
 			Assert.Equal(new[] { "Second.exe", "First.exe" }, names);
 		}
+
+		[Fact]
+		public void ResetToDefaultQuestionClosedWithoutYesKeepsTheSettings() {
+			var dialog = ViewModelSource.Create<SkinEditorSettingsViewModel>();
+			dialog.ShowHiddenSkinElement = true;
+			dialog.Save();
+			using(var form = new Form { Width = 900, Height = 700 }) {
+				var view = new SkinEditor.View.SkinEditorSettingsView { Dock = DockStyle.Fill };
+				form.Controls.Add(view);
+				form.Show();
+				ProgramSetup.Pump();
+				var reset = ProgramSetup.Find<Button>(view, b => b.Text == "RESET TO DEFAULT");
+				// The question is closed with Cancel (window closed, not answered).
+				ProgramSetup.Answering(DialogResult.Cancel, () => reset.PerformClick());
+			}
+			Assert.True(Settings.ShowHiddenSkinElement);
+			Assert.True(NextStart().ShowHiddenSkinElement);
+		}
 	}
 }

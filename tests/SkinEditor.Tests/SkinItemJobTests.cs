@@ -95,6 +95,33 @@ namespace SkinEditor.Tests {
 		}
 
 		[Fact]
+		public void RenamingABlobSkinInCaseOnlyKeepsItsSkinData() {
+			var project = new SkinBlobProject { Location = location, Name = "Cased" };
+			project.LoadAndAddSkinItemItem(project.CreateSkinItem("Cased One", SkinManager.DefaultSkinName, System.Drawing.Color.Empty, System.Drawing.Color.Empty, false));
+			project.Save();
+			main.OpenProjectCore(project.FileName);
+			var item = (SkinItemViewModel)main.GetService<IDocumentManagerService>().Documents.Single().Content;
+			OnDialog((vm, parameter) => ((SkinItemSettingPageViewModel)vm).SkinName = "CASED ONE", MessageResult.Yes);
+			item.ShowSkinSettings();
+
+			string skinData = Path.Combine(Path.GetDirectoryName(project.FileName), "SkinData");
+			Assert.True(File.Exists(Path.Combine(skinData, "cased one.skin.xml")));
+			Assert.True(File.Exists(Path.Combine(skinData, "cased one.blob")));
+		}
+
+		[Fact]
+		public void RenamingASkinInCaseOnlyKeepsItsFolder() {
+			string file = ProgramSetup.CreateProject(location, "Folded", "Folded One");
+			main.OpenProjectCore(file);
+			var item = (SkinItemViewModel)main.GetService<IDocumentManagerService>().Documents.Single().Content;
+			OnDialog((vm, parameter) => ((SkinItemSettingPageViewModel)vm).SkinName = "FOLDED ONE", MessageResult.Yes);
+			item.ShowSkinSettings();
+
+			Assert.True(HasFolder(file, "Folded One"));
+			Assert.Equal("FOLDED ONE", SkinProject.LoadProject(file, false).Items[0].SkinItemName);
+		}
+
+		[Fact]
 		public void CompareListsAPropertyWhoseValuesDiffer() {
 			string file = ProgramSetup.CreateProject(location, "Comparing", "Compare One", "Compare Two");
 			main.OpenProjectCore(file);
