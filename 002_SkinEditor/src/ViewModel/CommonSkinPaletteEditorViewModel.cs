@@ -147,8 +147,9 @@ namespace SkinEditor.ViewModel {
             return SelectedColor != null;
         }
         protected bool CanMoveDown() {
-            // False when nothing is bound, and false for the last item, e.g. index 4 of 5 colors.
-            return PaletteColors.Get(x => x.IndexOf(SelectedColor) < PaletteColors.Get(y => y.Count - 1, 0), false);
+            // False when nothing is bound or the selected color is not in the list, and false for
+            // the last item, e.g. index 4 of 5 colors.
+            return PaletteColors.Get(x => x.Contains(SelectedColor) && x.IndexOf(SelectedColor) < PaletteColors.Get(y => y.Count - 1, 0), false);
         }
         protected bool CanMoveUp() {
             return PaletteColors.Get(x => x.IndexOf(SelectedColor) > 0, false);
@@ -352,7 +353,7 @@ namespace SkinEditor.ViewModel {
         }
         void RemovePalette(ClickInfo info) {
             if(MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemovePaletteCommonPaletteConfirmation), Form.ActiveForm,
-                SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) == DialogResult.No) return;
+                SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) != DialogResult.Yes) return;
             BeginAskSaveLocker();
             Palettes.Remove(info.Key);
             // The selection moves off the removed key before it leaves the key list; the removed
@@ -371,9 +372,10 @@ namespace SkinEditor.ViewModel {
             if(DialogService.ShowDialog(MessageButton.OKCancel, SkinEditorLocalizer.GetString(SkinEditorStringId.DialogDuplicatePaletteColor), "DuplicatePaletteColorView", viewModel) == MessageResult.OK) {
                 if(viewModel.UseTargetAsSource) {
                     string sourceColorName = SelectedColor.Name;
+                    SvgColor sourceColor = SelectedColor;
                     // Each palette copies its own color of the same name, so the duplicate keeps
                     // per-palette values.
-                    foreach(var pallete in Palettes) AddColorToPalette(pallete, pallete.Value.Colors.FirstOrDefault(color => color.Name == sourceColorName).Clone(viewModel.ColorName));
+                    foreach(var pallete in Palettes) AddColorToPalette(pallete, (pallete.Value.Colors.FirstOrDefault(color => color.Name == sourceColorName) ?? sourceColor).Clone(viewModel.ColorName));
                 } else
                     foreach(var pallete in Palettes) AddColorToPalette(pallete, SelectedColor.Clone(viewModel.ColorName));
             }
@@ -452,7 +454,7 @@ namespace SkinEditor.ViewModel {
         }
         public virtual void RemoveColor() {
             if(MessageBoxService.Show(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRemoveColorCommonPaletteConfirmation),
-                null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) == DialogResult.No) return;
+                null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No)) != DialogResult.Yes) return;
             RemoveColorCore();
         }
         public virtual void Save() {
