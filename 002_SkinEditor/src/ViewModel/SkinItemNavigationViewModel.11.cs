@@ -1,8 +1,0 @@
-using DevExpress.Mvvm;
-
-namespace SkinEditor.ViewModel
-{
-    public partial class SkinItemNavigationViewModel : ISupportParentViewModel
-    {
-    }
-}
