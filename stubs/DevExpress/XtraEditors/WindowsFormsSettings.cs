@@ -1,5 +1,4 @@
 // Stand-in for the DevExpress control library (DevExpress.XtraEditors), written from this program's calls.
-// Kept with the DevExpress.Utils stand-in files: the callers reach it through DevExpress.XtraEditors.
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
