@@ -125,9 +125,9 @@ namespace SkinEditor
 
         void OnCreateProjectSimpleButtonClick(object sender, EventArgs e)
         {
-            var NewSkinBtnclickvm = projectDialogView1.newSkinProjectView1.mvvmContext1.GetViewModel<NewSkinProjectViewModel>();
+            var newSkinProjectViewModel = projectDialogView1.newSkinProjectView1.mvvmContext1.GetViewModel<NewSkinProjectViewModel>();
             // Without a view model nothing happens and the dialog stays open.
-            if (NewSkinBtnclickvm == null)
+            if (newSkinProjectViewModel == null)
                 return;
 
             SkinSplashScreenManager.ShowSkinWaitImage("LOADING");
@@ -135,13 +135,13 @@ namespace SkinEditor
              // Closes the modal dialog once this handler returns.
              DialogResult = DialogResult.OK;
 
-            NewSkinBtnclickvm.UpdateProject();
-            NewSkinBtnclickvm.Project.Save();
-            var nameOfTheNewProject = NewSkinBtnclickvm.Project.FileName;
+            newSkinProjectViewModel.UpdateProject();
+            newSkinProjectViewModel.Project.Save();
+            var nameOfTheNewProject = newSkinProjectViewModel.Project.FileName;
             // The project is saved and disposed here; the main form reloads it from its file.
             // Passing false skips the large-project filter.
-            NewSkinBtnclickvm.Project.Dispose();
-            NewSkinBtnclickvm.Project = null;
+            newSkinProjectViewModel.Project.Dispose();
+            newSkinProjectViewModel.Project = null;
 
             OpenMainForm(nameOfTheNewProject,false);
 
@@ -188,11 +188,11 @@ namespace SkinEditor
             DevExpress.Mvvm.ServiceContainer.Default
     .GetService<SkinEditor.Services.IMRUManagerService>().AddItem(fileName);
 
-            var ifBigProject = SkinProject.GetSkinCount(fileName);
+            var skinCount = SkinProject.GetSkinCount(fileName);
 
             // More than 4 skins (for example 5) takes the filter path. GetSkinCount runs whether
             // or not the check is wanted.
-            if (ifBigProject > 4 & shouldCheckBigProject)
+            if (skinCount > 4 & shouldCheckBigProject)
             {
                 FileName = fileName;
                 OpenBigProject(fileName);

@@ -208,7 +208,7 @@ namespace SkinEditor.ViewModel {
                             foreach(var navigator in hiddenNavigators) {
                                 var hiddenElement = (navigator.Item as HiddenSkinElement).SourceElement;
                                 var productID = hiddenElement.Owner.ProductId;
-                                bool flag = true;
+                                bool noOtherSkinHasElement = true;
                                 foreach(SkinContainer container in SkinManager.Default.Skins) {
                                     if(container.SkinName == "SkinEditor") continue;
                                     if(container == navigator.SkinItem.Container) continue;
@@ -216,10 +216,10 @@ namespace SkinEditor.ViewModel {
                                     if(skin == null) continue;
                                     var refreshElement = skin.Elements[hiddenElement.ElementName];
                                     if(refreshElement == null || refreshElement.IsCustomElement) continue;
-                                    flag = false;
+                                    noOtherSkinHasElement = false;
                                     break;
                                 }
-                                if(flag) Items.Remove(navigator);
+                                if(noOtherSkinHasElement) Items.Remove(navigator);
                             }
                         }
                         Removal();

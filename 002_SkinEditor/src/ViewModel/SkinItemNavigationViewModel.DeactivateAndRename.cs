@@ -294,21 +294,21 @@ namespace SkinEditor.ViewModel {
                 }
             }
         }
-        void RenameSvgImages(SkinImage skinImage, string p1, string p2) {
+        void RenameSvgImages(SkinImage skinImage, string oldName, string newName) {
             SvgImageNameKey[] oldkeys = new SvgImageNameKey[skinImage.SvgImages.Keys.Count];
             object[] oldvalues = new object[skinImage.SvgImages.Keys.Count];
             skinImage.SvgImages.Keys.CopyTo(oldkeys, 0);
             skinImage.SvgImages.Values.CopyTo(oldvalues, 0);
             skinImage.SvgImages.Clear();
             // Glyph keys end in "_glyph", so the suffix checked differs for glyphs.
-            string glyph = skinImage is SkinGlyph ? p2 + "_glyph" : p2;
+            string glyph = skinImage is SkinGlyph ? newName + "_glyph" : newName;
             for (int i = 0; i < oldkeys.Length; i++) {
                 // Key names are expected to contain '['; the part before the last '[' is tested,
                 // and keys already ending in the new name keep their old key so they are not
                 // renamed twice.
                 var item = oldkeys[i].Name.Substring(0, oldkeys[i].Name.LastIndexOf('['));
                 if (!item.EndsWith(glyph)) {
-                    skinImage.SvgImages.Add(new SvgImageNameKey(oldkeys[i].Name.Replace(p1, p2), oldkeys[i].Index), oldvalues[i]);
+                    skinImage.SvgImages.Add(new SvgImageNameKey(oldkeys[i].Name.Replace(oldName, newName), oldkeys[i].Index), oldvalues[i]);
                 } else {
                     skinImage.SvgImages.Add(oldkeys[i], oldvalues[i]);
                 }
