@@ -124,7 +124,7 @@ namespace SkinEditor {
             vm.UpdateSettingsVersion();
             if(args.Length > 0) {
                 vm.OpenProjectCore(args[0]);
-                if(vm.SelectedProject == null && SkinProject.GetSkinCount(args[0]) <= 4)
+                if(vm.SelectedProject == null && SkinProject.GetSkinCount(args[0]) <= SkinEditorConstant.BigProjectSkinItemsCount)
                     SkinProject.ShowLoadProjectFailedMessage(args[0]);
                 // Restart arguments written by SkinItemViewModel.Reopen.
                 if(args.Length >= 6) {

@@ -157,7 +157,7 @@ namespace SkinEditor
 
             // Under Mono a modal form closes as soon as DialogResult is set, even if it is reset
             // later, so a big project (the dialog stays open for the skin filter) is not marked OK.
-            if (SkinProject.GetSkinCount(e.FileName) <= 4)
+            if (SkinProject.GetSkinCount(e.FileName) <= SkinEditorConstant.BigProjectSkinItemsCount)
                 DialogResult = DialogResult.OK;
 
 
@@ -192,7 +192,7 @@ namespace SkinEditor
 
             // More than 4 skins (for example 5) takes the filter path. GetSkinCount runs whether
             // or not the check is wanted.
-            if (skinCount > 4 & shouldCheckBigProject)
+            if (skinCount > SkinEditorConstant.BigProjectSkinItemsCount & shouldCheckBigProject)
             {
                 FileName = fileName;
                 OpenBigProject(fileName);

@@ -140,7 +140,7 @@ namespace SkinEditor.View {
             }
             mainViewModel.OpenProjectCore(fileName);
             // As Open does: a project of at most four skins that did not load is reported.
-            if(mainViewModel.SelectedProject == null && SkinProject.GetSkinCount(fileName) <= 4)
+            if(mainViewModel.SelectedProject == null && SkinProject.GetSkinCount(fileName) <= SkinEditorConstant.BigProjectSkinItemsCount)
                 SkinProject.ShowLoadProjectFailedMessage(fileName);
         }
         /// <summary>

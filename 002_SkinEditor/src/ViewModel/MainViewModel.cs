@@ -250,7 +250,7 @@ namespace SkinEditor.ViewModel {
                 // A project with more than 4 skins is not loaded directly. The user picks skins in
                 // the recent-project dialog instead, and SelectedProject and the MRU list stay
                 // unchanged on this path.
-                if (skinCount > 4)
+                if (skinCount > SkinEditorConstant.BigProjectSkinItemsCount)
                 {
                     var rpvm = ViewModelSource.Create<RecentProjectViewModel>();
                     rpvm.SetParentViewModel(this);
@@ -462,7 +462,7 @@ namespace SkinEditor.ViewModel {
                 // A missing selection counts as a failed load only for projects of at most 4
                 // skins. Larger ones are expected to leave the selection unset, because they go
                 // through the picker dialog.
-                if (SelectedProject == null && SkinProject.GetSkinCount(fileName) <= 4)
+                if (SelectedProject == null && SkinProject.GetSkinCount(fileName) <= SkinEditorConstant.BigProjectSkinItemsCount)
                 {
                     SkinProject.ShowLoadProjectFailedMessage(fileName);
                 }
