@@ -223,7 +223,7 @@ namespace SkinEditor.Common {
 			element.Get(x => x.ActualInfo.ScaleFactor == image.ScaleFactor ? x.ActualInfo : x.ScaledInfo.Get(image.ScaleFactor, x))
 				.Do(x => x.Glyph = x.Glyph == null ? CreateSkinImageOrGlyph(element, image, true) as SkinGlyph : UpdateSkinImageOrGlyph(element, x.Glyph, image) as SkinGlyph);
 			if(shouldUpdateCount) {
-				element.Get(x => x.ActualInfo.ScaleFactor == image.ScaleFactor ? x.ActualInfo : x.ScaledInfo.Get(image.ScaleFactor, x)).Do(x => x.Glyph.ImageCount = (int)glyphCount);
+				element.Get(x => x.ActualInfo.ScaleFactor == image.ScaleFactor ? x.ActualInfo : x.ScaledInfo.Get(image.ScaleFactor, x)).Do(x => x.Glyph.ImageCount = glyphCount);
 			}
 			new SolidImageOptimizer(element, element.Info).Optimize();
 			UpdateScaledInfoGlyph(element);

@@ -38,16 +38,14 @@ namespace SkinEditor.Preview {
 			PreviewSyncInfo previewInfo = storeObject as PreviewSyncInfo;
 			if (previewInfo == null)
 				return;
-			// Restore<int> returns an object, so each value is cast back to int before being
-			// assigned.
-			skinTabControl.SelectedTabPageIndex = (int)previewInfo.Restore<int>("skinTabControl.SelectedTabPageIndex");
-			skinRootPanel1.VerticalScroll.Value = (int)previewInfo.Restore<int>("skinRootPanel1.VerticalScroll.Value");
-			skinRootPanel2.VerticalScroll.Value = (int)previewInfo.Restore<int>("skinRootPanel2.VerticalScroll.Value");
-			skinRootPanel3.VerticalScroll.Value = (int)previewInfo.Restore<int>("skinRootPanel3.VerticalScroll.Value");
-			skinRootPanel4.VerticalScroll.Value = (int)previewInfo.Restore<int>("skinRootPanel4.VerticalScroll.Value");
-			skinRootPanel5.VerticalScroll.Value = (int)previewInfo.Restore<int>("skinRootPanel5.VerticalScroll.Value");
-			radioGroup1.SelectedIndex = (int)previewInfo.Restore<int>("radioGroup1.SelectedIndex");
-			radioGroup2.SelectedIndex = (int)previewInfo.Restore<int>("radioGroup2.SelectedIndex");
+			skinTabControl.SelectedTabPageIndex = previewInfo.Restore<int>("skinTabControl.SelectedTabPageIndex");
+			skinRootPanel1.VerticalScroll.Value = previewInfo.Restore<int>("skinRootPanel1.VerticalScroll.Value");
+			skinRootPanel2.VerticalScroll.Value = previewInfo.Restore<int>("skinRootPanel2.VerticalScroll.Value");
+			skinRootPanel3.VerticalScroll.Value = previewInfo.Restore<int>("skinRootPanel3.VerticalScroll.Value");
+			skinRootPanel4.VerticalScroll.Value = previewInfo.Restore<int>("skinRootPanel4.VerticalScroll.Value");
+			skinRootPanel5.VerticalScroll.Value = previewInfo.Restore<int>("skinRootPanel5.VerticalScroll.Value");
+			radioGroup1.SelectedIndex = previewInfo.Restore<int>("radioGroup1.SelectedIndex");
+			radioGroup2.SelectedIndex = previewInfo.Restore<int>("radioGroup2.SelectedIndex");
 			// The toggle value is restored as an object and not cast, because StorePreview saved
 			// EditValue as it stood.
 			toggleSwitch1.EditValue = previewInfo.Restore<object>("toggleSwitch1.EditValue");

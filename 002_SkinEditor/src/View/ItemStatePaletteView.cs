@@ -151,12 +151,12 @@ namespace SkinEditor.View
             // to 1.0; 0.35 shows as 35 and 35 goes back as 0.35. The value is rounded, so 0.355
             // shows as 36.
             viewModelFluentApi.SetBinding(tbImageOpacity, x => x.EditValue, x => x.ImageOpacity,
-                                          x => (object)(int)Math.Round(x * 100.0), x => (double)Convert.ToDouble(x) / 100.0);
+                                          x => (object)(int)Math.Round(x * 100.0), x => Convert.ToDouble(x) / 100.0);
             viewModelFluentApi.SetBinding(lciImageOpacity, x => x.Enabled, x => x.Editable);
             viewModelFluentApi.SetBinding(sliElementOpacityCaption, x => x.Enabled, x => x.Editable);
             viewModelFluentApi.SetBinding(sliElementOpacityPercent, x => x.Enabled, x => x.Editable);
             viewModelFluentApi.SetBinding(tbGlyphOpacity, x => x.EditValue, x => x.GlyphOpacity,
-                                          x => (object)(int)Math.Round(x * 100.0), x => (double)Convert.ToDouble(x) / 100.0);
+                                          x => (object)(int)Math.Round(x * 100.0), x => Convert.ToDouble(x) / 100.0);
             viewModelFluentApi.SetBinding(lciGlyphOpacity, x => x.Enabled, x => x.Editable);
             viewModelFluentApi.SetBinding(sliGlyphOpacityCaption, x => x.Enabled, x => x.Editable);
             viewModelFluentApi.SetBinding(sliGlyphOpacityPercent, x => x.Enabled, x => x.Editable);
@@ -166,10 +166,10 @@ namespace SkinEditor.View
             // The label is rounded as the slider is, so 0.355 reads "36%" and never disagrees
             // with the slider position.
             viewModelFluentApi.SetBinding(sliElementOpacityPercent, x => x.Text, x => x.ImageOpacity,
-                                          x => (string)(((int)Math.Round(x * 100.0)).ToString() + "%"));
+                                          x => ((int)Math.Round(x * 100.0)).ToString() + "%");
 
             viewModelFluentApi.SetBinding(sliGlyphOpacityPercent, x => x.Text, x => x.GlyphOpacity,
-                                          x => (string)(((int)Math.Round(x * 100.0)).ToString() + "%"));
+                                          x => ((int)Math.Round(x * 100.0)).ToString() + "%");
             viewModelFluentApi.SetBinding(skinSvgImageViewer1, x => x.SelectionUpdate, x => x.SelectionUpdate);
             viewModelFluentApi.SetBinding(skinSvgImageViewer1, x => x.ImageStatePalette, x => x.ImagePalette);
             viewModelFluentApi.SetBinding(skinSvgImageViewer1, x => x.GlyphStatePalette, x => x.GlyphPalette);

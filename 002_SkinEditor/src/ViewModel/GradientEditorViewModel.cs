@@ -130,7 +130,7 @@ namespace SkinEditor.ViewModel {
         private void RemoveLastColor(SpecialKeyEventArgs ea) {
             // Tab removes the selected stop only when focus is off the colour picker, so Tab on
             // the picker adds a stop instead.
-            if(((Keys)LastKeyPressed).HasFlag(Keys.Tab) && !ea.OnColorPickEdit && CanRemoveColor()) {
+            if(LastKeyPressed.HasFlag(Keys.Tab) && !ea.OnColorPickEdit && CanRemoveColor()) {
                 RemoveStopCore();
                 ea.Handled = true;
                 ea.SuppressKeyPress = true;

@@ -169,7 +169,7 @@ namespace SkinEditor.ViewModel {
             foreach (TemplateSkinViewModel template in TemplateSkins) {
                 if(template.Selected) {
                     // The last argument is the inverse of LoadNewElements.
-                    SkinItem item = (SkinItem)Project.CreateSkinItem(GetSkinNameByTemplate(template.SkinName, Project), template.SkinName, Color.Empty, Color.Empty, !LoadNewElements);
+                    SkinItem item = Project.CreateSkinItem(GetSkinNameByTemplate(template.SkinName, Project), template.SkinName, Color.Empty, Color.Empty, !LoadNewElements);
                     Project.LoadAndAddSkinItemItem(item);
                     item.OnLoaded();
                 }

@@ -142,7 +142,7 @@ namespace SkinEditor.ViewModel
 
         public System.Collections.Generic.IEnumerator<T> GetEnumerator()
         {
-            return (System.Collections.Generic.IEnumerator<T>)collection.GetEnumerator();
+            return collection.GetEnumerator();
         }
         #endregion
     }

@@ -56,9 +56,9 @@ namespace SkinEditor.ViewModel {
             // Enum.Parse throws if ProductID is not a SkinProductId name. Get reads the element's
             // own SvgPalettes and falls back to the product skin's palettes.
             SvgPaletteDictionary iconPaletteDictionary = skinElement.Get<SkinElement, SvgPaletteDictionary>(x => x.SvgPalettes, skinItem.Container.GetSkin((SkinProductId)Enum.Parse(typeof(SkinProductId), this.FocusedItemWrapper.ProductID)).SvgPalettes);
-            Func<Skin> getCommonSkin = (Func<Skin>)(() => {
+            Func<Skin> getCommonSkin = () => {
                 return skinItem.Container.CommonSkin;
-            });
+            };
             // Every palette is given access to the common skin before the editor opens, and the
             // same delegate is passed to the editor.
             foreach(KeyValuePair<SvgPaletteKey, SvgPalette> keyValuePair in iconPaletteDictionary)
