@@ -32,7 +32,7 @@ namespace SkinEditor.View {
         #region ISupportDialogParameters
         bool ISupportDialogParameters.AllowFormResize { get { return true; } }
         Image ISupportDialogParameters.CaptionImage { get { return null; } }
-        Size ISupportDialogParameters.FormSize { get { return new Size(1000, 700); } }
+        Size ISupportDialogParameters.FormSize { get { return DefaultDialogParameters.DefaultSizableFormSize; } }
         #endregion
         CompareSkinItemViewModel ViewModel { get { return mvvmContext.GetViewModel<CompareSkinItemViewModel>(); } }
 
