@@ -193,40 +193,36 @@ namespace SkinEditor.ViewModel
 			}
 		}
 
-		/// <summary>
-		/// The parameter hides the SelectedProject property, so every use in this method refers to
-		/// the argument.
-		/// </summary>
-		private void Save(SkinProject SelectedProject)
+		private void Save(SkinProject project)
 		{
 			MainViewModel parentViewModel = this.GetParentViewModel<MainViewModel>();
 			if (parentViewModel == null)
 			{
 				return;
 			}
-			SkinProjectViewModel value;
-			if (!parentViewModel.Projects.TryGetValue(SelectedProject, out value))
+			SkinProjectViewModel projectViewModel;
+			if (!parentViewModel.Projects.TryGetValue(project, out projectViewModel))
 			{
 				return;
 			}
 			// Stops the watcher while saving, so that the project's own writes are not picked up
 			// as outside changes. The watcher is turned back on afterwards, but an exception
 			// thrown during the save leaves it off.
-			value.FileSystemWatcher.EnableRaisingEvents = false;
+			projectViewModel.FileSystemWatcher.EnableRaisingEvents = false;
 			// The project file is only rewritten when one of the three naming fields has changed.
 			// Skin items are saved every time.
-			if (AssemblyName != SelectedProject.AssemblyName || SelectedProject.ExtraNamespace != ExtraNamespace || SelectedProject.ClassName != ClassName)
+			if (AssemblyName != project.AssemblyName || project.ExtraNamespace != ExtraNamespace || project.ClassName != ClassName)
 			{
-				SelectedProject.AssemblyName = AssemblyName;
-				SelectedProject.ExtraNamespace = ExtraNamespace;
-				SelectedProject.ClassName = ClassName;
-				SelectedProject.Save();
+				project.AssemblyName = AssemblyName;
+				project.ExtraNamespace = ExtraNamespace;
+				project.ClassName = ClassName;
+				project.Save();
 			}
-			foreach (SkinItem item in SelectedProject.Items)
+			foreach (SkinItem item in project.Items)
 			{
 				UndoManagerService.Save(item);
 			}
-			value.FileSystemWatcher.EnableRaisingEvents = true;
+			projectViewModel.FileSystemWatcher.EnableRaisingEvents = true;
 		}
 
 		/// <summary>
@@ -282,21 +278,21 @@ namespace SkinEditor.ViewModel
 			skinName = null;
 			skinResourcesPath = null;
 			ShowSnippetTrigger = DefaultBoolean.Default;
-			foreach (SkinProject key in parentViewModel.Projects.Keys)
+			foreach (SkinProject project in parentViewModel.Projects.Keys)
 			{
-				Projects.Add(key);
+				Projects.Add(project);
 			}
 			// Runs the same logic as a selection change, so that the item list and naming fields
 			// are filled in.
 			OnSelectedProjectChanged();
 			CheckedSkinItems.Clear();
 			MainViewModel parentViewModel2 = this.GetParentViewModel<MainViewModel>();
-			foreach (SkinProject item in Projects)
+			foreach (SkinProject project in Projects)
 			{
-				foreach (SkinItem item2 in item.Items)
+				foreach (SkinItem skinItem in project.Items)
 				{
-					bool isChecked = parentViewModel2.IsSkinOpened(item2);
-					CheckedSkinItems.Add(new CheckedSkinItem(item2, isChecked));
+					bool isChecked = parentViewModel2.IsSkinOpened(skinItem);
+					CheckedSkinItems.Add(new CheckedSkinItem(skinItem, isChecked));
 				}
 			}
 			this.RaisePropertyChanged((ProjectManagerViewModel x) => x.CheckedSkinItems);
@@ -375,13 +371,13 @@ namespace SkinEditor.ViewModel
 		public virtual void CopyCode()
 		{
 			Clipboard.Clear();
-			int num = 3;
+			int linesToSkip = 3;
 			// Counts the characters up to and including the third newline. The first three lines
 			// of Text are left out of the clipboard. For example, with "a\nb\nc\ncode", TakeWhile
 			// yields 5 characters, the start index is 6, and "code" is copied. With fewer than
 			// three newlines the start index is Length+1, and Substring throws.
-			int num2 = SnippetText.Text.TakeWhile((char c) => (num -= ((c == '\n') ? 1 : 0)) > 0).Count() + 1;
-			Clipboard.SetText(SnippetText.Text.Substring(num2));
+			int startIndex = SnippetText.Text.TakeWhile((char c) => (linesToSkip -= ((c == '\n') ? 1 : 0)) > 0).Count() + 1;
+			Clipboard.SetText(SnippetText.Text.Substring(startIndex));
 			UpdateUI();
 		}
 
@@ -393,14 +389,14 @@ namespace SkinEditor.ViewModel
 			UpdateProjectColorScheme(SelectedProject);
 			skinAssemblyBuilderArgs = new SkinAssemblyBuilderArgs(SelectedProject.AssemblyName, SelectedProject.ClassName, SelectedProject.ExtraNamespace, SelectedProject.Name, new Version(Major, Minor, Build, Revision).ToString());
 			SkinAssemblyBuilder skinAssemblyBuilder = new SkinBlobAssemblyBuilder(skinAssemblyBuilderArgs);
-			bool flag = false;
+			bool generated = false;
 			float dpiScaleFactor = SkinEditorDpiProvider.Default.DpiScaleFactor;
 			try
 			{
 				// The assembly is generated at a scale factor of 1, whatever the editor's current
 				// DPI. The finally block puts the user's factor back.
 				SkinEditorDpiProvider.Default.DpiScaleFactor = 1f;
-				flag = skinAssemblyBuilder.Generate(SelectedProject);
+				generated = skinAssemblyBuilder.Generate(SelectedProject);
 				ClearProjectColorScheme(SelectedProject);
 			}
 			catch (Exception ex)
@@ -411,7 +407,7 @@ namespace SkinEditor.ViewModel
 			{
 				SkinEditorDpiProvider.Default.DpiScaleFactor = dpiScaleFactor;
 			}
-			if (flag)
+			if (generated)
 			{
 				ShowSnippetTrigger = DefaultBoolean.True;
 				snippetType = SnipperType.Assembly;
@@ -471,12 +467,12 @@ namespace SkinEditor.ViewModel
 			{
 				return;
 			}
-			SkinProjectViewModel value;
-			if (!parent.Projects.TryGetValue(SelectedProject, out value))
+			SkinProjectViewModel projectViewModel;
+			if (!parent.Projects.TryGetValue(SelectedProject, out projectViewModel))
 			{
 				return;
 			}
-			foreach (IDocument document in value.DocumentManagerService.Documents)
+			foreach (IDocument document in projectViewModel.DocumentManagerService.Documents)
 			{
 				SkinItemViewModel skinItemViewModel = document.Content as SkinItemViewModel;
 				if (skinItemViewModel.Item == SelectedSkin)
@@ -507,12 +503,12 @@ namespace SkinEditor.ViewModel
 				bool isChecked = parentViewModel.IsSkinOpened(item);
 				CheckedSkinItems.Add(new CheckedSkinItem(item, isChecked));
 			}
-			parent.Save(SelectedProject, value);
+			parent.Save(SelectedProject, projectViewModel);
 			// Moves the selection to the previous row, with a minimum of 0, because the removed
 			// row no longer exists.
-			int num = SelectedSkinItemIndex - 1;
+			int previousIndex = SelectedSkinItemIndex - 1;
 			OnSelectedProjectChanged();
-			SelectedSkinItemIndex = ((num <= 0) ? 0 : num);
+			SelectedSkinItemIndex = ((previousIndex <= 0) ? 0 : previousIndex);
 		}
 
 		public virtual void RenameSkinItem()
@@ -545,70 +541,70 @@ namespace SkinEditor.ViewModel
 					// Checked items that have no open document get opened. Unchecked items get
 					// closed. The save prompt is shown at most once, and that single answer
 					// applies to every item being closed.
-					List<IGrouping<SkinProject, CheckedSkinItem>> list = CheckedSkinItems.GroupBy((CheckedSkinItem x) => x.SkinProject).ToList();
-					SkinProjectViewModel value = null;
+					List<IGrouping<SkinProject, CheckedSkinItem>> projectGroups = CheckedSkinItems.GroupBy((CheckedSkinItem x) => x.SkinProject).ToList();
+					SkinProjectViewModel projectViewModel = null;
 					DialogResult dialogResult = DialogResult.None;
-					List<SkinItem> list2 = new List<SkinItem>();
-					List<SkinItem> list3 = new List<SkinItem>();
-					foreach (IGrouping<SkinProject, CheckedSkinItem> item in list)
+					List<SkinItem> itemsToOpen = new List<SkinItem>();
+					List<SkinItem> itemsToClose = new List<SkinItem>();
+					foreach (IGrouping<SkinProject, CheckedSkinItem> projectGroup in projectGroups)
 					{
-						if (mainViewModel.Projects.TryGetValue(item.Key, out value))
+						if (mainViewModel.Projects.TryGetValue(projectGroup.Key, out projectViewModel))
 						{
-							foreach (CheckedSkinItem item2 in item.Where((CheckedSkinItem x) => x.Checked))
+							foreach (CheckedSkinItem checkedItem in projectGroup.Where((CheckedSkinItem x) => x.Checked))
 							{
-								IDocument document = value.DocumentManagerService.Documents.FirstOrDefault((IDocument x) => (x.Content as SkinItemViewModel).Item == item2.SkinItem);
+								IDocument document = projectViewModel.DocumentManagerService.Documents.FirstOrDefault((IDocument x) => (x.Content as SkinItemViewModel).Item == checkedItem.SkinItem);
 								if (document == null)
 								{
-									list2.Add(item2.SkinItem);
+									itemsToOpen.Add(checkedItem.SkinItem);
 								}
 							}
-							foreach (CheckedSkinItem item3 in from x in item
+							foreach (CheckedSkinItem uncheckedItem in from x in projectGroup
 								where !x.Checked
 								select x)
 							{
-								if (dialogResult == DialogResult.None && UndoManagerService.HasChanged(item3.SkinItem))
+								if (dialogResult == DialogResult.None && UndoManagerService.HasChanged(uncheckedItem.SkinItem))
 								{
 									dialogResult = MessageBoxService.Show(string.Format(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxSaveChanges), "projects"), null, SkinEditorLocalizer.GetString(SkinEditorStringId.Yes), SkinEditorLocalizer.GetString(SkinEditorStringId.No), SkinEditorLocalizer.GetString(SkinEditorStringId.Cancel), false);
 								}
 								// An item with no open document is still queued here, but a null
 								// document makes the later save and close steps do nothing.
-								list3.Add(item3.SkinItem);
+								itemsToClose.Add(uncheckedItem.SkinItem);
 							}
 						}
 					}
-					foreach (IGrouping<SkinProject, SkinItem> item4 in from x in list2
+					foreach (IGrouping<SkinProject, SkinItem> openGroup in from x in itemsToOpen
 						group x by x.Project)
 					{
-						if (!mainViewModel.Projects.TryGetValue(item4.Key, out value))
+						if (!mainViewModel.Projects.TryGetValue(openGroup.Key, out projectViewModel))
 						{
 							continue;
 						}
-						foreach (SkinItem item5 in item4)
+						foreach (SkinItem skinItem in openGroup)
 						{
 							// The item is reloaded from disk before it is shown, so that it does
 							// not show stale in-memory state.
-							item5.Load(item4.Key.SkinLocation);
-							value.ShowSkinItem(item5, showDocument: true);
+							skinItem.Load(openGroup.Key.SkinLocation);
+							projectViewModel.ShowSkinItem(skinItem, showDocument: true);
 						}
 					}
-					foreach (IGrouping<SkinProject, SkinItem> item6 in from x in list3
+					foreach (IGrouping<SkinProject, SkinItem> closeGroup in from x in itemsToClose
 						group x by x.Project)
 					{
-						if (!mainViewModel.Projects.TryGetValue(item6.Key, out value))
+						if (!mainViewModel.Projects.TryGetValue(closeGroup.Key, out projectViewModel))
 						{
 							continue;
 						}
-						foreach (SkinItem item7 in item6)
+						foreach (SkinItem skinItem in closeGroup)
 						{
-							IDocument document2 = value.DocumentManagerService.Documents.FirstOrDefault((IDocument x) => (x.Content as SkinItemViewModel).Item == item7);
-							if (dialogResult == DialogResult.Yes && document2 != null)
+							IDocument document = projectViewModel.DocumentManagerService.Documents.FirstOrDefault((IDocument x) => (x.Content as SkinItemViewModel).Item == skinItem);
+							if (dialogResult == DialogResult.Yes && document != null)
 							{
-								MayBe.Do(document2.Content as SkinItemViewModel, delegate(SkinItemViewModel x)
+								MayBe.Do(document.Content as SkinItemViewModel, delegate(SkinItemViewModel x)
 								{
 									x.Save();
 								});
 							}
-							MayBe.Do(document2, delegate(IDocument x)
+							MayBe.Do(document, delegate(IDocument x)
 							{
 								mainViewModel.CloseCore(x, force: false);
 							});
@@ -618,9 +614,9 @@ namespace SkinEditor.ViewModel
 					// documents without saving them.
 					if (dialogResult == DialogResult.Yes)
 					{
-						foreach (IGrouping<SkinProject, CheckedSkinItem> item8 in list)
+						foreach (IGrouping<SkinProject, CheckedSkinItem> projectGroup in projectGroups)
 						{
-							Save(item8.Key);
+							Save(projectGroup.Key);
 						}
 					}
 				}
