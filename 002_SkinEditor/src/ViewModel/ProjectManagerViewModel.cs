@@ -286,12 +286,11 @@ namespace SkinEditor.ViewModel
 			// are filled in.
 			OnSelectedProjectChanged();
 			CheckedSkinItems.Clear();
-			MainViewModel parentViewModel2 = this.GetParentViewModel<MainViewModel>();
 			foreach (SkinProject project in Projects)
 			{
 				foreach (SkinItem skinItem in project.Items)
 				{
-					bool isChecked = parentViewModel2.IsSkinOpened(skinItem);
+					bool isChecked = parentViewModel.IsSkinOpened(skinItem);
 					CheckedSkinItems.Add(new CheckedSkinItem(skinItem, isChecked));
 				}
 			}
@@ -429,8 +428,7 @@ namespace SkinEditor.ViewModel
 		{
 			if (FolderBrowserDialogService.ShowDialog())
 			{
-				SkinBlobResourcesBuilder skinBlobResourcesBuilder = new SkinBlobResourcesBuilder(FolderBrowserDialogService.ResultPath);
-				skinBlobResourcesBuilder.Generate(SelectedProject);
+				new SkinBlobResourcesBuilder(FolderBrowserDialogService.ResultPath).Generate(SelectedProject);
 				// The snippet name comes from the selected skin, which may not be in the project
 				// that was built.
 				skinName = SkinBaseBuilder.GetResourceSkinName(SelectedSkin.SkinItemName);
@@ -497,10 +495,9 @@ namespace SkinEditor.ViewModel
 				}
 			}
 			CheckedSkinItems.Clear();
-			MainViewModel parentViewModel = this.GetParentViewModel<MainViewModel>();
 			foreach (SkinItem item in SelectedProject.Items)
 			{
-				bool isChecked = parentViewModel.IsSkinOpened(item);
+				bool isChecked = parent.IsSkinOpened(item);
 				CheckedSkinItems.Add(new CheckedSkinItem(item, isChecked));
 			}
 			parent.Save(SelectedProject, projectViewModel);
@@ -518,13 +515,11 @@ namespace SkinEditor.ViewModel
 				return;
 			}
 			object[] dialogParameters = RenameViewModel.GetDialogParameters(SelectedSkin.SkinItemName, SkinEditorLocalizer.GetString(SkinEditorStringId.DialogSkinNameNullValueText), null, textBoxCaptionVisible: false, SkinEditorLocalizer.GetString(SkinEditorStringId.Rename));
-			string newSkinItemName = null;
 			if (DialogService.ShowDialog(MessageButton.OKCancel, SkinEditorLocalizer.GetString(SkinEditorStringId.DialogSkinName), "RenameEditor", dialogParameters, this) == MessageResult.OK)
 			{
-				newSkinItemName = (dialogParameters[0] as string);
 				// The rename itself is done by whoever receives this message with SelectedSkin as
 				// the token. The index is kept because the list is rebuilt below.
-				Messenger.Default.Send(new RenameSkinItemInfo(newSkinItemName), SelectedSkin);
+				Messenger.Default.Send(new RenameSkinItemInfo(dialogParameters[0] as string), SelectedSkin);
 			}
 			int selectedSkinItemIndex = SelectedSkinItemIndex;
 			OnSelectedProjectChanged();
