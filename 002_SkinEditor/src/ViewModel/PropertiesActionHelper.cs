@@ -52,35 +52,35 @@ namespace SkinEditor.ViewModel {
 
         private static object[] ActivateProperties(ActivatePropertyInfo info, SkinPropertiesViewModel viewModel) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
-            object[] objArray = info.ApplyToSkin ? PropertiesActionHelper.AddPropertiesToSkin(info, skin) : PropertiesActionHelper.AddPropertiesToSkinElement(info, info.ApplyToSkin ? (SkinElement)null : MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null));
+            object[] undoValue = info.ApplyToSkin ? PropertiesActionHelper.AddPropertiesToSkin(info, skin) : PropertiesActionHelper.AddPropertiesToSkinElement(info, info.ApplyToSkin ? (SkinElement)null : MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null));
             if (viewModel.Wrapper != null) {
                 viewModel.Wrapper.ShouldUpdateProperties = true;
                 viewModel.RefreshViewModel(viewModel.Wrapper);
             }
 
-            return objArray;
+            return undoValue;
         }
 
         public static object[] AddPropertiesToSkin(ActivatePropertyInfo info, Skin skin) {
             if (skin == null)
                 return (object[])null;
-            Hashtable hash1 = SkinEditorHelper.GetHash(skin.Properties);
-            Hashtable hash2 = SkinEditorHelper.GetHash(skin.Colors);
-            object[] objArray = new object[2] {
-                hash1.Clone(),
-                hash2.Clone()
+            Hashtable properties = SkinEditorHelper.GetHash(skin.Properties);
+            Hashtable colors = SkinEditorHelper.GetHash(skin.Colors);
+            object[] undoValue = new object[2] {
+                properties.Clone(),
+                colors.Clone()
             };
             foreach (PGRowInfo pgRowInfo in info.Properties) {
                 PropertyDescriptor descriptor = pgRowInfo.Descriptor;
                 if (descriptor != null) {
                     if ((object)info.Descriptors[pgRowInfo] is OtherSkinColorDescriptor)
-                        PropertiesActionHelper.AddToHashTable(hash2, descriptor.Name, ((object)info.Descriptors[pgRowInfo] as OtherSkinColorDescriptor).DefaultValue);
+                        PropertiesActionHelper.AddToHashTable(colors, descriptor.Name, ((object)info.Descriptors[pgRowInfo] as OtherSkinColorDescriptor).DefaultValue);
                     else
-                        PropertiesActionHelper.AddToHashTable(hash1, descriptor.Name, info.Descriptors[pgRowInfo].DefaultValue);
+                        PropertiesActionHelper.AddToHashTable(properties, descriptor.Name, info.Descriptors[pgRowInfo].DefaultValue);
                 }
             }
 
-            return objArray;
+            return undoValue;
         }
 
         private static void AddToHashTable(Hashtable hash, string propertyName, object defaultValue) {
@@ -91,10 +91,10 @@ namespace SkinEditor.ViewModel {
         }
 
         public static object[] AddPropertiesToSkinElement(ActivatePropertyInfo info, SkinElement skinElement) {
-            object[] objArray = (object[])null;
+            object[] undoValue = (object[])null;
             if (skinElement != null) {
                 Hashtable hash = SkinEditorHelper.GetHash(skinElement.Properties);
-                objArray = new object[1] {
+                undoValue = new object[1] {
           hash.Clone()
         };
                 foreach (PGRowInfo pgRowInfo in info.Properties) {
@@ -103,29 +103,29 @@ namespace SkinEditor.ViewModel {
                 }
             }
 
-            return objArray;
+            return undoValue;
         }
 
         private static object[] DeactivatePropeties(DeactivatePropertyInfo info, SkinPropertiesViewModel viewModel) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
-            object[] objArray = !info.ApplyToSkin ? PropertiesActionHelper.RemovePropertiesFromSkinElement(MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x.Elements[info.SkinElementName]), (SkinElement)null), (IEnumerable<PGRowInfo>)info.Properties, viewModel.Wrapper) : PropertiesActionHelper.RemovePropertiesFromSkin(skin, (IEnumerable<PGRowInfo>)info.Properties, viewModel.Wrapper);
+            object[] undoValue = !info.ApplyToSkin ? PropertiesActionHelper.RemovePropertiesFromSkinElement(MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x.Elements[info.SkinElementName]), (SkinElement)null), (IEnumerable<PGRowInfo>)info.Properties, viewModel.Wrapper) : PropertiesActionHelper.RemovePropertiesFromSkin(skin, (IEnumerable<PGRowInfo>)info.Properties, viewModel.Wrapper);
             if (viewModel.Wrapper != null && viewModel.Wrapper.ShouldUpdateProperties)
                 viewModel.RefreshViewModel(viewModel.Wrapper);
 
-            return objArray;
+            return undoValue;
         }
 
         private static object[] RemovePropertiesFromSkin(
           Skin skin,
           IEnumerable<PGRowInfo> info,
           ItemNavigationWrapper wrapper) {
-            object[] objArray = (object[])null;
+            object[] undoValue = (object[])null;
             if (skin != null) {
-                Hashtable hash1 = SkinEditorHelper.GetHash(skin.Properties);
-                Hashtable hash2 = SkinEditorHelper.GetHash(skin.Colors);
-                objArray = new object[2] {
-          hash1.Clone(),
-          hash2.Clone()
+                Hashtable properties = SkinEditorHelper.GetHash(skin.Properties);
+                Hashtable colors = SkinEditorHelper.GetHash(skin.Colors);
+                undoValue = new object[2] {
+          properties.Clone(),
+          colors.Clone()
         };
                 foreach (PGRowInfo pgRowInfo in info) {
                     DictPropertyDescriptor propertyDescriptor = (object)pgRowInfo.Descriptor as DictPropertyDescriptor;
@@ -134,30 +134,30 @@ namespace SkinEditor.ViewModel {
                         propertyDescriptor = (object)descriptor.ColorDescriptor as DictPropertyDescriptor;
                     if (propertyDescriptor != null) {
                         object key = propertyDescriptor.Entry.Key;
-                        if (hash2.Contains(key)) {
+                        if (colors.Contains(key)) {
                             if (wrapper != null)
                                 wrapper.ShouldUpdateProperties = true;
-                            hash2.Remove(key);
-                        } else if (hash1.Contains(key)) {
+                            colors.Remove(key);
+                        } else if (properties.Contains(key)) {
                             if (wrapper != null)
                                 wrapper.ShouldUpdateProperties = true;
-                            hash1.Remove(key);
+                            properties.Remove(key);
                         }
                     }
                 }
             }
 
-            return objArray;
+            return undoValue;
         }
 
         private static object[] RemovePropertiesFromSkinElement(
           SkinElement skinElement,
           IEnumerable<PGRowInfo> info,
           ItemNavigationWrapper wrapper) {
-            object[] objArray = (object[])null;
+            object[] undoValue = (object[])null;
             if (skinElement != null) {
                 Hashtable hash = SkinEditorHelper.GetHash(skinElement.Properties);
-                objArray = new object[1] {
+                undoValue = new object[1] {
           hash.Clone()
         };
                 foreach (PGRowInfo pgRowInfo in info) {
@@ -176,7 +176,7 @@ namespace SkinEditor.ViewModel {
                 }
             }
 
-            return objArray;
+            return undoValue;
         }
 
         private static bool PastePropertiesValue(
@@ -198,20 +198,20 @@ namespace SkinEditor.ViewModel {
           PastePropertyValueInfo info,
           object value,
           out object undoValue) {
-            bool flag = false;
+            bool pasted = false;
             undoValue = (object)null;
-            List<KeyValuePair<string, object>> keyValuePairList = new List<KeyValuePair<string, object>>();
+            List<KeyValuePair<string, object>> oldValues = new List<KeyValuePair<string, object>>();
             foreach (PGRowInfo property in info.Properties) {
                 if (property.Descriptor != null) {
-                    keyValuePairList.Add(new KeyValuePair<string, object>(property.FieldName, property.Descriptor.GetValueEx()));
+                    oldValues.Add(new KeyValuePair<string, object>(property.FieldName, property.Descriptor.GetValueEx()));
                     property.Descriptor.SetValue((object)null, value);
-                    flag = true;
+                    pasted = true;
                 }
             }
 
-            if (flag)
-                undoValue = (object)keyValuePairList;
-            return flag;
+            if (pasted)
+                undoValue = (object)oldValues;
+            return pasted;
         }
 
         private static object UndoPropertiesAction(
@@ -220,32 +220,32 @@ namespace SkinEditor.ViewModel {
           object[] parameters) {
             Skin skin = ownerKey as Skin;
             SkinElement element = ownerKey as SkinElement;
-            IDictionary dictionary1 = (IDictionary)null;
-            IDictionary dictionary2 = (IDictionary)null;
-            object[] objArray = undoRedoValue as object[];
-            IDictionary dictionary3 = objArray[0] as IDictionary;
-            IDictionary dictionary4 = objArray.Length <= 1 ? (IDictionary)null : objArray[1] as IDictionary;
+            IDictionary redoProperties = (IDictionary)null;
+            IDictionary redoColors = (IDictionary)null;
+            object[] undoValue = undoRedoValue as object[];
+            IDictionary undoProperties = undoValue[0] as IDictionary;
+            IDictionary undoColors = undoValue.Length <= 1 ? (IDictionary)null : undoValue[1] as IDictionary;
             if (skin != null) {
-                Hashtable hash1 = SkinEditorHelper.GetHash(skin.Properties);
-                Hashtable hash2 = SkinEditorHelper.GetHash(skin.Colors);
-                dictionary1 = hash1.Clone() as IDictionary;
-                dictionary2 = hash2.Clone() as IDictionary;
-                hash1.Clear();
-                foreach (DictionaryEntry dictionaryEntry in dictionary3) {
-                    hash1.Add(dictionaryEntry.Key, dictionaryEntry.Value);
+                Hashtable properties = SkinEditorHelper.GetHash(skin.Properties);
+                Hashtable colors = SkinEditorHelper.GetHash(skin.Colors);
+                redoProperties = properties.Clone() as IDictionary;
+                redoColors = colors.Clone() as IDictionary;
+                properties.Clear();
+                foreach (DictionaryEntry dictionaryEntry in undoProperties) {
+                    properties.Add(dictionaryEntry.Key, dictionaryEntry.Value);
                 }
 
-                hash2.Clear();
-                foreach (DictionaryEntry dictionaryEntry in dictionary4) {
-                    hash2.Add(dictionaryEntry.Key, dictionaryEntry.Value);
+                colors.Clear();
+                foreach (DictionaryEntry dictionaryEntry in undoColors) {
+                    colors.Add(dictionaryEntry.Key, dictionaryEntry.Value);
                 }
             }
 
             if (element != null) {
                 Hashtable hash = SkinEditorHelper.GetHash(element.Properties);
-                dictionary1 = hash.Clone() as IDictionary;
+                redoProperties = hash.Clone() as IDictionary;
                 hash.Clear();
-                foreach (DictionaryEntry dictionaryEntry in dictionary3) {
+                foreach (DictionaryEntry dictionaryEntry in undoProperties) {
                     hash.Add(dictionaryEntry.Key, dictionaryEntry.Value);
                 }
             }
@@ -257,8 +257,8 @@ namespace SkinEditor.ViewModel {
             }
 
             return (object)new object[2] {
-        (object) dictionary1,
-        (object) dictionary2
+        (object) redoProperties,
+        (object) redoColors
       };
         }
 
@@ -306,20 +306,20 @@ namespace SkinEditor.ViewModel {
           object ownerKey,
           object undoRedoValue,
           object[] parameters) {
-            SkinPropertiesViewModel vm = parameters[0] as SkinPropertiesViewModel;
-            List<KeyValuePair<string, object>> keyValuePairList1 = undoRedoValue as List<KeyValuePair<string, object>>;
-            List<KeyValuePair<string, object>> keyValuePairList2 = new List<KeyValuePair<string, object>>();
-            object[] array = vm.VirtualObject.Properties.ToArray();
-            foreach (KeyValuePair<string, object> entry in keyValuePairList1) {
+            SkinPropertiesViewModel viewModel = parameters[0] as SkinPropertiesViewModel;
+            List<KeyValuePair<string, object>> undoValues = undoRedoValue as List<KeyValuePair<string, object>>;
+            List<KeyValuePair<string, object>> redoValues = new List<KeyValuePair<string, object>>();
+            object[] properties = viewModel.VirtualObject.Properties.ToArray();
+            foreach (KeyValuePair<string, object> entry in undoValues) {
                 KeyValuePair<string, object> e = entry;
-                PropertyDescriptor propertyDescriptor = Enumerable.FirstOrDefault<object>((IEnumerable<object>)array, (Func<object, bool>)(x => (x as PropertyDescriptor).Name == e.Key)) as PropertyDescriptor;
+                PropertyDescriptor propertyDescriptor = Enumerable.FirstOrDefault<object>((IEnumerable<object>)properties, (Func<object, bool>)(x => (x as PropertyDescriptor).Name == e.Key)) as PropertyDescriptor;
                 if (propertyDescriptor != null) {
-                    keyValuePairList2.Add(new KeyValuePair<string, object>(propertyDescriptor.Name, propertyDescriptor.GetValueEx()));
+                    redoValues.Add(new KeyValuePair<string, object>(propertyDescriptor.Name, propertyDescriptor.GetValueEx()));
                     propertyDescriptor.SetValue((object)null, e.Value);
                 }
             }
 
-            return (object)keyValuePairList2;
+            return (object)redoValues;
         }
 
         public static void ActivatePropertiesWithUndo(
@@ -328,9 +328,9 @@ namespace SkinEditor.ViewModel {
           IUndoManager undoManager) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
             object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null) : (object)skin;
-            object[] objArray = PropertiesActionHelper.ActivateProperties(info, viewModel);
+            object[] undoValue = PropertiesActionHelper.ActivateProperties(info, viewModel);
             SkinItemViewModel parentViewModel = viewModel.GetParentViewModel<SkinItemViewModel>();
-            undoManager.AddToUndoStack(state, "ActivateProperties", new UndoRedoAction(PropertiesActionHelper.UndoPropertiesAction), objArray, new object[] { viewModel });
+            undoManager.AddToUndoStack(state, "ActivateProperties", new UndoRedoAction(PropertiesActionHelper.UndoPropertiesAction), undoValue, new object[] { viewModel });
             Messenger.Default.Send<string>("UpdateUndoRedo", (object)parentViewModel);
         }
 
@@ -348,9 +348,9 @@ namespace SkinEditor.ViewModel {
           IUndoManager undoManager) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
             object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null) : (object)skin;
-            object[] objArray = PropertiesActionHelper.DeactivatePropeties(info, viewModel);
+            object[] undoValue = PropertiesActionHelper.DeactivatePropeties(info, viewModel);
             SkinItemViewModel parentViewModel = viewModel.GetParentViewModel<SkinItemViewModel>();
-            undoManager.AddToUndoStack(state, "DeactivateProperties", new UndoRedoAction(PropertiesActionHelper.UndoPropertiesAction), objArray, new object[] { viewModel });
+            undoManager.AddToUndoStack(state, "DeactivateProperties", new UndoRedoAction(PropertiesActionHelper.UndoPropertiesAction), undoValue, new object[] { viewModel });
             Messenger.Default.Send<string>("UpdateUndoRedo", (object)parentViewModel);
         }
 
@@ -377,26 +377,26 @@ namespace SkinEditor.ViewModel {
           ISkinEditorSettingService settingService) {
             object clipboardValue = PropertiesActionHelper.RestoreValueFromClipboard("CF_Property");
             object data = Clipboard.GetData("CF_PropertyType");
-            bool[] flagArray;
-            PGRowInfo[] pgRowInfoArray;
+            bool[] isColor;
+            PGRowInfo[] rows;
             if (data is bool[]) {
-                flagArray = data as bool[];
-                pgRowInfoArray = clipboardValue as PGRowInfo[];
+                isColor = data as bool[];
+                rows = clipboardValue as PGRowInfo[];
             } else {
-                flagArray = new bool[1] {
+                isColor = new bool[1] {
           (bool) data
         };
-                pgRowInfoArray = new PGRowInfo[1] {
+                rows = new PGRowInfo[1] {
           clipboardValue as PGRowInfo
         };
             }
 
-            Skin okSkin = ownerKey as Skin;
-            SkinElement okSkinElement = ownerKey as SkinElement;
-            if (viewModel.Properties != null && Enumerable.Any<PGRowInfo>((IEnumerable<PGRowInfo>)pgRowInfoArray, (Func<PGRowInfo, bool>)(x => viewModel.Properties.Contains((object)x.Name)))) {
+            Skin skin = ownerKey as Skin;
+            SkinElement skinElement = ownerKey as SkinElement;
+            if (viewModel.Properties != null && Enumerable.Any<PGRowInfo>((IEnumerable<PGRowInfo>)rows, (Func<PGRowInfo, bool>)(x => viewModel.Properties.Contains((object)x.Name)))) {
                 SkinMessageBoxService.ShowMessage(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPropertyExistWarning), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
             } else {
-                if (viewModel.Colors != null && Enumerable.Any<PGRowInfo>((IEnumerable<PGRowInfo>)pgRowInfoArray, (Func<PGRowInfo, bool>)(x => viewModel.Colors.Contains((object)x.Name)))) {
+                if (viewModel.Colors != null && Enumerable.Any<PGRowInfo>((IEnumerable<PGRowInfo>)rows, (Func<PGRowInfo, bool>)(x => viewModel.Colors.Contains((object)x.Name)))) {
                     SkinMessageBoxService.ShowMessage(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPropertyExistWarning), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
                 } else {
                     List<PGRowInfo> undoProperties = new List<PGRowInfo>();
@@ -404,7 +404,7 @@ namespace SkinEditor.ViewModel {
                     MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Properties), (IDictionary)null), (Action<IDictionary>)(collection => {
                         foreach (object key in (IEnumerable)collection.Keys) {
                             List<PGRowInfo> pgRowInfoList = undoProperties;
-                            PGRowInfo pgRowInfo = new PGRowInfo(okSkin, key as string, collection[key], false);
+                            PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, collection[key], false);
                             pgRowInfo.Name = key as string;
                             pgRowInfoList.Add(pgRowInfo);
                         }
@@ -412,23 +412,23 @@ namespace SkinEditor.ViewModel {
                     MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Colors), (IDictionary)null), (Action<IDictionary>)(collection => {
                         foreach (object key in (IEnumerable)collection.Keys) {
                             List<PGRowInfo> pgRowInfoList = undoColors;
-                            PGRowInfo pgRowInfo = new PGRowInfo(okSkin, key as string, collection[key], false);
+                            PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, collection[key], false);
                             pgRowInfo.Name = key as string;
                             pgRowInfoList.Add(pgRowInfo);
                         }
                     }));
-                    for (int index = 0; index < pgRowInfoArray.Length; ++index) {
-                        object obj = pgRowInfoArray[index].GetValue();
-                        if (flagArray[index])
-                            viewModel.SetValueOrAddColor(pgRowInfoArray[index].Name, obj);
+                    for (int index = 0; index < rows.Length; ++index) {
+                        object value = rows[index].GetValue();
+                        if (isColor[index])
+                            viewModel.SetValueOrAddColor(rows[index].Name, value);
                         else
-                            viewModel.SetValueOrAddProperty(pgRowInfoArray[index].Name, obj);
-                        string bePropertyName = VirtualObjectPropertyDescriptorBase.GetNameKey(okSkin, okSkinElement);
-                        string str = pgRowInfoArray[index].Name + bePropertyName;
-                        if (obj is Color)
-                            str += bePropertyName;
-                        string propertyKey = okSkin != null ? okSkin.GetPropertyKey(str) : okSkinElement.GetPropertyKey(str);
-                        settingService.AddProperty(propertyKey, SkinEditorSettingType.PropertyDisplayNameAttribute, pgRowInfoArray[index].DisplayName);
+                            viewModel.SetValueOrAddProperty(rows[index].Name, value);
+                        string nameKey = VirtualObjectPropertyDescriptorBase.GetNameKey(skin, skinElement);
+                        string propertyName = rows[index].Name + nameKey;
+                        if (value is Color)
+                            propertyName += nameKey;
+                        string propertyKey = skin != null ? skin.GetPropertyKey(propertyName) : skinElement.GetPropertyKey(propertyName);
+                        settingService.AddProperty(propertyKey, SkinEditorSettingType.PropertyDisplayNameAttribute, rows[index].DisplayName);
                         settingService.AddProperty(propertyKey, SkinEditorSettingType.PropertyCategoryAttribute, targetGroup);
                     }
 
@@ -444,30 +444,30 @@ namespace SkinEditor.ViewModel {
 
         public static void PastePropertiesToSkins(List<object> targets) {
             object propertyRowInfo = PropertiesActionHelper.RestoreValueFromClipboard("CF_Property");
-            object clipboardResult1 = Clipboard.GetData("CF_PropertyType");
-            PropertiesActionHelper.PastePropertiesOrValueCore(targets, propertyRowInfo, clipboardResult1);
+            object isColor = Clipboard.GetData("CF_PropertyType");
+            PropertiesActionHelper.PastePropertiesOrValueCore(targets, propertyRowInfo, isColor);
         }
 
         public static void PasteValueToSkins(List<object> targets) {
             object pgRowInfoObj = PropertiesActionHelper.RestoreValueFromClipboard("CF_PropertyValue");
-            Type clipboardResult1 = Clipboard.GetData("CF_PropertyType") as Type;
-            PropertiesActionHelper.PastePropertiesOrValueCore(targets, pgRowInfoObj, (object)(typeof(ColorProperty) == clipboardResult1));
+            Type propertyType = Clipboard.GetData("CF_PropertyType") as Type;
+            PropertiesActionHelper.PastePropertiesOrValueCore(targets, pgRowInfoObj, (object)(typeof(ColorProperty) == propertyType));
         }
 
         private static void PastePropertiesOrValueCore(
           List<object> targets,
           object srcProperties,
           object srcIsColor) {
-            bool[] flagArray;
-            PGRowInfo[] pgRowInfoArray;
+            bool[] isColor;
+            PGRowInfo[] rows;
             if (srcIsColor is bool[]) {
-                flagArray = srcIsColor as bool[];
-                pgRowInfoArray = srcProperties as PGRowInfo[];
+                isColor = srcIsColor as bool[];
+                rows = srcProperties as PGRowInfo[];
             } else {
-                flagArray = new bool[1] {
+                isColor = new bool[1] {
           (bool) srcIsColor
         };
-                pgRowInfoArray = new PGRowInfo[1] {
+                rows = new PGRowInfo[1] {
           srcProperties as PGRowInfo
         };
             }
@@ -475,19 +475,19 @@ namespace SkinEditor.ViewModel {
             foreach (object target in targets) {
                 Skin skin = target as Skin;
                 SkinElement skinElement = target as SkinElement;
-                IDictionary dictionary1 = skin == null ? SkinEditorHelper.GetHash(skinElement.Properties) : (IDictionary)SkinEditorHelper.GetHash(skin.Properties);
-                IDictionary dictionary2 = skin == null ? (IDictionary)null : (IDictionary)SkinEditorHelper.GetHash(skin.Colors);
-                for (int index = 0; index < pgRowInfoArray.Length; ++index) {
-                    PGRowInfo pgRowInfo = pgRowInfoArray[index];
-                    if (flagArray[index] && dictionary2 != null) {
-                        if (dictionary2.Contains((object)pgRowInfo.Name))
-                            dictionary2[(object)pgRowInfo.Name] = pgRowInfo.GetValue();
+                IDictionary properties = skin == null ? SkinEditorHelper.GetHash(skinElement.Properties) : (IDictionary)SkinEditorHelper.GetHash(skin.Properties);
+                IDictionary colors = skin == null ? (IDictionary)null : (IDictionary)SkinEditorHelper.GetHash(skin.Colors);
+                for (int index = 0; index < rows.Length; ++index) {
+                    PGRowInfo pgRowInfo = rows[index];
+                    if (isColor[index] && colors != null) {
+                        if (colors.Contains((object)pgRowInfo.Name))
+                            colors[(object)pgRowInfo.Name] = pgRowInfo.GetValue();
                         else
-                            dictionary2.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
-                    } else if (dictionary1.Contains((object)pgRowInfo.Name))
-                        dictionary1[(object)pgRowInfo.Name] = pgRowInfo.GetValue();
+                            colors.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
+                    } else if (properties.Contains((object)pgRowInfo.Name))
+                        properties[(object)pgRowInfo.Name] = pgRowInfo.GetValue();
                     else
-                        dictionary1.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
+                        properties.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
                 }
             }
         }
