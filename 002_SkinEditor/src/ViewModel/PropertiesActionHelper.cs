@@ -28,7 +28,7 @@ namespace SkinEditor.ViewModel {
                 obj = string.Empty;
             else
                 obj = Activator.CreateInstance(instancePropertyType);
-            properties.Add((object)pd.Name, obj);
+            properties.Add(pd.Name, obj);
         }
 
         public static void ActivatePropertySilent(OtherSkinPropertyDescriptor pd, Skin skin) {
@@ -38,7 +38,7 @@ namespace SkinEditor.ViewModel {
                 return;
             if (pd is OtherSkinColorDescriptor) {
                 string name = pd.Name;
-                colors.Add((object)name, (object)Color.Empty);
+                colors.Add(name, Color.Empty);
             } else {
                 Type instancePropertyType = pd.instancePropertyType;
                 object obj;
@@ -46,13 +46,13 @@ namespace SkinEditor.ViewModel {
                     obj = string.Empty;
                 else
                     obj = Activator.CreateInstance(instancePropertyType);
-                properties.Add((object)pd.Name, obj);
+                properties.Add(pd.Name, obj);
             }
         }
 
         private static object[] ActivateProperties(ActivatePropertyInfo info, SkinPropertiesViewModel viewModel) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
-            object[] undoValue = info.ApplyToSkin ? PropertiesActionHelper.AddPropertiesToSkin(info, skin) : PropertiesActionHelper.AddPropertiesToSkinElement(info, info.ApplyToSkin ? (SkinElement)null : MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null));
+            object[] undoValue = info.ApplyToSkin ? PropertiesActionHelper.AddPropertiesToSkin(info, skin) : PropertiesActionHelper.AddPropertiesToSkinElement(info, info.ApplyToSkin ? null : MayBe.Get<Skin, SkinElement>(skin, x => x[info.SkinElementName], null));
             if (viewModel.Wrapper != null) {
                 viewModel.Wrapper.ShouldUpdateProperties = true;
                 viewModel.RefreshViewModel(viewModel.Wrapper);
@@ -63,7 +63,7 @@ namespace SkinEditor.ViewModel {
 
         public static object[] AddPropertiesToSkin(ActivatePropertyInfo info, Skin skin) {
             if (skin == null)
-                return (object[])null;
+                return null;
             Hashtable properties = SkinEditorHelper.GetHash(skin.Properties);
             Hashtable colors = SkinEditorHelper.GetHash(skin.Colors);
             object[] undoValue = new object[2] {
@@ -73,8 +73,8 @@ namespace SkinEditor.ViewModel {
             foreach (PGRowInfo pgRowInfo in info.Properties) {
                 PropertyDescriptor descriptor = pgRowInfo.Descriptor;
                 if (descriptor != null) {
-                    if ((object)info.Descriptors[pgRowInfo] is OtherSkinColorDescriptor)
-                        PropertiesActionHelper.AddToHashTable(colors, descriptor.Name, ((object)info.Descriptors[pgRowInfo] as OtherSkinColorDescriptor).DefaultValue);
+                    if (info.Descriptors[pgRowInfo] is OtherSkinColorDescriptor)
+                        PropertiesActionHelper.AddToHashTable(colors, descriptor.Name, (info.Descriptors[pgRowInfo] as OtherSkinColorDescriptor).DefaultValue);
                     else
                         PropertiesActionHelper.AddToHashTable(properties, descriptor.Name, info.Descriptors[pgRowInfo].DefaultValue);
                 }
@@ -84,21 +84,21 @@ namespace SkinEditor.ViewModel {
         }
 
         private static void AddToHashTable(Hashtable hash, string propertyName, object defaultValue) {
-            if (hash.ContainsKey((object)propertyName))
-                hash[(object)propertyName] = defaultValue;
+            if (hash.ContainsKey(propertyName))
+                hash[propertyName] = defaultValue;
             else
-                hash.Add((object)propertyName, defaultValue);
+                hash.Add(propertyName, defaultValue);
         }
 
         public static object[] AddPropertiesToSkinElement(ActivatePropertyInfo info, SkinElement skinElement) {
-            object[] undoValue = (object[])null;
+            object[] undoValue = null;
             if (skinElement != null) {
                 Hashtable hash = SkinEditorHelper.GetHash(skinElement.Properties);
                 undoValue = new object[1] {
           hash.Clone()
         };
                 foreach (PGRowInfo pgRowInfo in info.Properties) {
-                    OtherSkinPropertyDescriptor descriptor = (object)pgRowInfo.Descriptor as OtherSkinPropertyDescriptor;
+                    OtherSkinPropertyDescriptor descriptor = pgRowInfo.Descriptor as OtherSkinPropertyDescriptor;
                     PropertiesActionHelper.AddToHashTable(hash, descriptor.Name, descriptor.DefaultValue);
                 }
             }
@@ -108,7 +108,7 @@ namespace SkinEditor.ViewModel {
 
         private static object[] DeactivatePropeties(DeactivatePropertyInfo info, SkinPropertiesViewModel viewModel) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
-            object[] undoValue = !info.ApplyToSkin ? PropertiesActionHelper.RemovePropertiesFromSkinElement(MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x.Elements[info.SkinElementName]), (SkinElement)null), (IEnumerable<PGRowInfo>)info.Properties, viewModel.Wrapper) : PropertiesActionHelper.RemovePropertiesFromSkin(skin, (IEnumerable<PGRowInfo>)info.Properties, viewModel.Wrapper);
+            object[] undoValue = !info.ApplyToSkin ? PropertiesActionHelper.RemovePropertiesFromSkinElement(MayBe.Get<Skin, SkinElement>(skin, x => x.Elements[info.SkinElementName], null), info.Properties, viewModel.Wrapper) : PropertiesActionHelper.RemovePropertiesFromSkin(skin, info.Properties, viewModel.Wrapper);
             if (viewModel.Wrapper != null && viewModel.Wrapper.ShouldUpdateProperties)
                 viewModel.RefreshViewModel(viewModel.Wrapper);
 
@@ -119,7 +119,7 @@ namespace SkinEditor.ViewModel {
           Skin skin,
           IEnumerable<PGRowInfo> info,
           ItemNavigationWrapper wrapper) {
-            object[] undoValue = (object[])null;
+            object[] undoValue = null;
             if (skin != null) {
                 Hashtable properties = SkinEditorHelper.GetHash(skin.Properties);
                 Hashtable colors = SkinEditorHelper.GetHash(skin.Colors);
@@ -128,10 +128,10 @@ namespace SkinEditor.ViewModel {
           colors.Clone()
         };
                 foreach (PGRowInfo pgRowInfo in info) {
-                    DictPropertyDescriptor propertyDescriptor = (object)pgRowInfo.Descriptor as DictPropertyDescriptor;
-                    ColorPropertyDescriptor descriptor = (object)pgRowInfo.Descriptor as ColorPropertyDescriptor;
+                    DictPropertyDescriptor propertyDescriptor = pgRowInfo.Descriptor as DictPropertyDescriptor;
+                    ColorPropertyDescriptor descriptor = pgRowInfo.Descriptor as ColorPropertyDescriptor;
                     if (descriptor != null)
-                        propertyDescriptor = (object)descriptor.ColorDescriptor as DictPropertyDescriptor;
+                        propertyDescriptor = descriptor.ColorDescriptor as DictPropertyDescriptor;
                     if (propertyDescriptor != null) {
                         object key = propertyDescriptor.Entry.Key;
                         if (colors.Contains(key)) {
@@ -154,17 +154,17 @@ namespace SkinEditor.ViewModel {
           SkinElement skinElement,
           IEnumerable<PGRowInfo> info,
           ItemNavigationWrapper wrapper) {
-            object[] undoValue = (object[])null;
+            object[] undoValue = null;
             if (skinElement != null) {
                 Hashtable hash = SkinEditorHelper.GetHash(skinElement.Properties);
                 undoValue = new object[1] {
           hash.Clone()
         };
                 foreach (PGRowInfo pgRowInfo in info) {
-                    DictPropertyDescriptor propertyDescriptor = (object)pgRowInfo.Descriptor as DictPropertyDescriptor;
-                    ColorPropertyDescriptor descriptor = (object)pgRowInfo.Descriptor as ColorPropertyDescriptor;
+                    DictPropertyDescriptor propertyDescriptor = pgRowInfo.Descriptor as DictPropertyDescriptor;
+                    ColorPropertyDescriptor descriptor = pgRowInfo.Descriptor as ColorPropertyDescriptor;
                     if (descriptor != null)
-                        propertyDescriptor = (object)descriptor.ColorDescriptor as DictPropertyDescriptor;
+                        propertyDescriptor = descriptor.ColorDescriptor as DictPropertyDescriptor;
                     if (propertyDescriptor != null) {
                         object key = propertyDescriptor.Entry.Key;
                         if (hash.Contains(key)) {
@@ -199,18 +199,18 @@ namespace SkinEditor.ViewModel {
           object value,
           out object undoValue) {
             bool pasted = false;
-            undoValue = (object)null;
+            undoValue = null;
             List<KeyValuePair<string, object>> oldValues = new List<KeyValuePair<string, object>>();
             foreach (PGRowInfo property in info.Properties) {
                 if (property.Descriptor != null) {
                     oldValues.Add(new KeyValuePair<string, object>(property.FieldName, property.Descriptor.GetValueEx()));
-                    property.Descriptor.SetValue((object)null, value);
+                    property.Descriptor.SetValue(null, value);
                     pasted = true;
                 }
             }
 
             if (pasted)
-                undoValue = (object)oldValues;
+                undoValue = oldValues;
             return pasted;
         }
 
@@ -220,11 +220,11 @@ namespace SkinEditor.ViewModel {
           object[] parameters) {
             Skin skin = ownerKey as Skin;
             SkinElement element = ownerKey as SkinElement;
-            IDictionary redoProperties = (IDictionary)null;
-            IDictionary redoColors = (IDictionary)null;
+            IDictionary redoProperties = null;
+            IDictionary redoColors = null;
             object[] undoValue = undoRedoValue as object[];
             IDictionary undoProperties = undoValue[0] as IDictionary;
-            IDictionary undoColors = undoValue.Length <= 1 ? (IDictionary)null : undoValue[1] as IDictionary;
+            IDictionary undoColors = undoValue.Length <= 1 ? null : undoValue[1] as IDictionary;
             if (skin != null) {
                 Hashtable properties = SkinEditorHelper.GetHash(skin.Properties);
                 Hashtable colors = SkinEditorHelper.GetHash(skin.Colors);
@@ -256,9 +256,9 @@ namespace SkinEditor.ViewModel {
                 viewModel.RefreshViewModel(viewModel.Wrapper);
             }
 
-            return (object)new object[2] {
-        (object) redoProperties,
-        (object) redoColors
+            return new object[2] {
+        redoProperties,
+        redoColors
       };
         }
 
@@ -272,8 +272,8 @@ namespace SkinEditor.ViewModel {
             List<PGRowInfo> undoColors = (undoRedoValue as object[])[1] as List<PGRowInfo>;
             List<PGRowInfo> redoProperties = new List<PGRowInfo>();
             List<PGRowInfo> redoColors = new List<PGRowInfo>();
-            MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Colors), (IDictionary)null), (Action<IDictionary>)(dictionary => {
-                foreach (object key in (IEnumerable)dictionary.Keys) {
+            MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, x => x.Colors, null), dictionary => {
+                foreach (object key in dictionary.Keys) {
                     List<PGRowInfo> pgRowInfoList = redoColors;
                     PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, dictionary[key], false);
                     pgRowInfo.Name = key as string;
@@ -282,10 +282,10 @@ namespace SkinEditor.ViewModel {
 
                 dictionary.Clear();
                 foreach (PGRowInfo pgRowInfo in undoColors)
-                    dictionary.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
-            }));
-            MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Properties), (IDictionary)null), (Action<IDictionary>)(dictionary => {
-                foreach (object key in (IEnumerable)dictionary.Keys) {
+                    dictionary.Add(pgRowInfo.Name, pgRowInfo.GetValue());
+            });
+            MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, x => x.Properties, null), dictionary => {
+                foreach (object key in dictionary.Keys) {
                     List<PGRowInfo> pgRowInfoList = redoProperties;
                     PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, dictionary[key], false);
                     pgRowInfo.Name = key as string;
@@ -294,11 +294,11 @@ namespace SkinEditor.ViewModel {
 
                 dictionary.Clear();
                 foreach (PGRowInfo pgRowInfo in undoProperties)
-                    dictionary.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
-            }));
-            return (object)new object[2] {
-        (object) redoProperties,
-        (object) redoColors
+                    dictionary.Add(pgRowInfo.Name, pgRowInfo.GetValue());
+            });
+            return new object[2] {
+        redoProperties,
+        redoColors
       };
         }
 
@@ -312,14 +312,14 @@ namespace SkinEditor.ViewModel {
             object[] properties = viewModel.VirtualObject.Properties.ToArray();
             foreach (KeyValuePair<string, object> entry in undoValues) {
                 KeyValuePair<string, object> e = entry;
-                PropertyDescriptor propertyDescriptor = Enumerable.FirstOrDefault<object>((IEnumerable<object>)properties, (Func<object, bool>)(x => (x as PropertyDescriptor).Name == e.Key)) as PropertyDescriptor;
+                PropertyDescriptor propertyDescriptor = Enumerable.FirstOrDefault<object>(properties, x => (x as PropertyDescriptor).Name == e.Key) as PropertyDescriptor;
                 if (propertyDescriptor != null) {
                     redoValues.Add(new KeyValuePair<string, object>(propertyDescriptor.Name, propertyDescriptor.GetValueEx()));
-                    propertyDescriptor.SetValue((object)null, e.Value);
+                    propertyDescriptor.SetValue(null, e.Value);
                 }
             }
 
-            return (object)redoValues;
+            return redoValues;
         }
 
         public static void ActivatePropertiesWithUndo(
@@ -327,7 +327,7 @@ namespace SkinEditor.ViewModel {
           ActivatePropertyInfo info,
           IUndoManager undoManager) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
-            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null) : (object)skin;
+            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, x => x[info.SkinElementName], null) : skin;
             object[] undoValue = PropertiesActionHelper.ActivateProperties(info, viewModel);
             SkinItemViewModel parentViewModel = viewModel.GetParentViewModel<SkinItemViewModel>();
             undoManager.AddToUndoStack(state, "ActivateProperties", new UndoRedoAction(PropertiesActionHelper.UndoPropertiesAction), undoValue, new object[] { viewModel });
@@ -337,9 +337,9 @@ namespace SkinEditor.ViewModel {
         public static void CopyValue(PGRowInfo source) {
             Clipboard.Clear();
             DataObject data = new DataObject();
-            data.SetData("CF_PropertyValue", (object)SafeBinaryFormatter.Serialize((object)source));
-            data.SetData("CF_PropertyType", (object)source.PropertyType);
-            Clipboard.SetDataObject((object)data);
+            data.SetData("CF_PropertyValue", SafeBinaryFormatter.Serialize((object)source));
+            data.SetData("CF_PropertyType", source.PropertyType);
+            Clipboard.SetDataObject(data);
         }
 
         public static void DeactivatePropertiesWithUndo(
@@ -347,7 +347,7 @@ namespace SkinEditor.ViewModel {
           DeactivatePropertyInfo info,
           IUndoManager undoManager) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
-            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null) : (object)skin;
+            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, x => x[info.SkinElementName], null) : skin;
             object[] undoValue = PropertiesActionHelper.DeactivatePropeties(info, viewModel);
             SkinItemViewModel parentViewModel = viewModel.GetParentViewModel<SkinItemViewModel>();
             undoManager.AddToUndoStack(state, "DeactivateProperties", new UndoRedoAction(PropertiesActionHelper.UndoPropertiesAction), undoValue, new object[] { viewModel });
@@ -359,7 +359,7 @@ namespace SkinEditor.ViewModel {
           PastePropertyValueInfo info,
           IUndoManager undoManager) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
-            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null) : (object)skin;
+            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, x => x[info.SkinElementName], null) : skin;
             PGRowInfo clipboardValue = PropertiesActionHelper.RestoreValueFromClipboard("CF_PropertyValue") as PGRowInfo;
             object undoValue;
             if (!PropertiesActionHelper.PastePropertiesValue(info, viewModel, clipboardValue.GetValue(), out undoValue))
@@ -393,30 +393,30 @@ namespace SkinEditor.ViewModel {
 
             Skin skin = ownerKey as Skin;
             SkinElement skinElement = ownerKey as SkinElement;
-            if (viewModel.Properties != null && Enumerable.Any<PGRowInfo>((IEnumerable<PGRowInfo>)rows, (Func<PGRowInfo, bool>)(x => viewModel.Properties.Contains((object)x.Name)))) {
+            if (viewModel.Properties != null && Enumerable.Any<PGRowInfo>(rows, x => viewModel.Properties.Contains(x.Name))) {
                 SkinMessageBoxService.ShowMessage(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPropertyExistWarning), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
             } else {
-                if (viewModel.Colors != null && Enumerable.Any<PGRowInfo>((IEnumerable<PGRowInfo>)rows, (Func<PGRowInfo, bool>)(x => viewModel.Colors.Contains((object)x.Name)))) {
+                if (viewModel.Colors != null && Enumerable.Any<PGRowInfo>(rows, x => viewModel.Colors.Contains(x.Name))) {
                     SkinMessageBoxService.ShowMessage(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPropertyExistWarning), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
                 } else {
                     List<PGRowInfo> undoProperties = new List<PGRowInfo>();
                     List<PGRowInfo> undoColors = new List<PGRowInfo>();
-                    MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Properties), (IDictionary)null), (Action<IDictionary>)(collection => {
-                        foreach (object key in (IEnumerable)collection.Keys) {
+                    MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, x => x.Properties, null), collection => {
+                        foreach (object key in collection.Keys) {
                             List<PGRowInfo> pgRowInfoList = undoProperties;
                             PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, collection[key], false);
                             pgRowInfo.Name = key as string;
                             pgRowInfoList.Add(pgRowInfo);
                         }
-                    }));
-                    MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Colors), (IDictionary)null), (Action<IDictionary>)(collection => {
-                        foreach (object key in (IEnumerable)collection.Keys) {
+                    });
+                    MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, x => x.Colors, null), collection => {
+                        foreach (object key in collection.Keys) {
                             List<PGRowInfo> pgRowInfoList = undoColors;
                             PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, collection[key], false);
                             pgRowInfo.Name = key as string;
                             pgRowInfoList.Add(pgRowInfo);
                         }
-                    }));
+                    });
                     for (int index = 0; index < rows.Length; ++index) {
                         object value = rows[index].GetValue();
                         if (isColor[index])
@@ -433,9 +433,9 @@ namespace SkinEditor.ViewModel {
                     }
 
                     SkinItemViewModel parentViewModel = viewModel.GetParentViewModel<SkinItemViewModel>();
-                    undoManager.AddToUndoStack(ownerKey, "Paste properties", new UndoRedoAction(PropertiesActionHelper.UndoPastePropertiesAction), (object)new object[2] {
-            (object) undoProperties,
-            (object) undoColors
+                    undoManager.AddToUndoStack(ownerKey, "Paste properties", new UndoRedoAction(PropertiesActionHelper.UndoPastePropertiesAction), new object[2] {
+            undoProperties,
+            undoColors
           }, new object[] { viewModel });
                     Messenger.Default.Send<string>("UpdateUndoRedo", (object)parentViewModel);
                 }
@@ -451,7 +451,7 @@ namespace SkinEditor.ViewModel {
         public static void PasteValueToSkins(List<object> targets) {
             object pgRowInfoObj = PropertiesActionHelper.RestoreValueFromClipboard("CF_PropertyValue");
             Type propertyType = Clipboard.GetData("CF_PropertyType") as Type;
-            PropertiesActionHelper.PastePropertiesOrValueCore(targets, pgRowInfoObj, (object)(typeof(ColorProperty) == propertyType));
+            PropertiesActionHelper.PastePropertiesOrValueCore(targets, pgRowInfoObj, typeof(ColorProperty) == propertyType);
         }
 
         private static void PastePropertiesOrValueCore(
@@ -475,19 +475,19 @@ namespace SkinEditor.ViewModel {
             foreach (object target in targets) {
                 Skin skin = target as Skin;
                 SkinElement skinElement = target as SkinElement;
-                IDictionary properties = skin == null ? SkinEditorHelper.GetHash(skinElement.Properties) : (IDictionary)SkinEditorHelper.GetHash(skin.Properties);
-                IDictionary colors = skin == null ? (IDictionary)null : (IDictionary)SkinEditorHelper.GetHash(skin.Colors);
+                IDictionary properties = skin == null ? SkinEditorHelper.GetHash(skinElement.Properties) : SkinEditorHelper.GetHash(skin.Properties);
+                IDictionary colors = skin == null ? null : SkinEditorHelper.GetHash(skin.Colors);
                 for (int index = 0; index < rows.Length; ++index) {
                     PGRowInfo pgRowInfo = rows[index];
                     if (isColor[index] && colors != null) {
-                        if (colors.Contains((object)pgRowInfo.Name))
-                            colors[(object)pgRowInfo.Name] = pgRowInfo.GetValue();
+                        if (colors.Contains(pgRowInfo.Name))
+                            colors[pgRowInfo.Name] = pgRowInfo.GetValue();
                         else
-                            colors.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
-                    } else if (properties.Contains((object)pgRowInfo.Name))
-                        properties[(object)pgRowInfo.Name] = pgRowInfo.GetValue();
+                            colors.Add(pgRowInfo.Name, pgRowInfo.GetValue());
+                    } else if (properties.Contains(pgRowInfo.Name))
+                        properties[pgRowInfo.Name] = pgRowInfo.GetValue();
                     else
-                        properties.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
+                        properties.Add(pgRowInfo.Name, pgRowInfo.GetValue());
                 }
             }
         }
@@ -495,14 +495,14 @@ namespace SkinEditor.ViewModel {
         public static void CopyProperties(PGRowInfo[] properties, bool[] isColor) {
             Clipboard.Clear();
             DataObject data = new DataObject();
-            data.SetData("CF_Property", (object)SafeBinaryFormatter.Serialize((object)properties));
-            data.SetData("CF_PropertyType", (object)isColor);
-            Clipboard.SetDataObject((object)data);
+            data.SetData("CF_Property", SafeBinaryFormatter.Serialize((object)properties));
+            data.SetData("CF_PropertyType", isColor);
+            Clipboard.SetDataObject(data);
         }
 
         private static object RestoreValueFromClipboard(string propertyName) {
             byte[] byteValue = Clipboard.GetData(propertyName) as byte[];
-            return (object)XtraSerializationSecurityTrace.Trusted<object>((Func<object>)(() => SafeBinaryFormatter.Deserialize(byteValue)), (XtraSerializationSecurityTraceLevelResolver)null);
+            return XtraSerializationSecurityTrace.Trusted<object>((Func<object>)(() => SafeBinaryFormatter.Deserialize(byteValue)), (XtraSerializationSecurityTraceLevelResolver)null);
         }
     }
 }
