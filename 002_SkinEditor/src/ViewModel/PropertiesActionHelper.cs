@@ -37,8 +37,7 @@ namespace SkinEditor.ViewModel {
             if (pd == null)
                 return;
             if (pd is OtherSkinColorDescriptor) {
-                string name = pd.Name;
-                colors.Add(name, Color.Empty);
+                colors.Add(pd.Name, Color.Empty);
             } else {
                 Type instancePropertyType = pd.instancePropertyType;
                 object obj;
@@ -274,10 +273,9 @@ namespace SkinEditor.ViewModel {
             List<PGRowInfo> redoColors = new List<PGRowInfo>();
             MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, x => x.Colors, null), dictionary => {
                 foreach (object key in dictionary.Keys) {
-                    List<PGRowInfo> pgRowInfoList = redoColors;
                     PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, dictionary[key], false);
                     pgRowInfo.Name = key as string;
-                    pgRowInfoList.Add(pgRowInfo);
+                    redoColors.Add(pgRowInfo);
                 }
 
                 dictionary.Clear();
@@ -286,10 +284,9 @@ namespace SkinEditor.ViewModel {
             });
             MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, x => x.Properties, null), dictionary => {
                 foreach (object key in dictionary.Keys) {
-                    List<PGRowInfo> pgRowInfoList = redoProperties;
                     PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, dictionary[key], false);
                     pgRowInfo.Name = key as string;
-                    pgRowInfoList.Add(pgRowInfo);
+                    redoProperties.Add(pgRowInfo);
                 }
 
                 dictionary.Clear();
@@ -311,11 +308,10 @@ namespace SkinEditor.ViewModel {
             List<KeyValuePair<string, object>> redoValues = new List<KeyValuePair<string, object>>();
             object[] properties = viewModel.VirtualObject.Properties.ToArray();
             foreach (KeyValuePair<string, object> entry in undoValues) {
-                KeyValuePair<string, object> e = entry;
-                PropertyDescriptor propertyDescriptor = Enumerable.FirstOrDefault<object>(properties, x => (x as PropertyDescriptor).Name == e.Key) as PropertyDescriptor;
+                PropertyDescriptor propertyDescriptor = Enumerable.FirstOrDefault<object>(properties, x => (x as PropertyDescriptor).Name == entry.Key) as PropertyDescriptor;
                 if (propertyDescriptor != null) {
                     redoValues.Add(new KeyValuePair<string, object>(propertyDescriptor.Name, propertyDescriptor.GetValueEx()));
-                    propertyDescriptor.SetValue(null, e.Value);
+                    propertyDescriptor.SetValue(null, entry.Value);
                 }
             }
 
@@ -403,18 +399,16 @@ namespace SkinEditor.ViewModel {
                     List<PGRowInfo> undoColors = new List<PGRowInfo>();
                     MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, x => x.Properties, null), collection => {
                         foreach (object key in collection.Keys) {
-                            List<PGRowInfo> pgRowInfoList = undoProperties;
                             PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, collection[key], false);
                             pgRowInfo.Name = key as string;
-                            pgRowInfoList.Add(pgRowInfo);
+                            undoProperties.Add(pgRowInfo);
                         }
                     });
                     MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, x => x.Colors, null), collection => {
                         foreach (object key in collection.Keys) {
-                            List<PGRowInfo> pgRowInfoList = undoColors;
                             PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, collection[key], false);
                             pgRowInfo.Name = key as string;
-                            pgRowInfoList.Add(pgRowInfo);
+                            undoColors.Add(pgRowInfo);
                         }
                     });
                     for (int index = 0; index < rows.Length; ++index) {
