@@ -28,7 +28,7 @@ namespace SkinEditor.ViewModel {
                 obj = string.Empty;
             else
                 obj = Activator.CreateInstance(instancePropertyType);
-            properties.Add((object)pd.Name, obj);
+            properties.Add(pd.Name, obj);
         }
 
         public static void ActivatePropertySilent(OtherSkinPropertyDescriptor pd, Skin skin) {
@@ -37,8 +37,7 @@ namespace SkinEditor.ViewModel {
             if (pd == null)
                 return;
             if (pd is OtherSkinColorDescriptor) {
-                string name = pd.Name;
-                colors.Add((object)name, (object)Color.Empty);
+                colors.Add(pd.Name, Color.Empty);
             } else {
                 Type instancePropertyType = pd.instancePropertyType;
                 object obj;
@@ -46,125 +45,125 @@ namespace SkinEditor.ViewModel {
                     obj = string.Empty;
                 else
                     obj = Activator.CreateInstance(instancePropertyType);
-                properties.Add((object)pd.Name, obj);
+                properties.Add(pd.Name, obj);
             }
         }
 
         private static object[] ActivateProperties(ActivatePropertyInfo info, SkinPropertiesViewModel viewModel) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
-            object[] objArray = info.ApplyToSkin ? PropertiesActionHelper.AddPropertiesToSkin(info, skin) : PropertiesActionHelper.AddPropertiesToSkinElement(info, info.ApplyToSkin ? (SkinElement)null : MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null));
+            object[] undoValue = info.ApplyToSkin ? PropertiesActionHelper.AddPropertiesToSkin(info, skin) : PropertiesActionHelper.AddPropertiesToSkinElement(info, info.ApplyToSkin ? null : MayBe.Get<Skin, SkinElement>(skin, x => x[info.SkinElementName], null));
             if (viewModel.Wrapper != null) {
                 viewModel.Wrapper.ShouldUpdateProperties = true;
                 viewModel.RefreshViewModel(viewModel.Wrapper);
             }
 
-            return objArray;
+            return undoValue;
         }
 
         public static object[] AddPropertiesToSkin(ActivatePropertyInfo info, Skin skin) {
             if (skin == null)
-                return (object[])null;
-            Hashtable hash1 = SkinEditorHelper.GetHash(skin.Properties);
-            Hashtable hash2 = SkinEditorHelper.GetHash(skin.Colors);
-            object[] objArray = new object[2] {
-                hash1.Clone(),
-                hash2.Clone()
+                return null;
+            Hashtable properties = SkinEditorHelper.GetHash(skin.Properties);
+            Hashtable colors = SkinEditorHelper.GetHash(skin.Colors);
+            object[] undoValue = new object[2] {
+                properties.Clone(),
+                colors.Clone()
             };
             foreach (PGRowInfo pgRowInfo in info.Properties) {
                 PropertyDescriptor descriptor = pgRowInfo.Descriptor;
                 if (descriptor != null) {
-                    if ((object)info.Descriptors[pgRowInfo] is OtherSkinColorDescriptor)
-                        PropertiesActionHelper.AddToHashTable(hash2, descriptor.Name, ((object)info.Descriptors[pgRowInfo] as OtherSkinColorDescriptor).DefaultValue);
+                    if (info.Descriptors[pgRowInfo] is OtherSkinColorDescriptor)
+                        PropertiesActionHelper.AddToHashTable(colors, descriptor.Name, (info.Descriptors[pgRowInfo] as OtherSkinColorDescriptor).DefaultValue);
                     else
-                        PropertiesActionHelper.AddToHashTable(hash1, descriptor.Name, info.Descriptors[pgRowInfo].DefaultValue);
+                        PropertiesActionHelper.AddToHashTable(properties, descriptor.Name, info.Descriptors[pgRowInfo].DefaultValue);
                 }
             }
 
-            return objArray;
+            return undoValue;
         }
 
         private static void AddToHashTable(Hashtable hash, string propertyName, object defaultValue) {
-            if (hash.ContainsKey((object)propertyName))
-                hash[(object)propertyName] = defaultValue;
+            if (hash.ContainsKey(propertyName))
+                hash[propertyName] = defaultValue;
             else
-                hash.Add((object)propertyName, defaultValue);
+                hash.Add(propertyName, defaultValue);
         }
 
         public static object[] AddPropertiesToSkinElement(ActivatePropertyInfo info, SkinElement skinElement) {
-            object[] objArray = (object[])null;
+            object[] undoValue = null;
             if (skinElement != null) {
                 Hashtable hash = SkinEditorHelper.GetHash(skinElement.Properties);
-                objArray = new object[1] {
+                undoValue = new object[1] {
           hash.Clone()
         };
                 foreach (PGRowInfo pgRowInfo in info.Properties) {
-                    OtherSkinPropertyDescriptor descriptor = (object)pgRowInfo.Descriptor as OtherSkinPropertyDescriptor;
+                    OtherSkinPropertyDescriptor descriptor = pgRowInfo.Descriptor as OtherSkinPropertyDescriptor;
                     PropertiesActionHelper.AddToHashTable(hash, descriptor.Name, descriptor.DefaultValue);
                 }
             }
 
-            return objArray;
+            return undoValue;
         }
 
         private static object[] DeactivatePropeties(DeactivatePropertyInfo info, SkinPropertiesViewModel viewModel) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
-            object[] objArray = !info.ApplyToSkin ? PropertiesActionHelper.RemovePropertiesFromSkinElement(MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x.Elements[info.SkinElementName]), (SkinElement)null), (IEnumerable<PGRowInfo>)info.Properties, viewModel.Wrapper) : PropertiesActionHelper.RemovePropertiesFromSkin(skin, (IEnumerable<PGRowInfo>)info.Properties, viewModel.Wrapper);
+            object[] undoValue = !info.ApplyToSkin ? PropertiesActionHelper.RemovePropertiesFromSkinElement(MayBe.Get<Skin, SkinElement>(skin, x => x.Elements[info.SkinElementName], null), info.Properties, viewModel.Wrapper) : PropertiesActionHelper.RemovePropertiesFromSkin(skin, info.Properties, viewModel.Wrapper);
             if (viewModel.Wrapper != null && viewModel.Wrapper.ShouldUpdateProperties)
                 viewModel.RefreshViewModel(viewModel.Wrapper);
 
-            return objArray;
+            return undoValue;
         }
 
         private static object[] RemovePropertiesFromSkin(
           Skin skin,
           IEnumerable<PGRowInfo> info,
           ItemNavigationWrapper wrapper) {
-            object[] objArray = (object[])null;
+            object[] undoValue = null;
             if (skin != null) {
-                Hashtable hash1 = SkinEditorHelper.GetHash(skin.Properties);
-                Hashtable hash2 = SkinEditorHelper.GetHash(skin.Colors);
-                objArray = new object[2] {
-          hash1.Clone(),
-          hash2.Clone()
+                Hashtable properties = SkinEditorHelper.GetHash(skin.Properties);
+                Hashtable colors = SkinEditorHelper.GetHash(skin.Colors);
+                undoValue = new object[2] {
+          properties.Clone(),
+          colors.Clone()
         };
                 foreach (PGRowInfo pgRowInfo in info) {
-                    DictPropertyDescriptor propertyDescriptor = (object)pgRowInfo.Descriptor as DictPropertyDescriptor;
-                    ColorPropertyDescriptor descriptor = (object)pgRowInfo.Descriptor as ColorPropertyDescriptor;
+                    DictPropertyDescriptor propertyDescriptor = pgRowInfo.Descriptor as DictPropertyDescriptor;
+                    ColorPropertyDescriptor descriptor = pgRowInfo.Descriptor as ColorPropertyDescriptor;
                     if (descriptor != null)
-                        propertyDescriptor = (object)descriptor.ColorDescriptor as DictPropertyDescriptor;
+                        propertyDescriptor = descriptor.ColorDescriptor as DictPropertyDescriptor;
                     if (propertyDescriptor != null) {
                         object key = propertyDescriptor.Entry.Key;
-                        if (hash2.Contains(key)) {
+                        if (colors.Contains(key)) {
                             if (wrapper != null)
                                 wrapper.ShouldUpdateProperties = true;
-                            hash2.Remove(key);
-                        } else if (hash1.Contains(key)) {
+                            colors.Remove(key);
+                        } else if (properties.Contains(key)) {
                             if (wrapper != null)
                                 wrapper.ShouldUpdateProperties = true;
-                            hash1.Remove(key);
+                            properties.Remove(key);
                         }
                     }
                 }
             }
 
-            return objArray;
+            return undoValue;
         }
 
         private static object[] RemovePropertiesFromSkinElement(
           SkinElement skinElement,
           IEnumerable<PGRowInfo> info,
           ItemNavigationWrapper wrapper) {
-            object[] objArray = (object[])null;
+            object[] undoValue = null;
             if (skinElement != null) {
                 Hashtable hash = SkinEditorHelper.GetHash(skinElement.Properties);
-                objArray = new object[1] {
+                undoValue = new object[1] {
           hash.Clone()
         };
                 foreach (PGRowInfo pgRowInfo in info) {
-                    DictPropertyDescriptor propertyDescriptor = (object)pgRowInfo.Descriptor as DictPropertyDescriptor;
-                    ColorPropertyDescriptor descriptor = (object)pgRowInfo.Descriptor as ColorPropertyDescriptor;
+                    DictPropertyDescriptor propertyDescriptor = pgRowInfo.Descriptor as DictPropertyDescriptor;
+                    ColorPropertyDescriptor descriptor = pgRowInfo.Descriptor as ColorPropertyDescriptor;
                     if (descriptor != null)
-                        propertyDescriptor = (object)descriptor.ColorDescriptor as DictPropertyDescriptor;
+                        propertyDescriptor = descriptor.ColorDescriptor as DictPropertyDescriptor;
                     if (propertyDescriptor != null) {
                         object key = propertyDescriptor.Entry.Key;
                         if (hash.Contains(key)) {
@@ -176,7 +175,7 @@ namespace SkinEditor.ViewModel {
                 }
             }
 
-            return objArray;
+            return undoValue;
         }
 
         private static bool PastePropertiesValue(
@@ -198,20 +197,20 @@ namespace SkinEditor.ViewModel {
           PastePropertyValueInfo info,
           object value,
           out object undoValue) {
-            bool flag = false;
-            undoValue = (object)null;
-            List<KeyValuePair<string, object>> keyValuePairList = new List<KeyValuePair<string, object>>();
+            bool pasted = false;
+            undoValue = null;
+            List<KeyValuePair<string, object>> oldValues = new List<KeyValuePair<string, object>>();
             foreach (PGRowInfo property in info.Properties) {
                 if (property.Descriptor != null) {
-                    keyValuePairList.Add(new KeyValuePair<string, object>(property.FieldName, property.Descriptor.GetValueEx()));
-                    property.Descriptor.SetValue((object)null, value);
-                    flag = true;
+                    oldValues.Add(new KeyValuePair<string, object>(property.FieldName, property.Descriptor.GetValueEx()));
+                    property.Descriptor.SetValue(null, value);
+                    pasted = true;
                 }
             }
 
-            if (flag)
-                undoValue = (object)keyValuePairList;
-            return flag;
+            if (pasted)
+                undoValue = oldValues;
+            return pasted;
         }
 
         private static object UndoPropertiesAction(
@@ -220,32 +219,32 @@ namespace SkinEditor.ViewModel {
           object[] parameters) {
             Skin skin = ownerKey as Skin;
             SkinElement element = ownerKey as SkinElement;
-            IDictionary dictionary1 = (IDictionary)null;
-            IDictionary dictionary2 = (IDictionary)null;
-            object[] objArray = undoRedoValue as object[];
-            IDictionary dictionary3 = objArray[0] as IDictionary;
-            IDictionary dictionary4 = objArray.Length <= 1 ? (IDictionary)null : objArray[1] as IDictionary;
+            IDictionary redoProperties = null;
+            IDictionary redoColors = null;
+            object[] undoValue = undoRedoValue as object[];
+            IDictionary undoProperties = undoValue[0] as IDictionary;
+            IDictionary undoColors = undoValue.Length <= 1 ? null : undoValue[1] as IDictionary;
             if (skin != null) {
-                Hashtable hash1 = SkinEditorHelper.GetHash(skin.Properties);
-                Hashtable hash2 = SkinEditorHelper.GetHash(skin.Colors);
-                dictionary1 = hash1.Clone() as IDictionary;
-                dictionary2 = hash2.Clone() as IDictionary;
-                hash1.Clear();
-                foreach (DictionaryEntry dictionaryEntry in dictionary3) {
-                    hash1.Add(dictionaryEntry.Key, dictionaryEntry.Value);
+                Hashtable properties = SkinEditorHelper.GetHash(skin.Properties);
+                Hashtable colors = SkinEditorHelper.GetHash(skin.Colors);
+                redoProperties = properties.Clone() as IDictionary;
+                redoColors = colors.Clone() as IDictionary;
+                properties.Clear();
+                foreach (DictionaryEntry dictionaryEntry in undoProperties) {
+                    properties.Add(dictionaryEntry.Key, dictionaryEntry.Value);
                 }
 
-                hash2.Clear();
-                foreach (DictionaryEntry dictionaryEntry in dictionary4) {
-                    hash2.Add(dictionaryEntry.Key, dictionaryEntry.Value);
+                colors.Clear();
+                foreach (DictionaryEntry dictionaryEntry in undoColors) {
+                    colors.Add(dictionaryEntry.Key, dictionaryEntry.Value);
                 }
             }
 
             if (element != null) {
                 Hashtable hash = SkinEditorHelper.GetHash(element.Properties);
-                dictionary1 = hash.Clone() as IDictionary;
+                redoProperties = hash.Clone() as IDictionary;
                 hash.Clear();
-                foreach (DictionaryEntry dictionaryEntry in dictionary3) {
+                foreach (DictionaryEntry dictionaryEntry in undoProperties) {
                     hash.Add(dictionaryEntry.Key, dictionaryEntry.Value);
                 }
             }
@@ -256,9 +255,9 @@ namespace SkinEditor.ViewModel {
                 viewModel.RefreshViewModel(viewModel.Wrapper);
             }
 
-            return (object)new object[2] {
-        (object) dictionary1,
-        (object) dictionary2
+            return new object[2] {
+        redoProperties,
+        redoColors
       };
         }
 
@@ -272,33 +271,31 @@ namespace SkinEditor.ViewModel {
             List<PGRowInfo> undoColors = (undoRedoValue as object[])[1] as List<PGRowInfo>;
             List<PGRowInfo> redoProperties = new List<PGRowInfo>();
             List<PGRowInfo> redoColors = new List<PGRowInfo>();
-            MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Colors), (IDictionary)null), (Action<IDictionary>)(dictionary => {
-                foreach (object key in (IEnumerable)dictionary.Keys) {
-                    List<PGRowInfo> pgRowInfoList = redoColors;
+            MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, x => x.Colors, null), dictionary => {
+                foreach (object key in dictionary.Keys) {
                     PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, dictionary[key], false);
                     pgRowInfo.Name = key as string;
-                    pgRowInfoList.Add(pgRowInfo);
+                    redoColors.Add(pgRowInfo);
                 }
 
                 dictionary.Clear();
                 foreach (PGRowInfo pgRowInfo in undoColors)
-                    dictionary.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
-            }));
-            MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Properties), (IDictionary)null), (Action<IDictionary>)(dictionary => {
-                foreach (object key in (IEnumerable)dictionary.Keys) {
-                    List<PGRowInfo> pgRowInfoList = redoProperties;
+                    dictionary.Add(pgRowInfo.Name, pgRowInfo.GetValue());
+            });
+            MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, x => x.Properties, null), dictionary => {
+                foreach (object key in dictionary.Keys) {
                     PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, dictionary[key], false);
                     pgRowInfo.Name = key as string;
-                    pgRowInfoList.Add(pgRowInfo);
+                    redoProperties.Add(pgRowInfo);
                 }
 
                 dictionary.Clear();
                 foreach (PGRowInfo pgRowInfo in undoProperties)
-                    dictionary.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
-            }));
-            return (object)new object[2] {
-        (object) redoProperties,
-        (object) redoColors
+                    dictionary.Add(pgRowInfo.Name, pgRowInfo.GetValue());
+            });
+            return new object[2] {
+        redoProperties,
+        redoColors
       };
         }
 
@@ -306,20 +303,19 @@ namespace SkinEditor.ViewModel {
           object ownerKey,
           object undoRedoValue,
           object[] parameters) {
-            SkinPropertiesViewModel vm = parameters[0] as SkinPropertiesViewModel;
-            List<KeyValuePair<string, object>> keyValuePairList1 = undoRedoValue as List<KeyValuePair<string, object>>;
-            List<KeyValuePair<string, object>> keyValuePairList2 = new List<KeyValuePair<string, object>>();
-            object[] array = vm.VirtualObject.Properties.ToArray();
-            foreach (KeyValuePair<string, object> entry in keyValuePairList1) {
-                KeyValuePair<string, object> e = entry;
-                PropertyDescriptor propertyDescriptor = Enumerable.FirstOrDefault<object>((IEnumerable<object>)array, (Func<object, bool>)(x => (x as PropertyDescriptor).Name == e.Key)) as PropertyDescriptor;
+            SkinPropertiesViewModel viewModel = parameters[0] as SkinPropertiesViewModel;
+            List<KeyValuePair<string, object>> undoValues = undoRedoValue as List<KeyValuePair<string, object>>;
+            List<KeyValuePair<string, object>> redoValues = new List<KeyValuePair<string, object>>();
+            object[] properties = viewModel.VirtualObject.Properties.ToArray();
+            foreach (KeyValuePair<string, object> entry in undoValues) {
+                PropertyDescriptor propertyDescriptor = Enumerable.FirstOrDefault<object>(properties, x => (x as PropertyDescriptor).Name == entry.Key) as PropertyDescriptor;
                 if (propertyDescriptor != null) {
-                    keyValuePairList2.Add(new KeyValuePair<string, object>(propertyDescriptor.Name, propertyDescriptor.GetValueEx()));
-                    propertyDescriptor.SetValue((object)null, e.Value);
+                    redoValues.Add(new KeyValuePair<string, object>(propertyDescriptor.Name, propertyDescriptor.GetValueEx()));
+                    propertyDescriptor.SetValue(null, entry.Value);
                 }
             }
 
-            return (object)keyValuePairList2;
+            return redoValues;
         }
 
         public static void ActivatePropertiesWithUndo(
@@ -327,19 +323,19 @@ namespace SkinEditor.ViewModel {
           ActivatePropertyInfo info,
           IUndoManager undoManager) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
-            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null) : (object)skin;
-            object[] objArray = PropertiesActionHelper.ActivateProperties(info, viewModel);
+            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, x => x[info.SkinElementName], null) : skin;
+            object[] undoValue = PropertiesActionHelper.ActivateProperties(info, viewModel);
             SkinItemViewModel parentViewModel = viewModel.GetParentViewModel<SkinItemViewModel>();
-            undoManager.AddToUndoStack(state, "ActivateProperties", new UndoRedoAction(PropertiesActionHelper.UndoPropertiesAction), objArray, new object[] { viewModel });
+            undoManager.AddToUndoStack(state, "ActivateProperties", new UndoRedoAction(PropertiesActionHelper.UndoPropertiesAction), undoValue, new object[] { viewModel });
             Messenger.Default.Send<string>("UpdateUndoRedo", (object)parentViewModel);
         }
 
         public static void CopyValue(PGRowInfo source) {
             Clipboard.Clear();
             DataObject data = new DataObject();
-            data.SetData("CF_PropertyValue", (object)SafeBinaryFormatter.Serialize((object)source));
-            data.SetData("CF_PropertyType", (object)source.PropertyType);
-            Clipboard.SetDataObject((object)data);
+            data.SetData("CF_PropertyValue", SafeBinaryFormatter.Serialize((object)source));
+            data.SetData("CF_PropertyType", source.PropertyType);
+            Clipboard.SetDataObject(data);
         }
 
         public static void DeactivatePropertiesWithUndo(
@@ -347,10 +343,10 @@ namespace SkinEditor.ViewModel {
           DeactivatePropertyInfo info,
           IUndoManager undoManager) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
-            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null) : (object)skin;
-            object[] objArray = PropertiesActionHelper.DeactivatePropeties(info, viewModel);
+            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, x => x[info.SkinElementName], null) : skin;
+            object[] undoValue = PropertiesActionHelper.DeactivatePropeties(info, viewModel);
             SkinItemViewModel parentViewModel = viewModel.GetParentViewModel<SkinItemViewModel>();
-            undoManager.AddToUndoStack(state, "DeactivateProperties", new UndoRedoAction(PropertiesActionHelper.UndoPropertiesAction), objArray, new object[] { viewModel });
+            undoManager.AddToUndoStack(state, "DeactivateProperties", new UndoRedoAction(PropertiesActionHelper.UndoPropertiesAction), undoValue, new object[] { viewModel });
             Messenger.Default.Send<string>("UpdateUndoRedo", (object)parentViewModel);
         }
 
@@ -359,7 +355,7 @@ namespace SkinEditor.ViewModel {
           PastePropertyValueInfo info,
           IUndoManager undoManager) {
             Skin skin = info.SkinItem.Container.GetSkin(info.ProductID);
-            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, (Func<Skin, SkinElement>)(x => x[info.SkinElementName]), (SkinElement)null) : (object)skin;
+            object state = !info.ApplyToSkin ? (object)MayBe.Get<Skin, SkinElement>(skin, x => x[info.SkinElementName], null) : skin;
             PGRowInfo clipboardValue = PropertiesActionHelper.RestoreValueFromClipboard("CF_PropertyValue") as PGRowInfo;
             object undoValue;
             if (!PropertiesActionHelper.PastePropertiesValue(info, viewModel, clipboardValue.GetValue(), out undoValue))
@@ -377,65 +373,63 @@ namespace SkinEditor.ViewModel {
           ISkinEditorSettingService settingService) {
             object clipboardValue = PropertiesActionHelper.RestoreValueFromClipboard("CF_Property");
             object data = Clipboard.GetData("CF_PropertyType");
-            bool[] flagArray;
-            PGRowInfo[] pgRowInfoArray;
+            bool[] isColor;
+            PGRowInfo[] rows;
             if (data is bool[]) {
-                flagArray = data as bool[];
-                pgRowInfoArray = clipboardValue as PGRowInfo[];
+                isColor = data as bool[];
+                rows = clipboardValue as PGRowInfo[];
             } else {
-                flagArray = new bool[1] {
+                isColor = new bool[1] {
           (bool) data
         };
-                pgRowInfoArray = new PGRowInfo[1] {
+                rows = new PGRowInfo[1] {
           clipboardValue as PGRowInfo
         };
             }
 
-            Skin okSkin = ownerKey as Skin;
-            SkinElement okSkinElement = ownerKey as SkinElement;
-            if (viewModel.Properties != null && Enumerable.Any<PGRowInfo>((IEnumerable<PGRowInfo>)pgRowInfoArray, (Func<PGRowInfo, bool>)(x => viewModel.Properties.Contains((object)x.Name)))) {
+            Skin skin = ownerKey as Skin;
+            SkinElement skinElement = ownerKey as SkinElement;
+            if (viewModel.Properties != null && Enumerable.Any<PGRowInfo>(rows, x => viewModel.Properties.Contains(x.Name))) {
                 SkinMessageBoxService.ShowMessage(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPropertyExistWarning), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
             } else {
-                if (viewModel.Colors != null && Enumerable.Any<PGRowInfo>((IEnumerable<PGRowInfo>)pgRowInfoArray, (Func<PGRowInfo, bool>)(x => viewModel.Colors.Contains((object)x.Name)))) {
+                if (viewModel.Colors != null && Enumerable.Any<PGRowInfo>(rows, x => viewModel.Colors.Contains(x.Name))) {
                     SkinMessageBoxService.ShowMessage(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxPropertyExistWarning), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK), string.Empty, string.Empty, false, false);
                 } else {
                     List<PGRowInfo> undoProperties = new List<PGRowInfo>();
                     List<PGRowInfo> undoColors = new List<PGRowInfo>();
-                    MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Properties), (IDictionary)null), (Action<IDictionary>)(collection => {
-                        foreach (object key in (IEnumerable)collection.Keys) {
-                            List<PGRowInfo> pgRowInfoList = undoProperties;
-                            PGRowInfo pgRowInfo = new PGRowInfo(okSkin, key as string, collection[key], false);
+                    MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, x => x.Properties, null), collection => {
+                        foreach (object key in collection.Keys) {
+                            PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, collection[key], false);
                             pgRowInfo.Name = key as string;
-                            pgRowInfoList.Add(pgRowInfo);
+                            undoProperties.Add(pgRowInfo);
                         }
-                    }));
-                    MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, (Func<SkinPropertiesViewModel, IDictionary>)(x => x.Colors), (IDictionary)null), (Action<IDictionary>)(collection => {
-                        foreach (object key in (IEnumerable)collection.Keys) {
-                            List<PGRowInfo> pgRowInfoList = undoColors;
-                            PGRowInfo pgRowInfo = new PGRowInfo(okSkin, key as string, collection[key], false);
+                    });
+                    MayBe.Do<IDictionary>(MayBe.Get<SkinPropertiesViewModel, IDictionary>(viewModel, x => x.Colors, null), collection => {
+                        foreach (object key in collection.Keys) {
+                            PGRowInfo pgRowInfo = new PGRowInfo(skin, key as string, collection[key], false);
                             pgRowInfo.Name = key as string;
-                            pgRowInfoList.Add(pgRowInfo);
+                            undoColors.Add(pgRowInfo);
                         }
-                    }));
-                    for (int index = 0; index < pgRowInfoArray.Length; ++index) {
-                        object obj = pgRowInfoArray[index].GetValue();
-                        if (flagArray[index])
-                            viewModel.SetValueOrAddColor(pgRowInfoArray[index].Name, obj);
+                    });
+                    for (int index = 0; index < rows.Length; ++index) {
+                        object value = rows[index].GetValue();
+                        if (isColor[index])
+                            viewModel.SetValueOrAddColor(rows[index].Name, value);
                         else
-                            viewModel.SetValueOrAddProperty(pgRowInfoArray[index].Name, obj);
-                        string bePropertyName = VirtualObjectPropertyDescriptorBase.GetNameKey(okSkin, okSkinElement);
-                        string str = pgRowInfoArray[index].Name + bePropertyName;
-                        if (obj is Color)
-                            str += bePropertyName;
-                        string propertyKey = okSkin != null ? okSkin.GetPropertyKey(str) : okSkinElement.GetPropertyKey(str);
-                        settingService.AddProperty(propertyKey, SkinEditorSettingType.PropertyDisplayNameAttribute, pgRowInfoArray[index].DisplayName);
+                            viewModel.SetValueOrAddProperty(rows[index].Name, value);
+                        string nameKey = VirtualObjectPropertyDescriptorBase.GetNameKey(skin, skinElement);
+                        string propertyName = rows[index].Name + nameKey;
+                        if (value is Color)
+                            propertyName += nameKey;
+                        string propertyKey = skin != null ? skin.GetPropertyKey(propertyName) : skinElement.GetPropertyKey(propertyName);
+                        settingService.AddProperty(propertyKey, SkinEditorSettingType.PropertyDisplayNameAttribute, rows[index].DisplayName);
                         settingService.AddProperty(propertyKey, SkinEditorSettingType.PropertyCategoryAttribute, targetGroup);
                     }
 
                     SkinItemViewModel parentViewModel = viewModel.GetParentViewModel<SkinItemViewModel>();
-                    undoManager.AddToUndoStack(ownerKey, "Paste properties", new UndoRedoAction(PropertiesActionHelper.UndoPastePropertiesAction), (object)new object[2] {
-            (object) undoProperties,
-            (object) undoColors
+                    undoManager.AddToUndoStack(ownerKey, "Paste properties", new UndoRedoAction(PropertiesActionHelper.UndoPastePropertiesAction), new object[2] {
+            undoProperties,
+            undoColors
           }, new object[] { viewModel });
                     Messenger.Default.Send<string>("UpdateUndoRedo", (object)parentViewModel);
                 }
@@ -444,30 +438,30 @@ namespace SkinEditor.ViewModel {
 
         public static void PastePropertiesToSkins(List<object> targets) {
             object propertyRowInfo = PropertiesActionHelper.RestoreValueFromClipboard("CF_Property");
-            object clipboardResult1 = Clipboard.GetData("CF_PropertyType");
-            PropertiesActionHelper.PastePropertiesOrValueCore(targets, propertyRowInfo, clipboardResult1);
+            object isColor = Clipboard.GetData("CF_PropertyType");
+            PropertiesActionHelper.PastePropertiesOrValueCore(targets, propertyRowInfo, isColor);
         }
 
         public static void PasteValueToSkins(List<object> targets) {
             object pgRowInfoObj = PropertiesActionHelper.RestoreValueFromClipboard("CF_PropertyValue");
-            Type clipboardResult1 = Clipboard.GetData("CF_PropertyType") as Type;
-            PropertiesActionHelper.PastePropertiesOrValueCore(targets, pgRowInfoObj, (object)(typeof(ColorProperty) == clipboardResult1));
+            Type propertyType = Clipboard.GetData("CF_PropertyType") as Type;
+            PropertiesActionHelper.PastePropertiesOrValueCore(targets, pgRowInfoObj, typeof(ColorProperty) == propertyType);
         }
 
         private static void PastePropertiesOrValueCore(
           List<object> targets,
           object srcProperties,
           object srcIsColor) {
-            bool[] flagArray;
-            PGRowInfo[] pgRowInfoArray;
+            bool[] isColor;
+            PGRowInfo[] rows;
             if (srcIsColor is bool[]) {
-                flagArray = srcIsColor as bool[];
-                pgRowInfoArray = srcProperties as PGRowInfo[];
+                isColor = srcIsColor as bool[];
+                rows = srcProperties as PGRowInfo[];
             } else {
-                flagArray = new bool[1] {
+                isColor = new bool[1] {
           (bool) srcIsColor
         };
-                pgRowInfoArray = new PGRowInfo[1] {
+                rows = new PGRowInfo[1] {
           srcProperties as PGRowInfo
         };
             }
@@ -475,19 +469,19 @@ namespace SkinEditor.ViewModel {
             foreach (object target in targets) {
                 Skin skin = target as Skin;
                 SkinElement skinElement = target as SkinElement;
-                IDictionary dictionary1 = skin == null ? SkinEditorHelper.GetHash(skinElement.Properties) : (IDictionary)SkinEditorHelper.GetHash(skin.Properties);
-                IDictionary dictionary2 = skin == null ? (IDictionary)null : (IDictionary)SkinEditorHelper.GetHash(skin.Colors);
-                for (int index = 0; index < pgRowInfoArray.Length; ++index) {
-                    PGRowInfo pgRowInfo = pgRowInfoArray[index];
-                    if (flagArray[index] && dictionary2 != null) {
-                        if (dictionary2.Contains((object)pgRowInfo.Name))
-                            dictionary2[(object)pgRowInfo.Name] = pgRowInfo.GetValue();
+                IDictionary properties = skin == null ? SkinEditorHelper.GetHash(skinElement.Properties) : SkinEditorHelper.GetHash(skin.Properties);
+                IDictionary colors = skin == null ? null : SkinEditorHelper.GetHash(skin.Colors);
+                for (int index = 0; index < rows.Length; ++index) {
+                    PGRowInfo pgRowInfo = rows[index];
+                    if (isColor[index] && colors != null) {
+                        if (colors.Contains(pgRowInfo.Name))
+                            colors[pgRowInfo.Name] = pgRowInfo.GetValue();
                         else
-                            dictionary2.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
-                    } else if (dictionary1.Contains((object)pgRowInfo.Name))
-                        dictionary1[(object)pgRowInfo.Name] = pgRowInfo.GetValue();
+                            colors.Add(pgRowInfo.Name, pgRowInfo.GetValue());
+                    } else if (properties.Contains(pgRowInfo.Name))
+                        properties[pgRowInfo.Name] = pgRowInfo.GetValue();
                     else
-                        dictionary1.Add((object)pgRowInfo.Name, pgRowInfo.GetValue());
+                        properties.Add(pgRowInfo.Name, pgRowInfo.GetValue());
                 }
             }
         }
@@ -495,14 +489,14 @@ namespace SkinEditor.ViewModel {
         public static void CopyProperties(PGRowInfo[] properties, bool[] isColor) {
             Clipboard.Clear();
             DataObject data = new DataObject();
-            data.SetData("CF_Property", (object)SafeBinaryFormatter.Serialize((object)properties));
-            data.SetData("CF_PropertyType", (object)isColor);
-            Clipboard.SetDataObject((object)data);
+            data.SetData("CF_Property", SafeBinaryFormatter.Serialize((object)properties));
+            data.SetData("CF_PropertyType", isColor);
+            Clipboard.SetDataObject(data);
         }
 
         private static object RestoreValueFromClipboard(string propertyName) {
             byte[] byteValue = Clipboard.GetData(propertyName) as byte[];
-            return (object)XtraSerializationSecurityTrace.Trusted<object>((Func<object>)(() => SafeBinaryFormatter.Deserialize(byteValue)), (XtraSerializationSecurityTraceLevelResolver)null);
+            return XtraSerializationSecurityTrace.Trusted<object>((Func<object>)(() => SafeBinaryFormatter.Deserialize(byteValue)), (XtraSerializationSecurityTraceLevelResolver)null);
         }
     }
 }
