@@ -30,10 +30,12 @@ namespace SkinEditor.Tests {
 		class Dialogs : IDialogService {
 			public string Name;
 			public string[] SkinItems = new string[0];
+			public bool UseTargetAsSource;
 			public MessageResult ShowDialog(MessageButton buttons, string title, string documentType, object viewModel, object parameter, object parentViewModel) {
 				if(documentType == "RenameEditor") ((object[])parameter)[0] = Name;
 				var chooser = viewModel as DuplicateElementSkinItemCollectionViewModel;
 				if(chooser != null) foreach(var wrapper in chooser.Collection) wrapper.Selected = SkinItems.Contains(wrapper.SkinItem.SkinItemName);
+				if(chooser != null) chooser.UseTargetAsSource = UseTargetAsSource;
 				if(documentType == "NewSkinElementView") {
 					var newElement = ViewModelSource.Create(() => new NewSkinElementViewModel());
 					((ISupportParameter)newElement).Parameter = parameter;
@@ -164,6 +166,29 @@ namespace SkinEditor.Tests {
 			Focus(tree, name);
 			tree.DeactivateSelectedItems();
 			Assert.DoesNotContain(name, Names(tree));
+			// The template skin, loaded beside the project, still defines the element: it stays in the tree as a focused hidden entry.
+			var hidden = tree.Items.Single(x => x.Item is SkinEditor.Common.HiddenSkinElement && ((SkinEditor.Common.HiddenSkinElement)x.Item).SourceElement.ElementName == name);
+			Assert.Same(hidden, tree.Selection.FocusedItem);
+		}
+
+		[Fact]
+		public void AGlyphPastedFromEachTargetsOwnElementSkipsATargetThatLacksIt() {
+			var dialogs = new Dialogs { Name = "Solo", SkinItems = new[] { "Tree Two", "Tree Three" }, UseTargetAsSource = true };
+			var tree = OpenTree(dialogs, "Tree One", "Tree Two", "Tree Three");
+			var three = Tree("Tree Three", dialogs);
+			string first = FirstElementName(tree);
+			// "Solo" is in Tree One, where it is copied, and in Tree Three; Tree Two lacks it.
+			Focus(tree, first);
+			tree.CreateNewElement();
+			Focus(three, first);
+			three.CreateNewElement();
+			Focus(tree, "Solo");
+			tree.CopyFocusedItemGlyph();
+			Focus(tree, first);
+			tree.PasteItemGraphicsToSkins();
+			var undo = ServiceContainer.Default.GetService<IUndoManager>();
+			Assert.False(undo.CanUndo(CommonSkin(Tree("Tree Two", dialogs))[first]));
+			Assert.True(undo.CanUndo(CommonSkin(three)[first]));
 		}
 
 		[Fact]

@@ -25,9 +25,7 @@ namespace SkinEditor.ViewModel {
                 SkinItemViewModel vm = targets.ElementAt(i).Key;
                 foreach (SkinElement target in targets.ElementAt(i).Value) {
                     if (useTargetAsSource) {
-                        // source is reassigned here, so the next lookup uses the ProductId of the
-                        // element found for the previous target.
-                        source = MayBe.Get(target.Owner.Container.GetSkin(source.Owner.ProductId), x => x.Elements[sourceElement.ElementName], null);
+                        source = MayBe.Get(target.Owner.Container.GetSkin(sourceElement.Owner.ProductId), x => x.Elements[sourceElement.ElementName], null);
                         if (source == null) continue;
                         scaleFactor = source.ActualInfo.ScaleFactor;
                         glyph = ImageAndGlyphHelper.GetDataImageContainer(source, scaleFactor, true);
@@ -51,7 +49,7 @@ namespace SkinEditor.ViewModel {
                 SkinItemViewModel vm = targets.ElementAt(i).Key;
                 foreach (SkinElement target in targets.ElementAt(i).Value) {
                     if (useTargetAsSource) {
-                        source = MayBe.Get(target.Owner.Container.GetSkin(source.Owner.ProductId), x => x.Elements[sourceElement.ElementName], null);
+                        source = MayBe.Get(target.Owner.Container.GetSkin(sourceElement.Owner.ProductId), x => x.Elements[sourceElement.ElementName], null);
                         if (source == null) continue;
                         scaleFactor = source.ActualInfo.ScaleFactor;
                         image = ImageAndGlyphHelper.GetDataImageContainer(source, scaleFactor, false);
@@ -76,7 +74,7 @@ namespace SkinEditor.ViewModel {
                 SkinItemViewModel vm = targets.ElementAt(i).Key;
                 foreach (SkinElement target in targets.ElementAt(i).Value) {
                     if (useTargetAsSource) {
-                        source = MayBe.Get(target.Owner.Container.GetSkin(source.Owner.ProductId), x => x.Elements[sourceElement.ElementName], null);
+                        source = MayBe.Get(target.Owner.Container.GetSkin(sourceElement.Owner.ProductId), x => x.Elements[sourceElement.ElementName], null);
                         if (source == null) continue;
                         scaleFactor = source.ActualInfo.ScaleFactor;
                         image = ImageAndGlyphHelper.GetDataImageContainer(source, scaleFactor, false);

@@ -92,12 +92,16 @@ namespace SkinEditor.ViewModel {
                 ItemNavigationWrapper groupWrapper = NavigationHelper.GetGroupWrapper(root.SkinItem, Items, deletedElement, root, SettingService);
 
                 foreach (SkinContainer skinContainer in SkinManager.Default.Skins) {
-                    // The editor's own skin and the skin being edited are skipped; the loop only
-                    // checks whether another loaded skin still defines the element.
+                    // The editor's own skin and the skin being edited are skipped; when another
+                    // loaded skin still defines the element, it stays in the tree as a hidden entry
+                    // in its group, as the tree does when it is filled.
                     if (skinContainer.SkinName != "SkinEditor" && skinContainer != root.SkinItem.Container) {
                         Skin skin = skinContainer.GetSkin(deletedElement.Owner.ProductId);
-                        if (MayBe.Get(skin, x => x.Elements.Contains(ProductNormalizer.Normalize(deletedElement.ElementName)), false))
+                        if (MayBe.Get(skin, x => x.Elements.Contains(ProductNormalizer.Normalize(deletedElement.ElementName)), false)) {
+                            SkinElement hiddenElement = NavigationHelper.GetTemplateSkinElement(root.SkinItem.TemplateSkinName, skin[ProductNormalizer.Normalize(deletedElement.ElementName)]);
+                            Items.Add(new ItemNavigationWrapper(root.SkinItem, new HiddenSkinElement(hiddenElement), NavigationHelper.GetElementDisplayName(hiddenElement, SettingService), root.ProductID, Items) { ParentID = groupWrapper.ID });
                             break;
+                        }
                     }
                 }
             }
