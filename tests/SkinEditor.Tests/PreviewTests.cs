@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Windows.Forms;
 using DevExpress.Mvvm;
 using DevExpress.Skins;
 using DevExpress.Utils.MVVM;
@@ -44,6 +45,25 @@ namespace SkinEditor.Tests {
 				ProgramSetup.Pump();
 				Assert.Equal(root.ProductID, preview.ActivePreview.Id);
 				Assert.Single(ProgramSetup.All(view).Where(c => c is PreviewObjectBase), c => c.GetType() == ViewLocator.ResolveViewType(root.ProductID) && c.Visible);
+			}
+		}
+
+		[Fact]
+		public void AnEditRestylesTheLivePreviewOfTheSameSkin() {
+			form = ProgramSetup.StartMainForm(ProgramSetup.CreateProject(location, "Live", "Live One"));
+			var item = ProgramSetup.Find<SkinItemView>(form).ViewModel;
+			item.ShowPreview();
+			ProgramSetup.Pump();
+			var live = Application.OpenForms.OfType<LivePreviewFormBase>().Single();
+			try {
+				// What each edit sends to its tab, e.g. a pasted glyph; the first one gives the window the skin's name.
+				Messenger.Default.Send("Update LookAndFeelPreview", item);
+				int restyled = 0;
+				live.LookAndFeel.StyleChanged += (s, e) => restyled++;
+				Messenger.Default.Send("Update LookAndFeelPreview", item);
+				Assert.NotEqual(0, restyled);
+			} finally {
+				live.Close();
 			}
 		}
 	}

@@ -101,12 +101,10 @@ namespace SkinEditor.ViewModel {
             (LivePreview as ISupportUpdateLookAndFeel).Do(updateTarget => {
                 if(!String.IsNullOrEmpty(skinItemName))
                     MayBe.Get(form, x => x.LookAndFeel).Do(lookAndFeel => {
-                        // The skin is applied only when it differs, so repeated update messages do
-                        // not restyle the form.
-                        if(lookAndFeel.SkinName != skinItemName) {
-                            lookAndFeel.SetSkinStyle(skinItemName);
-                            updateTarget.UpdateLookAndFeel(lookAndFeel);
-                        }
+                        // The skin is applied on every update, also under the same name, so edits
+                        // to the skin restyle the form.
+                        lookAndFeel.SetSkinStyle(skinItemName);
+                        updateTarget.UpdateLookAndFeel(lookAndFeel);
                     });
             });
            
