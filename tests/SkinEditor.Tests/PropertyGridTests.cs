@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -5,6 +6,8 @@ using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using DevExpress.Skins;
 using DevExpress.Utils.MVVM;
+using DevExpress.XtraVerticalGrid.Rows;
+using SkinEditor.Common;
 using SkinEditor.Services;
 using SkinEditor.View;
 using SkinEditor.ViewModel;
@@ -24,13 +27,16 @@ namespace SkinEditor.Tests {
 
 		// Opens the project and shows the Common skin's Button element of the given item in its properties panel.
 		(SkinPropertiesViewModel, SkinPropertyGridControl, SkinElement) OpenButton(string file, string itemName) {
+			return OpenElement(file, itemName, SkinProductId.Common, "Button");
+		}
+		(SkinPropertiesViewModel, SkinPropertyGridControl, SkinElement) OpenElement(string file, string itemName, SkinProductId product, string elementName) {
 			if(form == null)
 				form = ProgramSetup.StartMainForm(file);
 			form.mvvmContext1.GetService<IDocumentManagerService>().Documents.Single(d => ((SkinItemViewModel)d.Content).Item.SkinItemName == itemName).Show();
 			ProgramSetup.Pump();
 			var itemView = ProgramSetup.All(form).OfType<SkinItemView>().Single(v => v.ViewModel.Item.SkinItemName == itemName);
 			var navigation = MVVMContext.FromControl(ProgramSetup.Find<SkinItemNavigationView>(itemView)).GetViewModel<SkinItemNavigationViewModel>();
-			var button = navigation.Items.First(w => w.Item is SkinElement && w.Name == "Button");
+			var button = navigation.Items.First(w => w.Item is SkinElement && w.Name == elementName && w.ProductID == product.ToString());
 			var view = ProgramSetup.Find<SkinPropertiesView>(itemView);
 			var viewModel = MVVMContext.FromControl(view).GetViewModel<SkinPropertiesViewModel>();
 			// Selected in the tree: the navigation's messenger hands the focused element to the panel.
@@ -49,6 +55,51 @@ namespace SkinEditor.Tests {
 			grid.PostEditor();
 		}
 		const string ContentMargins = "SizeWrapper→ContentMarginsSkin:Common;SkinElement:Button";
+
+		// Answers the name dialog with each name in turn, then cancels it.
+		class NameDialogs : IDialogService {
+			readonly Queue<string> names;
+			public NameDialogs(params string[] names) { this.names = new Queue<string>(names); }
+			public MessageResult ShowDialog(MessageButton buttons, string title, string documentType, object viewModel, object parameter, object parentViewModel) {
+				if(names.Count == 0) return MessageResult.Cancel;
+				((object[])parameter)[0] = names.Dequeue();
+				return MessageResult.OK;
+			}
+		}
+		// Opens Button with the name dialog answered, its ContentMargins put in a new group of the given name
+		// within its own category, and gives that category's caption.
+		(SkinPropertiesViewModel, SkinPropertyGridControl, string) ButtonWithGroup(string name, params string[] names) {
+			var (viewModel, grid, _) = OpenButton(ProgramSetup.CreateProject(location, name, name + " One"), name + " One");
+			((ISupportServices)viewModel).ServiceContainer.RegisterService("SkinDialogService", new NameDialogs(names));
+			((ISupportServices)viewModel).ServiceContainer.RegisterService(new TestMessageBoxService(DialogResult.OK));
+			string category = Groups(grid);
+			grid.NavigateTo("→ContentMargins");
+			viewModel.Group();
+			ProgramSetup.Pump();
+			return (viewModel, grid, category);
+		}
+		// The captions of the groups above ContentMargins, outermost first.
+		static string Groups(SkinPropertyGridControl grid) {
+			var groups = new List<string>();
+			for(var row = grid.GetRowByFieldName(ContentMargins).ParentRow; row != null; row = row.ParentRow) groups.Insert(0, row.Properties.Caption);
+			return string.Join("→", groups);
+		}
+		// The group row at the path of captions.
+		static BaseRow Group(SkinPropertyGridControl grid, string path) {
+			BaseRow row = null;
+			foreach(string caption in path.Split('→'))
+				row = (row == null ? grid.Rows : row.ChildRows).OfType<CategoryRow>().Single(r => r.Properties.Caption == caption);
+			return row;
+		}
+		// The row of another of Button's sizes, e.g. Offset.
+		static BaseRow Size(SkinPropertyGridControl grid, string name) {
+			return grid.GetRowByFieldName(ContentMargins.Replace("ContentMargins", name));
+		}
+		// Selects rows as clicks do, the first one focused: the grid's selection reaches the panel's view model.
+		static void Select(SkinPropertiesViewModel viewModel, params BaseRow[] rows) {
+			var infos = rows.Select(row => new PGRowInfo(null, row)).ToArray();
+			viewModel.SelectedInfo = new PropertyGridSelectedInfo(infos[0], infos);
+		}
 
 		[Fact]
 		public void AnEditedValueIsWrittenSavedAndUndone() {
@@ -96,6 +147,97 @@ namespace SkinEditor.Tests {
 			Assert.False(targetButton.Properties.GetHash().Contains("AllowTouch"));
 			form.mvvmContext1.GetService<IUndoManager>().Undo(targetButton);
 			Assert.True(targetButton.Properties.GetHash().Contains("AllowTouch"));
+		}
+
+		// Button's ContentMargins in Inner, Offset in Other, Size in Third, and Inner and Third grouped in Middle,
+		// which so holds subgroups only; Other stays beside Middle.
+		(SkinPropertiesViewModel, SkinPropertyGridControl, string) ButtonWithSubgroups(string name, params string[] names) {
+			var (viewModel, grid, category) = ButtonWithGroup(name, new[] { "Inner", "Other", "Third", "Middle" }.Concat(names).ToArray());
+			foreach(string size in new[] { "Offset", "Size" }) {
+				Select(viewModel, Size(grid, size));
+				viewModel.Group();
+				ProgramSetup.Pump();
+			}
+			Select(viewModel, Group(grid, category + "→Inner"), Group(grid, category + "→Third"));
+			viewModel.Group();
+			ProgramSetup.Pump();
+			Assert.Equal(category + "→Middle→Inner", Groups(grid));
+			return (viewModel, grid, category);
+		}
+
+		[Fact]
+		public void GroupingGroupsPutsTheNewGroupAboveThemAlsoForTheirSubgroups() {
+			var (viewModel, grid, category) = ButtonWithSubgroups("Grouping", "Outer");
+			try {
+				Select(viewModel, Group(grid, category + "→Middle"), Group(grid, category + "→Other"));
+				viewModel.Group();
+				ProgramSetup.Pump();
+				Assert.Equal(category + "→Outer→Middle→Inner", Groups(grid));
+			} finally {
+				ServiceContainer.Default.GetService<ISkinEditorSettingService>().ResetToDefault();
+			}
+		}
+
+		[Fact]
+		public void RenamingAGroupRefusesASiblingsNameAndRenamesItsOwnLevelOnly() {
+			// Middle's second name is a part of its category's name, "Size" in "Sizes".
+			var (viewModel, grid, category) = ButtonWithSubgroups("Renaming", "Other", "Size", "Gap");
+			try {
+				// Renamed to its sibling's name: refused, and the dialog opens again.
+				Select(viewModel, Group(grid, category + "→Middle"));
+				viewModel.Rename();
+				ProgramSetup.Pump();
+				Assert.Equal(category + "→Size→Inner", Groups(grid));
+				Select(viewModel, Group(grid, category + "→Size"));
+				viewModel.Rename();
+				ProgramSetup.Pump();
+				Assert.Equal(category + "→Gap→Inner", Groups(grid));
+			} finally {
+				ServiceContainer.Default.GetService<ISkinEditorSettingService>().ResetToDefault();
+			}
+		}
+
+		[Fact]
+		public void ValuesAppliedToSkinsSkipAnItemWithoutTheProduct() {
+			// The second item is made from a template that has no Grid product.
+			string narrow = Path.Combine(location, "Narrow", "skin.xml");
+			Directory.CreateDirectory(Path.GetDirectoryName(narrow));
+			File.WriteAllText(narrow, "<SkinContainer name=\"Narrow\" version=\"1\"><Skin product=\"Common\" /></SkinContainer>");
+			SkinLoader.LoadFromXml(narrow);
+			try {
+				var project = new SkinProject { Location = location, Name = "Apply" };
+				foreach(var item in new[] { "Apply One", "Apply Two", "Apply Three" })
+					project.LoadAndAddSkinItemItem(project.CreateSkinItem(item, item == "Apply Two" ? "Narrow" : SkinManager.DefaultSkinName, System.Drawing.Color.Empty, System.Drawing.Color.Empty, false));
+				project.Save();
+				string file = project.FileName;
+				project.Dispose();
+				var (viewModel, grid, header) = OpenElement(file, "Apply One", SkinProductId.Grid, "Header");
+				Edit(grid, "SizeWrapper→ContentMarginsSkin:Grid;SkinElement:Header", "4, 4, 4, 4");
+				grid.NavigateTo("→ContentMargins");
+				((ISupportServices)viewModel).ServiceContainer.RegisterService("SkinDialogService", new TestDialogService(vm => ((FilterSkinItemCollectionViewModel)vm).SelectAll()));
+				viewModel.AffectToSkins();
+				var three = ((SkinItemViewModel)viewModel.ParentViewModel).Item.Project.Items.Single(i => i.SkinItemName == "Apply Three");
+				Assert.Equal(new SkinPaddingEdges(4), three.Container.GetSkin(SkinProductId.Grid)["Header"].Info.ContentMargins);
+			} finally {
+				SkinManager.Default.Skins.Remove(SkinManager.Default.Skins["Narrow"]);
+			}
+		}
+
+		[Fact]
+		public void PropertiesPastedBeforeARowIsFocusedGoToTheTopLevel() {
+			string file = ProgramSetup.CreateProject(location, "Unfocused", "Unfocused One", "Unfocused Two");
+			var (_, _, button) = OpenButton(file, "Unfocused One");
+			// A property of Button's own, as Add Property makes it; shown when Button is chosen again.
+			button.Properties["Answer"] = true;
+			OpenElement(file, "Unfocused One", SkinProductId.Common, "Label");
+			var (viewModel, grid, _) = OpenButton(file, "Unfocused One");
+			grid.NavigateTo("→Answer");
+			viewModel.CopyProperties();
+			var (target, _, label) = OpenElement(file, "Unfocused Two", SkinProductId.Common, "Label");
+			// The panel as it starts, before its grid has reported a focused row.
+			target.SelectedInfo = new PropertyGridSelectedInfo();
+			target.PasteProperties();
+			Assert.Equal(true, label.Properties.GetHash()["Answer"]);
 		}
 
 		[Fact]

@@ -920,6 +920,9 @@ namespace SkinEditor.ViewModel {
             {
                 var productId = Enum.Parse(typeof(SkinProductId), Wrapper.ProductID);
                 var targetSkin = wrapper.SkinItem.Container.GetSkin(productId);
+                // A skin item without this product has nothing to apply the values to.
+                if (targetSkin == null)
+                    continue;
                 var targetElement = isSkin ? null : targetSkin[(Wrapper.Item as SkinElement).ElementName];
                 var virtualObject = VirtualObjectCreator.CreateVirtualObject(wrapper.SkinItem, isSkin ? targetSkin : null, targetElement, SettingService);
                 // First pass: target properties that exist only as inactive descriptors are
@@ -1120,7 +1123,21 @@ namespace SkinEditor.ViewModel {
             }
             var skin = Wrapper.Item as Skin;
             var skinElement = Wrapper.Item as SkinElement;
+            // Siblings are checked once, for the renamed group itself, before any path changes; a
+            // top-level group's siblings are the grid's top rows.
+            if (category.Row == FocusedRow.Row)
+            {
+                var siblings = category.ParentRow != null ? new PGRowInfo(skin, category.ParentRow).GetChildRowsInfo() : category.Row.Grid.Rows.Select(x => new PGRowInfo(skin, x));
+                foreach (var child in siblings)
+                {
+                    if (child.Row != category.Row && child.IsCategory && child.DisplayName == newName)
+                    {
+                        MessageBoxService.Show(string.Format(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRenameGroupWarning), newName), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK));
+                        return MessageResult.None;
+                    }
 
+                }
+            }
 
             foreach (var rowInfo in category.GetChildRowsInfo())
             {
@@ -1130,29 +1147,16 @@ namespace SkinEditor.ViewModel {
                     continue;
                 }
 
-                if (category.ParentRow != null)
-                {
-                    var groupInfo = new PGRowInfo(skin, category.ParentRow);
-                    foreach (var child in groupInfo.GetChildRowsInfo())
-                    {
-                        if (child.Row != category.Row && child.IsCategory && child.DisplayName == newName)
-                        {
-                            MessageBoxService.Show(string.Format(SkinEditorLocalizer.GetString(SkinEditorStringId.MessageBoxRenameGroupWarning), newName), null, SkinEditorLocalizer.GetString(SkinEditorStringId.OK));
-                            return MessageResult.None;
-                        }
-
-                    }
-                }
-
                 string settingKey = GetPropertyKeyByRow(rowInfo, skin, skinElement);
 
                 var setting = SettingService.GetProperty(settingKey, SkinEditorSettingType.PropertyCategoryAttribute);
                 if (setting != null)
                 {
-                    // The old name is escaped so it is matched literally, and only the first
-                    // occurrence is replaced. With path "A→B→A", renaming "A" gives "X→B→A".
-                    var regex = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(FocusedRow.DisplayName));
-                    SettingService.AddProperty(settingKey, SkinEditorSettingType.PropertyCategoryAttribute, regex.Replace(setting.Value, newName, 1));
+                    // Only the segment at the renamed group's level is replaced. With path
+                    // "A→AB→A", renaming the inner "A" gives "A→AB→X".
+                    var path = setting.Value.Split('→');
+                    path[GetOuterGroups(FocusedRow).Count] = newName;
+                    SettingService.AddProperty(settingKey, SkinEditorSettingType.PropertyCategoryAttribute, string.Join('→'.ToString(), path));
                 }
             }
 
@@ -1208,9 +1212,9 @@ namespace SkinEditor.ViewModel {
 
         /// <summary>
         /// Writes a new category path for a row. For a category the call recurses with groupName
-        /// set to that category, so the new group is inserted just above it. Example: path
-        /// ["A","B"] for a child of B, grouping B as "N", gives "A→N→B". A plain row gets the new
-        /// group appended as its innermost group.
+        /// set to that category, also for the rows of its subcategories, so the new group is
+        /// inserted just above it. Example: path ["A","B"] for a child of B, grouping B as "N",
+        /// gives "A→N→B". A plain row gets the new group appended as its innermost group.
         /// </summary>
         void GroupCore(PGRowInfo row, string newGroupName, string groupName = null)
         {
@@ -1221,7 +1225,7 @@ namespace SkinEditor.ViewModel {
             {
                 foreach (var r in row.GetChildRowsInfo())
                 {
-                    GroupCore(r, newGroupName, row.DisplayName);
+                    GroupCore(r, newGroupName, groupName ?? row.DisplayName);
                 }
             }
             else
@@ -1631,8 +1635,8 @@ namespace SkinEditor.ViewModel {
                 return;
             }
 
-            var groups = GetOuterGroups(FocusedRow);
-            if (FocusedRow.IsCategory)
+            var groups = FocusedRow == null ? new List<string>() : GetOuterGroups(FocusedRow);
+            if (FocusedRow != null && FocusedRow.IsCategory)
                 groups.Add(FocusedRow.DisplayName);
             var currentGroup = string.Join('→'.ToString(), groups);
             PropertiesActionHelper.PastePropertiesWithUndo(Wrapper.Item, this, currentGroup, UndoManagerService, SettingService);
