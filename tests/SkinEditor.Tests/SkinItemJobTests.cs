@@ -172,6 +172,22 @@ namespace SkinEditor.Tests {
 				ProgramSetup.Close(form);
 			}
 		}
+		[Fact]
+		public void TheActivateWindowOpensAndActivatesNothingBeforeAProjectIs() {
+			var form = ProgramSetup.StartMainForm();
+			try {
+				var window = form.mvvmContext1.GetViewModel<MainViewModel>();
+				window.Activate();
+				IDocument activateWindow = window.WindowedDialogFormService.Documents.Single();
+				var activate = (ActivateSkinElementsOrPropertiesViewModel)activateWindow.Content;
+				Assert.Empty(activate.OwnSkinList);
+				activate.Activate();
+				activateWindow.Close();
+			}
+			finally {
+				ProgramSetup.Close(form);
+			}
+		}
 		static string SkinXml(string projectFile) {
 			return File.ReadAllText(ProgramSetup.SkinXmlFile(projectFile));
 		}

@@ -116,6 +116,9 @@ namespace SkinEditor.ViewModel
 			// Toggling the flag signals the view to refresh its selection; only the change
 			// matters, not the value.
 			this.InvalidateSelectionTrigger = !InvalidateSelectionTrigger;
+			// The list is null while either skin is missing; then there is nothing to activate.
+			if(ActivateList == null)
+				return;
 			// This query is lazy, so it is re-evaluated by each consumer and materialized with
 			// ToArray before any item is removed from the list it reads.
 			IEnumerable<ActivateSkinElementOrPropertiesModel> elements = ActivateList.Where(X => X.ShouldActivate);
@@ -220,7 +223,7 @@ namespace SkinEditor.ViewModel
 			// The editor's own skin is excluded from the template choices.
 			this.TemplateSkinList = new List<DevExpress.Skins.SkinContainer>(DevExpress.Skins.SkinManager.Default.Skins.Cast<DevExpress.Skins.SkinContainer>().Where(e => e.SkinName != "SkinEditor").ToList());
 			this.OwnSkinList = main.DocumentManagerService.Documents.Select(e => (e.Content as SkinItemViewModel).Item.Container).ToList();
-			var selItem = main.DocumentManagerService.ActiveDocument.Content as SkinItemViewModel;
+			var selItem = main.DocumentManagerService.ActiveDocument?.Content as SkinItemViewModel;
 			if(selItem != null)
 			{
 				this.OwnSkin = selItem.Item.Container;
