@@ -374,9 +374,9 @@ namespace SkinEditor.View {
 		protected override void DrawFocusRect(CustomDrawRowHeaderCellEventArgs e) { }
 		//this function will allow for custom back colors
 		protected override void DrawBackground(BaseEditViewInfo bvi) {
-			// Editors that fill their own background are left alone; otherwise the cell bounds are
-			// filled with the paint appearance so selection colors show.
-			if (bvi.FillBackground) return;
+			// Editors whose background is not to be filled are left alone; otherwise the cell
+			// bounds are filled with the paint appearance so selection colors show.
+			if (!bvi.FillBackground) return;
 			Rectangle rec = new Rectangle(0, EventHelper.DrawnCell.Bounds.Y, EventHelper.DrawnCell.Bounds.Width + EventHelper.DrawnCell.Bounds.X, EventHelper.DrawnCell.Bounds.Height);
 			bvi.PaintAppearance.FillRectangle(DrawInfo.Cache, EventHelper.DrawnCell.Bounds);
 		}
