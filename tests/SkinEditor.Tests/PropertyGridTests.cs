@@ -150,7 +150,7 @@ namespace SkinEditor.Tests {
 		}
 
 		// Button's ContentMargins in Inner, Offset in Other, Size in Third, and Inner and Third grouped in Middle,
-		// which so holds subgroups only; Other stays beside Middle.
+		// which then holds subgroups only; Other stays beside Middle.
 		(SkinPropertiesViewModel, SkinPropertyGridControl, string) ButtonWithSubgroups(string name, params string[] names) {
 			var (viewModel, grid, category) = ButtonWithGroup(name, new[] { "Inner", "Other", "Third", "Middle" }.Concat(names).ToArray());
 			foreach(string size in new[] { "Offset", "Size" }) {
@@ -211,7 +211,7 @@ namespace SkinEditor.Tests {
 				project.Save();
 				string file = project.FileName;
 				project.Dispose();
-				var (viewModel, grid, header) = OpenElement(file, "Apply One", SkinProductId.Grid, "Header");
+				var (viewModel, grid, _) = OpenElement(file, "Apply One", SkinProductId.Grid, "Header");
 				Edit(grid, "SizeWrapper→ContentMarginsSkin:Grid;SkinElement:Header", "4, 4, 4, 4");
 				grid.NavigateTo("→ContentMargins");
 				((ISupportServices)viewModel).ServiceContainer.RegisterService("SkinDialogService", new TestDialogService(vm => ((FilterSkinItemCollectionViewModel)vm).SelectAll()));
@@ -224,7 +224,7 @@ namespace SkinEditor.Tests {
 		}
 
 		[Fact]
-		public void PropertiesPastedBeforeARowIsFocusedGoToTheTopLevel() {
+		public void PropertiesArePastedBeforeARowIsFocused() {
 			string file = ProgramSetup.CreateProject(location, "Unfocused", "Unfocused One", "Unfocused Two");
 			var (_, _, button) = OpenButton(file, "Unfocused One");
 			// A property of Button's own, as Add Property makes it; shown when Button is chosen again.

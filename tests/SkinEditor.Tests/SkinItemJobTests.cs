@@ -172,6 +172,7 @@ namespace SkinEditor.Tests {
 				ProgramSetup.Close(form);
 			}
 		}
+
 		[Fact]
 		public void TheActivateWindowOpensAndActivatesNothingBeforeAProjectIs() {
 			var form = ProgramSetup.StartMainForm();
